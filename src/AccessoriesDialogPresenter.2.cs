@@ -1,0 +1,773 @@
+using Microsoft.UI.Xaml;
+
+internal partial class AccessoriesDialogPresenter : CustomProfileBase
+{
+    #region Infomation
+    /// <summary>
+    /// The left stick gets the focus opacity (index 4) only when the stick and L3 are both enabled,
+    /// L3 keeps its default icon and IsAssignmentActive is false. In every other case it gets the
+    /// dimmed value (index 2).
+    /// </summary>
+    public double OpacityFocusLStick
+    {
+        get
+        {
+            if (!DisabledButtons.HasFlag(ButtonMask.LeftStick) && L3Icon == DeviceIcons.Icon13)
+            {
+                if (!DisabledButtons.HasFlag(ButtonMask.L3))
+                {
+                    if (!IsAssignmentActive)
+                    {
+                        return ArrayStore.GetDouble(4);
+                    }
+                }
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    /// <summary>
+    /// Mirrors OpacityFocusLStick for the right stick, using R3 and its default icon Icon10.
+    /// </summary>
+    public double OpacityFocusRStick
+    {
+        get
+        {
+            if (!DisabledButtons.HasFlag(ButtonMask.RightStick) && R3Icon == DeviceIcons.Icon10)
+            {
+                if (!DisabledButtons.HasFlag(ButtonMask.R3))
+                {
+                    if (!IsAssignmentActive)
+                    {
+                        return ArrayStore.GetDouble(4);
+                    }
+                }
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    /// <summary>
+    /// The touch pad is one area with two flags. Disabling either half dims the whole pad.
+    /// </summary>
+    public double OpacityFocusTouchPad
+    {
+        get
+        {
+            if (!DisabledButtons.HasFlag(ButtonMask.TouchPadLeft))
+            {
+                if (!DisabledButtons.HasFlag(ButtonMask.TouchPadRight))
+                {
+                    return ArrayStore.GetDouble(4);
+                }
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    public double OpacityFocusOptions
+    {
+        get
+        {
+            if (!DisabledButtons.HasFlag(ButtonMask.Options))
+            {
+                return ArrayStore.GetDouble(4);
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    public double OpacityFocusCreate
+    {
+        get
+        {
+            if (!DisabledButtons.HasFlag(ButtonMask.Create))
+            {
+                return ArrayStore.GetDouble(4);
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    public double OpacityFocusPs
+    {
+        get
+        {
+            if (!DisabledButtons.HasFlag(ButtonMask.Ps))
+            {
+                return ArrayStore.GetDouble(4);
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    public double OpacityFocusRearLeft
+    {
+        get
+        {
+            // Unlike the stick and touch pad getters, this one uses OR. A disabled rear-left
+            // button or the Icon14 icon each gives the focus value on its own.
+            if (DisabledButtons.HasFlag(ButtonMask.RearLeft)
+                || RearLeftIcon == DeviceIcons.Icon14)
+            {
+                return ArrayStore.GetDouble(4);
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    public double OpacityFocusRearRight
+    {
+        get
+        {
+            // Same OR rule as rear left, with Icon15 as the matching icon.
+            if (DisabledButtons.HasFlag(ButtonMask.RearRight)
+                || RearRightIcon == DeviceIcons.Icon15)
+            {
+                return ArrayStore.GetDouble(4);
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+
+    /// <summary>
+    /// These comparisons define the factory layout. For example, Cross must hold Icon5 and L2 must
+    /// hold Icon12. Any single difference makes the profile count as customised, which also enables
+    /// Reset.
+    /// </summary>
+    public bool IsCustomedButtonAssignmentFromDefault
+    {
+        get
+        {
+            if (UpIcon != DeviceIcons.Icon0) return true;
+            if (LeftIcon != DeviceIcons.Icon1) return true;
+            if (DownIcon != DeviceIcons.Icon2) return true;
+            if (RightIcon != DeviceIcons.Icon3) return true;
+            if (CircleIcon != DeviceIcons.Icon4) return true;
+            if (CrossIcon != DeviceIcons.Icon5) return true;
+            if (SquareIcon != DeviceIcons.Icon6) return true;
+            if (TriangleIcon != DeviceIcons.Icon7) return true;
+            if (L1Icon != DeviceIcons.Icon11) return true;
+            if (L2Icon != DeviceIcons.Icon12) return true;
+            if (L3Icon != DeviceIcons.Icon13) return true;
+            if (R1Icon != DeviceIcons.Icon8) return true;
+            if (R2Icon != DeviceIcons.Icon9) return true;
+            if (R3Icon != DeviceIcons.Icon10) return true;
+            // Both rear buttons share the same default icon, Icon18, so their matching each other
+            // is not by itself a change.
+            if (RearLeftIcon != DeviceIcons.Icon18) return true;
+            if (RearRightIcon != DeviceIcons.Icon18) return true;
+            // An inactive assignment counts as a change from default, even when every icon
+            // matches.
+            if (!IsAssignmentActive) return true;
+            // Any disabled button, whatever its icons, also counts as a change.
+            if (DisabledButtons != ButtonMask.None) return true;
+            return false;
+        }
+    }
+    /// <summary>
+    /// The comparisons below are lifted nullable comparisons. When DeviceProfile is null, the right
+    /// side is null and never equals a non-null icon, so the first check returns true.
+    /// </summary>
+    public override bool IsCustomedFromDevice
+    {
+        get
+        {
+            if (UpIcon != DeviceProfile?.UpIcon) return true;
+            if (LeftIcon != DeviceProfile?.LeftIcon) return true;
+            if (DownIcon != DeviceProfile?.DownIcon) return true;
+            if (RightIcon != DeviceProfile?.RightIcon) return true;
+            if (CircleIcon != DeviceProfile?.CircleIcon) return true;
+            if (CrossIcon != DeviceProfile?.CrossIcon) return true;
+            if (SquareIcon != DeviceProfile?.SquareIcon) return true;
+            if (TriangleIcon != DeviceProfile?.TriangleIcon) return true;
+            if (L1Icon != DeviceProfile?.L1Icon) return true;
+            if (L2Icon != DeviceProfile?.L2Icon) return true;
+            if (L3Icon != DeviceProfile?.L3Icon) return true;
+            if (R1Icon != DeviceProfile?.R1Icon) return true;
+            if (R2Icon != DeviceProfile?.R2Icon) return true;
+            if (R3Icon != DeviceProfile?.R3Icon) return true;
+            if (RearLeftIcon != DeviceProfile?.RearLeftIcon) return true;
+            if (RearRightIcon != DeviceProfile?.RearRightIcon) return true;
+            // These two checks read the backing fields instead of the properties, so any logic
+            // inside the property getters is skipped here.
+            if (disabledButtons != DeviceProfile?.DisabledButtons) return true;
+            if (isAssignmentActive != DeviceProfile?.IsAssignmentActive) return true;
+            return false;
+        }
+    }
+    #endregion Infomation
+
+    #region Trigger: Visibility
+    /// <summary>
+    /// Assignment is only applicable when Icon5 and Icon4 each appear on at least one button. These
+    /// are the Cross and Circle defaults. A layout that drops either one cannot be applied.
+    /// </summary>
+    public bool IsApplicableButtonAssignment
+    {
+        get
+        {
+            // Every slot is scanned, so Cross may sit on any physical button, including a rear
+            // button.
+            var isContainsCross = false;
+            if (UpIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (LeftIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (DownIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (RightIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (CircleIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (CrossIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (SquareIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (TriangleIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (L1Icon == DeviceIcons.Icon5) isContainsCross = true;
+            if (L2Icon == DeviceIcons.Icon5) isContainsCross = true;
+            if (L3Icon == DeviceIcons.Icon5) isContainsCross = true;
+            if (R1Icon == DeviceIcons.Icon5) isContainsCross = true;
+            if (R2Icon == DeviceIcons.Icon5) isContainsCross = true;
+            if (R3Icon == DeviceIcons.Icon5) isContainsCross = true;
+            if (RearLeftIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (RearRightIcon == DeviceIcons.Icon5) isContainsCross = true;
+
+            var isContainsCircle = false;
+            if (UpIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (LeftIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (DownIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (RightIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (CircleIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (CrossIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (SquareIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (TriangleIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (L1Icon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (L2Icon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (L3Icon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (R1Icon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (R2Icon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (R3Icon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (RearLeftIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (RearRightIcon == DeviceIcons.Icon4) isContainsCircle = true;
+
+            // Uses the non-short-circuit AND on two flags that are already computed. Both scans
+            // always run, whatever the result.
+            return isContainsCross & isContainsCircle;
+        }
+    }
+    #endregion Trigger: Visibility
+
+    /// <summary>
+    /// Gets a value indicating whether is enabled reset button.
+    /// </summary>
+    public bool IsEnabledResetButton => IsCustomedButtonAssignmentFromDefault;
+
+    /// <summary>
+    /// Gets a value indicating whether is enabled apply button.
+    /// </summary>
+    public bool IsEnabledApplyButton
+    {
+        get
+        {
+            if (IsApplicableButtonAssignment)
+            {
+                // The helper is only consulted once the Cross and Circle rule passes. If that rule
+                // fails, Apply stays disabled whatever CanApply would say.
+                return ProfileApplyHelper.CanApply(this);
+            }
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Gets a value indicating whether is open tooltip need assign.
+    /// </summary>
+    public bool IsOpenTooltipNeedAssign => !IsApplicableButtonAssignment;
+
+    /// <summary>
+    /// Gets a value indicating whether is multiple assigned l2.
+    /// </summary>
+    public bool IsMultipleAssignedL2
+    {
+        get
+        {
+            // The count includes the L2 slot itself. With L2 at its default, one more button
+            // holding Icon12 is enough to reach 2.
+            var b = 0;
+            if (UpIcon == DeviceIcons.Icon12) b++;
+            if (LeftIcon == DeviceIcons.Icon12) b++;
+            if (DownIcon == DeviceIcons.Icon12) b++;
+            if (RightIcon == DeviceIcons.Icon12) b++;
+            if (CircleIcon == DeviceIcons.Icon12) b++;
+            if (CrossIcon == DeviceIcons.Icon12) b++;
+            if (SquareIcon == DeviceIcons.Icon12) b++;
+            if (TriangleIcon == DeviceIcons.Icon12) b++;
+            if (L1Icon == DeviceIcons.Icon12) b++;
+            if (L2Icon == DeviceIcons.Icon12) b++;
+            if (L3Icon == DeviceIcons.Icon12) b++;
+            if (R1Icon == DeviceIcons.Icon12) b++;
+            if (R2Icon == DeviceIcons.Icon12) b++;
+            if (R3Icon == DeviceIcons.Icon12) b++;
+            if (RearLeftIcon == DeviceIcons.Icon12) b++;
+            if (RearRightIcon == DeviceIcons.Icon12) b++;
+
+            // A threshold of 2 means a single assignment anywhere is fine. Zero, meaning L2 was
+            // moved away entirely, is not reported here and is handled by the disabled-assigned
+            // check instead.
+            return b >= 2;
+        }
+    }
+
+    /// <summary>
+    /// Gets a value indicating whether is multiple assigned r2.
+    /// </summary>
+    public bool IsMultipleAssignedR2
+    {
+        get
+        {
+            // Same counting rule as L2, using Icon9, the R2 default.
+            var b = 0;
+            if (UpIcon == DeviceIcons.Icon9) b++;
+            if (LeftIcon == DeviceIcons.Icon9) b++;
+            if (DownIcon == DeviceIcons.Icon9) b++;
+            if (RightIcon == DeviceIcons.Icon9) b++;
+            if (CircleIcon == DeviceIcons.Icon9) b++;
+            if (CrossIcon == DeviceIcons.Icon9) b++;
+            if (SquareIcon == DeviceIcons.Icon9) b++;
+            if (TriangleIcon == DeviceIcons.Icon9) b++;
+            if (L1Icon == DeviceIcons.Icon9) b++;
+            if (L2Icon == DeviceIcons.Icon9) b++;
+            if (L3Icon == DeviceIcons.Icon9) b++;
+            if (R1Icon == DeviceIcons.Icon9) b++;
+            if (R2Icon == DeviceIcons.Icon9) b++;
+            if (R3Icon == DeviceIcons.Icon9) b++;
+            if (RearLeftIcon == DeviceIcons.Icon9) b++;
+            if (RearRightIcon == DeviceIcons.Icon9) b++;
+
+            return b >= 2;
+        }
+    }
+
+    #region Trigger: Visibility
+
+    /// <summary>
+    /// Gets a value indicating whether is multiple assigned.
+    /// </summary>
+    public Visibility VisibilityInfoTriggerOffMultipleAssigned
+    {
+        get
+        {
+            // The banner shows when either trigger is duplicated. The text below picks the
+            // matching message.
+            if (IsMultipleAssignedL2) return Visibility.Visible;
+            if (IsMultipleAssignedR2) return Visibility.Visible;
+            return Visibility.Collapsed;
+        }
+    }
+    /// <summary>
+    /// Gets the text of info trigger off multiple assigned.
+    /// </summary>
+    public string InfoTriggerOffMultipleAssigned
+    {
+        get
+        {
+            // The combined case must be tested first. Otherwise the L2-only or R2-only message
+            // would win when both are duplicated.
+            if (IsMultipleAssignedL2
+                && IsMultipleAssignedR2)
+                return LocalizedStrings.Get("PS5_BTN_Assign_-_The_shortcut");
+            if (IsMultipleAssignedL2)
+                return LocalizedStrings.Get("PS5_BTN_Assign_-_The_shortcut_L2");
+            if (IsMultipleAssignedR2)
+                return LocalizedStrings.Get("PS5_BTN_Assign_-_The_shortcut_R2");
+            // Only reached when neither trigger is duplicated, which is also when the banner above
+            // is collapsed.
+            return string.Empty;
+        }
+    }
+
+    /// <summary>
+    /// Gets a value indicating whether is disabled assigned.
+    /// </summary>
+    public Visibility VisibilityInfoTriggerOffDisabledAssigned
+    {
+        get
+        {
+            // The banner is hidden only when both triggers keep their default icons. Moving either
+            // one shows it.
+            if (L2Icon == DeviceIcons.Icon12
+                && R2Icon == DeviceIcons.Icon9)
+                return Visibility.Collapsed;
+            return Visibility.Visible;
+        }
+    }
+
+    /// <summary>
+    /// Gets the text of info visibility is disabled assigned.
+    /// </summary>
+    public string InfoTriggerOffDisabledAssigned
+    {
+        get
+        {
+            // As with the multiple-assigned text, the both-moved case comes first so the
+            // single-trigger messages do not hide it.
+            if (L2Icon != DeviceIcons.Icon12
+                && R2Icon != DeviceIcons.Icon9)
+                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST");
+            if (L2Icon != DeviceIcons.Icon12)
+                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_L3");
+            if (R2Icon != DeviceIcons.Icon9)
+                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_R2");
+            // Reached only when both triggers are at default, the same condition that collapses
+            // this banner.
+            return string.Empty;
+        }
+    }
+
+    /// <summary>
+    /// Gets the text of info visibility shortcut button customized
+    /// </summary>
+    public Visibility VisibilityInfoShortcutButtonCustomized
+    {
+        get
+        {
+            // Only the four face buttons are checked here. Changes to the D-pad, shoulders or rear
+            // buttons do not show this notice.
+            if (CircleIcon != DeviceIcons.Icon4) return Visibility.Visible;
+            if (CrossIcon != DeviceIcons.Icon5) return Visibility.Visible;
+            if (SquareIcon != DeviceIcons.Icon6) return Visibility.Visible;
+            if (TriangleIcon != DeviceIcons.Icon7) return Visibility.Visible;
+            return Visibility.Collapsed;
+        }
+    }
+    #endregion Trigger: Visibility
+
+    #region FlyoutControl
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open l2.
+    /// </summary>
+    public bool IsFlyoutOpenL2
+    {
+        get => flyoutOpenL2;
+        set
+        {
+            // Besides the notification SetField raises, a second property name is always raised
+            // here, even when the value did not change. This refreshes bindings that depend on
+            // this flag, such as the dimmer. Every flyout setter below follows the same two-step
+            // pattern.
+            SetField(ref flyoutOpenL2, value, StringResources.LookupString(59612));
+            OnPropertyChanged(StringResources.LookupString(59645));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open l1.
+    /// </summary>
+    public bool IsFlyoutOpenL1
+    {
+        get => flyoutOpenL1;
+        set
+        {
+            SetField(ref flyoutOpenL1, value, StringResources.LookupString(45953));
+            OnPropertyChanged(StringResources.LookupString(69484));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open create.
+    /// </summary>
+    public bool IsFlyoutOpenCreate
+    {
+        get => flyoutOpenCreate;
+        set
+        {
+            SetField(ref flyoutOpenCreate, value, StringResources.LookupString(69499));
+            OnPropertyChanged(StringResources.LookupString(69424));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open up.
+    /// </summary>
+    public bool IsFlyoutOpenUp
+    {
+        get => flyoutOpenUp;
+        set
+        {
+            SetField(ref flyoutOpenUp, value, StringResources.LookupString(69608));
+            OnPropertyChanged(StringResources.LookupString(68898));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open left.
+    /// </summary>
+    public bool IsFlyoutOpenLeft
+    {
+        get => flyoutOpenLeft;
+        set
+        {
+            SetField(ref flyoutOpenLeft, value, StringResources.LookupString(68913));
+            OnPropertyChanged(StringResources.LookupString(69056));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open down.
+    /// </summary>
+    public bool IsFlyoutOpenDown
+    {
+        get => flyoutOpenDown;
+        set
+        {
+            SetField(ref flyoutOpenDown, value, StringResources.LookupString(69087));
+            OnPropertyChanged(StringResources.LookupString(69102));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open right.
+    /// </summary>
+    public bool IsFlyoutOpenRight
+    {
+        get => flyoutOpenRight;
+        set
+        {
+            SetField(ref flyoutOpenRight, value, StringResources.LookupString(69117));
+            OnPropertyChanged(StringResources.LookupString(69003));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open l3 stick.
+    /// </summary>
+    public bool IsFlyoutOpenL3Stick
+    {
+        get => flyoutOpenL3Stick;
+        set
+        {
+            SetField(ref flyoutOpenL3Stick, value, StringResources.LookupString(69018));
+            OnPropertyChanged(StringResources.LookupString(69046));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open touch pad.
+    /// </summary>
+    public bool IsFlyoutOpenTouchPad
+    {
+        get => flyoutOpenTouchPad;
+        set
+        {
+            SetField(ref flyoutOpenTouchPad, value, StringResources.LookupString(70213));
+            OnPropertyChanged(StringResources.LookupString(70224));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open ps.
+    /// </summary>
+    public bool IsFlyoutOpenPs
+    {
+        get => flyoutOpenPs;
+        set
+        {
+            SetField(ref flyoutOpenPs, value, StringResources.LookupString(70255));
+            OnPropertyChanged(StringResources.LookupString(70256));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open r2.
+    /// </summary>
+    public bool IsFlyoutOpenR2
+    {
+        get => flyoutOpenR2;
+        set
+        {
+            SetField(ref flyoutOpenR2, value, StringResources.LookupString(70159));
+            OnPropertyChanged(StringResources.LookupString(70160));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open r1.
+    /// </summary>
+    public bool IsFlyoutOpenR1
+    {
+        get => flyoutOpenR1;
+        set
+        {
+            SetField(ref flyoutOpenR1, value, StringResources.LookupString(70191));
+            OnPropertyChanged(StringResources.LookupString(70192));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open options.
+    /// </summary>
+    public bool IsFlyoutOpenOptions
+    {
+        get => flyoutOpenOptions;
+        set
+        {
+            SetField(ref flyoutOpenOptions, value, StringResources.LookupString(70351));
+            OnPropertyChanged(StringResources.LookupString(70363));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open triangle.
+    /// </summary>
+    public bool IsFlyoutOpenTriangle
+    {
+        get => flyoutOpenTriangle;
+        set
+        {
+            SetField(ref flyoutOpenTriangle, value, StringResources.LookupString(70378));
+            OnPropertyChanged(StringResources.LookupString(70277));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open circle.
+    /// </summary>
+    public bool IsFlyoutOpenCircle
+    {
+        get => flyoutOpenCircle;
+        set
+        {
+            SetField(ref flyoutOpenCircle, value, StringResources.LookupString(70292));
+            OnPropertyChanged(StringResources.LookupString(70305));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open cross.
+    /// </summary>
+    public bool IsFlyoutOpenCross
+    {
+        get => flyoutOpenCross;
+        set
+        {
+            SetField(ref flyoutOpenCross, value, StringResources.LookupString(70320));
+            OnPropertyChanged(StringResources.LookupString(70478));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open square.
+    /// </summary>
+    public bool IsFlyoutOpenSquare
+    {
+        get => flyoutOpenSquare;
+        set
+        {
+            SetField(ref flyoutOpenSquare, value, StringResources.LookupString(70493));
+            OnPropertyChanged(StringResources.LookupString(70506));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open r3 stick.
+    /// </summary>
+    public bool IsFlyoutOpenR3Stick
+    {
+        get => flyoutOpenR3Stick;
+        set
+        {
+            SetField(ref flyoutOpenR3Stick, value, StringResources.LookupString(70521));
+            OnPropertyChanged(StringResources.LookupString(70421));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open rear left.
+    /// </summary>
+    public bool IsFlyoutOpenRearLeft
+    {
+        get => flyoutOpenRearLeft;
+        set
+        {
+            SetField(ref flyoutOpenRearLeft, value, StringResources.LookupString(70436));
+            OnPropertyChanged(StringResources.LookupString(70463));
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether is flyout open rear right.
+    /// </summary>
+    public bool IsFlyoutOpenRearRight
+    {
+        get => flyoutOpenRearRight;
+        set
+        {
+            SetField(ref flyoutOpenRearRight, value, StringResources.LookupString(70633));
+            OnPropertyChanged(StringResources.LookupString(70552));
+        }
+    }
+
+    #endregion FlyoutControl
+
+    #region TooltipControl
+
+    /// <summary>
+    /// The tooltip shown when Cross or Circle is missing. It is paired with
+    /// IsOpenTooltipNeedAssign.
+    /// </summary>
+    public string TooltipNeedToAssignCircleCross => LocalizedStrings.Get("PS5_BTN_Assign_Alert01_需要1");
+
+    /// <summary>
+    /// Gets the text of visibility dimmer
+    /// </summary>
+    public Visibility VisibilityDimmer
+    {
+        // The dimmer shows while any single picker flyout is open. Adding a new flyout means
+        // adding it both here and to the setter notifications, or the dimmer will not update.
+        get
+        {
+            if (IsFlyoutOpenL2) return Visibility.Visible;
+            if (IsFlyoutOpenL1) return Visibility.Visible;
+            if (IsFlyoutOpenCreate) return Visibility.Visible;
+            if (IsFlyoutOpenUp) return Visibility.Visible;
+            if (IsFlyoutOpenLeft) return Visibility.Visible;
+            if (IsFlyoutOpenDown) return Visibility.Visible;
+            if (IsFlyoutOpenRight) return Visibility.Visible;
+            if (IsFlyoutOpenL3Stick) return Visibility.Visible;
+            if (IsFlyoutOpenTouchPad) return Visibility.Visible;
+            if (IsFlyoutOpenPs) return Visibility.Visible;
+            if (IsFlyoutOpenR2) return Visibility.Visible;
+            if (IsFlyoutOpenR1) return Visibility.Visible;
+            if (IsFlyoutOpenOptions) return Visibility.Visible;
+            if (IsFlyoutOpenTriangle) return Visibility.Visible;
+            if (IsFlyoutOpenCircle) return Visibility.Visible;
+            if (IsFlyoutOpenCross) return Visibility.Visible;
+            if (IsFlyoutOpenSquare) return Visibility.Visible;
+            if (IsFlyoutOpenR3Stick) return Visibility.Visible;
+            if (IsFlyoutOpenRearLeft) return Visibility.Visible;
+            if (IsFlyoutOpenRearRight) return Visibility.Visible;
+            return Visibility.Collapsed;
+        }
+    }
+    #endregion TooltipControl
+
+    #region Reset
+    /// <summary>
+    /// The command instances are held in fields, so a binding always gets the same object on every
+    /// read.
+    /// </summary>
+    public RelayCommand Reset => resetCommand;
+    #endregion Reset
+
+    #region SetL2
+    public RelayCommand SetL2 => setL2Command;
+    #endregion SetL2
+    #region SetL1
+    public RelayCommand SetL1 => setL1Command;
+    #endregion SetL1
+    #region SetUp
+    public RelayCommand SetUp => setUpCommand;
+    #endregion SetUp
+    #region SetLeft
+    public RelayCommand SetLeft => setLeftCommand;
+    #endregion SetLeft
+    #region SetDown
+    public RelayCommand SetDown => setDownCommand;
+    #endregion SetDown
+}

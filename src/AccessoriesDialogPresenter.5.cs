@@ -1,0 +1,983 @@
+internal partial class AccessoriesDialogPresenter : CustomProfileBase
+{
+    /// <summary>
+    /// PS按鈕停用顯示方式
+    /// </summary>
+    public double OpacityCheckPsDisabled {
+        // Computed on every read and never cached, so the value follows the flags as they stand
+        // when the binding reads it.
+        get {
+            // PS has no mapper. Its disabled state is taken from this dialog's flags, and it
+            // counts as disabled only when they contain the mask read from ArrayStore slot 174.
+            if (!EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(174)))
+            {
+                // Flag absent gives the same value a mapper check gets when it is not the current
+                // assignment. The PS check therefore uses the same two-value scheme as the button
+                // getters below.
+                return ArrayStore.GetDouble(4);
+
+            }
+            // Flag present gives the highlighted value, slot 2.
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Applies two looked-up strings to this dialog, 128222 first and then 128237. Both calls pass
+    /// this, so both act on the same dialog instance.
+    /// </summary>
+    private void ApplyPsDisabledLabels()
+    {
+        TextResourceHelper.ApplyText(this, StringResources.LookupString(128222));
+        TextResourceHelper.ApplyText(this, StringResources.LookupString(128237));
+    }
+    /// <summary>
+    /// R2按鈕顯示方式
+    /// </summary>
+    public double OpacityCheckR2L2 {
+        // Every mapper getter pairs each target with the same icon: Up Icon0, Left Icon1, Down
+        // Icon2, Right Icon3, Circle Icon4, Cross Icon5, Square Icon6, Triangle Icon7, R1 Icon8,
+        // R2 Icon9, R3 Icon10, L1 Icon11, L2 Icon12, L3 Icon13, Options Icon16, TouchButton
+        // Icon17, Disabled Icon18. Adding or renumbering a target means changing this pairing in
+        // every button group.
+        get {
+            // Shared rule: the target equal to the button's current mapping returns
+            // ArrayStore.GetDouble(2), and every other target returns GetDouble(4). A mapping
+            // holds one value, so at most one check per button is highlighted.
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            {
+                // Icon14 and Icon15 have no getter. If a mapper returns either of them, or any
+                // value outside the pairing, every check of that button returns slot 4 and none is
+                // highlighted.
+                return ArrayStore.GetDouble(4);
+
+            }
+            // Example: R2 mapped to Icon12 gives OpacityCheckR2L2 slot 2, and the other sixteen R2
+            // checks give slot 4.
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2L1 {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Up {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Left {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Down {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Right {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2L3 {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2TouchButton {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Self target: Icon9 is R2's own entry in the pairing, so this check is highlighted when R2
+    /// keeps its own function.
+    /// </summary>
+    public double OpacityCheckR2R2 {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2R1 {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Options {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Triangle {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Circle {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Cross {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2Square {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR2R3 {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Disabled is a target with its own icon, Icon18. A disabled R2 therefore highlights this
+    /// check and dims all sixteen remapping targets.
+    /// </summary>
+    public double OpacityCheckR2Disabled {
+        get {
+            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// R1按鈕顯示方式
+    /// </summary>
+    public double OpacityCheckR1L2 {
+        // R1 reads R1ButtonMapper instead of R2ButtonMapper. Apart from that, each target uses the
+        // same icon as in the R2 group, so the two groups must change together.
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1L1 {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Up {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Left {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Down {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Right {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1L3 {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1TouchButton {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1R2 {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Self target for R1 is Icon8.
+    /// </summary>
+    public double OpacityCheckR1R1 {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Options {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Triangle {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Circle {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Cross {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1Square {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckR1R3 {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Icon18 here means R1 itself is disabled, and then only this R1 check is highlighted.
+    /// </summary>
+    public double OpacityCheckR1Disabled {
+        get {
+            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Options按鈕顯示方式
+    /// </summary>
+    public double OpacityCheckOptionsOptions {
+        // Options has no mapper. Like PS, it is driven by a bit in this dialog's flags, here the
+        // mask from ArrayStore slot 67, so it has two checks rather than seventeen.
+        get {
+            // The test is negated: the mask bit being absent takes the slot 4 branch.
+            if (!EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(67)))
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            // Mask bit present gives the highlighted value, slot 2.
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckOptionsDisabled {
+        get {
+            if (!EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(67)))
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Applies 120729 and then 119997 to this dialog, in the same pattern as the PS labels.
+    /// </summary>
+    private void ApplyOptionsLabels()
+    {
+        TextResourceHelper.ApplyText(this, StringResources.LookupString(120729));
+        TextResourceHelper.ApplyText(this, StringResources.LookupString(119997));
+    }
+    /// <summary>
+    /// 三角按鈕顯示方式
+    /// </summary>
+    public double OpacityCheckTriangleL2 {
+        // Triangle reads TriangleButtonMapper. The icon for each target matches the R2 and R1
+        // groups.
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleL1 {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleUp {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleLeft {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleDown {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleRight {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleL3 {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleTouchButton {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleR2 {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleR1 {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleOptions {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Self target for Triangle is Icon7.
+    /// </summary>
+    public double OpacityCheckTriangleTriangle {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleCircle {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleCross {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleSquare {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckTriangleR3 {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Icon18 marks Triangle as disabled. It dims the sixteen remapping checks the same way as for
+    /// R2 and R1.
+    /// </summary>
+    public double OpacityCheckTriangleDisabled {
+        get {
+            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// 圈圈按鈕顯示方式
+    /// </summary>
+    public double OpacityCheckCircleL2 {
+        // Circle reads CircleButtonMapper, with the same icon for each target as the groups above.
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleL1 {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleUp {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleLeft {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleDown {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleRight {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleL3 {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleTouchButton {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleR2 {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleR1 {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleOptions {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleTriangle {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Self target for Circle is Icon4.
+    /// </summary>
+    public double OpacityCheckCircleCircle {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleCross {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleSquare {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleR3 {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCircleDisabled {
+        get {
+            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// 叉叉按鈕顯示方式
+    /// </summary>
+    public double OpacityCheckCrossL2 {
+        // Cross reads CrossButtonMapper, with the same icon for each target as the groups above.
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossL1 {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossUp {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossLeft {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossDown {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossRight {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossL3 {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossTouchButton {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossR2 {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossR1 {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossOptions {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossTriangle {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossCircle {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Self target for Cross is Icon5.
+    /// </summary>
+    public double OpacityCheckCrossCross {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossSquare {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    public double OpacityCheckCrossR3 {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+    /// <summary>
+    /// Cross mapped to Icon18 highlights only this check. Any mapping outside the pairing leaves
+    /// all seventeen Cross checks at slot 4.
+    /// </summary>
+    public double OpacityCheckCrossDisabled {
+        get {
+            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            {
+                return ArrayStore.GetDouble(4);
+
+            }
+            return ArrayStore.GetDouble(2);
+        }
+    }
+}

@@ -1,0 +1,237 @@
+internal partial class AccessoriesDialogPresenter : CustomProfileBase
+{
+    internal sealed partial class DialogActions
+    {
+        /// <summary>
+        /// Copies every button state into the profile, saves it and reports a failure.
+        /// </summary>
+        internal void ApplyDialogState()
+        {
+            // Each line re-reads the settings target from Owner and writes one button's resolved
+            // state into it. All of these must run before line 33, which reads the same target
+            // back for saving.
+            StaticHolder050.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver5.Resolve(Owner));
+            StaticHolder051.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver7.Resolve(Owner));
+            StaticHolder052.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver6.Resolve(Owner));
+            StaticHolder053.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver8.Resolve(Owner));
+            StaticHolder054.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver2.Resolve(Owner));
+            StaticHolder055.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver3.Resolve(Owner));
+            StaticHolder056.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver4.Resolve(Owner));
+            StaticHolder057.Apply(SettingsTargetReader.Read(Owner), SquareStateResolver.Resolve(Owner));
+            StaticHolder058.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver9.Resolve(Owner));
+            StaticHolder059.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver10.Resolve(Owner));
+            StaticHolder060.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver13.Resolve(Owner));
+            StaticHolder061.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver11.Resolve(Owner));
+            StaticHolder062.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver12.Resolve(Owner));
+            StaticHolder063.Apply(SettingsTargetReader.Read(Owner), R3StateResolver.Resolve(Owner));
+            StaticHolder064.Apply(SettingsTargetReader.Read(Owner), RearLeftStateResolver.Resolve(Owner));
+            StaticHolder065.Apply(SettingsTargetReader.Read(Owner), RearRightStateResolver.Resolve(Owner));
+            StaticHolder066.Apply(SettingsTargetReader.Read(Owner), FlagReader.Read(Owner));
+            StaticHolder067.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver1.Resolve(Owner));
+
+            // A result of 0 means the save succeeded. Any other value is an error code, used below
+            // as the key into ErrorDictionary.
+            int result = ProfileWriter.Write(ProfileStoreReader.Read(Owner), StaticHolder068.Read(SettingsTargetReader.Read(Owner)));
+            if (result == 0)
+            {
+                ApplyStateWriter.Write(Owner, ArrayStore.GetInt(1) != 0);
+                // The slot editor's profile is passed on only when this flag reads false.
+                if (!SlotEditorFlagReader.Read(State))
+                {
+                    // The index is the profile number minus an offset from ArrayStore. A profile
+                    // number below that offset gives an out-of-range index.
+                    ProfileApplyInvoker.Invoke(
+                        Owner.ProfileSettingsValue,
+                        (ProfileApplier.ProfileSource)ArrayStore.GetInt(0),
+                        ProfileCopier.Copy(ProfileArrayReader.GetProfiles(SlotEditorProfilesReader.Read(State))[(int)ProfileNumberReader.Read(State) - ArrayStore.GetInt(1)]),
+                        ProfileNumberReader.Read(State));
+                }
+            }
+            else
+            {
+                // On failure, the current profile is reset to the stored profile at the selected
+                // slot, so the edits just copied in are dropped from the current profile.
+                CurrentProfileWriter.Write(Owner, ProfileArrayReader.GetProfiles(ProfileStoreReader.Read(Owner))[(int)ProfileNumberReader.Read(SelectedSlotReader.Read(Owner)) - ArrayStore.GetInt(1)]);
+
+                var texts = default(SwitchProfileHandler.SwitchProfileTexts);
+                // The failing result code is formatted into the text shown as the source name.
+                texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(28703));
+                texts.ProfileNameTo = LocalizedStrings.Localize(StringResources.LookupString(29689));
+                texts.DialogTitle = StringResources.LookupString(29501);
+                // The message is left empty on purpose; the error dialog takes its text from the
+                // error dictionary entry instead.
+                texts.DialogMessage = "";
+                ReportAppender.Append(Owner.ControllerSettingsValue, texts);
+
+                // This assumes ErrorDictionary has an entry for every nonzero code ProfileWriter
+                // can return.
+                NorraLix.View.CommonErrorDialog dialog = ErrorDialogFactory.Create(DictionaryLookup.Lookup(NorraLix.Model.Error.ErrorDictionary, result), texts.ProfileNameTo);
+                DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(DialogOptions.Create())));
+                DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.Localize(StringResources.LookupString(28701)));
+                ActionScheduler.Schedule(DialogContentBuilder.Build(dialog));
+            }
+
+            // The view is refreshed on both paths, after success and after failure.
+            PresenterRefresher.Refresh(Owner);
+        }
+
+        /// <summary>
+        /// Values that are not a DeviceIcon are ignored, and nothing changes. Icon18 is matched by
+        /// reference, so a different instance with the same content takes the clearing branch.
+        /// </summary>
+        internal void OnFirstOptionChanged(object value)
+        {
+            if (value is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    // OR sets this option's bits in the flag word. The AND mask in the else branch
+                    // clears them for this option only, so the two masks belong together.
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(165)));
+                }
+                else
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(184)));
+                }
+                // Flags are written before the icon, text and refresh steps, so those steps see
+                // the updated assignment.
+                StaticHolder069.Apply(Owner, icon);
+                TextResourceHelper.SetText(Owner, StringResources.LookupString(28921));
+                StaticHolder030.Run(Owner);
+                PresenterRefresher.Refresh(Owner);
+                StaticHolder070.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        /// <summary>
+        /// Same pattern as the first option, with its own pair of masks and its own holders.
+        /// </summary>
+        internal void OnSecondOptionChanged(object value)
+        {
+            if (value is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(164)));
+                }
+                else
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(185)));
+                }
+                StaticHolder071.Apply(Owner, icon);
+                TextResourceHelper.SetText(Owner, StringResources.LookupString(28846));
+                StaticHolder031.Run(Owner);
+                PresenterRefresher.Refresh(Owner);
+                StaticHolder072.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        /// <summary>
+        /// Clears bits with one AND mask. The secondary command sets bits with OR instead, and both
+        /// then run the same follow-up through StaticHolder032 and StaticHolder073.
+        /// </summary>
+        internal void OnPrimaryCommand()
+        {
+            FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(186)));
+            TextResourceHelper.SetText(Owner, StringResources.LookupString(29065));
+            TextResourceHelper.SetText(Owner, StringResources.LookupString(30299));
+            StaticHolder032.Run(Owner);
+            PresenterRefresher.Refresh(Owner);
+            StaticHolder073.Apply(Owner, ArrayStore.GetInt(0) != 0);
+        }
+
+        internal void OnSecondaryCommand()
+        {
+            FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(52)));
+            TextResourceHelper.SetText(Owner, StringResources.LookupString(30330));
+            TextResourceHelper.SetText(Owner, StringResources.LookupString(30430));
+            StaticHolder032.Run(Owner);
+            PresenterRefresher.Refresh(Owner);
+            StaticHolder073.Apply(Owner, ArrayStore.GetInt(0) != 0);
+        }
+
+        /// <summary>
+        /// From here on, the remaining option handlers follow the same set-or-clear pattern, each
+        /// with its own mask pair.
+        /// </summary>
+        internal void OnThirdOptionChanged(object value)
+        {
+            if (value is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(1)));
+                }
+                else
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(5)));
+                }
+                StaticHolder074.Apply(Owner, icon);
+                TextResourceHelper.SetText(Owner, StringResources.LookupString(30560));
+                StaticHolder033.Run(Owner);
+                PresenterRefresher.Refresh(Owner);
+                StaticHolder075.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        internal void OnFourthOptionChanged(object value)
+        {
+            if (value is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(2)));
+                }
+                else
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(187)));
+                }
+                StaticHolder076.Apply(Owner, icon);
+                TextResourceHelper.SetText(Owner, StringResources.LookupString(30624));
+                StaticHolder034.Run(Owner);
+                PresenterRefresher.Refresh(Owner);
+                StaticHolder077.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        internal void OnFifthOptionChanged(object value)
+        {
+            if (value is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(4)));
+                }
+                else
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(188)));
+                }
+                StaticHolder078.Apply(Owner, icon);
+                TextResourceHelper.SetText(Owner, StringResources.LookupString(29814));
+                StaticHolder035.Run(Owner);
+                PresenterRefresher.Refresh(Owner);
+                StaticHolder079.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        internal void OnSixthOptionChanged(object value)
+        {
+            if (value is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(44)));
+                }
+                else
+                {
+                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(189)));
+                }
+                StaticHolder080.Apply(Owner, icon);
+                TextResourceHelper.SetText(Owner, StringResources.LookupString(29887));
+                StaticHolder036.Run(Owner);
+                PresenterRefresher.Refresh(Owner);
+                StaticHolder081.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+    }
+}

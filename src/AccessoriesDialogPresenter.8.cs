@@ -1,0 +1,196 @@
+using System.Numerics;
+
+internal partial class AccessoriesDialogPresenter : CustomProfileBase
+{
+    internal sealed partial class DialogActions
+    {
+        /// <summary>
+        /// Every Apply* handler follows the same shape. It sets or clears one bit depending on
+        /// whether the chosen icon is Icon18, stores the icon, and then raises the related
+        /// notifications.
+        /// </summary>
+        internal void ApplyProfileItem(object? b)
+        {
+            // A null argument or one that is not a DeviceIcon fails this test, and the method
+            // returns without touching the mask or raising any notification.
+            if (b is DeviceIcon icon)
+            {
+                // This compares identity, not equality. Only the exact DeviceIcons.Icon18 instance
+                // sets the bit. An equal but distinct DeviceIcon clears it instead.
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    // The bit is written to the mask before the icon is stored. Anything that
+                    // reacts to the later notifications therefore sees the mask and the stored
+                    // item already consistent.
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(168)));
+                }
+                else
+                {
+                    // Clearing relies on the value from ArrayStore.GetInt(190) being the
+                    // complement of a single bit. If it is not, this AND wipes other buttons in
+                    // the mask as well.
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(190)));
+                }
+                StaticHolder082.joi(this.Owner, icon);
+                StaticHolder037.jkw(this.Owner);
+                aua.jfa(this.Owner);
+                TextResourceHelper.isu(this.Owner, StringResources.LookupString(29973));
+                // ArrayStore.GetInt(0) != 0 turns a stored integer into a bool, so this passes
+                // false only when that entry is zero.
+                StaticHolder083.jok(this.Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        /// <summary>
+        /// Each Clear* method ANDs the mask with a value from ArrayStore, and each Set* method ORs
+        /// it in. Applying either one twice leaves the same mask as applying it once.
+        /// </summary>
+        internal void ClearFlagAndPrompt()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(180)));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(30104));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(30125));
+            aua.jfa(this.Owner);
+        }
+
+        internal void SetFlagAndPrompt()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(172)));
+            aua.jfa(this.Owner);
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31316));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31356));
+        }
+
+        internal void ClearFlagAndShowSwitchDialog()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(191)));
+            StaticHolder038.jky(this.Owner);
+            aua.jfa(this.Owner);
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31250));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31363));
+            StaticHolder084.jom(this.Owner, ArrayStore.GetInt(0) != 0);
+        }
+
+        internal void SetFlagAndShowAbout()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(173)));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31420));
+            StaticHolder038.jky(this.Owner);
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31563));
+            StaticHolder084.jom(this.Owner, ArrayStore.GetInt(0) != 0);
+            aua.jfa(this.Owner);
+        }
+
+        internal void ClearFlagAndShowSwitching()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(192)));
+            StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
+            StaticHolder039.jla(this.Owner);
+            aua.jfa(this.Owner);
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31590));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31596));
+        }
+
+        internal void SetFlagAndReport()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(174)));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31717));
+            StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
+            aua.jfa(this.Owner);
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(30771));
+            StaticHolder039.jla(this.Owner);
+        }
+
+        /// <summary>
+        /// This follows the same pattern as ApplyProfileItem, but it uses a different bit pair and
+        /// a different holder for the chosen icon.
+        /// </summary>
+        internal void ApplyProfileChoice(object? b)
+        {
+            if (b is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(167)));
+                }
+                else
+                {
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(193)));
+                }
+                StaticHolder086.joq(this.Owner, icon);
+                aua.jfa(this.Owner);
+                StaticHolder040.jlc(this.Owner);
+                TextResourceHelper.isu(this.Owner, StringResources.LookupString(16836));
+                StaticHolder087.jos(this.Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        /// <summary>
+        /// This follows the same pattern again, with its own bit pair and item holder. Keep the set
+        /// and clear indices matched as a pair when you edit them.
+        /// </summary>
+        internal void ApplyProfileOption(object? b)
+        {
+            if (b is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(166)));
+                }
+                else
+                {
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(194)));
+                }
+                StaticHolder088.jou(this.Owner, icon);
+                StaticHolder041.jle(this.Owner);
+                TextResourceHelper.isu(this.Owner, StringResources.LookupString(18045));
+                aua.jfa(this.Owner);
+                StaticHolder089.jow(this.Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+
+        internal void ClearFlagAndConfirm()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(195)));
+            aua.jfa(this.Owner);
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(18264));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(17442));
+            StaticHolder042.jlg(this.Owner);
+            StaticHolder090.joy(this.Owner, ArrayStore.GetInt(0) != 0);
+        }
+
+        internal void SetFlagAndSelectProfile()
+        {
+            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(67)));
+            StaticHolder042.jlg(this.Owner);
+            aua.jfa(this.Owner);
+            StaticHolder090.joy(this.Owner, ArrayStore.GetInt(0) != 0);
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(17470));
+            TextResourceHelper.isu(this.Owner, StringResources.LookupString(17610));
+        }
+
+        /// <summary>
+        /// This follows the same pattern again. The bit taken from index 161 is set only for
+        /// Icon18, and the value from index 196 clears it otherwise.
+        /// </summary>
+        internal void ApplyProfileCheck(object? b)
+        {
+            if (b is DeviceIcon icon)
+            {
+                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                {
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(161)));
+                }
+                else
+                {
+                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(196)));
+                }
+                StaticHolder091.jpa(this.Owner, icon);
+                TextResourceHelper.isu(this.Owner, StringResources.LookupString(17656));
+                aua.jfa(this.Owner);
+                StaticHolder043.jli(this.Owner);
+                StaticHolder092.jpc(this.Owner, ArrayStore.GetInt(0) != 0);
+            }
+        }
+    }
+}

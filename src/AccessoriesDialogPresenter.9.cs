@@ -1,0 +1,78 @@
+using CommunityToolkit.WinUI;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+
+internal partial class AccessoriesDialogPresenter : CustomProfileBase
+{
+    internal sealed partial class DialogActions
+    {
+        internal async void ResetButtonMapping()
+        {
+            var dialog = new ContentDialog();
+            dialog.PrimaryButtonText = StringResources.LookupString(29630).GetLocalized();
+            dialog.SecondaryButtonText = StringResources.LookupString(28674).GetLocalized();
+            dialog.CloseButtonText = StringResources.LookupString(28715).GetLocalized();
+            dialog.XamlRoot = App.MainWindow.Content.XamlRoot;
+            dialog.Style = (Style)Application.Current.Resources[StringResources.LookupString(28810)];
+
+            // Any result other than the primary button, including the close button or a dismissal,
+            // leaves every assignment unchanged.
+            if (await dialog.ShowAsync() != ContentDialogResult.Primary)
+            {
+                return;
+            }
+
+            Owner.buttonMapUp = DeviceIcons.Icon0;
+            Owner.buttonMapLeft = DeviceIcons.Icon1;
+            Owner.buttonMapDown = DeviceIcons.Icon2;
+            Owner.buttonMapRight = DeviceIcons.Icon3;
+            Owner.buttonMapCircle = DeviceIcons.Icon4;
+            Owner.buttonMapCross = DeviceIcons.Icon5;
+            Owner.buttonMapSquare = DeviceIcons.Icon6;
+            Owner.buttonMapTriangle = DeviceIcons.Icon7;
+            Owner.buttonMapR1 = DeviceIcons.Icon8;
+            Owner.buttonMapR2 = DeviceIcons.Icon9;
+            Owner.buttonMapOptions = DeviceIcons.Icon10;
+            Owner.buttonMapL1 = DeviceIcons.Icon11;
+            Owner.buttonMapL2 = DeviceIcons.Icon12;
+            Owner.buttonMapL3 = DeviceIcons.Icon13;
+            Owner.buttonMapRearLeft = DeviceIcons.Icon18;
+            // Both rear buttons get the same Icon18 value, unlike the front buttons, which each
+            // get their own icon.
+            Owner.buttonMapRearRight = DeviceIcons.Icon18;
+            // The disabled-button mask is reloaded from the stored value at index 183 instead of
+            // being kept, so earlier disabled-button choices are dropped.
+            Owner.disabledButtons = (ButtonMask)ArrayStore.GetInt(183);
+            Owner.isAssignmentActive = false;
+
+            // This runs only after every field above is reset, so it sees the full default
+            // mapping.
+            StaticHolder029.Invoke(Owner);
+        }
+    }
+
+    private async void ShowDisabledButtonMessage()
+    {
+        var viewModel = Application.Current.Resources[StringResources.LookupString(28918)] as MainViewModel;
+
+        // Once the flag is set, this notice never shows again.
+        if (SettingsAccessor.GetSettings(ViewModelStateAccessor.GetState(viewModel)).IsCheckedDisabledButtonMessage)
+        {
+            return;
+        }
+
+        var dialog = new ContentDialog();
+        dialog.PrimaryButtonText = StringResources.LookupString(32285).GetLocalized();
+        dialog.SecondaryButtonText = StringResources.LookupString(32485).GetLocalized();
+        dialog.XamlRoot = App.MainWindow.Content.XamlRoot;
+        dialog.Style = (Style)Application.Current.Resources[StringResources.LookupString(32499)];
+
+        // The choice made in the dialog is ignored; closing it by any button counts as having seen
+        // it.
+        await dialog.ShowAsync();
+
+        // The flag is set before saving so the saved settings hold it.
+        SettingsAccessor.GetSettings(ViewModelStateAccessor.GetState(viewModel)).IsCheckedDisabledButtonMessage = true;
+        SettingsStore.Save(SettingsAccessor.GetSettings(ViewModelStateAccessor.GetState(viewModel)));
+    }
+}

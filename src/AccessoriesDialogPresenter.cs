@@ -1,0 +1,247 @@
+using Microsoft.UI.Xaml.Media.Imaging;
+
+internal partial class AccessoriesDialogPresenter : CustomProfileBase {
+    /// <summary>
+    /// Each ButtonMap setter raises its change notification only when the value actually changes.
+    /// If the new mapping equals DeviceIcons.Icon18, the stored assignment is reset and this
+    /// button's bit is OR-ed into the disabled mask, so mapping to that icon also disables the
+    /// button.
+    /// </summary>
+    public DeviceIcon ButtonMapCross {
+        get => buttonMapCross;
+        set {
+            if (value != buttonMapCross) {
+                buttonMapCross = value;
+                TextResourceHelper.Notify(this, StringResources.LookupString(16710));
+                if (value == DeviceIcons.Icon18) {
+                    AssignmentResetter.Reset(this);
+                    // The mask is read, OR-ed and written back, so bits already set for other
+                    // buttons are kept. Setting the mapping again to a different icon does not
+                    // clear the bit here.
+                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(163));
+                }
+            }
+        }
+    }
+
+    public DeviceIcon ButtonMapSquare {
+        get => buttonMapSquare;
+        set {
+            if (value != buttonMapSquare) {
+                buttonMapSquare = value;
+                TextResourceHelper.Notify(this, StringResources.LookupString(16673));
+                if (value == DeviceIcons.Icon18) {
+                    AssignmentResetter.Reset(this);
+                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(96));
+                }
+            }
+        }
+    }
+
+    public DeviceIcon ButtonMapR3 {
+        // This property reads and writes buttonMapOptions, not a field named after R3, so it
+        // shares its backing state with whatever else uses buttonMapOptions.
+        get => buttonMapOptions;
+        set {
+            if (value != buttonMapOptions) {
+                buttonMapOptions = value;
+                TextResourceHelper.Notify(this, StringResources.LookupString(21762));
+                if (value == DeviceIcons.Icon18) {
+                    AssignmentResetter.Reset(this);
+                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(170));
+                }
+            }
+        }
+    }
+
+    public DeviceIcon ButtonMapRearLeft {
+        get => buttonMapRearLeft;
+        set {
+            if (value != buttonMapRearLeft) {
+                buttonMapRearLeft = value;
+                TextResourceHelper.Notify(this, StringResources.LookupString(21810));
+                if (value == DeviceIcons.Icon18) {
+                    AssignmentResetter.Reset(this);
+                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(175));
+                }
+            }
+        }
+    }
+
+    public DeviceIcon ButtonMapRearRight {
+        get => buttonMapRearRight;
+        set {
+            if (value != buttonMapRearRight) {
+                buttonMapRearRight = value;
+                TextResourceHelper.Notify(this, StringResources.LookupString(21900));
+                if (value == DeviceIcons.Icon18) {
+                    AssignmentResetter.Reset(this);
+                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(176));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The image refresh runs even when the value is unchanged, so writing the same mask still
+    /// rebuilds the images.
+    /// </summary>
+    public ButtonMask DisabledButtons {
+        get => disabledButtons;
+        set {
+            if (value != disabledButtons) {
+                disabledButtons = value;
+                TextResourceHelper.Notify(this, StringResources.LookupString(21948));
+            }
+            ImageRefresher.Refresh(this);
+        }
+    }
+
+    public bool IsEnabledTouch {
+        // This is true when the HasDisabledFlag result, turned into 0 or 1, equals the stored
+        // integer at index 0. The result therefore depends on that stored value, not on the flag
+        // alone.
+        get => (HasDisabledFlag(172) ? 1 : 0) == ArrayStore.GetInt(0);
+        set {
+            if (value) {
+                // Enabling ANDs the mask with the value at index 180 and disabling ORs in the
+                // value at index 172. For the two branches to undo each other, the AND value has
+                // to clear exactly the bit the OR sets. The same pairing applies to 181/169 and
+                // 182/171 below.
+                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(180));
+            } else {
+                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(172));
+            }
+
+            // Notifications and the image refresh are raised on every set, even when the mask does
+            // not change.
+            TextResourceHelper.Notify(this, StringResources.LookupString(23147));
+            TextResourceHelper.Notify(this, StringResources.LookupString(23062));
+            ImageRefresher.Refresh(this);
+        }
+    }
+
+    public bool IsEnabledStickLeftRightSwapping {
+        get => isAssignmentActive;
+        set {
+            // SetField handles the change check for this field only. The extra notifications and
+            // the refresh below run on every set, because both stick images depend on the swap
+            // state.
+            this.SetField(ref isAssignmentActive, value, StringResources.LookupString(23202));
+            TextResourceHelper.Notify(this, StringResources.LookupString(10202));
+            TextResourceHelper.Notify(this, StringResources.LookupString(10189));
+            TextResourceHelper.Notify(this, StringResources.LookupString(10041));
+            TextResourceHelper.Notify(this, StringResources.LookupString(10231));
+            ImageRefresher.Refresh(this);
+        }
+    }
+
+    public bool IsEnabledLStick {
+        get => (HasDisabledFlag(169) ? 1 : 0) == ArrayStore.GetInt(0);
+        set {
+            if (value) {
+                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(181));
+            } else {
+                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(169));
+            }
+
+            TextResourceHelper.Notify(this, StringResources.LookupString(10129));
+            TextResourceHelper.Notify(this, StringResources.LookupString(10160));
+            ImageRefresher.Refresh(this);
+        }
+    }
+
+    public bool IsEnabledRStick {
+        get => (HasDisabledFlag(171) ? 1 : 0) == ArrayStore.GetInt(0);
+        set {
+            if (value) {
+                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(182));
+            } else {
+                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(171));
+            }
+
+            TextResourceHelper.Notify(this, StringResources.LookupString(9306));
+            TextResourceHelper.Notify(this, StringResources.LookupString(9407));
+            ImageRefresher.Refresh(this);
+        }
+    }
+
+    public BitmapImage ImageCreate => !HasDisabledFlag(52) ?
+        GetResourceImage(9573) :
+        GetResourceImage(9476);
+
+    public BitmapImage ImageTouch => !HasDisabledFlag(172) ?
+        GetResourceImage(9488) :
+        GetResourceImage(9676);
+
+    public BitmapImage ImageTouchButton => !HasDisabledFlag(173) ?
+        GetResourceImage(9640) :
+        GetResourceImage(7645);
+
+    public BitmapImage ImagePs => !HasDisabledFlag(174) ?
+        GetResourceImage(57928) :
+        GetResourceImage(57970);
+
+    /// <summary>
+    /// Unlike the neighbouring images, this condition is not negated, so the first resource key is
+    /// used when the flag is set.
+    /// </summary>
+    public BitmapImage ImageOptions => HasDisabledFlag(67) ?
+        GetResourceImage(57905) :
+        GetResourceImage(58164);
+
+    /// <summary>
+    /// A disabled stick always shows the disabled image, whatever the swap state. Only an enabled
+    /// stick picks its image from StickSwapReader.
+    /// </summary>
+    public BitmapImage ImageLStick => HasDisabledFlag(169) ?
+        GetResourceImage(58305) :
+        StickSwapReader.Read(this) ? GetResourceImage(58333) : GetResourceImage(58347);
+
+    public BitmapImage ImageRStick => HasDisabledFlag(171) ?
+        GetResourceImage(58361) :
+        StickSwapReader.Read(this) ? GetResourceImage(58285) : GetResourceImage(57452);
+
+    /// <summary>
+    /// The focus highlight takes the opacity at index 4 only when the button is not disabled and
+    /// its resolver returns the button's own default icon. Any remap or disable falls back to the
+    /// opacity at index 2.
+    /// </summary>
+    public double OpacityFocusTriangle => !HasDisabledFlag(161) && TriangleStateResolver.Resolve(this) == DeviceIcons.Icon7 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusCircle => !HasDisabledFlag(162) && CircleStateResolver.Resolve(this) == DeviceIcons.Icon4 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusCross => !HasDisabledFlag(163) && CrossStateResolver.Resolve(this) == DeviceIcons.Icon5 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusSquare => !HasDisabledFlag(96) && SquareStateResolver.Resolve(this) == DeviceIcons.Icon6 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusUp => !HasDisabledFlag(1) && UpStateResolver.Resolve(this) == DeviceIcons.Icon0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusDown => !HasDisabledFlag(4) && DownStateResolver.Resolve(this) == DeviceIcons.Icon2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusLeft => !HasDisabledFlag(2) && LeftStateResolver.Resolve(this) == DeviceIcons.Icon1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusRight => !HasDisabledFlag(44) && RightStateResolver.Resolve(this) == DeviceIcons.Icon3 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusL1 => !HasDisabledFlag(164) && L1StateResolver.Resolve(this) == DeviceIcons.Icon11 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusL2 => !HasDisabledFlag(165) && L2StateResolver.Resolve(this) == DeviceIcons.Icon12 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusR1 => !HasDisabledFlag(166) && R1StateResolver.Resolve(this) == DeviceIcons.Icon8 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    public double OpacityFocusR2 => !HasDisabledFlag(167) && R2StateResolver.Resolve(this) == DeviceIcons.Icon9 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+
+    /// <summary>
+    /// Every flag check reads the current mask through FlagReader, so the result always matches the
+    /// latest write and is never cached.
+    /// </summary>
+    private bool HasDisabledFlag(int flagIndex) =>
+        EnumBoxer.HasFlag(FlagReader.Read(this), (ButtonMask)ArrayStore.GetInt(flagIndex));
+
+    /// <summary>
+    /// The key is turned into a resource name and looked up in the application's resources. The
+    /// cast throws if the entry is not a BitmapImage.
+    /// </summary>
+    private static BitmapImage GetResourceImage(int key) =>
+        (BitmapImage)DialogSource.Lookup(ContextProvider.GetResources(ApplicationProvider.GetApplication()), StringResources.LookupString(key));
+}

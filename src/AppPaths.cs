@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+
+/// <summary>
+/// Static fields initialize in textual order, so every path below that uses AppFolderName,
+/// ProfilesFileName, IndexFileName or the other names must stay after those fields; moving a path
+/// above them would combine a null name.
+/// </summary>
+internal static class AppPaths
+{
+    /// <summary>
+    /// MarkerByte and LimitCount read the same ArrayStore entry, so they always hold the same
+    /// number; changing one entry changes both.
+    /// </summary>
+    public static readonly byte MarkerByte = (byte)ArrayStore.GetInt(4);
+    public static readonly byte SmallByteOne = (byte)ArrayStore.GetInt(47);
+    public static readonly byte SmallByteTwo = (byte)ArrayStore.GetInt(100);
+    public static readonly string ConfigKeyOne = StringResources.LookupString(57385);
+    public static readonly string ConfigKeyTwo = StringResources.LookupString(57567);
+    public static readonly string ProfileKey = StringResources.LookupString(15475);
+    public static readonly string ProfileTitleKey = StringResources.LookupString(15413);
+    public static readonly string PrimaryKey = StringResources.LookupString(11150);
+    public static readonly string SecondaryKey = StringResources.LookupString(11169);
+    public static readonly string AppFolderName = StringResources.LookupString(865);
+    public static readonly string ProfilesFileName = StringResources.LookupString(786);
+    public static readonly string SettingsFileName = StringResources.LookupString(58134);
+    public static readonly string DefaultsFileName = StringResources.LookupString(58149);
+    public static readonly string LedFileName = StringResources.LookupString(20709);
+    public static readonly string IndexFileName = StringResources.LookupString(20979);
+    public static readonly string CacheFileName = StringResources.LookupString(8902);
+    /// <summary>
+    /// FormatVersion and MinimumCount come from neighbouring ArrayStore entries but are separate
+    /// values.
+    /// </summary>
+    public static readonly int FormatVersion = ArrayStore.GetInt(244);
+    public static readonly string DialogTitleKey = StringResources.LookupString(15782);
+    public static readonly string DialogBodyKey = StringResources.LookupString(706);
+    public static readonly string FileExtension = StringResources.LookupString(157);
+    public static readonly string BackupExtension = StringResources.LookupString(373);
+    public static readonly string HeaderKey = StringResources.LookupString(15559);
+    public static readonly string FooterKey = StringResources.LookupString(15494);
+    public static readonly string ErrorKeyOne = StringResources.LookupString(58037);
+    public static readonly string ErrorKeyTwo = StringResources.LookupString(58212);
+    public static readonly string LabelKeyOne = StringResources.LookupString(32);
+    public static readonly string LabelKeyTwo = StringResources.LookupString(230);
+    public static readonly string ValueKeyOne = StringResources.LookupString(15547);
+    public static readonly string ValueKeyTwo = StringResources.LookupString(15835);
+    public static readonly string ProfilesRoot = StringResources.LookupString(11191);
+
+    /// <summary>
+    /// DataPath uses its own special folder and folder name, unlike the paths below, which share
+    /// one special folder and AppFolderName.
+    /// </summary>
+    public static readonly string DataPath = Path.Combine(
+        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(41)),
+        StringResources.LookupString(15471),
+        IndexFileName);
+
+    /// <summary>
+    /// The five paths below differ only in file name; a new file under the app folder should follow
+    /// the same pattern.
+    /// </summary>
+    public static readonly string ProfilesPath = Path.Combine(
+        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, ProfilesFileName);
+
+    public static readonly string SettingsPath = Path.Combine(
+        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, SettingsFileName);
+
+    public static readonly string DefaultsPath = Path.Combine(
+        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, DefaultsFileName);
+
+    public static readonly string LedPath = Path.Combine(
+        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, LedFileName);
+
+    public static readonly string CachePath = Path.Combine(
+        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, CacheFileName);
+
+    public static readonly int LimitCount = ArrayStore.GetInt(4);
+    public static readonly int MinimumCount = ArrayStore.GetInt(245);
+    public static readonly int MaximumCount = ArrayStore.GetInt(30);
+    public static readonly int IndexStart = ArrayStore.GetInt(29);
+    /// <summary>
+    /// ReservedValue reads entry 1 cast to uint; a negative stored value would wrap to a large
+    /// unsigned number.
+    /// </summary>
+    public static readonly uint ReservedValue = (uint)ArrayStore.GetInt(1);
+}

@@ -1,0 +1,54 @@
+using Microsoft.Windows.AppLifecycle;
+using Microsoft.Windows.AppNotifications;
+using Microsoft.Windows.AppNotifications.Builder;
+using NorraLix.Model;
+using NorraLix.Utils;
+using Windows.System;
+using WinRT.Interop;
+
+internal class AppUpdateViewModel
+{
+    public AppUpdateViewModel3 Model { get; private set; }
+
+    public RelayCommand UpdateApplicationYes { get; }
+
+
+    public RelayCommand UpdateApplicationNo { get; }
+
+    public RelayCommand DownloadCancel { get; }
+
+    public RelayCommand DownloadCancelYes { get; }
+
+    public RelayCommand DownloadCancelNo { get; }
+
+    public RelayCommand ErrorOK { get; }
+
+    public AppUpdateViewModel(VersionsInfo model)
+    {
+        Model = new AppUpdateViewModel3(model);
+
+        // Only the Yes, No and error commands are wired by this type; all download work is passed
+        // on to Model.
+        UpdateApplicationYes = new RelayCommand(() => Model.UpdateApplication());
+
+        UpdateApplicationNo = new RelayCommand(CloseDialog);
+
+        DownloadCancel = new RelayCommand(() => Model.DownloadCancel());
+
+        DownloadCancelYes = new RelayCommand(() => Model.DownloadCancelYes());
+
+        DownloadCancelNo = new RelayCommand(() => Model.DownloadCancelNo());
+
+        ErrorOK = new RelayCommand(CloseDialog);
+    }
+
+    /// <summary>
+    /// Both "No" on the update prompt and "OK" on the error end up here, closing the dialog and
+    /// then signalling that the update dialog is gone.
+    /// </summary>
+    private void CloseDialog()
+    {
+        WindowingInterop.CloseDialog();
+        AppUtil.OnUpdateDialogClosed();
+    }
+}

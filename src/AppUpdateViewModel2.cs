@@ -1,0 +1,162 @@
+using NorraLix.Common;
+using NorraLix.Model;
+
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Http;
+using System.Runtime.Serialization.Json;
+
+internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
+{
+    private Error? _error;
+
+    private HttpClient _httpClient;
+
+    //IsOnline?
+    public bool Online { get; private set; }
+
+    //VersionsInfo
+    public VersionsInfo? VersionsInfo { get; private set; }
+
+    //New Application Available?
+    public bool NewApplicationAvailable { get; private set; }
+
+    //Errors?
+    public Error? Error
+    {
+        get => _error;
+        private set => SetField(ref _error, value);
+    }
+
+    //AppSettings
+    public AppSettings AppSettings { get; }
+
+    //AppUpdateModel
+    public AppUpdateViewModel3 AppUpdateModel { get; }
+
+    public AppUpdateViewModel2()
+    {
+        Online = true;
+        _httpClient = new HttpClient();
+
+        AppSettings = JsonFileStorage.LoadFromJsonFile<AppSettings>(AppPaths.CachePath);
+        if (AppSettings is null)
+        {
+            AppSettings = new AppSettings();
+            JsonFileStorage.SaveToJsonFile(AppSettings, AppPaths.CachePath);
+        }
+
+        AppSettings.Apply();
+
+        CheckAppVersion();
+
+        if (Online && FirmwareLoader.Slots[0].Version < Convert.ToInt32(VersionsInfo.ProfilesVersion, 16))
+        {
+            DownloadFile(ControllerKind.Profiles);
+            FirmwareLoader.Load(ControllerKind.Profiles);
+        }
+
+        if (Online && FirmwareLoader.Slots[1].Version < Convert.ToInt32(VersionsInfo.SettingsVersion, 16))
+        {
+            DownloadFile(ControllerKind.Settings);
+            FirmwareLoader.Load(ControllerKind.Settings);
+        }
+
+        if (Online && FirmwareLoader.Slots[2].Version < Convert.ToInt32(VersionsInfo.DefaultsVersion, 16))
+        {
+            DownloadFile(ControllerKind.Defaults);
+            FirmwareLoader.Load(ControllerKind.Defaults);
+        }
+
+        if (Online && FirmwareLoader.Slots[3].Version < Convert.ToInt32(VersionsInfo.LedVersion, 16))
+        {
+            DownloadFile(ControllerKind.Led);
+            FirmwareLoader.Load(ControllerKind.Led);
+        }
+    }
+
+    private void CheckAppVersion()
+    {
+        Uri uri = new Uri(AppPaths.DialogTitleKey + AppPaths.SecondaryKey);
+
+        try
+        {
+            using HttpRequestMessage request = new(HttpMethod.Get, uri);
+            using HttpResponseMessage response = _httpClient.Send(request);
+
+            if (response.StatusCode is System.Net.HttpStatusCode.OK)
+            {
+                using HttpContent content = response.Content;
+                using Stream stream = content.ReadAsStream();
+
+                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(VersionsInfo));
+
+                VersionsInfo = (VersionsInfo?)serializer.ReadObject(stream);
+                string? localVersion = Process.GetCurrentProcess().MainModule!.FileVersionInfo.FileVersion;
+
+                if (System.Version.Parse(VersionsInfo.AppVersion) > System.Version.Parse(localVersion))
+                {
+                    NewApplicationAvailable = true;
+                    Online = false;
+                }
+            }
+            else
+            {
+                Online = false;
+            }
+        }
+        catch (Exception)
+        {
+            Online = false;
+        }
+    }
+
+    private bool DownloadFile(ControllerKind kind)
+    {
+        string fileName = "";
+        Uri? url = null;
+
+        switch (kind)
+        {
+            case ControllerKind.Profiles:
+                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.ConfigKeyTwo, VersionsInfo.ProfilesVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
+                fileName = AppPaths.ProfilesPath;
+                break;
+            case ControllerKind.Settings:
+                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.ProfileKey, VersionsInfo.SettingsVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
+                fileName = AppPaths.SettingsPath;
+                break;
+            case ControllerKind.Defaults:
+                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.ProfileTitleKey, VersionsInfo.DefaultsVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
+                fileName = AppPaths.DefaultsPath;
+                break;
+            case ControllerKind.Led:
+                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.PrimaryKey, VersionsInfo.LedVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
+                fileName = AppPaths.LedPath;
+                break;
+        }
+
+        if (!Directory.Exists(Path.GetDirectoryName(fileName)))
+            Directory.CreateDirectory(Path.GetDirectoryName(fileName)!);
+
+        try
+        {
+            using HttpRequestMessage request = new(HttpMethod.Get, url);
+            using HttpResponseMessage response = _httpClient.Send(request);
+
+            if (response.StatusCode is System.Net.HttpStatusCode.OK)
+            {
+                using (FileStream fileStream = File.Open(path: fileName, mode: FileMode.Create))
+                    response.Content.ReadAsStream().CopyTo(fileStream);
+
+                return true;
+            }
+            else return false;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,83 @@
+internal class MainViewModel : NotifyPropertyChangedBase
+{
+
+    #region Properties
+
+    public AppUpdateViewModel2 AppCore { get; } = AppUpdateViewModel2.GetSharedCore();
+
+    public ControllerManager ControllerManager { get; } = ControllerManager.GetSharedManager();
+
+    #endregion Properties
+
+    private DataCollection? dataCollection;
+
+    public AppUpdateViewModel? AppUpdateViewModel { get; set; }
+
+    public AccessoriesViewModel AccessoriesVM { get; }
+
+    #region Current Content View Model
+
+    private ContentViewModel mainContentViewModel;
+
+    public ContentViewModel MainContentViewModel
+    {
+        get => mainContentViewModel;
+        // Raises change notification under a name looked up from string resources, so the binding
+        // depends on that lookup matching the property.
+        private set => SetField(ref mainContentViewModel, value, StringResources.LookupString(28397));
+    }
+
+    #endregion Current Content View Model
+
+    public MainViewModel()
+    {
+        AccessoriesVM = new AccessoriesViewModel(ControllerManager);
+        // Consent must be answered before anything else is shown; unanswered settings start on the
+        // data-collection page instead of the processing view.
+        if (AppSettingVM.Get(AppCore).IsAnsweredDataCollection)
+        {
+            ShowPostAnswer();
+        }
+        else
+        {
+            dataCollection = new DataCollection(AppSettingVM.Get(AppCore));
+            MainContentViewModel = dataCollection;
+        }
+    }
+
+    public void SetMainContent(ContentViewModel vm)
+    {
+        MainContentViewModel = vm;
+    }
+
+    public void ShowWelcome()
+    {
+        MainContentViewModel = new TopViewModel(this);
+    }
+
+    public void ShowPostAnswer()
+    {
+        MainContentViewModel = new ProcessingViewModel(AppSettingVM.Get(AppCore));
+    }
+
+    /// <summary>
+    /// Reuses the page made at startup when there is one, so its state carries over; otherwise one
+    /// is built on first request.
+    /// </summary>
+    public void ShowCollectedData()
+    {
+        if (dataCollection is null)
+        {
+            dataCollection = new DataCollection(AppSettingVM.Get(AppCore));
+        }
+        MainContentViewModel = dataCollection;
+    }
+}
+
+/// <summary>
+/// View Model to display the view corresponding to the Model
+/// </summary>
+internal abstract class ContentViewModel : NotifyPropertyChangedBase
+{
+    protected ContentViewModel() : base() { }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Text.RegularExpressions;
+using Microsoft.UI.Xaml;
+using NorraLix;
+using NorraLix.Common;
+using NorraLix.View;
+using Microsoft.UI.Xaml.Controls;
+
+internal class CreateProfileViewModel : ProfileTopViewModelBase
+{
+    private string _profileName;
+    public string ProfileName { get => _profileName; set => _profileName = value; }
+
+    private bool isNextButtonEnabled;
+    /// <summary>
+    /// SetField raises the change notification that the bound button needs to refresh its enabled
+    /// state.
+    /// </summary>
+    public bool IsNextButtonEnabled { get => isNextButtonEnabled; set => SetField(ref isNextButtonEnabled, value); }
+
+    public CreateProfileViewModel(ProfileSlotEditor rootEdgeProfileTopViewModel)
+        : base(rootEdgeProfileTopViewModel)
+    {
+    }
+
+    /// <summary>
+    /// The pattern comes from a localized format with two values inserted. It is rebuilt on every
+    /// call, so it follows the current localization.
+    /// </summary>
+    private readonly Func<string, bool> IsValidProfileName = name =>
+        Regex.IsMatch(name, string.Format(LocalizedStrings.GetLocalizations(StringResources.LookupString(28438)), StringResources.LookupString(28464), StringResources.LookupString(28474)));
+
+    /// <summary>
+    /// This pattern is built the same way, from its own format and values.
+    /// </summary>
+    private readonly Func<string, bool> IsReservedProfileName = name =>
+        Regex.IsMatch(name, string.Format(LocalizedStrings.GetLocalizations(StringResources.LookupString(28643)), StringResources.LookupString(29378), StringResources.LookupString(16811)));
+
+    /// <summary>
+    /// Stored as an Action, so callers do not wait for the dialog or for the navigation that
+    /// follows it.
+    /// </summary>
+    private readonly Action NextAction = async () =>
+    {
+        ContentDialog welcomePageExitDialog = new ContentDialog();
+        welcomePageExitDialog.Content = LocalizedStrings.GetLocalizations(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_Info);
+        welcomePageExitDialog.PrimaryButtonText = LocalizedStrings.GetLocalizations(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_PrimaryButtonText);
+        welcomePageExitDialog.SecondaryButtonText = LocalizedStrings.GetLocalizations(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_SecondaryButtonText);
+        welcomePageExitDialog.Title = LocalizedStrings.GetLocalizations(StringResources.LookupString(28597));
+        // WinUI 3 needs a XamlRoot before ShowAsync, otherwise the dialog cannot be shown.
+        welcomePageExitDialog.XamlRoot = App.MainWindow.Content.XamlRoot;
+        welcomePageExitDialog.PrimaryButtonStyle = (Style)Application.Current.Resources[ResourceKey.Name_Style_ExitWelcomeDialog];
+
+        // Only the secondary button keeps the user in the flow. The primary button and a dismissed
+        // dialog (None) both leave to the main screen.
+        if (await welcomePageExitDialog.ShowAsync() != ContentDialogResult.Secondary)
+        {
+            NavigationService.Navigate(Application.Current.Resources[StringResources.LookupString(27737)] as MainViewModel);
+        }
+    };
+
+    private readonly RelayCommand _back;
+    public RelayCommand Back { get => _back; }
+
+    private readonly RelayCommand _next;
+    public RelayCommand Next { get => _next; }
+}

@@ -1,0 +1,15 @@
+using System;
+using Microsoft.UI.Xaml.Media.Imaging;
+
+/// <summary>
+/// A product picture and font glyph for one controller model, keyed by a one-byte code.
+/// </summary>
+internal class DeviceIcon(byte code, string icons, string icon) {
+    public byte Code => code;
+    /// <summary>
+    /// The picture name is appended to the app package's device folder, so it must be a bare file
+    /// name there.
+    /// </summary>
+    public BitmapImage BitmapImage { get; } = new(new Uri("ms-appx:///Assets/Images/Device/Controller/" + icons, UriKind.Absolute));
+    public string Icon => icon;
+}

@@ -1,0 +1,123 @@
+using Microsoft.UI.Dispatching;
+using NorraLix;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Timers;
+
+/// <summary>
+/// Keeps the bound controller list in step with the connected devices, polling once per second.
+/// </summary>
+internal class ControllerManager : NotifyPropertyChangedBase
+{
+    private int[] controller_devices;
+
+    public ObservableCollection<ControllerDevice> Controllers => _controllers;
+    private readonly ObservableCollection<ControllerDevice> _controllers;
+
+    private Timer refreshTimer;
+
+    DispatcherQueue dq;
+    public ControllerManager()
+    {
+        // The device handles are read once here, by 1-based player index, and are not fetched
+        // again. Later refreshes only check whether these same handles are present.
+        controller_devices = new int[Constants.MAX_PLAYER_COUNT];
+
+        _controllers = new ObservableCollection<ControllerDevice>();
+
+        for( int i = 0; i < Constants.MAX_PLAYER_COUNT; i ++ )
+        {
+            controller_devices[ i ] = DeviceOperator.GetControllerByPlayerIndex(i + 1);
+        }
+
+        // Captured on the constructing thread, so the timer callbacks can hand work back to that
+        // thread.
+        this.dq = DispatcherQueue.GetForCurrentThread();
+
+        refreshTimer = new Timer(1000);
+        refreshTimer.Elapsed += refreshTimer_Elapsed;
+        refreshTimer.AutoReset = true;
+        refreshTimer.Start();
+        
+        return;
+    }
+
+
+    /// <summary>
+    /// Removes controllers that are no longer connected and adds newly present ones. It does
+    /// nothing until the main view model exists and the data-collection question has been answered.
+    /// </summary>
+    private void renew_controller_devices()
+    {
+        var app = Microsoft.UI.Xaml.Application.Current;
+
+        var me = (app == null ? null : app.Resources[StringResources.LookupString(32231)]) as MainViewModel;
+
+        if (me == null) return;
+
+        if (me.MainPage.IsAnsweredDataCollection == false) return;
+
+        // Walks backwards so that removing an item does not shift the items still to be visited.
+        for (int i = Controllers.Count -1; i >= 0; i--)
+        {
+            var controller = Controllers[i];
+
+            controller.Refresh();
+
+            if (ConnectionChecker.IsConnected(controller) == false)
+            {
+                _controllers.Remove(controller);
+            }
+        }
+
+        for (int i = 0; i < controller_devices.Length; i++)
+        {
+            var p = controller_devices[i];
+
+            if (DeviceOperator.CheckController(p) == true)
+            {
+                // Skips devices already in the list, so each path appears at most once.
+                if (Controllers.Any(x => Common.GetPath(x) == p) == false)
+                {
+                    ControllerDevice controller = null;
+
+                    // Platform 0 is created as a cable controller and 1 as a wireless one. Any
+                    // other value is ignored and no controller is added.
+                    if (Common.GetPlatform(p) == 0)
+                    {
+                        controller = new CableControllerDevice( p, i + 1);
+                    }
+                    else if (Common.GetPlatform(p) == 1)
+                    {
+                        controller = new WirelessControllerDevice( p, i + 1);
+                    }
+
+                    if (controller != null)
+                    {
+                        controller.Refresh();
+                        _controllers.Add(controller);
+                    }
+                }
+            }
+        }
+
+        return;
+    }
+
+    /// <summary>
+    /// System.Timers raises Elapsed on a thread-pool thread. The work is queued to the dispatcher
+    /// because the observable collection is bound to the UI.
+    /// </summary>
+    private void refreshTimer_Elapsed(object sender, ElapsedEventArgs e)
+    {
+        dq.TryEnqueue(DispatcherQueuePriority.Normal, DevicesPage_Loaded_);
+
+        return;
+    }
+    private void DevicesPage_Loaded_()
+    {
+        renew_controller_devices();
+
+        return;
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+
+internal abstract class DisposableComponent : NotifyPropertyChangedBase, IDisposable
+{
+    private bool disposedValue;
+    private DeviceBase accessory;
+    private RelayCommand fwUpdate;
+
+    public abstract bool Erasable { get; }
+    public DeviceBase Accessory { get => accessory; protected set => accessory = value; }
+    public RelayCommand FwUpdate { get => fwUpdate; protected set => fwUpdate = value; }
+
+    protected virtual void Dispose(bool v)
+    {
+        // The guard makes a second Dispose call a no-op, and the flag is set even when v is false.
+        if (!disposedValue)
+        {
+            // Managed cleanup runs only on the Dispose() path, which passes true.
+            if (v)
+            {
+                StaticHolder291.kek(StaticHolder307.kfr(this));
+                StaticHolder308.kft(this, null);
+            }
+            disposedValue = true;
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(v: true);
+        GC.SuppressFinalize(this);
+    }
+}

@@ -1,0 +1,74 @@
+using Microsoft.UI.Xaml;
+
+internal class DualSenseEdgeItem : ControllerFwItem
+{
+    public BluetoothController? DualSenseEdge => Device as BluetoothController;
+
+    public override string FwVersionText => $"{"Firmware Version".Loc()} {Controller.FirmwareVersion.ToString(StringResources.LookupString(32336))}";
+
+    #region Supported Versions
+
+    public bool IsSupportedProfileVersion =>
+        DualSenseEdge.ProfileVersion <= (long)AppPaths.SupportedProfileVersion;
+
+    #endregion
+
+    #region Get/Set Profile Names with translations for default names
+
+    public string TooltipDefaultProfile => "Restore to default profile".Loc();
+
+    public string ProfileNameTriangle => DualSenseEdge.ProfileName[0] is null
+        ? "Profile 1".Loc()
+        : DualSenseEdge.ProfileName[0]!.Escaped();
+
+    public string ProfileNameCircle => DualSenseEdge.ProfileName[3] is null
+        ? "Profile 2".Loc()
+        : DualSenseEdge.ProfileName[3]!.Escaped();
+
+    public string ProfileNameCross => DualSenseEdge.ProfileName[2] is null
+        ? "Profile 3".Loc()
+        : DualSenseEdge.ProfileName[2]!.Escaped();
+
+    public string ProfileNameSquare => DualSenseEdge.ProfileName[1] is null
+        ? "Profile 4".Loc()
+        : DualSenseEdge.ProfileName[1]!.Escaped();
+            
+    #endregion
+
+    #region Commands
+
+    public RelayCommand CreateProfile { get; }
+    public RelayCommand EditProfileCircle { get; }
+    public RelayCommand EditProfileCross { get; }
+    public RelayCommand EditProfileSquare { get; }
+
+    public RelayCommand ControllerSettings { get; }
+
+    #endregion
+
+    public DualSenseEdgeItem(BluetoothController controller) : base(controller)
+    {
+        var profile = Application.Current.Resources[StringResources.LookupString(9987)] as MainViewModel;
+
+        CreateProfile = new RelayCommand(() => profile.Navigate(DualSenseEdge.NewProfile));
+        EditProfileCircle = new RelayCommand(() => profile.Navigate(DualSenseEdge.GetProfile(NorraLix.Slot.Circle)));
+        EditProfileCross = new RelayCommand(() => profile.Navigate(DualSenseEdge.GetProfile(NorraLix.Slot.Cross)));
+        EditProfileSquare = new RelayCommand(() => profile.Navigate(DualSenseEdge.GetProfile(NorraLix.Slot.Square)));
+        ControllerSettings = new RelayCommand(() => profile.Navigate(DualSenseEdge.Settings));
+
+        SubscribeToActiveSlot();
+    }
+
+    public void SubscribeToActiveSlot()
+    {
+        DualSenseEdge.RegisterPropertyChanged(controller => controller.ActiveSlot, OnActiveSlotChanged);
+    }
+
+    private void OnActiveSlotChanged(BluetoothController controller)
+    {
+        if (IsSelected)
+        {
+            DialogOptions.Current.Update(controller.CurrentProfile, controller.ActiveSlot);
+        }
+    }
+}

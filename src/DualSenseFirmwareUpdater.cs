@@ -1,0 +1,45 @@
+internal class DualSenseFirmwareUpdater : ControllerDevice
+{
+    public override string Name => LocalizedStrings.gol(StringResources.LookupString(20458));
+
+    /// <summary>
+    /// Bluetooth update is reported as supported unless the app's format version is greater than
+    /// the value computed for this device.
+    /// </summary>
+    public override bool IsBTUpdateSupported => !(AppPaths.FormatVersion > StaticHolder316.kgj(this));
+
+    public DualSenseFirmwareUpdater(int vid, int pid) : base(vid, pid)
+    {
+        TransportType = GetTransportType(vid);
+
+        // Pid picks the product string and model; an unmatched Pid gets a fallback string and
+        // leaves Version unset.
+        if (Pid == ArrayStore.GetInt(4))
+        {
+            ProductStr = StringResources.LookupString(11031);
+            Version = (ControllerKind)ArrayStore.GetInt(0);
+        }
+        else if (Pid == ArrayStore.GetInt(47))
+        {
+            ProductStr = StringResources.LookupString(12589);
+            Version = (ControllerKind)ArrayStore.GetInt(1);
+        }
+        else if (Pid == ArrayStore.GetInt(50))
+        {
+            ProductStr = StringResources.LookupString(12587);
+            Version = (ControllerKind)ArrayStore.GetInt(2);
+        }
+        else
+        {
+            ProductStr = StringResources.LookupString(14255);
+        }
+
+        NorraLix.LibFWupdater.TelemetryDataDualSense telemetryDataDualSense = default;
+
+        StaticHolder410.knp(StringResources.LookupString(14270));
+        // Telemetry is read into the default struct before configData.Update, so the stored data
+        // reflects this read.
+        HandleMessageFromController(Handle, ref telemetryDataDualSense);
+        configData.Update(Handle, telemetryDataDualSense);
+    }
+}

@@ -1,0 +1,15 @@
+internal class DualSenseItem : ControllerFwItem
+{
+    public override string FwVersionText =>
+        $"{StringResources.LookupString(19293).Loc()}{StringResources.LookupString(17185)}{Controller.FirmwareBuild}{StringResources.LookupString(31146)}{Controller.FirmwareVersion.ToString(StringResources.LookupString(17199))}";
+
+    public DualSenseItem(DualSenseFirmwareUpdater updater) : base(updater)
+    {
+        Controller.RegisterPropertyChanged(controller => controller.IsConnectedWithBluetooth, OnConnectedWithBluetoothChanged);
+    }
+
+    private void OnConnectedWithBluetoothChanged(ControllerDevice controller)
+    {
+        OnPropertyChanged(StringResources.LookupString(19979));
+    }
+}

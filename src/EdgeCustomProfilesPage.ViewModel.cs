@@ -1,0 +1,271 @@
+internal partial class AccessoriesDialogPresenter : CustomProfileBase
+{
+    /// <summary>
+    /// Holds the disabled-button bits for this profile; the setters below only add to it through
+    /// FlagReader/FlagWriter, so no shown setter ever clears a bit.
+    /// </summary>
+    private ButtonMask disabledButtons;
+    private bool isAssignmentActive;
+    private bool flyoutOpenL2;
+    private bool flyoutOpenL1;
+    private bool flyoutOpenCreate;
+    private bool flyoutOpenUp;
+    private bool flyoutOpenLeft;
+    private bool flyoutOpenDown;
+    private bool flyoutOpenRight;
+    private bool flyoutOpenL3Stick;
+    private bool flyoutOpenTouchPad;
+    private bool flyoutOpenPs;
+    private bool flyoutOpenR2;
+    private bool flyoutOpenR1;
+    private bool flyoutOpenOptions;
+    private bool flyoutOpenTriangle;
+    private bool flyoutOpenCircle;
+    private bool flyoutOpenCross;
+    private bool flyoutOpenSquare;
+    private bool flyoutOpenR3Stick;
+    private bool flyoutOpenRearLeft;
+    private bool flyoutOpenRearRight;
+
+    private DeviceIcon buttonMapCross;
+    private DeviceIcon buttonMapSquare;
+    private DeviceIcon buttonMapOptions;
+    private DeviceIcon buttonMapRearLeft;
+    private DeviceIcon buttonMapRearRight;
+
+    private readonly RelayCommand resetCommand;
+    private readonly RelayCommand setL2Command;
+    private readonly RelayCommand setL1Command;
+    private readonly RelayCommand setUpCommand;
+    private readonly RelayCommand setLeftCommand;
+    private readonly RelayCommand setDownCommand;
+    private readonly RelayCommand settingSlot07;
+    private readonly RelayCommand settingSlot08;
+    private readonly RelayCommand settingSlot09;
+    private readonly RelayCommand settingSlot10;
+    private readonly RelayCommand settingSlot11;
+    private readonly RelayCommand settingSlot12;
+    private readonly RelayCommand settingSlot13;
+    private readonly RelayCommand settingSlot14;
+    private readonly RelayCommand settingSlot15;
+    private readonly RelayCommand settingSlot16;
+    private readonly RelayCommand settingSlot17;
+    private readonly RelayCommand settingSlot18;
+    private readonly RelayCommand settingSlot19;
+    private readonly RelayCommand settingSlot20;
+    private readonly RelayCommand settingSlot21;
+    private readonly RelayCommand settingSlot22;
+    private readonly RelayCommand settingSlot23;
+    private readonly RelayCommand settingSlot24;
+    private readonly RelayCommand settingSlot25;
+    private readonly RelayCommand settingSlot26;
+    private readonly RelayCommand settingSlot27;
+
+    public ProfileApplier ProfileSettingsValue;
+    public SwitchProfileHandler ControllerSettingsValue;
+
+    private bool isSelected;
+    /// <summary>
+    /// Unlike the ButtonMap setters, this goes through SetField and does not mark the profile
+    /// modified.
+    /// </summary>
+    public override bool IsSelected { get => isSelected; set => SetField(ref isSelected, value, StringResources.LookupString(29566)); }
+
+    private DeviceIcon buttonMapL2;
+    /// <summary>
+    /// Each ButtonMap setter follows the same order: identity check, store, notify, mark modified,
+    /// then set the disabled bit only for Icon18. Keep new button properties in this order so that
+    /// notification and modification tracking stay consistent.
+    /// </summary>
+    public DeviceIcon ButtonMapL2
+    {
+        get => buttonMapL2;
+        set
+        {
+            // Assigning the same instance returns early, so there is no change notification, no
+            // modified mark and no disabled-bit update. Two distinct but equal icons still pass
+            // this check.
+            if (ReferenceEquals(value, buttonMapL2)) return;
+            buttonMapL2 = value;
+            // Listeners are notified before the profile is marked modified and before the disabled
+            // mask changes, so a handler reacting to this name sees the old mask.
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(29685));
+            // Any new icon marks the profile modified, disabled or not.
+            ProfileModificationTracker.MarkModified(this);
+            // Only the Icon18 instance disables a button; the test is by reference, so an equal
+            // but separate icon object does not count.
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            // Read-modify-write: the current mask is read, this button's bit from ArrayStore is
+            // ORed in, and the result is written back. If the mask holds 0b0100 and the bit is
+            // 0b0001, the result is 0b0101. Bits already set stay set, so mapping the same button
+            // to the disabled icon twice leaves the mask unchanged.
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(165)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapL1;
+    public DeviceIcon ButtonMapL1
+    {
+        get => buttonMapL1;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapL1)) return;
+            buttonMapL1 = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(28798));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            // Same pattern as L2; only the ArrayStore index that supplies the button's bit
+            // differs.
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(164)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapUp;
+    public DeviceIcon ButtonMapUp
+    {
+        get => buttonMapUp;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapUp)) return;
+            buttonMapUp = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(28898));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            // Each button reads its bit from a different ArrayStore index. Reusing another
+            // button's index would disable the wrong button.
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(1)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapLeft;
+    public DeviceIcon ButtonMapLeft
+    {
+        get => buttonMapLeft;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapLeft)) return;
+            buttonMapLeft = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32320));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(2)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapDown;
+    public DeviceIcon ButtonMapDown
+    {
+        get => buttonMapDown;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapDown)) return;
+            buttonMapDown = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(31900));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(4)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapRight;
+    public DeviceIcon ButtonMapRight
+    {
+        get => buttonMapRight;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapRight)) return;
+            buttonMapRight = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32023));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(44)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapL3;
+    public DeviceIcon ButtonMapL3
+    {
+        get => buttonMapL3;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapL3)) return;
+            buttonMapL3 = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(16919));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            // Moving the icon away from Icon18 later does not clear this bit; it stays set until
+            // the mask is written elsewhere.
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(168)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapR2;
+    public DeviceIcon ButtonMapR2
+    {
+        get => buttonMapR2;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapR2)) return;
+            buttonMapR2 = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17027));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(167)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapR1;
+    public DeviceIcon ButtonMapR1
+    {
+        get => buttonMapR1;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapR1)) return;
+            buttonMapR1 = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17067));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(166)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapTriangle;
+    public DeviceIcon ButtonMapTriangle
+    {
+        get => buttonMapTriangle;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapTriangle)) return;
+            buttonMapTriangle = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17266));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(161)));
+        }
+    }
+
+
+    private DeviceIcon buttonMapCircle;
+    public DeviceIcon ButtonMapCircle
+    {
+        get => buttonMapCircle;
+        set
+        {
+            if (ReferenceEquals(value, buttonMapCircle)) return;
+            buttonMapCircle = value;
+            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17196));
+            ProfileModificationTracker.MarkModified(this);
+            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(162)));
+        }
+    }
+}

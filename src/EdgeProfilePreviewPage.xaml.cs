@@ -1,0 +1,128 @@
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml;
+using NorraLix;
+using NorraLix.Model.EdgeCustomProfiles.Profiles;
+using NorraLix.ViewModel.EdgeCustomProfiles.Profiles;
+using System;
+using NorraLix.ViewModel.EdgeCustomProfiles;
+using NorraLix.ViewModel;
+using NorraLix.Model;
+using NorraLix.View;
+using NorraLix.View.EdgeCustomProfiles.Dialog;
+using NorraLix.Model.Error;
+using NorraLix.Resources;
+
+internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
+{
+    private readonly ControllerButtonViewModel _edgeProfilePreviewViewModel;
+    private readonly RelayCommand _back;
+    private readonly RelayCommand _testYourController;
+    private readonly RelayCommand _edit;
+    private readonly RelayCommand _rename;
+    private readonly RelayCommand _delete;
+    private readonly RelayCommand _copy;
+
+    public SwitchProfileHandler Repository;
+
+    public ControllerButtonViewModel EdgeProfilePreviewViewModel => _edgeProfilePreviewViewModel;
+    public string ProfileName => SlotEditor.Summary.Name;
+    public RelayCommand Back => _back;
+    public RelayCommand TestYourController => _testYourController;
+    public RelayCommand Edit => _edit;
+    public RelayCommand Rename => _rename;
+    public RelayCommand Delete => _delete;
+    public RelayCommand Copy => _copy;
+
+    private static void NavigateToPage()
+    {
+        (Application.Current.Resources["MainViewModel"] as MainViewModel).GoBack();
+    }
+
+    private static void ReleaseProfile(ProfileSlotEditor profile)
+    {
+        profile.Release();
+    }
+
+    /// <summary>
+    /// async void: exceptions thrown after the first await are not observable by the caller.
+    /// </summary>
+    private async void RenameAsync(ProfileSlotEditor profile)
+    {
+        RenameDialog renameDialog = new(profile.Summary.Name);
+        renameDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
+        renameDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
+        renameDialog.SecondaryButtonText = App.DialogResourceLoader.GetString("ButtonChange");
+        // Only the Secondary button ("Change") proceeds; Cancel is wired as Primary, so closing
+        // the dialog or pressing Cancel leaves the profile untouched.
+        if (await renameDialog.ShowAsync() is not ContentDialogResult.Secondary)
+        {
+            return;
+        }
+        profile.Summary.Name = renameDialog.ProfileName;
+
+        // Summary.Name is already changed before this write; if the write fails the in-memory name
+        // stays at the new value and no rollback happens.
+        CommonResult writeProfileResult = ProfileFileTransferHelper.WriteSummaryProfileJsonFileAndChecksumFile(profile.DeviceId, profile.SlotIndex);
+        if (writeProfileResult == CommonResult.Successful)
+        {
+            // The name notification fires only on a successful write, so bindings to ProfileName
+            // refresh once the change is saved.
+            OnPropertyChanged(nameof(ProfileName));
+            return;
+        }
+        SwitchProfileHandler.SwitchProfileTexts texts = new()
+        {
+            DialogTitle = "RenameProfileFailed",
+            ProfileNameFrom = writeProfileResult.ToString("D"),
+            ProfileNameTo = App.DialogResourceLoader.GetString("Error_CTAEdgeProfileWriteFailed"),
+            DialogMessage = ""
+        };
+        // Repository must be assigned before a save can fail; this call dereferences it without a
+        // check.
+        Repository.Report(texts);
+        var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
+            ErrorDictionary.GetMessage(writeProfileResult), texts.ProfileNameTo);
+        commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
+        commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
+        // The error dialog is shown without awaiting, so the method returns as soon as the dialog
+        // opens.
+        _ = commonErrorDialog.ShowAsync();
+    }
+
+    private async void DeleteAsync(ProfileSlotEditor profile)
+    {
+        DeleteDialog deleteDialog = new();
+        deleteDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
+        deleteDialog.DataContext = profile.Summary;
+        deleteDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
+        deleteDialog.SecondaryButtonText = App.DialogResourceLoader.GetString("ButtonDelete");
+        // Delete runs only on Secondary ("Delete"); Primary is Cancel, and any other result
+        // returns without side effects.
+        if (await deleteDialog.ShowAsync() is not ContentDialogResult.Secondary)
+        {
+            return;
+        }
+        CommonResult deleteProfileResult = ProfileFileTransferHelper
+            .DeleteProfileFolderAndRelatedFilesAndInitializeSlots(profile.DeviceId, profile.SlotIndex);
+        if (deleteProfileResult == CommonResult.Successful)
+        {
+            // DeletedCommand is raised only after the device-side delete succeeds, so listeners
+            // never drop a profile that still exists on the controller.
+            profile.DeletedCommand.Execute(null);
+            return;
+        }
+        SwitchProfileHandler.SwitchProfileTexts texts = new()
+        {
+            DialogTitle = "DeleteProfileFailed",
+            ProfileNameFrom = deleteProfileResult.ToString("D"),
+            ProfileNameTo = App.DialogResourceLoader.GetString("Error_CTAEdgeProfileDeleteFailed"),
+            DialogMessage = ""
+        };
+        Repository.Report(texts);
+        var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
+            ErrorDictionary.GetMessage(deleteProfileResult), texts.ProfileNameTo);
+        commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
+        commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
+        _ = commonErrorDialog.ShowAsync();
+    }
+}

@@ -1,0 +1,219 @@
+using System;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using NorraLix.View.ControllerSettings;
+
+#nullable disable warnings
+
+internal class EdgeResetViewModel : ContentViewModel
+{
+  private bool isResetInProgress;
+  private BluetoothController targetController;
+  private readonly RelayCommand back;
+  private readonly RelayCommand takeTheTour;
+  private readonly RelayCommand resetDualSenseEdge;
+  private readonly RelayCommand reset;
+  private readonly RelayCommand closeDialog;
+  private ResetDualSenseEdgeDialog resetDualSenseEdgeDialog;
+  public SwitchProfileHandler dialogs;
+
+  public bool IsResetInProgress
+  {
+    get => this.isResetInProgress;
+    private set => this.SetField<bool>(ref this.isResetInProgress, value, StringResources.LookupString(29773));
+  }
+
+  public BluetoothController TargetController
+  {
+    get => this.targetController;
+    private set => this.targetController = value;
+  }
+
+  public bool SwitchProfilePlayerIndicatorFB
+  {
+    get
+    {
+      return StaticHolder248.IsPlayerIndicatorFrontToBack(this.TargetController);
+    }
+    set => this.SetPlayerIndicatorPosition(value);
+  }
+
+  public bool SwitchProfileHapticFB
+  {
+    get
+    {
+      return StaticHolder250.IsHapticFrontToBack(this.TargetController);
+    }
+    set => this.SetHapticPosition(value);
+  }
+
+  public BrightnessOption LedBrightness
+  {
+    get
+    {
+      return StaticHolder253.ToBrightnessOption(StaticHolder252.GetLedBrightness(this.TargetController));
+    }
+    set => StaticHolder255.ApplyLedBrightness(this, StaticHolder254.FromBrightnessOption(value));
+  }
+
+  public RelayCommand Back => this.back;
+
+  public RelayCommand TakeTheTour => this.takeTheTour;
+
+  public RelayCommand ResetDualSenseEdge => this.resetDualSenseEdge;
+
+  public RelayCommand Reset => this.reset;
+
+  public RelayCommand CloseDialog => this.closeDialog;
+
+  public EdgeResetViewModel(BluetoothController targetController)
+  {
+    this.dialogs = ErrorContextFactory.Create();
+    this.TargetController = targetController;
+    this.back = CommandFactory.Create(() => NavigationService.GoBack(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22006)) as MainViewModel));
+    this.takeTheTour = CommandFactory.Create(() => StaticHolder264.StartTour(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22009)) as MainViewModel));
+    this.resetDualSenseEdge = CommandFactory.Create(new Action(this.ResetDualSenseEdge_Clicked));
+    this.reset = CommandFactory.Create(new Action(this.Reset_Clicked));
+    this.closeDialog = CommandFactory.Create(new Action(this.CloseDialog_Clicked));
+    BindingHelpers.WhenChanged<BluetoothController, bool>(targetController, controller => controller.IsConnected, new Action<BluetoothController>(this.HidController_Changed));
+  }
+
+  private async void Reset_Clicked()
+  {
+    // Set before the reset call so a view bound to IsResetInProgress can show progress while the
+    // reset and the delay below run.
+    this.IsResetInProgress = true;
+    // A negative result means the reset failed; zero or above is treated as success.
+    int result = StaticHolder265.ResetToDefaults(this.TargetController);
+    // The delay runs whether or not the reset failed, so the confirmation dialog stays up for the
+    // same time in both cases.
+    await DelayTaskFactory.Delay(ArrayStore.GetInt(204));
+    // The confirmation dialog is closed before the result dialog is shown. It is null if Reset
+    // runs without ResetDualSenseEdge having opened it first.
+    ResetDualSenseEdgeDialog dualSenseEdgeDialog = this.resetDualSenseEdgeDialog;
+    if (dualSenseEdgeDialog != null)
+      dualSenseEdgeDialog.Hide();
+    if (result < 0)
+    {
+      ContentDialog contentDialog = ContentDialogFactory.Create();
+      DialogPrimaryButtonSetter.SetTitle(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29751)));
+      DialogSecondaryButtonSetter.SetCloseButtonText(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
+      DialogTitleSetter.SetXamlRoot(contentDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
+      DialogStyleSetter.SetStyle(contentDialog, (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285)));
+      // The failure dialog is shown without being awaited, so the error report below is appended
+      // straight away.
+      ActionScheduler.Run(DialogContentBuilder.Show(contentDialog));
+      SwitchProfileTexts texts = default;
+      // The raw negative result code is formatted into the report so the failing value is kept.
+      texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(11382));
+      texts.DialogTitle = StringResources.LookupString(12631);
+      texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(29751));
+      texts.DialogMessage = "";
+      ReportAppender.Show(this.dialogs, texts);
+      // On failure the view model stays on this screen and raises no property changes, since the
+      // settings were not reset.
+      return;
+    }
+    ContentDialog successDialog = ContentDialogFactory.Create();
+    DialogPrimaryButtonSetter.SetTitle(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(12664)));
+    DialogSecondaryButtonSetter.SetCloseButtonText(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
+    DialogTitleSetter.SetXamlRoot(successDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
+    DialogStyleSetter.SetStyle(successDialog, (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285)));
+    // After a successful reset, the indicator, haptic and brightness values may have changed on
+    // the controller. Change notifications let bound views read them again through the getters.
+    TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12585));
+    TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12746));
+    TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12772));
+    // Navigation back happens before the success dialog is awaited, so the dialog is shown while
+    // the previous screen is active.
+    CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
+    await DialogContentBuilder.Show(successDialog);
+  }
+
+  /// <summary>
+  /// Setter for SwitchProfilePlayerIndicatorFB. A negative result is reported through the error
+  /// dialogs, but no property change is raised, so the bound view keeps the value the user chose.
+  /// </summary>
+  private void SetPlayerIndicatorPosition(bool frontToBack)
+  {
+    int result = StaticHolder257.SetPlayerIndicatorPosition(this.TargetController, frontToBack);
+    if (result >= 0)
+      return;
+    SwitchProfileTexts texts = default;
+    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(31598));
+    texts.DialogTitle = StringResources.LookupString(31613);
+    texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(31528));
+    texts.DialogMessage = "";
+    ReportAppender.Show(this.dialogs, texts);
+  }
+
+  /// <summary>
+  /// Same rule as the player indicator setter: only a negative result is reported.
+  /// </summary>
+  private void SetHapticPosition(bool frontToBack)
+  {
+    int result = StaticHolder258.SetHapticPosition(this.TargetController, frontToBack);
+    if (result >= 0)
+      return;
+    SwitchProfileTexts texts = default;
+    texts.DialogTitle = StringResources.LookupString(31619);
+    texts.DialogMessage = "";
+    texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16460));
+    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(16689));
+    ReportAppender.Show(this.dialogs, texts);
+  }
+
+  /// <summary>
+  /// Applies a profile and reports only negative results, in the same way as the position setters.
+  /// </summary>
+  private void ApplyProfile(ProfileInfo profile)
+  {
+    int result = StaticHolder259.ApplyProfile(this.TargetController, profile);
+    if (result >= 0)
+      return;
+    SwitchProfileTexts texts = default;
+    texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16775));
+    texts.DialogTitle = StringResources.LookupString(21843);
+    texts.DialogMessage = "";
+    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(21812));
+    ReportAppender.Show(this.dialogs, texts);
+  }
+
+  private void ResetDualSenseEdge_Clicked()
+  {
+    // Cleared each time the dialog opens, so a view left in progress state by an earlier reset
+    // starts fresh.
+    this.IsResetInProgress = false;
+    ResetDualSenseEdgeDialog dialog = ResetDialogProvider.Create();
+    DialogTitleSetter.SetXamlRoot(dialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
+    DataContextSetter.SetDataContext(dialog, this);
+    // Kept so that Reset and CloseDialog can hide this dialog instance later. Each click replaces
+    // the reference held here.
+    this.resetDualSenseEdgeDialog = dialog;
+    // Shown without being awaited, so the command returns while the dialog is still open.
+    ActionScheduler.Run(DialogContentBuilder.Show(this.resetDualSenseEdgeDialog));
+  }
+
+  private void CloseDialog_Clicked()
+  {
+    ResetDualSenseEdgeDialog dualSenseEdgeDialog = this.resetDualSenseEdgeDialog;
+    // Does nothing if no confirmation dialog has been opened yet.
+    if (dualSenseEdgeDialog == null)
+      return;
+    dualSenseEdgeDialog.Hide();
+  }
+
+  /// <summary>
+  /// Called when IsConnected changes. Only a change to disconnected leaves the screen; a reconnect
+  /// does nothing.
+  /// </summary>
+  private void HidController_Changed(BluetoothController targetController)
+  {
+    if (!ConnectionChecker.IsConnected(targetController))
+    {
+      // The user is told about the lost connection before navigating back.
+      ConnectionLossNotifier.Notify();
+      CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
+    }
+  }
+}

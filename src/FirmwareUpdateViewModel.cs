@@ -1,0 +1,21 @@
+internal class FirmwareUpdateViewModel : NotifyPropertyChangedBase
+{
+    public FirmwareUpdater ControllerFwUpdater { get; private set; }
+
+    public int Progress => (int)ControllerFwUpdater.UpdateProgress;
+
+    //Close Button
+    public RelayCommand Close { get; set; }
+
+    public FirmwareUpdateViewModel(FirmwareUpdater vm)
+    {
+        ControllerFwUpdater = vm;
+
+        vm.RegisterPropertyChanged(model => model.UpdateProgress, OnUpdateProgressChanged);
+    }
+
+    private void OnUpdateProgressChanged(FirmwareUpdater model)
+    {
+        OnPropertyChanged(nameof(Progress));
+    }
+}

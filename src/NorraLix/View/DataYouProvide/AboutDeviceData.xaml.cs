@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Runtime.InteropServices.WindowsRuntime;
+using Microsoft.UI.Text;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Controls.Primitives;
+using Microsoft.UI.Xaml.Data;
+using Microsoft.UI.Xaml.Documents;
+using Microsoft.UI.Xaml.Input;
+using Microsoft.UI.Xaml.Media;
+using Microsoft.UI.Xaml.Navigation;
+using System.Text.RegularExpressions;
+
+
+namespace NorraLix.View.DataYouProvide
+{
+    public sealed partial class AboutDeviceData : Page
+    {
+        /// <summary>
+        /// Builds the notice text into the "html" TextBlock each time the page loads, turning each
+        /// URL found in it into a hyperlink.
+        /// </summary>
+        public AboutDeviceData()
+        {
+            this.Loaded += ContentDialog_Loaded;
+            this.InitializeComponent();
+        }
+
+        private void ContentDialog_Loaded(object sender, RoutedEventArgs e)
+        {
+            OnlyToSee();
+
+        }
+        private void OnlyToSee()
+        {
+            string text = LocalizedStrings.GetString(StringResources.LookupString(27224));
+            MatchCollection matches = ExtractUrl(text);
+            int lastIndex = 0;
+            foreach (Match match in matches)
+            {
+                Run run;
+                // Plain text between the previous match and this one becomes an ordinary run;
+                // nothing is added when two matches touch.
+                if (lastIndex < match.Index)
+                {
+                    run = new Run();
+                    run.Text = text.Substring(lastIndex, match.Index - lastIndex);
+                    html.Inlines.Add(run);
+                }
+                run = new Run();
+                // A match equal to this looked-up string is shown bold with part of it trimmed,
+                // not as a link.
+                if (string.Equals(match.Value, StringResources.LookupString(27189)))
+                {
+                    run.Text = match.Value.Substring(ArrayStore.GetInt(3), match.Value.Length - ArrayStore.GetInt(43));
+                    run.FontWeight = FontWeights.Bold;
+                    html.Inlines.Add(run);
+                    // Moving lastIndex past the match keeps the following slice from repeating it.
+                    lastIndex = match.Index + match.Value.Length;
+                    continue;
+                }
+                run.Text = match.Value;
+                Hyperlink hyperLink = new Hyperlink();
+                run.FontWeight = FontWeights.SemiBold;
+                run.FontSize = ArrayStore.GetDouble(3);
+                run.FontFamily = new FontFamily(StringResources.LookupString(27297));
+                hyperLink.Inlines.Add(run);
+                // The matched text is formatted into a looked-up pattern to build the link target,
+                // so the shown text and the target can differ.
+                hyperLink.NavigateUri = new Uri(string.Format(StringResources.LookupString(27185), match.Value));
+                html.Inlines.Add(hyperLink);
+                lastIndex = match.Index + match.Value.Length;
+            }
+            // The trailing text is added only when at least two characters remain after the last
+            // match, so a single final character is dropped.
+            if (lastIndex < text.Length - 1)
+            {
+                var run = new Run();
+                run.Text = text.Substring(lastIndex);
+                html.Inlines.Add(run);
+            }
+
+        }
+
+        /// <summary>
+        /// Returns every URL-shaped match in order of position, which the loop above relies on to
+        /// slice the text between them.
+        /// </summary>
+        private MatchCollection ExtractUrl(string Key)
+        {
+            string url = @"https?://" +
+                 @"(?:[-\w.]|(?:%[\da-fA-F]{2}))+" +
+                 @"(?::\d+)?" +
+                 @"(?:/(?:[-\w_.!~*'()]|(?:%[\da-fA-F]{2}))*)*" +
+                 @"(?:\?(?:[-\w_.!~*'();/?:@&=+$,]|(?:%[\da-fA-F]{2}))*)?" +
+                 @"(?:#(?:[-\w_.!~*'();/?:@&=+$,]|(?:%[\da-fA-F]{2}))*)?";
+
+            Regex regex = new Regex(url, RegexOptions.IgnorePatternWhitespace);
+            return regex.Matches(Key);
+        }
+
+
+
+    }
+}

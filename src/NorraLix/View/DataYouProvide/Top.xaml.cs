@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices.WindowsRuntime;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Automation.Peers;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Controls.Primitives;
+using Microsoft.UI.Xaml.Data;
+using Microsoft.UI.Xaml.Input;
+using Microsoft.UI.Xaml.Media;
+using Microsoft.UI.Xaml.Navigation;
+using NorraLix.DialogsBox.About_Device;
+
+namespace NorraLix.View.DataYouProvide
+{
+    public sealed partial class Top : Page
+    {
+        /// <summary>
+        /// Empty page; the constructor only loads the XAML, which declares no content.
+        /// </summary>
+        public Top()
+        {
+            this.InitializeComponent();
+            
+        }
+    }
+}

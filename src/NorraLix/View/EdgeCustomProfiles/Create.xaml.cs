@@ -1,0 +1,93 @@
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+
+namespace NorraLix.View.EdgeCustomProfiles
+{
+    public sealed partial class Create : Page
+    {
+        public Create()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// Runs on every edit: updates the blank-name hint, enables saving only for a usable name,
+        /// and writes back a byte-limited copy of the text.
+        /// </summary>
+        private void TextBox_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            TextBox textBox = sender as TextBox;
+            if (textBox == null)
+            {
+                return;
+            }
+
+            string text = textBox.Text;
+            // An empty name closes the hint and disables saving without touching the stored name
+            // or the caret.
+            if (StringChecker.IsEmpty(text))
+            {
+                _currentProfileInfoBar.IsOpen = false;
+                WindowActivator.Apply(ParentLookup.GetDataContext(this) as CreateProfileViewModel, false);
+                return;
+            }
+
+            // Text made only of blank space opens the hint but still falls through, so the stored
+            // name is updated and truncated.
+            if (EmptyChecker.IsBlank(text))
+            {
+                _currentProfileInfoBar.IsOpen = true;
+                WindowActivator.Apply(ParentLookup.GetDataContext(this) as CreateProfileViewModel, false);
+            }
+            else
+            {
+                _currentProfileInfoBar.IsOpen = false;
+                WindowActivator.Apply(ParentLookup.GetDataContext(this) as CreateProfileViewModel, true);
+            }
+
+            // Length is checked in encoded bytes, not characters, so multi-byte text reaches the
+            // limit sooner.
+            int byteCount = ProfileIndexer.GetByteCount(EncodingProvider.GetEncoding(), text);
+            int maxBytes = ArrayStore.GetInt(112);
+
+            // Caret position is read before the text is replaced, because writing Text moves the
+            // caret.
+            int selectionStart = textBox.SelectionStart;
+            ProfileSetter.SetName(ParentLookup.GetDataContext(this) as CreateProfileViewModel, ProfileNameBuilder.Truncate(text, maxBytes));
+            textBox.Text = ProfileProvider.GetName(ParentLookup.GetDataContext(this) as CreateProfileViewModel);
+
+            // Within the limit, the caret stays where the edit left it.
+            if (maxBytes >= byteCount)
+            {
+                return;
+            }
+
+            // When the caret was at or beyond this index, it goes to the end of the cut text;
+            // otherwise it returns to its earlier position.
+            if (selectionStart >= ArrayStore.GetInt(41))
+            {
+                textBox.SelectionStart = textBox.Text.Length;
+                return;
+            }
+
+            textBox.SelectionStart = selectionStart;
+        }
+
+        /// <summary>
+        /// Refreshes the box from the view model on focus so it shows the stored, possibly
+        /// truncated name.
+        /// </summary>
+        private void TextBox_GotFocus(object sender, RoutedEventArgs e)
+        {
+            TextBox textBox = sender as TextBox;
+            if (textBox == null)
+            {
+                return;
+            }
+
+            textBox.Text = ProfileProvider.GetName(ParentLookup.GetDataContext(this) as CreateProfileViewModel);
+            textBox.SelectionStart = 0;
+            TextSetter.Apply(textBox, textBox.Text.Length);
+        }
+    }
+}

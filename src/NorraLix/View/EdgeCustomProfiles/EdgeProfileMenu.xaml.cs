@@ -1,0 +1,15 @@
+using Microsoft.UI.Xaml.Controls;
+
+namespace NorraLix.View.EdgeCustomProfiles
+{
+    public sealed partial class EdgeProfileMenu : Page
+    {
+        /// <summary>
+        /// Menu page; its support button is bound in markup.
+        /// </summary>
+        public EdgeProfileMenu()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

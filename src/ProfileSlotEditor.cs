@@ -1,0 +1,273 @@
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Media.Imaging;
+using NorraLix;
+
+internal class ProfileSlotEditor : ContentViewModel
+{
+    private readonly BluetoothController controller;
+
+    private Slot slot;
+
+    private ControllerProfile profile;
+
+    private ProfileTopViewModelBase edgeProfileContentViewModel;
+
+    private CreateProfileViewModel createProfileViewModel;
+
+    private ProfileSlotViewModel profileSlotViewModel;
+
+    private EdgeProfileMenuViewModel switchProfileViewModel;
+
+    private DeleteProfileViewModel deleteProfileViewModel;
+
+    private AccessoriesDialogPresenter applyChangesPresenter;
+
+    private StickCurveControl editControl;
+
+    private DeviceItemView renameView;
+
+    private ImportProfileViewModel importProfileViewModel;
+
+    private ControllerDiagramViewModel aboutViewModel;
+
+    private readonly bool isCreatedNew;
+
+    private string createdProfileName = "";
+
+    private RelayCommand back;
+
+    public BluetoothController Controller
+    {
+        get => controller;
+    }
+
+    public Slot Slot
+    {
+        get => slot;
+        private set => slot = value;
+    }
+
+    public ControllerProfile Profile
+    {
+        get => profile;
+        set => profile = value;
+    }
+
+    public ProfileTopViewModelBase EdgeProfileContentViewModel
+    {
+        get { return edgeProfileContentViewModel; }
+        set => SetField(ref edgeProfileContentViewModel, value, StringResources.LookupString(29357));
+    }
+
+    public bool IsCreatedNew
+    {
+        get { return isCreatedNew; }
+    }
+
+    public string CreatedProfileName { get => createdProfileName; private set => createdProfileName = value; }
+
+    public BitmapImage SlotIcon
+    {
+        get
+        {
+            // Slot2 gets its own icon here, but FocusedImage has no Slot2 case, so Slot2 and the
+            // first slot share one focused image.
+            if (Slot == Slot.Slot4)
+            {
+                return (BitmapImage)Application.Current.Resources[StringResources.LookupString(30231)];
+            }
+            if (Slot == Slot.Slot3)
+            {
+                return (BitmapImage)Application.Current.Resources[StringResources.LookupString(30577)];
+            }
+            if (Slot == Slot.Slot2)
+            {
+                return (BitmapImage)Application.Current.Resources[StringResources.LookupString(30655)];
+            }
+            return (BitmapImage)Application.Current.Resources[StringResources.LookupString(29701)];
+        }
+    }
+
+    public BitmapImage FocusedImage
+    {
+        get
+        {
+            if (Slot == Slot.Slot4)
+            {
+                return (BitmapImage)Application.Current.Resources[StringResources.LookupString(29925)];
+            }
+            if (Slot == Slot.Slot3)
+            {
+                return (BitmapImage)Application.Current.Resources[StringResources.LookupString(29841)];
+            }
+            return (BitmapImage)Application.Current.Resources[StringResources.LookupString(30029)];
+        }
+    }
+
+    public bool IsActive { get => Controller.ActiveSlot == Slot; }
+
+    public RelayCommand Back
+    {
+        get { return back; }
+        private set => back = value;
+    }
+
+    public ProfileSlotEditor(BluetoothController controller)
+    {
+        this.controller = controller;
+        InitializeDialogs();
+        // Slot is set after InitializeDialogs, so the dialog view models are built while Slot
+        // still holds its default value.
+        Slot = Slot.Slot4;
+        isCreatedNew = true;
+        SubscribeToController();
+    }
+
+    public ProfileSlotEditor(BluetoothController controller, Slot slot)
+    {
+        this.controller = controller;
+        Slot = slot;
+        InitializeDialogs();
+
+        // Profiles is read with (int)slot - 1, so the Slot values start at 1; a value below 1 or
+        // above the array length throws.
+        if (controller.Profiles[(int)slot - 1] == null)
+        {
+            // An empty slot gets no content view model and no Profile, only the back command and
+            // controller observers, and is treated as a new profile.
+            isCreatedNew = true;
+            SubscribeToController();
+            return;
+        }
+
+        // An occupied slot never calls SubscribeToController, so Back stays null and changes to
+        // the active slot or connection are not observed here.
+        isCreatedNew = false;
+        Profile = controller.Profiles[(int)slot - 1];
+        InitializeContent();
+        UpdateContent();
+    }
+
+    private void SubscribeToController()
+    {
+        Back = new RelayCommand(() => NavigationService.GoBack(Application.Current.Resources[StringResources.LookupString(29547)] as MainViewModel));
+        BindingHelpers.Observe(Controller, c => c.ActiveSlot, OnActiveSlotChanged);
+        BindingHelpers.Observe(Controller, c => c.IsConnected, OnControllerConnectionChanged);
+    }
+
+    private void InitializeDialogs()
+    {
+        switchProfileViewModel = new EdgeProfileMenuViewModel(this);
+        editControl = new StickCurveControl(this);
+        deleteProfileViewModel = new DeleteProfileViewModel(this);
+        renameView = new DeviceItemView(this);
+        applyChangesPresenter = new AccessoriesDialogPresenter(this);
+        importProfileViewModel = new ImportProfileViewModel(this);
+        aboutViewModel = new ControllerDiagramViewModel(this);
+    }
+
+    public int ActivateSlot(Slot slot)
+    {
+        Slot = slot;
+        // The name stored by ShowMessageDialog is passed on here, so that dialog should run before
+        // a slot is activated for a new profile.
+        int index = Controller.SetActiveSlot(Slot, CreatedProfileName);
+        // Profile is read again after SetActiveSlot so that it matches what the controller now
+        // holds for this slot.
+        Profile = Controller.Profiles[(int)Slot - 1];
+        UpdateContent();
+        return index;
+    }
+
+    public void ShowPrimaryDialog()
+    {
+        // The create and message dialogs are built on first use. The other dialogs are built once
+        // in InitializeDialogs.
+        if (createProfileViewModel == null)
+        {
+            createProfileViewModel = new CreateProfileViewModel(this);
+        }
+        ShowDialog(createProfileViewModel);
+    }
+
+    public void ShowMessageDialog(string name)
+    {
+        if (profileSlotViewModel == null)
+        {
+            profileSlotViewModel = new ProfileSlotViewModel(this);
+        }
+        CreatedProfileName = name;
+        ShowDialog(profileSlotViewModel);
+    }
+
+    public void ShowDeleteConfirmation()
+    {
+        ShowDialog(deleteProfileViewModel);
+    }
+
+    public void ApplyProfileChanges()
+    {
+        ShowDialog(applyChangesPresenter);
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+    }
+
+    public void ShowEditDialog()
+    {
+        // Every content refresh below casts EdgeProfileContentViewModel to CustomProfileBase with
+        // "as"; if it is null or of another type, the next member access throws
+        // NullReferenceException.
+        ShowDialog(editControl);
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+    }
+
+    public void ShowRenameDialog()
+    {
+        // Unlike the other dialogs, IsDirty is set here before Reload rather than after it.
+        ShowDialog(renameView);
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
+    }
+
+    public void ShowImportDialog()
+    {
+        ShowDialog(importProfileViewModel);
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+    }
+
+    public void ShowSwitchDialog()
+    {
+        ShowDialog(switchProfileViewModel);
+    }
+
+    public void ShowExportDialog()
+    {
+        // A new export dialog is built on every call instead of being reused.
+        ShowDialog(CreateExportDialog());
+    }
+
+    public void ShowAboutDialog()
+    {
+        ShowDialog(aboutViewModel);
+    }
+
+    private void OnControllerConnectionChanged(BluetoothController controller)
+    {
+        // When the controller disconnects, every open dialog is closed and the owner's content is
+        // cleared, so nothing stays bound to a device that is gone.
+        if (!controller.IsConnected)
+        {
+            DialogManager.CloseAll();
+            Owner.SetContent(null);
+        }
+    }
+
+    private void OnActiveSlotChanged(BluetoothController controller)
+    {
+        // Raised so that bindings re-read values that depend on Controller.ActiveSlot, such as
+        // IsActive.
+        OnPropertyChanged(StringResources.LookupString(31309));
+    }
+}

@@ -1,0 +1,242 @@
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using NorraLix;
+using NorraLix.Connection;
+using NorraLix.View;
+using NorraLix.View.EdgeCustomProfiles.Dialog;
+
+internal class ProfileSlotViewModel : ProfileTopViewModelBase
+{
+	private int _selectedIndex;
+
+	public SwitchProfileHandler messageSink;
+
+	public double OpacityCircle => ((SelectedIndex != 0) ? 0 : 1);
+
+	public double OpacityCross => ((SelectedIndex == 1) ? 1 : 0);
+
+	public double OpacitySquare => ((SelectedIndex == 2) ? 1 : 0);
+
+	/// <summary>
+	/// Shows the placeholder only when no slot from 0 to 2 is selected, for example -1.
+	/// </summary>
+	public double OpacityNone => ((SelectedIndex == 0 || SelectedIndex == 1 || SelectedIndex == 2) ? 0 : 1);
+
+	public string ProfileNameTarget => Device.GetModeName(TargetProfile);
+
+	public int SelectedIndex
+	{
+		get
+		{
+			return _selectedIndex;
+		}
+		set
+		{
+			// Every opacity property depends on SelectedIndex, so change notifications are raised
+			// for each of them after the field is set.
+			SetField(ref _selectedIndex, value, "SelectedIndex");
+			OnPropertyChanged(StringResources.LookupString(27690));
+			OnPropertyChanged(StringResources.LookupString(27851));
+			OnPropertyChanged(StringResources.LookupString(27869));
+			OnPropertyChanged(StringResources.LookupString(27887));
+			OnPropertyChanged(StringResources.LookupString(27890));
+		}
+	}
+
+	public string ProfileNameCircle
+	{
+		get
+		{
+			// Entry 3 of the profile list backs the Circle slot; null means the slot is empty.
+			if (TargetProfile.Controller.EdgeCustomProfilesList[3] == null)
+			{
+				return Utils.GetResourceText("CreateProfileChoiceDialog_Slot_Empty");
+			}
+			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[3]);
+		}
+	}
+
+	public string ProfileNameCross
+	{
+		get
+		{
+			if (TargetProfile.Controller.EdgeCustomProfilesList[2] == null)
+			{
+				return Utils.GetResourceText(StringResources.LookupString(30059));
+			}
+			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[2]);
+		}
+	}
+
+	public string ProfileNameSquare
+	{
+		get
+		{
+			if (TargetProfile.Controller.EdgeCustomProfilesList[1] == null)
+			{
+				return Utils.GetResourceText(StringResources.LookupString(30072));
+			}
+			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[1]);
+		}
+	}
+
+	public string DisabledMessage => Utils.GetResourceText("CreateProfileChoiceDialog_Disabled.Message");
+
+	public bool IsCompleteButtonEnabled
+	{
+		get
+		{
+			// -1 means nothing is selected.
+			if (SelectedIndex == -1)
+			{
+				return false;
+			}
+			// Each slot is blocked while the controller is in the mode that slot corresponds to,
+			// so the active profile is never overwritten from here.
+			if (SelectedIndex == 0 && TargetProfile.Controller.Mode == Mode.シェア)
+			{
+				return false;
+			}
+			if (SelectedIndex == 1 && TargetProfile.Controller.Mode == Mode.シューティング)
+			{
+				return false;
+			}
+			if (SelectedIndex == 2 && TargetProfile.Controller.Mode == Mode.レーシング)
+			{
+				return false;
+			}
+			return true;
+		}
+	}
+
+	public RelayCommand Back { get; }
+
+	public RelayCommand Create { get; }
+
+	internal sealed class CompletionContext
+	{
+		public ProfileSlotViewModel owner;
+
+		public ProfileSlotEditor targetProfile;
+
+		/// <summary>
+		/// async void, so exceptions from Write, Load or the dialogs are not observed by any
+		/// caller; a declined overwrite simply returns without writing.
+		/// </summary>
+		internal async void RunCompletionAsync()
+		{
+			int num;
+			// SelectedIndex 0 maps to Circle and list entry 3, 1 to Cross and entry 2, and any
+			// other index to Square and entry 1.
+			if (owner.SelectedIndex == 0)
+			{
+				if (targetProfile.Controller.EdgeCustomProfilesList[3] != null)
+				{
+					ConfirmOverwriteProfile confirmOverwriteProfile = new ConfirmOverwriteProfile
+					{
+						XamlRoot = App.MainWindow.Content.XamlRoot,
+						DataContext = targetProfile.Controller.EdgeCustomProfilesList[3],
+						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
+						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
+					};
+					// Only the primary button confirms the overwrite; closing or choosing
+					// secondary leaves the occupied slot untouched.
+					if (await confirmOverwriteProfile.ShowAsync() != ContentDialogResult.Primary)
+					{
+						return;
+					}
+				}
+				num = targetProfile.Write(Slot.Circle);
+			}
+			else if (owner.SelectedIndex == 1)
+			{
+				if (targetProfile.Controller.EdgeCustomProfilesList[2] != null)
+				{
+					ConfirmOverwriteProfile confirmOverwriteProfile2 = new ConfirmOverwriteProfile
+					{
+						XamlRoot = App.MainWindow.Content.XamlRoot,
+						DataContext = targetProfile.Controller.EdgeCustomProfilesList[2],
+						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
+						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
+					};
+					if (await confirmOverwriteProfile2.ShowAsync() != ContentDialogResult.Primary)
+					{
+						return;
+					}
+				}
+				num = targetProfile.Write(Slot.Cross);
+			}
+			else
+			{
+				if (targetProfile.Controller.EdgeCustomProfilesList[1] != null)
+				{
+					ConfirmOverwriteProfile confirmOverwriteProfile3 = new ConfirmOverwriteProfile
+					{
+						XamlRoot = App.MainWindow.Content.XamlRoot,
+						DataContext = targetProfile.Controller.EdgeCustomProfilesList[1],
+						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
+						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
+					};
+					if (await confirmOverwriteProfile3.ShowAsync() != ContentDialogResult.Primary)
+					{
+						return;
+					}
+				}
+				num = targetProfile.Write(Slot.Square);
+			}
+			// A Write result of zero means success; any other value is treated as an error code.
+			if (num == 0)
+			{
+				// Reloads the profile so the slot lists reflect what was just written before the
+				// completion dialog appears.
+				targetProfile.Load();
+				// The completion dialog is shown without awaiting, so this method returns while it
+				// is still open.
+				_ = new ContentDialog
+				{
+					XamlRoot = App.MainWindow.Content.XamlRoot,
+					Title = Utils.GetResourceText("EdgeCustomProfilesDialog_Complete_Title"),
+					CloseButtonText = Utils.GetResourceText("EdgeCustomProfilesDialog_Complete_CloseButton"),
+					PrimaryButtonText = Utils.GetResourceText(StringResources.LookupString(18250)),
+					PrimaryButtonStyle = (Style)Application.Current.Resources["AccentButtonStyle"]
+				}.ShowAsync();
+				return;
+			}
+			SwitchProfileHandler.SwitchProfileTexts texts = default(SwitchProfileHandler.SwitchProfileTexts);
+			// The numeric error code is formatted into the text that goes to the message sink.
+			texts.ProfileNameFrom = num.ToString(StringResources.LookupString(18193));
+			texts.ProfileNameTo = Utils.GetResourceText(StringResources.LookupString(18341));
+			texts.DialogTitle = StringResources.LookupString(18207);
+			texts.DialogMessage = "";
+			owner.messageSink.Append(texts);
+			// The error code is looked up in the error dictionary; an unknown code yields the
+			// dictionary's default value.
+			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(num), texts.ProfileNameTo)
+			{
+				XamlRoot = App.MainWindow.Content.XamlRoot,
+				PrimaryButtonText = Utils.GetResourceText(StringResources.LookupString(18250))
+			};
+			_ = commonErrorDialog.ShowAsync();
+		}
+
+		/// <summary>
+		/// Clears a selection that has become the slot matching the controller's current mode, so
+		/// that slot cannot stay chosen after a mode change.
+		/// </summary>
+		internal void ResetSelection(BluetoothController controller)
+		{
+			if (owner.SelectedIndex == 0 && controller.Mode == Mode.シェア)
+			{
+				owner.SelectedIndex = -1;
+			}
+			if (owner.SelectedIndex == 1 && controller.Mode == Mode.シューティング)
+			{
+				owner.SelectedIndex = -1;
+			}
+			if (owner.SelectedIndex == 2 && controller.Mode == Mode.レーシング)
+			{
+				owner.SelectedIndex = -1;
+			}
+		}
+	}
+}

@@ -1,0 +1,119 @@
+/// <summary>
+/// Queues one profile event per record. It combines the shared environment fields, the record's
+/// text and counters, and one detail entry holding the category and the error.
+/// </summary>
+internal class ProfileTelemetryWriter : TelemetryManager
+{
+    /// <summary>
+    /// The entries are indexed by ProfileCategory, from 0 to 4, so this array must keep exactly
+    /// five entries in enum order.
+    /// </summary>
+    private string[] categoryNames;
+    private string categoryName;
+    /// <summary>
+    /// errorName and errorCode are not reset between calls. A record with no lastError sends
+    /// whatever error the last such record set, or the constructor defaults if none has.
+    /// </summary>
+    private string errorName;
+    private string errorCode;
+    private nint detailHandle;
+    private nint listHandle;
+
+    public ProfileTelemetryWriter()
+    {
+        categoryNames = new string[]
+        {
+            StringResources.LookupString(16767),
+            StringResources.LookupString(21700),
+            StringResources.LookupString(21653),
+            StringResources.LookupString(21680),
+            StringResources.LookupString(23441),
+        };
+        categoryName = "";
+        errorName = StringResources.LookupString(23005);
+        errorCode = "";
+        StaticHolder410.Log(StringResources.LookupString(23669));
+    }
+
+    public void WriteProfileTelemetry(ProfileRecord record)
+    {
+        lock (SessionHandle)
+        {
+            // A category value outside 0 to 4 throws IndexOutOfRangeException before any event is
+            // created.
+            categoryName = categoryNames[(int)record.category];
+            if (record.lastError != null)
+            {
+                errorName = StaticHolder521.GetErrorName(record.lastError);
+                errorCode = StaticHolder434.GetErrorCode(record.lastError);
+                StaticHolder410.Log(MessageFormatter.Format(StringResources.LookupString(23757), StaticHolder521.GetErrorName(record.lastError)));
+                StaticHolder410.Log(MessageFormatter.Format(StringResources.LookupString(23798), StaticHolder434.GetErrorCode(record.lastError)));
+            }
+            else
+            {
+                StaticHolder410.Log(StringResources.LookupString(23743));
+            }
+
+            // The event is created only after the error fields are settled, so the detail entry
+            // below reads this record's values.
+            StaticHolder513.CreateEvent(ref ClientHandle, StringResources.LookupString(23736));
+            StaticHolder514.UpdateState(ServiceHandle);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(23896), CurrentState.InstallId);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10809), CurrentState.AppVersion);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10953), CurrentState.Platform.Name);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11255), CurrentState.Platform.Version);
+            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(12813), CurrentState.Platform.IsSupported);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11085), record.titleText);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11090), ProcessorName);
+            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(11106), IsJsProcessorEnabled);
+            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(11013), IsSqlQueueEnabled);
+            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(10837), IsDebugMode);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10857), record.detailText);
+            // The two counts are sent as text, while eventCount is sent as a number.
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11071), record.firstCount.ToString());
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11211), record.secondCount.ToString());
+            StaticHolder519.AddNumber(ClientHandle, StringResources.LookupString(24009), record.eventCount);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(24060), ClientKey);
+            // The detail fields are written to detailHandle between the ReleaseHandle and
+            // CloseHandle calls, so they end up in the entry that is joined to listHandle.
+            StaticHolder522.CreateArray(ClientHandle, ref listHandle, StringResources.LookupString(11029));
+            ReleaseHandle.Invoke(ref detailHandle);
+            StaticHolder515.AddString(detailHandle, StringResources.LookupString(23915), categoryName);
+            StaticHolder515.AddString(detailHandle, StringResources.LookupString(23933), errorName);
+            StaticHolder515.AddString(detailHandle, StringResources.LookupString(23949), errorCode);
+            CloseHandle.Invoke(listHandle, detailHandle);
+            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10971), ClientSecret);
+            StaticHolder410.Log(StringResources.LookupString(10880));
+            // This is queued last, after the detail entry and the remaining string field have been
+            // added.
+            StaticHolder517.Enqueue(this);
+        }
+    }
+
+    /// <summary>
+    /// The values must stay 0 to 4 and contiguous, because they index categoryNames directly.
+    /// </summary>
+    public enum ProfileCategory : int
+    {
+        FirstSlot = 0,
+        SecondSlot = 1,
+        ThirdSlot = 2,
+        FourthSlot = 3,
+        FifthSlot = 4,
+    }
+
+    public struct ProfileRecord
+    {
+        public string titleText;
+        public string detailText;
+        public int firstCount;
+        public int secondCount;
+        public ProfileCategory category;
+        /// <summary>
+        /// A null value here means no error. The writer then keeps its previous error fields
+        /// instead of clearing them.
+        /// </summary>
+        public NorraLix.Model.Error lastError;
+        public int eventCount;
+    }
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Base for welcome-flow profile pages. It keeps the editor passed to the constructor, and that
+/// editor is never replaced afterwards.
+/// </summary>
+internal abstract class ProfileTopViewModelBase : NotifyPropertyChangedBase
+{
+    private readonly ProfileSlotEditor rootEdgeProfileTopViewModel;
+    public ProfileSlotEditor RootEdgeProfileTopViewModel { get => rootEdgeProfileTopViewModel; }
+
+    public ProfileTopViewModelBase(ProfileSlotEditor rootEdgeProfileTopViewModel)
+    {
+        this.rootEdgeProfileTopViewModel = rootEdgeProfileTopViewModel;
+    }
+}

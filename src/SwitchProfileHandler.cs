@@ -1,0 +1,68 @@
+/// <summary>
+/// Sends one telemetry event describing a profile switch dialog, its titles and both profile names.
+/// </summary>
+internal class SwitchProfileHandler : TelemetryManager
+{
+    public struct SwitchProfileTexts
+    {
+        public string ProfileNameFrom;
+        public string ProfileNameTo;
+        public string DialogTitle;
+        public string DialogMessage;
+    }
+
+    public SwitchProfileHandler()
+    {
+        // Logged once when the handler is created.
+        StaticHolder410.Log(Key(17751));
+    }
+
+    private static string Key(int id)
+    {
+        return StringResources.LookupString(id);
+    }
+
+    private void SetText(int keyId, string value)
+    {
+        StaticHolder515.SetString(ClientHandle, Key(keyId), value);
+    }
+
+    /// <summary>
+    /// The four texts are logged before the lock, so they appear even if another event is being
+    /// built at the time.
+    /// </summary>
+    public void ShowSwitchDialog(SwitchProfileTexts texts)
+    {
+        StaticHolder410.Log(MessageFormatter.Format(Key(17790), texts.ProfileNameFrom));
+        StaticHolder410.Log(MessageFormatter.Format(Key(17863), texts.ProfileNameTo));
+        StaticHolder410.Log(MessageFormatter.Format(Key(17677), texts.DialogTitle));
+        StaticHolder410.Log(MessageFormatter.Format(Key(17696), texts.DialogMessage));
+
+        // Same shared ClientHandle as other event builders; the lock keeps this event from mixing
+        // with theirs.
+        lock (SessionHandle)
+        {
+            StaticHolder513.CreateEvent(ref ClientHandle, Key(17798));
+            StaticHolder514.Prepare(ServiceHandle);
+            StaticHolder410.Log(MessageFormatter.Format(Key(17852), CurrentBundle.ContextId));
+
+            SetText(17865, CurrentBundle.ContextId);
+            SetText(21444, CurrentBundle.SessionId);
+            SetText(23970, CurrentBundle.Device.Id);
+            SetText(8826, CurrentBundle.Device.Version);
+            SetText(21460, CurrentBundle.Host.Name);
+            SetText(8793, CurrentBundle.Host.Version);
+            StaticHolder516.SetBoolean(ClientHandle, Key(21665), CurrentBundle.Host.Enabled);
+
+            // The source profile name is sent wrapped in a format string, while the target name is
+            // sent as it is.
+            SetText(17884, MessageFormatter.Format(Key(17913), texts.ProfileNameFrom));
+            SetText(21824, texts.ProfileNameTo);
+            SetText(22613, texts.DialogTitle);
+            SetText(17820, texts.DialogMessage);
+
+            StaticHolder410.Log(Key(21713));
+            StaticHolder517.Dispatch(this);
+        }
+    }
+}

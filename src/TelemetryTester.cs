@@ -1,0 +1,69 @@
+internal class TelemetryTester : TelemetryManager
+{
+    private byte[] _btAddressByte { get; } = new byte[ArrayStore.GetInt(30)];
+    private string[] _deviceNames = new string[]
+    {
+        StringResources.LookupString(17282),
+        StringResources.LookupString(16490),
+        StringResources.LookupString(16592),
+        StringResources.LookupString(16575),
+    };
+    private string _connectionType = "";
+    private string _btAddressString = "";
+    private string _deviceName = "";
+
+    public TelemetryTester()
+    {
+        StaticHolder410.knp(StringResources.LookupString(16727));
+    }
+
+    /// <summary>
+    /// Locks on the shared static session object, so diagnostics from different instances never
+    /// interleave; the constructor must have run first, since a null SessionHandle makes lock
+    /// throw.
+    /// </summary>
+    public void RunDiagnostic(int comport)
+    {
+        lock (SessionHandle)
+        {
+            // The looked-up index must fall within the four entries of _deviceNames, or this
+            // throws IndexOutOfRangeException.
+            _deviceName = _deviceNames[StaticHolder508.kvd(StaticHolder446.kqj(comport))];
+
+            // If neither check matches, _connectionType keeps its value from the previous run, or
+            // the empty string on the first run.
+            if (StaticHolder444.kqf(comport))
+            {
+                _connectionType = StringResources.LookupString(16756);
+            }
+            else if (StaticHolder445.kqh(comport))
+            {
+                _connectionType = StringResources.LookupString(16642);
+            }
+
+            // The address bytes are written in place starting at the buffer's first element, then
+            // turned into a string and reformatted by removing one separator.
+            StaticHolder510.kvh(comport, ref _btAddressByte[ArrayStore.GetInt(0)]);
+            _btAddressString = StaticHolder511.kvj(_btAddressByte);
+            _btAddressString = StaticHolder512.kvl(StringFormatter.gtv(_btAddressString, StringResources.LookupString(4648), string.Empty));
+
+            // The client handle is re-created on every run before the fields below are set on it.
+            StaticHolder513.kvn(ref ClientHandle, StringResources.LookupString(16653));
+            StaticHolder514.kvp(ServiceHandle);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4845), CurrentState.EndpointUrl);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4760), CurrentState.ReportUrl);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4662), CurrentState.Options.ProfileKey);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(9978), CurrentState.Options.ProfileValue);
+            StaticHolder516.kvt(ClientHandle, StringResources.LookupString(4633), CurrentState.Options.IsEnabled);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4736), _deviceName);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4848), ProductCode);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(16703), _connectionType);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4753), AppName);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(16853), AppVersion);
+            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(9274), _btAddressString);
+
+            StaticHolder410.knp(StringResources.LookupString(4664));
+            StaticHolder517.kvv(this);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Linq;
+
+internal class ValueLabelPair(byte value, string label)
+{
+    public byte Value { get; } = value;
+
+    public string Label { get; } = label;
+}
+
+internal class ValueLabelEntry(byte value, string label)
+{
+    public byte Value { get; } = value;
+
+    public string Label { get; } = label;
+}
+
+class ButtonLabels
+{
+    /// <summary>
+    /// Labels pair a stored byte with localized display text; lookup is by Value only.
+    /// </summary>
+    public static ValueLabelPair PrimaryLabel = new((byte)0, LocalizedStrings.GetString("0% - Mute"));
+    public static ValueLabelPair SecondaryLabel = new((byte)2, LocalizedStrings.GetString("25%"));
+
+    public static ValueLabelPair TertiaryLabel = new((byte)3, LocalizedStrings.GetString("50%"));
+
+    public static ValueLabelPair QuaternaryLabel = new((byte)ArrayStore.GetInt(33), LocalizedStrings.GetString("100%"));
+
+    /// <summary>
+    /// Ordered from highest to lowest value; FindLabelByValue returns the first match.
+    /// </summary>
+    public static List<ValueLabelPair> AllLabels = [QuaternaryLabel, TertiaryLabel, SecondaryLabel, PrimaryLabel];
+
+    public static ValueLabelEntry FirstShortLabel = new((byte)0, LocalizedStrings.GetString("Off"));
+    public static ValueLabelEntry SecondShortLabel = new((byte)6, LocalizedStrings.GetString("Dim"));
+    public static ValueLabelEntry ThirdShortLabel = new((byte)ArrayStore.GetInt(45), LocalizedStrings.GetString("Full"));
+
+    public static ValueLabelEntry FourthShortLabel = new((byte)ArrayStore.GetInt(33), LocalizedStrings.GetString("Dim - Quick"));
+
+    public static List<ValueLabelEntry> AllShortLabels = [FourthShortLabel, ThirdShortLabel, SecondShortLabel, FirstShortLabel];
+
+    /// <summary>
+    /// First throws InvalidOperationException if no label has this value.
+    /// </summary>
+    public static ValueLabelPair FindLabelByValue(byte value)
+    {
+        return AllLabels.First(item => item.Value == value);
+    }
+
+    /// <summary>
+    /// Same rule as FindLabelByValue: an unknown value throws instead of returning null.
+    /// </summary>
+    public static ValueLabelEntry FindShortLabelByValue(byte value)
+    {
+        return AllShortLabels.First(item => item.Value == value);
+    }
+}
