@@ -167,7 +167,7 @@ namespace NorraLix.Model
 
         //test fields
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-        public struct utAutomationConfig
+        public struct utTestConfig
         {
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TelemetryServiceApi.TEST_CASE_ID_LENGTH)]
             public byte[] testCaseId;
