@@ -27,7 +27,7 @@ internal class ControllerFwItem : DisposableComponent
     /// An item cannot be removed while its firmware is being written.
     /// </summary>
     public override Boolean Erasable
-        => ControllerFwUpdater.Status != FwVersionStatus.Updating;
+        => ControllerFwUpdater.FwUpdateState != FwUpdateState.Updating;
 
     public FirmwareUpdater ControllerFwUpdater
     {
@@ -247,8 +247,8 @@ internal class ControllerFwItem : DisposableComponent
 
         // Done and Reboot both mean the device changed, so the list is rebuilt; other outcomes
         // leave it as is.
-        if (ControllerFwUpdater.Status == FwVersionStatus.Done
-            || ControllerFwUpdater.Status == FwVersionStatus.Reboot)
+        if (ControllerFwUpdater.FwUpdateState == FwUpdateState.Complete
+            || ControllerFwUpdater.FwUpdateState == FwUpdateState.WaitingRecconection)
             App.RefreshControllers();
     }
 

@@ -93,15 +93,15 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			}
 			// Each slot is blocked while the controller is in the mode that slot corresponds to,
 			// so the active profile is never overwritten from here.
-			if (SelectedIndex == 0 && TargetProfile.Controller.Mode == Mode.シェア)
+			if (SelectedIndex == 0 && TargetProfile.Controller.ActiveSlot == Slot.Circle)
 			{
 				return false;
 			}
-			if (SelectedIndex == 1 && TargetProfile.Controller.Mode == Mode.シューティング)
+			if (SelectedIndex == 1 && TargetProfile.Controller.ActiveSlot == Slot.Cross)
 			{
 				return false;
 			}
-			if (SelectedIndex == 2 && TargetProfile.Controller.Mode == Mode.レーシング)
+			if (SelectedIndex == 2 && TargetProfile.Controller.ActiveSlot == Slot.Square)
 			{
 				return false;
 			}
@@ -225,15 +225,15 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		/// </summary>
 		internal void ResetSelection(BluetoothController controller)
 		{
-			if (owner.SelectedIndex == 0 && controller.Mode == Mode.シェア)
+			if (owner.SelectedIndex == 0 && controller.ActiveSlot == Slot.Circle)
 			{
 				owner.SelectedIndex = -1;
 			}
-			if (owner.SelectedIndex == 1 && controller.Mode == Mode.シューティング)
+			if (owner.SelectedIndex == 1 && controller.ActiveSlot == Slot.Cross)
 			{
 				owner.SelectedIndex = -1;
 			}
-			if (owner.SelectedIndex == 2 && controller.Mode == Mode.レーシング)
+			if (owner.SelectedIndex == 2 && controller.ActiveSlot == Slot.Square)
 			{
 				owner.SelectedIndex = -1;
 			}

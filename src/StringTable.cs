@@ -213,4 +213,23 @@ internal static class StringTable
 
         return assembled;
     }
+
+    // Texts of the profile dialogs, each read by its own name as resource key.
+    public static string OK => LocalizedStrings.GetString(nameof(OK));
+
+    public static string Save => LocalizedStrings.GetString(nameof(Save));
+
+    public static string Cancel => LocalizedStrings.GetString(nameof(Cancel));
+
+    public static string Close => LocalizedStrings.GetString(nameof(Close));
+
+    public static string EmptyProfile => LocalizedStrings.GetString(nameof(EmptyProfile));
+
+    public static string ProfileSaved => LocalizedStrings.GetString(nameof(ProfileSaved));
+
+    public static string DescriptionProfileSaved => LocalizedStrings.GetString(nameof(DescriptionProfileSaved));
+
+    public static string FailedToCreateProfile => LocalizedStrings.GetString(nameof(FailedToCreateProfile));
+
+    public static string SetupSlotTurboNotSupported => LocalizedStrings.GetString(nameof(SetupSlotTurboNotSupported));
 }

@@ -27,6 +27,18 @@ namespace NorraLix
         SQUARE = 0x8000,
         PS = 0x10000,
         TOUCH_PAD = 0x100000,
+        Create = CREATE,
+        Options = OPTIONS,
+        Up = UP,
+        Right = RIGHT,
+        Down = DOWN,
+        Left = LEFT,
+        Triangle = TRIANGLE,
+        Circle = CIRCLE,
+        Cross = CROSS,
+        Square = SQUARE,
+        Ps = PS,
+        TouchButton = TOUCH_PAD,
     }
 
     public enum FwUpdateState
@@ -35,7 +47,12 @@ namespace NorraLix
         Updating,
         WaitingRecconection,
         Complete,
-        Error
+        Error,
+        Idle = Standby,
+        Restarting = WaitingRecconection,
+        Completed = Complete,
+        ConnectionCompleted = Complete,
+        Failed = Error
     }
 
     /// <summary>
@@ -46,6 +63,15 @@ namespace NorraLix
         Triangle = 1,
         Square = 2,
         Cross = 3,
-        Circle = 4
+        Circle = 4,
+        // The same slots under the names the editors use; SwitchingProfilesDialog picks its text
+        // by the slot it is given, in slot order.
+        SlotCommon = Triangle,
+        Slot2 = Square,
+        Slot3 = Cross,
+        Slot4 = Circle,
+        EDIT = Square,
+        APPLY = Cross,
+        SWITCH = Circle
     }
 }

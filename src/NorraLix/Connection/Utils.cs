@@ -1,0 +1,7 @@
+namespace NorraLix.Connection
+{
+    internal static class Utils
+    {
+        public static string GetResourceText(string key) => LocalizedStrings.GetString(key);
+    }
+}
