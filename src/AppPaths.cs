@@ -84,4 +84,10 @@ internal static class AppPaths
     /// unsigned number.
     /// </summary>
     public static readonly uint ReservedValue = (uint)ArrayStore.GetInt(1);
+
+    /// <summary>
+    /// The profile format version that new profiles get and the highest one the app reads.
+    /// </summary>
+    public static uint DEFAULT_PROFILE_VERSION => ReservedValue;
+    public static uint SupportedProfileVersion => ReservedValue;
 }

@@ -64,4 +64,8 @@ internal static class DeviceIcons {
     public static DeviceIcon FindByCode(byte code) {
         return AllIcons.First(c => c.Code == code);
     }
+
+    public static DeviceIcon FromButtonCode(byte code) => FindByCode(code);
+
+    public static byte ToButtonCode(DeviceIcon icon) => icon.Code;
 }

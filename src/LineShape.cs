@@ -17,6 +17,12 @@ internal class LineShape : NotifyPropertyChangedBase
         set => SetField(ref color, value, StringResources.LookupString(23171));
     }
 
+    public Brush Stroke
+    {
+        get => Color;
+        set => Color = value;
+    }
+
     public double X1
     {
         get => x1;

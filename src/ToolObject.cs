@@ -6,6 +6,11 @@ internal class ValueLabelPair(byte value, string label)
     public byte Value { get; } = value;
 
     public string Label { get; } = label;
+
+    /// <summary>
+    /// A value from the device's intensity table stands for the label that holds it.
+    /// </summary>
+    public static implicit operator ValueLabelPair(byte value) => ButtonLabels.FindLabelByValue(value);
 }
 
 internal class ValueLabelEntry(byte value, string label)
@@ -13,6 +18,8 @@ internal class ValueLabelEntry(byte value, string label)
     public byte Value { get; } = value;
 
     public string Label { get; } = label;
+
+    public static implicit operator ValueLabelEntry(byte value) => ButtonLabels.FindShortLabelByValue(value);
 }
 
 class ButtonLabels

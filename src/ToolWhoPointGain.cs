@@ -3,12 +3,17 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using NorraLix;
+using DualSenseEdgeProfile = NorraLix.DualSenseEdgeProfile;
 
 internal class StickCurvePoint(double point, double gain)
 {
     public double Point { get; } = point;
 
     public double Gain { get; } = gain;
+
+    public double X => Point;
+
+    public double Y => Gain;
 }
 
 /// <summary>
@@ -42,7 +47,7 @@ internal class StickProfile
         axisMode = communicationPoint;
         gainCurveLow = fromPoint;
         gainCurveHigh = toPoint;
-        BitmapImage = new Microsoft.UI.Xaml.Media.Imaging.BitmapImage(new Uri(window.App.Running_Path + Image_Path, UriKind.Absolute));
+        BitmapImage = new Microsoft.UI.Xaml.Media.Imaging.BitmapImage(new Uri(App.Running_Path + Image_Path, UriKind.Absolute));
         Tooltip = tooltip;
     }
 }
@@ -173,6 +178,8 @@ class StickProfiles
         return DefaultProfile;
     }
 
+    public static StickProfile FromId(ushort PresetGainID) => FindProfileById(PresetGainID);
+
     /// <summary>
     /// Recovers a step index from a stored gain by reversing a linear mapping: index = (stored -
     /// low) / high, using curve point 2 for axis mode 4 and point 1 otherwise.
@@ -203,6 +210,8 @@ class StickProfiles
         return (int)Math.Round(gain, MidpointRounding.AwayFromZero);
     }
 
+    public static int GetCurveAdjustment(int PresetGainConfiguration_gain, DualSenseEdgeProfile.StickTuningParam configgain) => ComputeGainIndex(PresetGainConfiguration_gain, configgain);
+
     /// <summary>
     /// Same scaling as TextCodec.ScaleToIndex, applied to the point1 value of a stick setting.
     /// </summary>
@@ -210,6 +219,11 @@ class StickProfiles
     {
         return (int)Math.Round(configgain.point1 / ArrayStore.GetDouble(26), MidpointRounding.AwayFromZero);
     }
+
+    /// <summary>
+    /// The deadzone is stored unscaled in point1, as ControllerProfile writes it.
+    /// </summary>
+    public static int GetDeadzone(DualSenseEdgeProfile.StickTuningParam configgain) => configgain.point1;
 
     public static byte ToPoint1Byte(int item)
     {

@@ -1,0 +1,28 @@
+using System;
+
+/// <summary>
+/// Converts a profile name between the app's text and the fixed block of 0x28 UTF-16 code units
+/// that ProfileData holds, NUL-padded.
+/// </summary>
+internal static class ProfileNameUtility
+{
+    /// <summary>
+    /// A name longer than the block throws ArgumentException.
+    /// </summary>
+    public static ushort[] GetNameFromReservedOne(string name)
+    {
+        ushort[] block = new ushort[0x28];
+        Array.ConvertAll(name.ToCharArray(), c => (ushort)c).CopyTo(block, 0);
+        return block;
+    }
+
+    /// <summary>
+    /// The text ends at the first NUL.
+    /// </summary>
+    public static string GetReservedOneFromName(ushort[] block)
+    {
+        string name = new(Array.ConvertAll(block, c => (char)c));
+        int end = name.IndexOf('\0');
+        return end < 0 ? name : name[..end];
+    }
+}
