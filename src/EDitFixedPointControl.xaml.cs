@@ -1,7 +1,7 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media;
 using NorraLix;
-using NorraLix.Model.Error;
+using static NorraLix.Model.Error;
 using NorraLix.View;
 using System;
 
@@ -527,7 +527,7 @@ internal partial class DeviceItemView : CustomProfileBase
             int result = owner.Controller.WriteProfile(owner.Profile.Data);
 
             // A result of 0 means success. Any other value is used as a key into
-            // ErrorDictionary.Messages.
+            // ErrorDictionary.
             if (result == 0)
             {
                 owner.IsProfileApplied = true;
@@ -554,7 +554,7 @@ internal partial class DeviceItemView : CustomProfileBase
                 texts.ProfileNameTo = LocalizedStrings.Get(StringResources.LookupString(30152));
                 owner.dialogSink.Report(texts);
 
-                var dialog = new CommonErrorDialog(ErrorDictionary.Messages[result], LocalizedStrings.Get(StringResources.LookupString(30152)));
+                var dialog = new CommonErrorDialog(ErrorDictionary[result], LocalizedStrings.Get(StringResources.LookupString(30152)));
                 // A WinUI 3 ContentDialog needs a XamlRoot before it can be shown.
                 dialog.XamlRoot = App.MainWindow.Content.XamlRoot;
                 dialog.CloseButtonText = LocalizedStrings.Get(StringResources.LookupString(30207));

@@ -9,7 +9,7 @@ using NorraLix.ViewModel;
 using NorraLix.Model;
 using NorraLix.View;
 using NorraLix.View.EdgeCustomProfiles.Dialog;
-using NorraLix.Model.Error;
+using static NorraLix.Model.Error;
 using NorraLix.Resources;
 
 internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
@@ -81,7 +81,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         // check.
         Repository.Report(texts);
         var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
-            ErrorDictionary.GetMessage(writeProfileResult), texts.ProfileNameTo);
+            ErrorDictionary[(int)writeProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
         commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
         // The error dialog is shown without awaiting, so the method returns as soon as the dialog
@@ -120,7 +120,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         };
         Repository.Report(texts);
         var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
-            ErrorDictionary.GetMessage(deleteProfileResult), texts.ProfileNameTo);
+            ErrorDictionary[(int)deleteProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
         commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
         _ = commonErrorDialog.ShowAsync();

@@ -237,22 +237,20 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
             // A missing or disconnected controller replaces the incoming code, so the reported
             // code can differ from the device result.
             errorCode = ErrorCodes.ErrorCode14;
-            // ElementAt picks an entry by position, so the code is used as an index into the
-            // dictionary order.
-            error = new(Error.ErrorDictionary.ElementAt(errorCode).Value,
+            error = new(Error.ErrorDictionary[errorCode],
                 LocalizedStrings.Get(StringResources.LookupString(32753)),
                 false);
         }
         else if (!TargetController.IsConnected)
         {
             errorCode = ErrorCodes.ErrorCode16;
-            error = new(Error.ErrorDictionary.ElementAt(errorCode).Value,
+            error = new(Error.ErrorDictionary[errorCode],
                 LocalizedStrings.Get(StringResources.LookupString(32651)),
                 false);
         }
         else
         {
-            error = new(Error.ErrorDictionary.ElementAt(errorCode).Value,
+            error = new(Error.ErrorDictionary[errorCode],
                 LocalizedStrings.Get(StringResources.LookupString(32753)),
                 false);
             // The device is closed only when it is still connected.
