@@ -56,7 +56,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         var viewModel = Application.Current.Resources[StringResources.LookupString(28918)] as MainViewModel;
 
         // Once the flag is set, this notice never shows again.
-        if (SettingsAccessor.GetSettings(ViewModelStateAccessor.GetState(viewModel)).IsCheckedDisabledButtonMessage)
+        if (viewModel.AppCore.AppSettings.IsCheckedDisabledButtonMessage)
         {
             return;
         }
@@ -72,7 +72,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         await dialog.ShowAsync();
 
         // The flag is set before saving so the saved settings hold it.
-        SettingsAccessor.GetSettings(ViewModelStateAccessor.GetState(viewModel)).IsCheckedDisabledButtonMessage = true;
-        SettingsStore.Save(SettingsAccessor.GetSettings(ViewModelStateAccessor.GetState(viewModel)));
+        viewModel.AppCore.AppSettings.IsCheckedDisabledButtonMessage = true;
+        viewModel.AppCore.AppSettings.Save();
     }
 }

@@ -47,7 +47,7 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
             JsonFileStorage.SaveToJsonFile(AppSettings, AppPaths.CachePath);
         }
 
-        AppSettings.Apply();
+        TelemetryManager.SetAppSettings(AppSettings);
 
         CheckAppVersion();
 

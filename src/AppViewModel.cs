@@ -34,13 +34,13 @@ internal class MainViewModel : NotifyPropertyChangedBase
         AccessoriesVM = new AccessoriesViewModel(ControllerManager);
         // Consent must be answered before anything else is shown; unanswered settings start on the
         // data-collection page instead of the processing view.
-        if (AppSettingVM.Get(AppCore).IsAnsweredDataCollection)
+        if (AppCore.AppSettings.IsAnsweredDataCollection)
         {
             ShowPostAnswer();
         }
         else
         {
-            dataCollection = new DataCollection(AppSettingVM.Get(AppCore));
+            dataCollection = new DataCollection(AppCore.AppSettings);
             MainContentViewModel = dataCollection;
         }
     }
@@ -57,7 +57,7 @@ internal class MainViewModel : NotifyPropertyChangedBase
 
     public void ShowPostAnswer()
     {
-        MainContentViewModel = new ProcessingViewModel(AppSettingVM.Get(AppCore));
+        MainContentViewModel = new ProcessingViewModel(AppCore.AppSettings);
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ internal class MainViewModel : NotifyPropertyChangedBase
     {
         if (dataCollection is null)
         {
-            dataCollection = new DataCollection(AppSettingVM.Get(AppCore));
+            dataCollection = new DataCollection(AppCore.AppSettings);
         }
         MainContentViewModel = dataCollection;
     }

@@ -22,7 +22,7 @@ internal class WelcomeFlowViewModel : ContentViewModel
         // The completed flag is saved before navigating, so it stays stored even if navigation
         // then fails.
         appSettings.IsCompletedEdgeWelcomeFlow = true;
-        AppSettingsStore.Save(appSettings);
+        appSettings.Save();
         NavigationService.Navigate(mainViewModel);
     }
 }
