@@ -4,6 +4,7 @@ using NorraLix.Model;
 using NorraLix.Utils;
 using System;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -16,6 +17,8 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
 {
     #region Variables
     public ControllerDevice? TargetController { get; set; }
+    public FirmwareUpdateViewModel ViewModel { get; }
+    public Func<Task> ShowDialogAction { get; set; }
 
     #region Firmware Updating
     byte[]? fwBin;
@@ -79,7 +82,11 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         fwBin = FirmwareLoader.Slots[(int)controller.DeviceID].Image;
 
         DispatcherQueue = DispatcherQueue.GetForCurrentThread();
+        ViewModel = new FirmwareUpdateViewModel(this);
     }
+
+    public void RegisterPropertyChanged<TValue>(Expression<Func<FirmwareUpdater, TValue>> property, Action<FirmwareUpdater> callback)
+        => BindingHelpers.WhenChanged(this, property, callback);
 
     #region Suface Commnucation
     public void CloseDevice()
@@ -105,6 +112,8 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         if (TargetController == null)
             TargetController = controller;
     }
+
+    public void SetController(ControllerDevice? controller) => AttachController(controller);
     #endregion
 
     #region Private Method
@@ -204,7 +213,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
             }, cts.Token);
         }
 
-        if (ret < 0)
+        if (ret != 0)
         {
             return ret;
         }
@@ -366,7 +375,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         ret = await RestartDevice();
         record.category = ProfileTelemetryWriter.ProfileCategory.Restart;
         record.eventCount = 0;
-        if (ret < 0)
+        if (ret != 0)
         {
             record.lastError = SetupFwUpdate(ret);
             DebugLog.OutLog(StringResources.LookupString(17115));
