@@ -117,6 +117,7 @@ internal class ControllerProfile
     public int RightTriggerReleaseLevel { get => this.TriggerReleaseDeadbandRight; set => this.TriggerReleaseDeadbandRight = value; }
     public int RightTriggerFullStrokeLevel { get => this.TriggerFullStrokeDeadbandRight; set => this.TriggerFullStrokeDeadbandRight = value; }
     public bool ApplySameSetting_LeftRight { get => this.IsTriggerDeadbandSetSameSetting; set => this.IsTriggerDeadbandSetSameSetting = value; }
+    public ValueLabelEntry TriggerIntensity => this.TriggerEffectIntensity;
 
     public ControllerProfile(string presetName, Slot slot)
     {

@@ -10,6 +10,8 @@ internal class DeviceIcon(byte code, string icons, string icon) {
     /// The picture name is appended to the app package's device folder, so it must be a bare file
     /// name there.
     /// </summary>
-    public BitmapImage BitmapImage { get; } = new(new Uri("ms-appx:///Assets/Images/Device/Controller/" + icons, UriKind.Absolute));
+    public BitmapImage BitmapImage => bitmapImage ??= new(new Uri("ms-appx:///Assets/Images/Device/Controller/" + icons, UriKind.Absolute));
+    // Made on first read (by a binding, on the UI thread), not with the icon.
+    private BitmapImage bitmapImage;
     public string Icon => icon;
 }

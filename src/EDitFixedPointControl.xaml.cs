@@ -34,6 +34,71 @@ internal partial class DeviceItemView : CustomProfileBase
     public SwitchProfileHandler dialogSink;
 
     /// <summary>
+    /// One tick per step of the 0..37 scale on each trigger's arc. The live trigger positions redraw
+    /// the ticks, and the Apply button writes the levels.
+    /// </summary>
+    public DeviceItemView(ProfileSlotEditor editor) : base(editor)
+    {
+        // Sizes of the tick arcs in pixels.
+        _outerRadius = 100;
+        _innerRadius = 88;
+        _pressedInnerRadius = 80;
+        _center = 110;
+        _linesL = new LineShape[38];
+        _linesR = new LineShape[38];
+        CreateLines();
+
+        profileStore = new ProfileApplier();
+        dialogSink = new SwitchProfileHandler();
+        SettingsUpdater updater = new SettingsUpdater { owner = this, currentProfile = editor };
+        BindingHelpers.WhenChanged(Controller, c => c.LeftTriggerPosition, updater.ApplyLeftCount);
+        BindingHelpers.WhenChanged(Controller, c => c.RightTriggerPosition, updater.ApplyRightCount);
+        Apply = new RelayCommand(updater.ApplyProfileSelection);
+    }
+
+    public ProfileSlotEditor SlotEditor => RootEdgeProfileTopViewModel;
+
+    /// <summary>
+    /// Whether the notice of a finished write (the saved info bar) is shown.
+    /// </summary>
+    public bool IsProfileApplied
+    {
+        get => IsSavedInfoBarOpen;
+        set => IsSavedInfoBarOpen = value;
+    }
+
+    /// <summary>
+    /// Loads the four levels and the link from the profile, or the full range without one.
+    /// </summary>
+    public override void Reload()
+    {
+        // Widened first, as in IsApplySameSetting, so the clamping setters take the stored levels
+        // as they are; the link is set last, when both sides already hold their levels.
+        _applySameSetting = false;
+        leftReleasePos = 0;
+        _fullStrokeL = 37;
+        _releaseR = 0;
+        _fullStrokeR = 37;
+        LeftRelease = Profile?.LeftTriggerReleaseLevel ?? 0;
+        LeftFullStroke = Profile?.LeftTriggerFullStrokeLevel ?? 37;
+        RightRelease = Profile?.RightTriggerReleaseLevel ?? 0;
+        RightFullStroke = Profile?.RightTriggerFullStrokeLevel ?? 37;
+        IsApplySameSetting = Profile?.ApplySameSetting_LeftRight ?? false;
+        IsProfileApplied = false;
+    }
+
+    /// <summary>
+    /// Redraws the ticks from the levels and the live trigger positions, and refreshes the
+    /// descriptions that hide at the full range.
+    /// </summary>
+    public void VisibilityClear()
+    {
+        UpdateLines();
+        OnPropertyChanged(nameof(VisibilityDescriptionL));
+        OnPropertyChanged(nameof(VisibilityDescriptionR));
+    }
+
+    /// <summary>
     /// Returns true when any value differs from the stored profile. With Profile null, each
     /// comparison of an int against null is true, so the result is true.
     /// </summary>

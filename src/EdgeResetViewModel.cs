@@ -2,6 +2,7 @@ using System;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using NorraLix.View.ControllerSettings;
+using SwitchProfileTexts = SwitchProfileHandler.SwitchProfileTexts;
 
 #nullable disable warnings
 
@@ -166,7 +167,7 @@ internal class EdgeResetViewModel : ContentViewModel
   /// <summary>
   /// Applies a profile and reports only negative results, in the same way as the position setters.
   /// </summary>
-  private void ApplyProfile(ProfileInfo profile)
+  internal void ApplyProfile(ProfileInfo profile)
   {
     int result = StaticHolder259.ApplyProfile(this.TargetController, profile);
     if (result >= 0)
@@ -216,4 +217,66 @@ internal class EdgeResetViewModel : ContentViewModel
       CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
     }
   }
+}
+
+// One-line helpers of this view model, each a read, write or call of one member of what it is
+// given; they build with it.
+internal static class StaticHolder248
+{
+    public static bool IsPlayerIndicatorFrontToBack(BluetoothController controller) => controller.IsPlayerIndicatorFrontToBack;
+}
+
+internal static class StaticHolder250
+{
+    public static bool IsHapticFrontToBack(BluetoothController controller) => controller.IsHapticFrontToBack;
+}
+
+internal static class StaticHolder252
+{
+    public static ProfileInfo GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
+}
+
+internal static class StaticHolder253
+{
+    public static BrightnessOption ToBrightnessOption(ProfileInfo brightness) => BrightnessOptions.GetOption(brightness);
+}
+
+internal static class StaticHolder254
+{
+    public static ProfileInfo FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
+}
+
+internal static class StaticHolder255
+{
+    public static void ApplyLedBrightness(EdgeResetViewModel viewModel, ProfileInfo brightness) => viewModel.ApplyProfile(brightness);
+}
+
+internal static class StaticHolder257
+{
+    public static int SetPlayerIndicatorPosition(BluetoothController controller, bool frontToBack) => controller.SetPlayerIndicatorPosition(frontToBack);
+}
+
+internal static class StaticHolder258
+{
+    public static int SetHapticPosition(BluetoothController controller, bool frontToBack) => controller.SetHapticPosition(frontToBack);
+}
+
+internal static class StaticHolder259
+{
+    public static int ApplyProfile(BluetoothController controller, ProfileInfo brightness) => controller.SetLedBrightness(brightness);
+}
+
+internal static class StaticHolder262
+{
+    public static RelayCommand GetBackCommand(EdgeResetViewModel viewModel) => viewModel.Back;
+}
+
+internal static class StaticHolder264
+{
+    public static void StartTour(MainViewModel mainViewModel) => mainViewModel.ShowWelcome();
+}
+
+internal static class StaticHolder265
+{
+    public static int ResetToDefaults(BluetoothController controller) => controller.ResetToDefaults();
 }

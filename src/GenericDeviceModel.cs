@@ -11,6 +11,50 @@ internal class GenericDeviceModel : CustomProfileBase
     public ProfileApplier? Applier;
     public SwitchProfileHandler? SwitchHandler;
 
+    public GenericDeviceModel(ProfileSlotEditor editor) : base(editor)
+    {
+        VibrationIntensitySettings = ButtonLabels.AllLabels;
+        TriggerIntensitySettings = ButtonLabels.AllShortLabels;
+        Applier = new ProfileApplier();
+        SwitchHandler = new SwitchProfileHandler();
+        Apply = new RelayCommand(ApplyIntensity);
+    }
+
+    // 比較と読み込みの元になる、コントローラーから読んだプロファイル
+    private ControllerProfile? FromDevice => Profile;
+
+    // 選んだ強度をプロファイルに反映してコントローラーに書き込む
+    private void ApplyIntensity()
+    {
+        // As on the stick and trigger pages: the profile takes the values before its Data is
+        // written, and a result other than 0 is an error code.
+        Profile.VibrationIntensity = VibrationIntensity!;
+        Profile.TriggerEffectIntensity = TriggerIntensity!;
+        int result = Controller.WriteProfile(Profile.Data);
+        if (result == 0)
+        {
+            IsSavedInfoBarOpen = true;
+            if (!RootEdgeProfileTopViewModel.IsDefault)
+            {
+                Applier!.Apply(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1].Name, RootEdgeProfileTopViewModel.Slot);
+            }
+            return;
+        }
+
+        // On failure the slot's stored profile replaces the edited one.
+        Profile = Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1];
+        SwitchProfileHandler.SwitchProfileTexts texts = default;
+        texts.ProfileNameFrom = result.ToString();
+        texts.ProfileNameTo = LocalizedStrings.GetString("Error_CTAEdgeProfileWriteFailed");
+        texts.DialogTitle = nameof(NorraLix.View.CommonErrorDialog);
+        texts.DialogMessage = "";
+        SwitchHandler!.Report(texts);
+        var dialog = new NorraLix.View.CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary[result], texts.ProfileNameTo);
+        dialog.XamlRoot = App.MainWindow.Content.XamlRoot;
+        dialog.CloseButtonText = StringTable.Close;
+        _ = dialog.ShowAsync();
+    }
+
     // バイブレーション強度を取得、設定
     private ValueLabelPair? vibrationIntensity;
     public ValueLabelPair? VibrationIntensity
@@ -143,8 +187,8 @@ internal class GenericDeviceModel : CustomProfileBase
         // notifications.
         VibrationIntensity = FromDevice?.VibrationIntensity;
         TriggerIntensity = FromDevice?.TriggerIntensity;
-        // The base setter is assigned after both values are copied, so it ends at false once the
-        // values match the device.
-        IsCustomedFromDevice = false;
+        // As on the stick and trigger pages, the saved notice of an earlier write is closed once
+        // the values are read again.
+        IsSavedInfoBarOpen = false;
     }
 }

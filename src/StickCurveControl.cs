@@ -36,6 +36,43 @@ internal class StickCurveControl : CustomProfileBase
     private static readonly double EllipseScale = ArrayStore.GetDouble(17);
     #endregion
 
+    #region 初期化
+    /// <summary>
+    /// 編集元のプロファイルスロットのコントローラーで、グラフと書き込みを準備
+    /// </summary>
+    public StickCurveControl(ProfileSlotEditor editor) : base(editor)
+    {
+        // The drawing sizes of the graph, the stick circle and its dot, in pixels; the threshold
+        // is a squared distance from the centre on a scale of -1 to 1.
+        StickRectangleWidth = 200;
+        StickRectangleHeight = 200;
+        CapRange = 60;
+        PointRadius = 5;
+        CapThreshold = 0.25;
+        BrushNotWarned = new SolidColorBrush(Microsoft.UI.Colors.Gray);
+        BrushWarned = new SolidColorBrush(Microsoft.UI.Colors.DodgerBlue);
+        InitializeGraphLines();
+
+        profileType = new ProfileApplier();
+        profileStore = new SwitchProfileHandler();
+
+        // Each live stick value of the controller is followed by one of the handler's calls; the
+        // Apply button writes the edited curves.
+        StickCalibrationHandler handler = new StickCalibrationHandler { Item = this, ProfileRef = editor };
+        BindingHelpers.WhenChanged(Controller, c => c.LeftStickX, handler.OnPointerPressed);
+        BindingHelpers.WhenChanged(Controller, c => c.LeftStickY, handler.OnPointerMoved);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickX, handler.OnPointerReleased);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickY, handler.OnPointerExited);
+        BindingHelpers.WhenChanged(Controller, c => c.RightStickX, handler.OnManipulationStarted);
+        BindingHelpers.WhenChanged(Controller, c => c.RightStickY, handler.OnManipulationDelta);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickX, handler.OnFocusLost);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickY, handler.OnCaptureLost);
+        Apply = new RelayCommand(handler.ApplyChanges);
+    }
+
+    private void SetProperty<T>(ref T field, T value, string propertyName) => SetField(ref field, value, propertyName);
+    #endregion
+
     #region プロパティ
     /// <inheritdoc/>
     public override bool IsCustomedFromDevice
@@ -99,6 +136,20 @@ internal class StickCurveControl : CustomProfileBase
         {
             return StickProfiles.AllProfiles;
         }
+    }
+
+    /// <summary>
+    /// 編集元のプロファイルスロット
+    /// </summary>
+    public ProfileSlotEditor ParentSlot => RootEdgeProfileTopViewModel;
+
+    /// <summary>
+    /// 書き込み済みの通知（保存確認インフォバー）の表示状態
+    /// </summary>
+    public bool IsApplied
+    {
+        get => IsSavedInfoBarOpen;
+        set => IsSavedInfoBarOpen = value;
     }
 
     #region コントローラーのキャリブレーション設定用プロパティ

@@ -32,7 +32,12 @@ internal class StickProfile
 
     public StickCurvePoint[] gainCurveHigh;
 
-    public Microsoft.UI.Xaml.Media.Imaging.BitmapImage BitmapImage { get; }
+    // Made on first read (by a binding, on the UI thread), not with the profile.
+    public Microsoft.UI.Xaml.Media.Imaging.BitmapImage BitmapImage => bitmapImage ??= new Microsoft.UI.Xaml.Media.Imaging.BitmapImage(new Uri(App.Running_Path + imagePath, UriKind.Absolute));
+
+    private Microsoft.UI.Xaml.Media.Imaging.BitmapImage bitmapImage;
+
+    private readonly string imagePath;
 
     public string Tooltip { get; }
 
@@ -47,7 +52,7 @@ internal class StickProfile
         axisMode = communicationPoint;
         gainCurveLow = fromPoint;
         gainCurveHigh = toPoint;
-        BitmapImage = new Microsoft.UI.Xaml.Media.Imaging.BitmapImage(new Uri(App.Running_Path + Image_Path, UriKind.Absolute));
+        imagePath = Image_Path;
         Tooltip = tooltip;
     }
 }
