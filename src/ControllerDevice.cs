@@ -1,3 +1,5 @@
+using System;
+using System.Linq.Expressions;
 using NorraLix;
 
 /// <summary>
@@ -15,6 +17,8 @@ internal abstract class ControllerDevice : DeviceBase {
     private int batteryLevel;
     private BatteryState batteryState;
     private bool isConnectedWithBluetooth;
+    private readonly ControllerHandle device;
+    private static int connections;
     public int Handle {
         get {
             return handle;
@@ -112,8 +116,7 @@ internal abstract class ControllerDevice : DeviceBase {
         }
     }
     /// <summary>
-    /// Handle stays -1 for every instance because nothing in this class assigns it after
-    /// construction.
+    /// The device library's path of the controller, given to the constructor; -1 until then.
     /// </summary>
     private readonly int handle = -1;
     public TelemetryTester profileData = bpw.kwt();
@@ -123,4 +126,61 @@ internal abstract class ControllerDevice : DeviceBase {
     /// instance and callers can change its bytes.
     /// </summary>
     private readonly byte[] btAddress = new byte[ArrayStore.GetInt(30)];
+
+    /// <summary>
+    /// Opens the controller at path (a player's port) for player userId. Every instance is a new
+    /// connection, so a controller that comes back after a restart has a higher ConnectionIndex.
+    /// </summary>
+    protected ControllerDevice(int path, int userId) {
+        this.handle = path;
+        this.userId = userId;
+        this.device = DeviceOperator.OpenController(path);
+        this.ConnectedCount = ++connections;
+        this.device.Id.CopyTo(this.btAddress, 0);
+    }
+
+    // The names the panels, the firmware updater and the manager use for the values above.
+    public ControllerHandle Device => this.device;
+    public int ConnectionIndex => this.ConnectedCount;
+    public byte[] UniqId => this.BtAddress;
+    public ushort FirmwareVersion => this.FwVersion;
+    public string FirmwareBuild => this.FwPrefix;
+    public ControllerKind Version { get => this.ControllerType; protected set => this.ControllerType = value; }
+    public ControllerKind DeviceID => this.ControllerType;
+    public ControllerKind ConnectionType => this.ControllerType;
+    public int Pid => this.device.Pid;
+    public string ProductStr { get; protected set; }
+    public TransportType TransportType { get; protected set; }
+    public bool IsConnectedWithUSB => this.device.IsWiredConnection;
+    /// <summary>
+    /// Picks the panel's controller image: 1 the DualSense Edge, 2 the DualSense, others a generic one.
+    /// </summary>
+    public virtual int ProductType => 0;
+
+    /// <summary>
+    /// Reads the connection, battery and link from the device; a controller that is gone only
+    /// reports not connected. The manager calls it once a second.
+    /// </summary>
+    public virtual void Refresh() {
+        this.IsConnected = this.device.IsConnected;
+        if (!this.IsConnected) {
+            return;
+        }
+        this.BatteryLevel = this.device.BatteryLevel;
+        // A controller on a cable that no longer charges is full.
+        this.BatteryState = this.device.IsCharging ? BatteryState.Charging : this.device.IsWiredConnection ? BatteryState.Complete : BatteryState.Discharging;
+        this.IsConnectedWithBluetooth = this.device.IsWirelessConnection;
+    }
+
+    /// <summary>
+    /// Called on the instance that a reconnected controller replaces: it ends its connection.
+    /// </summary>
+    public void Disconnect() {
+        this.IsConnected = false;
+        this.device.Close();
+    }
+
+    public void RegisterPropertyChanged<TValue>(Expression<Func<ControllerDevice, TValue>> property, Action<ControllerDevice> callback) {
+        BindingHelpers.WhenChanged(this, property, callback);
+    }
 }

@@ -12,11 +12,20 @@ internal class ControllerManager : NotifyPropertyChangedBase
     private int[] controller_devices;
 
     public ObservableCollection<ControllerDevice> Controllers => _controllers;
+    public ObservableCollection<ControllerDevice> DeviceList => Controllers;
     private readonly ObservableCollection<ControllerDevice> _controllers;
 
     private Timer refreshTimer;
 
     DispatcherQueue dq;
+
+    private static ControllerManager sharedManager;
+
+    /// <summary>
+    /// The one manager of the app, made on first use on the calling thread (the UI thread).
+    /// </summary>
+    public static ControllerManager GetSharedManager() => sharedManager ??= new ControllerManager();
+
     public ControllerManager()
     {
         // The device handles are read once here, by 1-based player index, and are not fetched
@@ -55,7 +64,7 @@ internal class ControllerManager : NotifyPropertyChangedBase
 
         if (me == null) return;
 
-        if (me.MainPage.IsAnsweredDataCollection == false) return;
+        if (me.AppCore.AppSettings.IsAnsweredDataCollection == false) return;
 
         // Walks backwards so that removing an item does not shift the items still to be visited.
         for (int i = Controllers.Count -1; i >= 0; i--)
@@ -77,19 +86,19 @@ internal class ControllerManager : NotifyPropertyChangedBase
             if (DeviceOperator.CheckController(p) == true)
             {
                 // Skips devices already in the list, so each path appears at most once.
-                if (Controllers.Any(x => Common.GetPath(x) == p) == false)
+                if (Controllers.Any(x => Common.GetPath(x.Device) == p) == false)
                 {
                     ControllerDevice controller = null;
 
-                    // Platform 0 is created as a cable controller and 1 as a wireless one. Any
-                    // other value is ignored and no controller is added.
+                    // Platform 0 is created as a DualSense and 1 as a DualSense Edge. Any other
+                    // value is ignored and no controller is added.
                     if (Common.GetPlatform(p) == 0)
                     {
-                        controller = new CableControllerDevice( p, i + 1);
+                        controller = new DualSenseFirmwareUpdater( p, i + 1);
                     }
                     else if (Common.GetPlatform(p) == 1)
                     {
-                        controller = new WirelessControllerDevice( p, i + 1);
+                        controller = new BluetoothController( p, i + 1);
                     }
 
                     if (controller != null)

@@ -10,6 +10,11 @@ internal abstract class DisposableComponent : NotifyPropertyChangedBase, IDispos
     public DeviceBase Accessory { get => accessory; protected set => accessory = value; }
     public RelayCommand FwUpdate { get => fwUpdate; protected set => fwUpdate = value; }
 
+    // The names the device list uses for the members above.
+    public ControllerDevice Device { get => accessory as ControllerDevice; set => accessory = value; }
+    public bool IsRemovable => Erasable;
+    public void Detached() => Dispose();
+
     protected virtual void Dispose(bool v)
     {
         // The guard makes a second Dispose call a no-op, and the flag is set even when v is false.

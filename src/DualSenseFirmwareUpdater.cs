@@ -1,3 +1,5 @@
+using static Common;
+
 internal class DualSenseFirmwareUpdater : ControllerDevice
 {
     public override string Name => LocalizedStrings.gol(StringResources.LookupString(20458));
@@ -7,6 +9,8 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
     /// the value computed for this device.
     /// </summary>
     public override bool IsBTUpdateSupported => !(AppPaths.FormatVersion > StaticHolder316.kgj(this));
+
+    public override int ProductType => 2;
 
     public DualSenseFirmwareUpdater(int vid, int pid) : base(vid, pid)
     {
