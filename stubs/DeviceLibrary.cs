@@ -14,7 +14,7 @@ public static class Constants
     public const int MAX_PLAYER_COUNT = 4;
 }
 
-/// <summary>How a controller is connected: GetPlatform gives the same numbers.</summary>
+/// <summary>How a controller is connected.</summary>
 public enum TransportType
 {
     None = -1,
@@ -99,8 +99,8 @@ public static class DeviceOperator
 
 public static class Common
 {
-    /// <summary>0 for a controller on a cable, 1 for a wireless one, -1 when none is attached.</summary>
-    public static int GetPlatform(int path) => (int)GetTransportType(path);
+    /// <summary>The controller's platform: 0 for a DualSense, 1 for a DualSense Edge, -1 when none is attached.</summary>
+    public static int GetPlatform(int path) => DeviceOperator.Find(path) is { } controller ? (controller.Slots != null ? 1 : 0) : -1;
 
     public static TransportType GetTransportType(int path) =>
         DeviceOperator.Find(path) is { } controller
