@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media.Imaging;
 
@@ -164,6 +165,14 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     public ControllerButtonViewModel(ControllerProfile profile)
     {
         this.Profile = profile;
+    }
+
+    /// <summary>
+    /// Announces a change of the calling property of the given model.
+    /// </summary>
+    private static void Notify(ControllerButtonViewModel model, [CallerMemberName] string propertyName = null)
+    {
+        model.RaisePropertyChanged(propertyName);
     }
 
     /// <summary>

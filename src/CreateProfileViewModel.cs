@@ -21,19 +21,23 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
     public CreateProfileViewModel(ProfileSlotEditor rootEdgeProfileTopViewModel)
         : base(rootEdgeProfileTopViewModel)
     {
+        // Leaving asks first, as the exit dialog below does; going on takes the name to the slot
+        // page.
+        _back = new RelayCommand(NextAction);
+        _next = new RelayCommand(() => rootEdgeProfileTopViewModel.ShowMessageDialog(ProfileName));
     }
 
     /// <summary>
     /// The pattern comes from a localized format with two values inserted. It is rebuilt on every
     /// call, so it follows the current localization.
     /// </summary>
-    private readonly Func<string, bool> IsValidProfileName = name =>
+    internal static readonly Func<string, bool> IsValidProfileName = name =>
         Regex.IsMatch(name, string.Format(LocalizedStrings.GetLocalizations(StringResources.LookupString(28438)), StringResources.LookupString(28464), StringResources.LookupString(28474)));
 
     /// <summary>
     /// This pattern is built the same way, from its own format and values.
     /// </summary>
-    private readonly Func<string, bool> IsReservedProfileName = name =>
+    internal static readonly Func<string, bool> IsReservedProfileName = name =>
         Regex.IsMatch(name, string.Format(LocalizedStrings.GetLocalizations(StringResources.LookupString(28643)), StringResources.LookupString(29378), StringResources.LookupString(16811)));
 
     /// <summary>

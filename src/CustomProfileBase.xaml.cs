@@ -10,9 +10,10 @@ using Timer = System.Timers.Timer;
 
 abstract internal partial class CustomProfileBase
 {
-    public CustomProfileBase(BluetoothController dSEController)
+    public CustomProfileBase(ProfileSlotEditor editor)
+        : base(editor)
     {
-        Controller = dSEController;
+        Controller = editor.Controller;
 
         // The interval is in milliseconds: 3000 gives the three-second display of the saved
         // notice.
@@ -21,8 +22,6 @@ abstract internal partial class CustomProfileBase
         // The queue must be taken here, on the thread that builds the page; a later call from the
         // timer thread would not return this queue.
         dispatcher = DispatcherQueue.GetForCurrentThread();
-
-        ProfileSlotEditor editor = new(this);
 
         // The timer raises Elapsed on a thread pool thread, so the property change is queued onto
         // the UI thread captured at construction.

@@ -46,6 +46,11 @@ internal class DualSenseEdgeItem : ControllerFwItem
 
     #endregion
 
+    /// <summary>
+    /// Whether this item is the one selected in the accessories list.
+    /// </summary>
+    public bool IsSelected { get; set; }
+
     public DualSenseEdgeItem(BluetoothController controller) : base(controller)
     {
         var profile = Application.Current.Resources[StringResources.LookupString(9987)] as MainViewModel;
@@ -62,6 +67,16 @@ internal class DualSenseEdgeItem : ControllerFwItem
     public void SubscribeToActiveSlot()
     {
         DualSenseEdge.RegisterPropertyChanged(controller => controller.ActiveSlot, OnActiveSlotChanged);
+    }
+
+    /// <summary>
+    /// After a reconnection the item holds a new controller: its active slot is observed again and
+    /// every value is read again.
+    /// </summary>
+    public void Refresh()
+    {
+        SubscribeToActiveSlot();
+        OnPropertyChanged(string.Empty);
     }
 
     private void OnActiveSlotChanged(BluetoothController controller)

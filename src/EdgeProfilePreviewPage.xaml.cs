@@ -2,15 +2,11 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml;
 using NorraLix;
 using NorraLix.Model.EdgeCustomProfiles.Profiles;
-using NorraLix.ViewModel.EdgeCustomProfiles.Profiles;
 using System;
-using NorraLix.ViewModel.EdgeCustomProfiles;
-using NorraLix.ViewModel;
 using NorraLix.Model;
 using NorraLix.View;
 using NorraLix.View.EdgeCustomProfiles.Dialog;
 using static NorraLix.Model.Error;
-using NorraLix.Resources;
 
 internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
 {
@@ -32,6 +28,24 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
     public RelayCommand Rename => _rename;
     public RelayCommand Delete => _delete;
     public RelayCommand Copy => _copy;
+
+    public EdgeProfileMenuViewModel(ProfileSlotEditor editor)
+        : base(editor)
+    {
+        _edgeProfilePreviewViewModel = editor.Preview;
+        _back = new RelayCommand(() =>
+        {
+            ReleaseProfile(editor);
+            NavigateToPage();
+        });
+        _testYourController = new RelayCommand(editor.ShowAboutDialog);
+        // The edit menu is the page the hub names its delete confirmation.
+        _edit = new RelayCommand(editor.ShowDeleteConfirmation);
+        _rename = new RelayCommand(() => RenameAsync(editor));
+        _delete = new RelayCommand(() => DeleteAsync(editor));
+        _copy = new RelayCommand(editor.ShowExportDialog);
+        Repository = new SwitchProfileHandler();
+    }
 
     private static void NavigateToPage()
     {

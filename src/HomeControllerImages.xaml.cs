@@ -425,9 +425,9 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
             double degrees = ArrayStore.GetDouble(10) * index - ArrayStore.GetDouble(14);
             double angle = ArrayStore.GetDouble(15) * degrees / ArrayStore.GetDouble(13);
             this.TriggerLinesRight[index].X1 = this.triggerInnerRadius * Math.Cos(angle) + this.triggerCenter;
-            this.TriggerLinesRight[index].Y1 = -this.triggerInnerRadius * Math.Sin(angle) + this.triggerCenter;
+            this.TriggerLinesRight[index].Y1 = this.triggerInnerRadius * Math.Sin(angle) + this.triggerCenter;
             this.TriggerLinesRight[index].X2 = outerRadius * Math.Cos(angle) + this.triggerCenter;
-            this.TriggerLinesRight[index].Y2 = -outerRadius * Math.Sin(angle) + this.triggerCenter;
+            this.TriggerLinesRight[index].Y2 = outerRadius * Math.Sin(angle) + this.triggerCenter;
             if (index < reached)
                 this.TriggerLinesRight[index].Stroke = (Brush)Application.Current.Resources[""];
             else

@@ -1,3 +1,4 @@
+using System;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using NorraLix;
@@ -205,6 +206,16 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// 保存先のプロファイル名の選択インデックスです。
     /// </summary>
     private int objSelectedIndex = -1;
+
+    public ProfileDialogViewModel(ProfileSlotEditor editor)
+        : base(editor)
+    {
+        ProfileDialogActions actions = new ProfileDialogActions { Owner = this, Profile = editor };
+        hbOK = new RelayCommand(actions.ShowDialogAsync);
+        hbCancel = new RelayCommand(editor.ShowSwitchDialog);
+        Host = new SwitchProfileHandler();
+        BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(actions.ValidateProfile));
+    }
 
     /// <summary>
     /// プロファイルの保存ダイアログの操作です。

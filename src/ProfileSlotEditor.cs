@@ -1,6 +1,7 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media.Imaging;
 using NorraLix;
+using NorraLix.Model.EdgeCustomProfiles.Profiles;
 
 internal class ProfileSlotEditor : ContentViewModel
 {
@@ -35,6 +36,8 @@ internal class ProfileSlotEditor : ContentViewModel
     private string createdProfileName = "";
 
     private RelayCommand back;
+
+    private readonly ControllerButtonViewModel preview = new ControllerButtonViewModel(null);
 
     public BluetoothController Controller
     {
@@ -112,6 +115,44 @@ internal class ProfileSlotEditor : ContentViewModel
         private set => back = value;
     }
 
+    /// <summary>
+    /// The preview of the profile that the menu and the edit pages show.
+    /// </summary>
+    public ControllerButtonViewModel Preview => preview;
+
+    /// <summary>
+    /// The name and the saved copy of this slot's profile.
+    /// </summary>
+    public ProfileSummary Summary => ProfileFileTransferHelper.GetSummary(DeviceId, SlotIndex);
+
+    /// <summary>
+    /// The controller's path, which the profile library takes as its handle.
+    /// </summary>
+    public int DeviceId => Common.GetPath(Controller.Device);
+
+    /// <summary>
+    /// The slot number of the profile library, 1 to 4.
+    /// </summary>
+    public int SlotIndex => (int)Slot;
+
+    /// <summary>
+    /// The first slot holds the default profile, which is written to the controller but not
+    /// reported as a profile of the user.
+    /// </summary>
+    public bool IsDefault => Slot == Slot.SlotCommon;
+
+    /// <summary>
+    /// The controller uses another slot, so the user has to switch to this one to use it.
+    /// </summary>
+    public bool IsSwitchRequired => Controller.ActiveSlot != Slot;
+
+    /// <summary>
+    /// Runs once the profile of this slot is deleted.
+    /// </summary>
+    public RelayCommand DeletedCommand { get; private set; }
+
+    private MainViewModel Owner => Application.Current.Resources["MainViewModel"] as MainViewModel;
+
     public ProfileSlotEditor(BluetoothController controller)
     {
         this.controller = controller;
@@ -121,6 +162,7 @@ internal class ProfileSlotEditor : ContentViewModel
         Slot = Slot.Slot4;
         isCreatedNew = true;
         SubscribeToController();
+        ShowPrimaryDialog();
     }
 
     public ProfileSlotEditor(BluetoothController controller, Slot slot)
@@ -137,6 +179,7 @@ internal class ProfileSlotEditor : ContentViewModel
             // controller observers, and is treated as a new profile.
             isCreatedNew = true;
             SubscribeToController();
+            ShowPrimaryDialog();
             return;
         }
 
@@ -157,6 +200,8 @@ internal class ProfileSlotEditor : ContentViewModel
 
     private void InitializeDialogs()
     {
+        // The slot is empty now, so the hub is left.
+        DeletedCommand = new RelayCommand(() => NavigationService.GoBack(Owner));
         switchProfileViewModel = new EdgeProfileMenuViewModel(this);
         editControl = new StickCurveControl(this);
         deleteProfileViewModel = new DeleteProfileViewModel(this);
@@ -251,6 +296,71 @@ internal class ProfileSlotEditor : ContentViewModel
     public void ShowAboutDialog()
     {
         ShowDialog(aboutViewModel);
+    }
+
+    /// <summary>
+    /// Creates the profile named on the create page in the given slot of the controller. 0 means
+    /// success; any other value is the device library's error code.
+    /// </summary>
+    public int Write(Slot slot)
+    {
+        Slot = slot;
+        Profile = new ControllerProfile(CreatedProfileName, slot);
+        return Controller.WriteProfile(Profile.Data, slot);
+    }
+
+    /// <summary>
+    /// Reads this slot's profile from the controller again and opens its menu.
+    /// </summary>
+    public void Load()
+    {
+        Profile = Controller.Profiles[(int)Slot - 1];
+        InitializeContent();
+        UpdateContent();
+    }
+
+    /// <summary>
+    /// Back from an edit page: the profile is read as the controller holds it and the edit menu
+    /// shows again.
+    /// </summary>
+    public void ApplyProfile()
+    {
+        Profile = Controller.Profiles[(int)Slot - 1];
+        UpdateContent();
+        ShowDeleteConfirmation();
+    }
+
+    /// <summary>
+    /// Leaving the hub: the controller goes back from any preview to its saved profiles.
+    /// </summary>
+    public void Release()
+    {
+        Controller.StopStickPreview();
+    }
+
+    private ProfileDialogViewModel CreateExportDialog()
+    {
+        return new ProfileDialogViewModel(this);
+    }
+
+    private void ShowDialog(ProfileTopViewModelBase dialog)
+    {
+        EdgeProfileContentViewModel = dialog;
+    }
+
+    private void InitializeContent()
+    {
+        ShowDialog(switchProfileViewModel);
+    }
+
+    /// <summary>
+    /// The preview and the summary follow the profile that the slot holds now.
+    /// </summary>
+    private void UpdateContent()
+    {
+        Summary.Name = Profile?.Name;
+        Preview.Profile = Profile;
+        Preview.Initialize();
     }
 
     private void OnControllerConnectionChanged(BluetoothController controller)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using NorraLix;
@@ -112,6 +114,16 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	public RelayCommand Back { get; }
 
 	public RelayCommand Create { get; }
+
+	public ProfileSlotViewModel(ProfileSlotEditor editor)
+		: base(editor)
+	{
+		CompletionContext completion = new CompletionContext { owner = this, targetProfile = editor };
+		Back = new RelayCommand(editor.ShowPrimaryDialog);
+		Create = new RelayCommand(completion.RunCompletionAsync);
+		messageSink = new SwitchProfileHandler();
+		BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(completion.ResetSelection));
+	}
 
 	internal sealed class CompletionContext
 	{

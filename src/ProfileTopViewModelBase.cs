@@ -7,6 +7,12 @@ internal abstract class ProfileTopViewModelBase : NotifyPropertyChangedBase
     private readonly ProfileSlotEditor rootEdgeProfileTopViewModel;
     public ProfileSlotEditor RootEdgeProfileTopViewModel { get => rootEdgeProfileTopViewModel; }
 
+    // The same editor under the names the pages use.
+    public ProfileSlotEditor Editor => rootEdgeProfileTopViewModel;
+    public ProfileSlotEditor SlotEditor => rootEdgeProfileTopViewModel;
+    public ProfileSlotEditor ParentSlot => rootEdgeProfileTopViewModel;
+    public ProfileSlotEditor TargetProfile => rootEdgeProfileTopViewModel;
+
     public ProfileTopViewModelBase(ProfileSlotEditor rootEdgeProfileTopViewModel)
     {
         this.rootEdgeProfileTopViewModel = rootEdgeProfileTopViewModel;

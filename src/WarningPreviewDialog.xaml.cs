@@ -90,6 +90,25 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
     /// </summary>
     private readonly RelayCommand hbDone;
 
+    public DeadzoneDialogViewModel(ProfileSlotEditor editor)
+        : base(editor)
+    {
+        strTriggerDeadzoneDesc = LocalizedStrings.GetString(nameof(TextBlock_TriggerDeadzoneDesc));
+        strEditYourProfile = LocalizedStrings.GetString(nameof(TextBlock_EditYourProfile));
+        hbCustomizeButtonAssignment = new RelayCommand(editor.ApplyProfileChanges);
+        hbStrickSensitivityDeadzone = new RelayCommand(editor.ShowEditDialog);
+        hbTriggerDeadzone = new RelayCommand(editor.ShowRenameDialog);
+        hbVibrationTriggerEffectIntensity = new RelayCommand(editor.ShowImportDialog);
+        hbBack = new RelayCommand(editor.ShowSwitchDialog);
+        // Done applies the profile as the controller holds it, then the profile's menu shows again.
+        hbDone = new RelayCommand(() =>
+        {
+            new ApplyProfileActions { Owner = this, Profile = editor }.ApplyCopySource();
+            editor.Load();
+        });
+        View = new ProfileApplier();
+    }
+
     /// <summary>
     /// プロファイルの適用の操作です。
     /// </summary>
