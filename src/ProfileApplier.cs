@@ -8,6 +8,8 @@ internal class ProfileApplier : TelemetryManager
     {
         Primary = 0,
         Secondary = 1,
+        Device = Primary,
+        Saved = Secondary,
     }
 
     private string[] _sourceNames;
@@ -43,6 +45,8 @@ internal class ProfileApplier : TelemetryManager
     {
         StaticHolder516.SetBoolean(ClientHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
     }
+
+    public void Apply(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot) => ApplyProfile(source, setting, profileSlot);
 
     public void ApplyProfile(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot)
     {

@@ -35,6 +35,8 @@ internal class ProfileTelemetryWriter : TelemetryManager
         StaticHolder410.Log(StringResources.LookupString(23669));
     }
 
+    public void Write(ProfileRecord record) => WriteProfileTelemetry(record);
+
     public void WriteProfileTelemetry(ProfileRecord record)
     {
         lock (SessionHandle)
@@ -100,6 +102,11 @@ internal class ProfileTelemetryWriter : TelemetryManager
         ThirdSlot = 2,
         FourthSlot = 3,
         FifthSlot = 4,
+        // The firmware update's phases, in the order it runs them.
+        Prepare = FirstSlot,
+        Transfer = SecondSlot,
+        Finish = ThirdSlot,
+        Restart = FourthSlot,
     }
 
     public struct ProfileRecord

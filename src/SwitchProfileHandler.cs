@@ -65,4 +65,8 @@ internal class SwitchProfileHandler : TelemetryManager
             StaticHolder517.Dispatch(this);
         }
     }
+
+    public void Report(SwitchProfileTexts texts) => ShowSwitchDialog(texts);
+
+    public void Append(SwitchProfileTexts texts) => ShowSwitchDialog(texts);
 }

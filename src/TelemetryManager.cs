@@ -1,5 +1,5 @@
 using NorraLix.Common;
-using NorraLix.Model.TelemetryServiceApi;
+using static NorraLix.Model.TelemetryServiceApi;
 using System.Text;
 
 internal class TelemetryManager
@@ -45,6 +45,8 @@ internal class TelemetryManager
     protected static MainViewModel Host;
     protected static AppSettings Settings;
     private StringBuilder _responseBuffer = StaticHolder486.ktl(_bufferCapacity);
+    // Held for as long as the service may call it back.
+    private static readonly UtLogCallbackDelegate _logCallback = OnServiceLogPopulate;
 
     /// <summary>
     /// SessionHandle is static, so only the first instance creates the session and runs the two
@@ -128,7 +130,7 @@ internal class TelemetryManager
         StaticHolder500.kun(ServiceHandle);
         // The log callback is registered before the response buffer is read, so messages raised
         // from here on reach LogMessage's sink.
-        StaticHolder501.kup(ServiceHandle, OnServiceLogPopulate);
+        StaticHolder501.kup(ServiceHandle, _logCallback);
         // The buffer is read twice, once before and once after the client handle is created; both
         // reads use the same capacity the buffer was built with.
         StaticHolder502.kur(ServiceHandle, _responseBuffer, ArrayStore.GetInt(56));
@@ -141,7 +143,7 @@ internal class TelemetryManager
     /// Both CurrentState and CurrentBundle are written so that the state copy matches what the
     /// bundle holds; the profile value is always the freshly computed identity value.
     /// </summary>
-    private void PrepareSettingsBundle()
+    internal void PrepareSettingsBundle()
     {
         CurrentBundle.Identity.Key = _identityKey;
         CurrentBundle.Identity.Value = "";
@@ -153,7 +155,7 @@ internal class TelemetryManager
         CurrentState.ReportUrl = CurrentBundle.ReportUrl = _reportUrl;
     }
 
-    protected void InitializeTelemetry()
+    internal void InitializeTelemetry()
     {
         StaticHolder505.kux(this);
         StaticHolder506.kuz(_configHandle, ClientHandle);
@@ -163,7 +165,7 @@ internal class TelemetryManager
     /// Settings take priority over the host's view; with neither available, the code reports the
     /// same value as a declined consent.
     /// </summary>
-    protected void ReportConsentStatus()
+    internal void ReportConsentStatus()
     {
         if (Settings != null)
         {
@@ -214,6 +216,9 @@ internal class TelemetryManager
     {
         internal string Key;
         internal string Value;
+        // The same values under the names the event writers read them by.
+        internal string Id => Key;
+        internal string Version => Value;
     }
 
     public struct ConnectionOptions
@@ -221,6 +226,11 @@ internal class TelemetryManager
         internal string ProfileKey;
         internal string ProfileValue;
         internal bool IsEnabled;
+        // The same values under the names the event writers read them by.
+        internal string Name => ProfileKey;
+        internal string Version => ProfileValue;
+        internal bool IsSupported => IsEnabled;
+        internal bool Enabled => IsEnabled;
     }
 
     public struct ServiceState
@@ -228,6 +238,10 @@ internal class TelemetryManager
         internal ConnectionOptions Options;
         internal string EndpointUrl;
         internal string ReportUrl;
+        // The same values under the names the event writers read them by.
+        internal string InstallId => EndpointUrl;
+        internal string AppVersion => ReportUrl;
+        internal ConnectionOptions Platform => Options;
     }
 
     public struct SettingsBundle
@@ -237,5 +251,11 @@ internal class TelemetryManager
         internal string ServiceEndpoint;
         internal string ReportUrl;
         internal string BackupUrl;
+        // The same values under the names the event writers read them by.
+        internal string ContextId => ServiceEndpoint;
+        internal string SessionId => ReportUrl;
+        internal ProfileOptions Device => Identity;
+        internal ConnectionOptions Host => Options;
+        internal string Source { get => BackupUrl; set => BackupUrl = value; }
     }
 }

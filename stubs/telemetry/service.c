@@ -149,12 +149,13 @@ static int queue_length(service *s)
     return find(s) ? s->queued : -1;
 }
 
+/* The run state, the records queued and the device's privacy (WS1) setting, as JSON. */
 static int get_state(service *s, char *buf, size_t size)
 {
     if (!find(s))
         return UT_BAD_HANDLE;
     const char *state = s->running ? "running" : s->stopped ? "stopped" : s->initialized ? "initialized" : "created";
-    int len = snprintf(buf, size, "{\"state\":\"%s\",\"eventsInQueue\":%d}", state, s->queued);
+    int len = snprintf(buf, size, "{\"state\":\"%s\",\"eventsInQueue\":%d,\"ws1\":\"%s\"}", state, s->queued, s->ws1 ? s->ws1 : "");
     return (size_t)len < size ? UT_OK : UT_BAD_ARG;
 }
 

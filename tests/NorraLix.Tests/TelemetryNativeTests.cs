@@ -29,7 +29,7 @@ public class TelemetryNativeTests
         Assert.Equal(0, TelemetryServiceApi.utServiceStop(service));
         var state = new StringBuilder(64);
         Assert.Equal(0, TelemetryServiceApi.utGetServiceState(service, state, state.Capacity));
-        Assert.Equal("{\"state\":\"stopped\",\"eventsInQueue\":1}", state.ToString());
+        Assert.Equal("{\"state\":\"stopped\",\"eventsInQueue\":1,\"ws1\":\"\"}", state.ToString());
         Assert.NotEqual(0, TelemetryClientApi.utDispatch(client, utEvent));
 
         Assert.Equal(0, TelemetryClientApi.utDestroyClient(client));

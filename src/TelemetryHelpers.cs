@@ -1,0 +1,330 @@
+#pragma warning disable CS8981 // the obfuscator's lower-case names
+
+using System;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
+using NorraLix;
+using NorraLix.Common;
+using NorraLix.Model;
+
+// The telemetry classes' helpers: each is one call of the telemetry libraries (TelemetryClientApi,
+// TelemetryModelApi, TelemetryServiceApi), the device library or a member of what it is given.
+
+internal static class StaticHolder410
+{
+    public static void knp(string message) => DebugLog.OutLog(message);
+
+    public static void Log(string message) => knp(message);
+}
+
+internal static class StaticHolder486
+{
+    public static StringBuilder ktl(int capacity) => new StringBuilder(capacity);
+}
+
+internal static class StaticHolder487
+{
+    public static object ktn() => new object();
+}
+
+internal static class StaticHolder488
+{
+    public static void ktp(TelemetryManager manager) => manager.ApplyConfiguration();
+}
+
+internal static class StaticHolder489
+{
+    public static void ktr(TelemetryManager manager) => manager.PrepareSettingsBundle();
+}
+
+internal static class StaticHolder491
+{
+    public static int ktv(ref nint client) => TelemetryClientApi.utCreateClient(out client);
+}
+
+internal static class StaticHolder492
+{
+    public static int ktx(ref nint service) => TelemetryServiceApi.utCreateService(out service);
+}
+
+internal static class StaticHolder493
+{
+    public static int ktz(ref TelemetryClientApi.utTransport_t transport, nint service) => TelemetryClientApi.utCreateStaticServiceTransport(out transport, service);
+}
+
+internal static class StaticHolder494
+{
+    public static int kub(nint client, TelemetryClientApi.utTransport_t transport) => TelemetryClientApi.utSetClientTransport(client, transport);
+}
+
+/// <summary>
+/// The event schemas the service is given, in their plainest form: any event object.
+/// </summary>
+internal static class StaticHolder495
+{
+    public static string kud() => "{\"type\":\"object\"}";
+}
+
+internal static class StaticHolder496
+{
+    public static int kuf(nint service, string schema) => TelemetryServiceApi.utApplyServiceConfigEventSchema(service, schema);
+}
+
+internal static class StaticHolder497
+{
+    public static string kuh() => StaticHolder495.kud();
+}
+
+internal static class StaticHolder498
+{
+    public static int kuj(nint service, TelemetryServiceApi.utServiceConfig config) => TelemetryServiceApi.utSetServiceConfig(service, config);
+}
+
+internal static class StaticHolder499
+{
+    public static int kul(nint client) => TelemetryClientApi.utInitClient(client);
+}
+
+internal static class StaticHolder500
+{
+    public static int kun(nint service) => TelemetryServiceApi.utServiceInit(service);
+}
+
+internal static class StaticHolder501
+{
+    public static int kup(nint service, TelemetryServiceApi.UtLogCallbackDelegate callback) => TelemetryServiceApi.utServiceSetLogCallback(service, callback);
+}
+
+internal static class StaticHolder502
+{
+    public static int kur(nint service, StringBuilder buffer, int size) => TelemetryServiceApi.utGetServiceState(service, buffer, size);
+}
+
+internal static class StaticHolder503
+{
+    public static int kut(nint service) => TelemetryServiceApi.utServiceStart(service);
+}
+
+internal static class StaticHolder504
+{
+    public static void kuv(nint client, ref nint common) => TelemetryClientApi.utGetCommonPropertiesObject(client, out common);
+}
+
+internal static class StaticHolder505
+{
+    public static void kux(TelemetryManager manager) => manager.ReportConsentStatus();
+}
+
+internal static class StaticHolder506
+{
+    public static int kuz(nint client, nint utEvent) => TelemetryClientApi.utDispatch(client, utEvent);
+}
+
+internal static class StaticHolder507
+{
+    public static int kvb(nint service, string ws1Setting) => TelemetryServiceApi.utServiceSetDeviceWs1Setting(service, ws1Setting);
+}
+
+internal static class StaticHolder513
+{
+    public static int kvn(ref nint utEvent, string name) => TelemetryModelApi.utCreateEvent(out utEvent, name);
+
+    public static int CreateEvent(ref nint utEvent, string name) => kvn(ref utEvent, name);
+}
+
+internal static class StaticHolder514
+{
+    public static int kvp(nint service) => TelemetryServiceApi.utServiceGetEventsInQueueLength(service);
+
+    public static int UpdateState(nint service) => kvp(service);
+
+    public static int Prepare(nint service) => kvp(service);
+}
+
+internal static class StaticHolder515
+{
+    public static int kvr(nint utEvent, string name, string value) => TelemetryModelApi.utSetString(utEvent, name, value);
+
+    public static int AddString(nint utEvent, string name, string value) => kvr(utEvent, name, value);
+
+    public static int SetString(nint utEvent, string name, string value) => kvr(utEvent, name, value);
+}
+
+internal static class StaticHolder516
+{
+    public static int kvt(nint utEvent, string name, bool value) => TelemetryModelApi.utSetBoolean(utEvent, name, value);
+
+    public static int AddBool(nint utEvent, string name, bool value) => kvt(utEvent, name, value);
+
+    public static int SetBoolean(nint utEvent, string name, bool value) => kvt(utEvent, name, value);
+}
+
+internal static class StaticHolder517
+{
+    public static void kvv(TelemetryManager manager) => manager.InitializeTelemetry();
+
+    public static void Enqueue(TelemetryManager manager) => kvv(manager);
+
+    public static void Dispatch(TelemetryManager manager) => kvv(manager);
+}
+
+internal static class StaticHolder519
+{
+    public static int AddNumber(nint utEvent, string name, long value) => TelemetryModelApi.utSetNumber(utEvent, name, value);
+
+    public static int SetNumber(nint utEvent, string name, long value) => AddNumber(utEvent, name, value);
+}
+
+internal static class StaticHolder522
+{
+    public static int CreateArray(nint utEvent, ref nint array, string name) => TelemetryModelApi.utCreateEventArray(utEvent, out array, name);
+}
+
+internal static class ReleaseHandle
+{
+    public static int Invoke(ref nint utObject) => TelemetryClientApi.utCreateObject(out utObject);
+}
+
+internal static class CloseHandle
+{
+    public static int Invoke(nint array, nint utObject) => TelemetryModelApi.utPushObject(array, utObject);
+}
+
+internal static class StaticHolder444
+{
+    public static bool kqf(int path) => Common.GetTransportType(path) == TransportType.Usb;
+
+    public static bool IsDualSense(int path) => kqf(path);
+}
+
+internal static class StaticHolder445
+{
+    public static bool kqh(int path) => Common.GetTransportType(path) == TransportType.Bluetooth;
+
+    public static bool IsDualSenseEdge(int path) => kqh(path);
+}
+
+internal static class StaticHolder446
+{
+    public static bool kqj(int path) => DeviceOperator.CheckController(path);
+}
+
+internal static class StaticHolder508
+{
+    public static int kvd(bool value) => Convert.ToInt32(value);
+}
+
+internal static class StaticHolder510
+{
+    /// <summary>
+    /// Writes the address of the controller at that path into the buffer that starts at address.
+    /// </summary>
+    public static void kvh(int path, ref byte address)
+    {
+        if (DeviceOperator.OpenController(path) is { } device)
+            device.Id.CopyTo(MemoryMarshal.CreateSpan(ref address, device.Id.Length));
+    }
+}
+
+internal static class StaticHolder511
+{
+    public static string kvj(byte[] bytes) => BitConverter.ToString(bytes);
+
+    public static string Format(byte[] bytes) => kvj(bytes);
+}
+
+internal static class StaticHolder512
+{
+    public static string kvl(string text) => text.ToLowerInvariant();
+}
+
+internal static class StringFormatter
+{
+    public static string gtv(string text, string oldValue, string newValue) => text.Replace(oldValue, newValue);
+}
+
+internal static class StaticHolder518
+{
+    /// <summary>
+    /// A serial the device read left unset is sent as the string of no bytes.
+    /// </summary>
+    public static string SerialNumberToString(byte[] serial) => Convert.ToHexString(serial ?? []);
+}
+
+internal static class StaticHolder520
+{
+    public static void ReadDualSenseEdge(int path, ref LibFWupdater.TelemetryDataDualSenseEdge telemetry) => Common.HandleMessageFromController(path, ref telemetry);
+}
+
+internal static class StaticHolder521
+{
+    public static string GetErrorName(Error error) => error.Message;
+}
+
+internal static class StaticHolder434
+{
+    public static string GetErrorCode(Error error) => error.Code;
+}
+
+internal static class ValueBoxer
+{
+    public static string ToText(ref byte value) => value.ToString();
+}
+
+internal static class TimestampFormatter
+{
+    public static string Format(ref ulong value) => value.ToString();
+}
+
+internal static class MessageFormatter
+{
+    public static string Format(string format, string value) => string.Format(format, value);
+
+    public static string imx(string text, string part) => string.Concat(text, part);
+}
+
+internal static class ErrorContextFactory
+{
+    public static SwitchProfileHandler Create() => new SwitchProfileHandler();
+}
+
+internal static class ReportAppender
+{
+    public static void Show(SwitchProfileHandler handler, SwitchProfileHandler.SwitchProfileTexts texts) => handler.ShowSwitchDialog(texts);
+
+    public static void Append(SwitchProfileHandler handler, SwitchProfileHandler.SwitchProfileTexts texts) => handler.ShowSwitchDialog(texts);
+}
+
+/// <summary>
+/// The value the install's identity is computed from: the machine's name.
+/// </summary>
+internal static class jy
+{
+    public static string glf() => Environment.MachineName;
+}
+
+internal static class StaticHolder266
+{
+    public static byte[] kcm(string text) => Encoding.UTF8.GetBytes(text);
+}
+
+internal static class StaticHolder267
+{
+    public static byte[] kco(byte[] data) => SHA256.HashData(data);
+}
+
+internal static class StaticHolder384
+{
+    public static string klp(byte[] data) => Convert.ToHexString(data);
+}
+
+internal static class ki
+{
+    public static AppUpdateViewModel2 glz(MainViewModel host) => host.AppCore;
+}
+
+internal static class lw
+{
+    public static AppSettings gpb(AppUpdateViewModel2 core) => core.AppSettings;
+}
