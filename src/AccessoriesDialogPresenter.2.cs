@@ -157,42 +157,41 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // is not by itself a change.
             if (RearLeftIcon != DeviceIcons.Icon18) return true;
             if (RearRightIcon != DeviceIcons.Icon18) return true;
-            // An inactive assignment counts as a change from default, even when every icon
-            // matches.
-            if (!IsAssignmentActive) return true;
+            // Swapped sticks count as a change from default, even when every icon matches.
+            if (IsAssignmentActive) return true;
             // Any disabled button, whatever its icons, also counts as a change.
             if (DisabledButtons != ButtonMask.None) return true;
             return false;
         }
     }
     /// <summary>
-    /// The comparisons below are lifted nullable comparisons. When DeviceProfile is null, the right
+    /// The comparisons below are lifted nullable comparisons. When Profile is null, the right
     /// side is null and never equals a non-null icon, so the first check returns true.
     /// </summary>
     public override bool IsCustomedFromDevice
     {
         get
         {
-            if (UpIcon != DeviceProfile?.UpIcon) return true;
-            if (LeftIcon != DeviceProfile?.LeftIcon) return true;
-            if (DownIcon != DeviceProfile?.DownIcon) return true;
-            if (RightIcon != DeviceProfile?.RightIcon) return true;
-            if (CircleIcon != DeviceProfile?.CircleIcon) return true;
-            if (CrossIcon != DeviceProfile?.CrossIcon) return true;
-            if (SquareIcon != DeviceProfile?.SquareIcon) return true;
-            if (TriangleIcon != DeviceProfile?.TriangleIcon) return true;
-            if (L1Icon != DeviceProfile?.L1Icon) return true;
-            if (L2Icon != DeviceProfile?.L2Icon) return true;
-            if (L3Icon != DeviceProfile?.L3Icon) return true;
-            if (R1Icon != DeviceProfile?.R1Icon) return true;
-            if (R2Icon != DeviceProfile?.R2Icon) return true;
-            if (R3Icon != DeviceProfile?.R3Icon) return true;
-            if (RearLeftIcon != DeviceProfile?.RearLeftIcon) return true;
-            if (RearRightIcon != DeviceProfile?.RearRightIcon) return true;
+            if (UpIcon != Profile?.ButtonMapUp) return true;
+            if (LeftIcon != Profile?.ButtonMapLeft) return true;
+            if (DownIcon != Profile?.ButtonMapDown) return true;
+            if (RightIcon != Profile?.ButtonMapRight) return true;
+            if (CircleIcon != Profile?.ButtonMapCircle) return true;
+            if (CrossIcon != Profile?.ButtonMapCross) return true;
+            if (SquareIcon != Profile?.ButtonMapSquare) return true;
+            if (TriangleIcon != Profile?.ButtonMapTriangle) return true;
+            if (L1Icon != Profile?.ButtonMapL1) return true;
+            if (L2Icon != Profile?.ButtonMapL2) return true;
+            if (L3Icon != Profile?.ButtonMapL3) return true;
+            if (R1Icon != Profile?.ButtonMapR1) return true;
+            if (R2Icon != Profile?.ButtonMapR2) return true;
+            if (R3Icon != Profile?.ButtonMapR3) return true;
+            if (RearLeftIcon != Profile?.ButtonMapRearLeft) return true;
+            if (RearRightIcon != Profile?.ButtonMapRearRight) return true;
             // These two checks read the backing fields instead of the properties, so any logic
             // inside the property getters is skipped here.
-            if (disabledButtons != DeviceProfile?.DisabledButtons) return true;
-            if (isAssignmentActive != DeviceProfile?.IsAssignmentActive) return true;
+            if (disabledButtons != Profile?.DisabledButtons) return true;
+            if (isAssignmentActive != Profile?.IsEnabledStickLeftRightSwapping) return true;
             return false;
         }
     }

@@ -90,7 +90,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     public double OpacityCheckCreateDisabled => EnumBoxer.HasFlag(FlagReader.ReadFlags(this), (ButtonMask)(uint)ArrayStore.GetInt(52)) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     #endregion
 
-    private void LoadStrings()
+    internal void LoadStrings()
     {
         // The two lookups apply their text to this presenter one after the other, in this order.
         TextResourceHelper.ApplyText(this, StringResources.LookupString(71891));

@@ -400,7 +400,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// The getters hold no state of their own, so the touch-pad options are not redrawn until this
     /// runs after the touch-pad assignment changes.
     /// </summary>
-    private void RaiseTouchButtonOpacityChanged()
+    internal void RaiseTouchButtonOpacityChanged()
     {
         // The two calls are paired with the two touch-pad options. If a touch-pad option is added,
         // another call of the same form is needed, or its view stays stale.

@@ -25,7 +25,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// Applies two looked-up strings to this dialog, 128222 first and then 128237. Both calls pass
     /// this, so both act on the same dialog instance.
     /// </summary>
-    private void ApplyPsDisabledLabels()
+    internal void ApplyPsDisabledLabels()
     {
         TextResourceHelper.ApplyText(this, StringResources.LookupString(128222));
         TextResourceHelper.ApplyText(this, StringResources.LookupString(128237));
@@ -435,7 +435,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// <summary>
     /// Applies 120729 and then 119997 to this dialog, in the same pattern as the PS labels.
     /// </summary>
-    private void ApplyOptionsLabels()
+    internal void ApplyOptionsLabels()
     {
         TextResourceHelper.ApplyText(this, StringResources.LookupString(120729));
         TextResourceHelper.ApplyText(this, StringResources.LookupString(119997));

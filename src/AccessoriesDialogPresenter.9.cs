@@ -1,3 +1,4 @@
+using System;
 using CommunityToolkit.WinUI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -51,7 +52,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
 
-    private async void ShowDisabledButtonMessage()
+    internal async void ShowDisabledButtonMessage()
     {
         var viewModel = Application.Current.Resources[StringResources.LookupString(28918)] as MainViewModel;
 

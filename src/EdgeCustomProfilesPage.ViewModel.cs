@@ -61,8 +61,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     private readonly RelayCommand settingSlot26;
     private readonly RelayCommand settingSlot27;
 
-    public ProfileApplier ProfileSettingsValue;
-    public SwitchProfileHandler ControllerSettingsValue;
+    public ProfileApplier ProfileSettingsValue = new();
+    public SwitchProfileHandler ControllerSettingsValue = new();
 
     private bool isSelected;
     /// <summary>
