@@ -58,7 +58,7 @@ internal class AccessoriesViewModel : ContentViewModel
         _mainApp = mainApp;
         // Every add, remove or reset in the device list rebuilds the panels through
         // UpdateDeviceList.
-        _mainApp.DeviceList.CollectionChanged += DeviceList_CollectionChanged;
+        _mainApp.Controllers.CollectionChanged += DeviceList_CollectionChanged;
         _aboutThisApp = new RelayCommand(() =>
         {
             AboutAppDialog aboutAppDialog = new()
@@ -70,7 +70,7 @@ internal class AccessoriesViewModel : ContentViewModel
             _ = aboutAppDialog.ShowAsync();
         });
         _appDataSettings = new RelayCommand(() =>
-            (Application.Current.Resources[StringResources.LookupString(30752)] as MainViewModel)!.ShowAppSettingsDialogAsync());
+            (Application.Current.Resources[StringResources.LookupString(30752)] as MainViewModel)!.ShowCollectedData());
         _goToSupportPage = new RelayCommand(async () => await Launcher.LaunchUriAsync(new Uri(AppPaths.FooterKey)));
         _showHowToConnectDialog = new RelayCommand(ShowHowToConnectDialogAction);
         _closeHowToConnectDialog = new RelayCommand(CloseHowToConnectDialogAction);
@@ -90,7 +90,7 @@ internal class AccessoriesViewModel : ContentViewModel
     private void UpdateDeviceList()
     {
         bool flag = false;
-        var currentDeviceList = _mainApp!.DeviceList;
+        var currentDeviceList = _mainApp!.Controllers;
         // Filler panels are removed first so the later device checks and the padding step see only
         // device panels. The loop walks backwards so that RemoveAt does not skip the next item.
         for (int i = _accessoryPanelViewModels.Count - 1; i >= 0; --i)
@@ -135,8 +135,8 @@ internal class AccessoriesViewModel : ContentViewModel
                 fc.Device is ControllerDevice other && other.UniqId.SequenceEqual(device.UniqId));
             if (accessory is not null)
             {
-                (accessory as ControllerFwItem)!.Device.Disconnect();
-                (accessory as ControllerFwItem)!.Attatched(device);
+                (accessory as ControllerFwItem)!.Device.Dispose();
+                (accessory as ControllerFwItem)!.OnControllerChanged(device);
                 if (accessory is DualSenseEdgeItem uiVM)
                 {
                     uiVM.Refresh();
@@ -155,14 +155,14 @@ internal class AccessoriesViewModel : ContentViewModel
                 {
                     _accessoryPanelViewModels.Add(new DualSenseEdgeItem(controller));
                     MainViewModel mainViewModel = (Application.Current.Resources[StringResources.LookupString(31403)] as MainViewModel)!;
-                    PairFlow pairFlow = mainViewModel.SelectedWindow.CurrentPairFlow!;
+                    var pairFlow = mainViewModel.AppCore.AppSettings;
                     if (!pairFlow.IsCompletedEdgeWelcomeFlow)
                     {
-                        PairFlowHelper.PushCompleteEdgeWelcomeFlowIndicator(mainViewModel);
+                        mainViewModel.ShowWelcome();
                     }
                 }
                 // Last() is the panel just added, because filler was stripped earlier.
-                FirmwareUpdater firmwareUpdater = (_accessoryPanelViewModels.Last() as ControllerFwItem)!.FirmwareUpdater;
+                FirmwareUpdater firmwareUpdater = (_accessoryPanelViewModels.Last() as ControllerFwItem)!.ControllerFwUpdater;
                 // The subscription is made once per new panel. A later Failed state re-runs the
                 // rebuild.
                 BindingHelpers.AddCallbackOnPropertyChanged(firmwareUpdater, (updater) => updater.FwUpdateState, OnFwUpdateStateChanged);

@@ -25,19 +25,19 @@ internal class AppUpdateViewModel
 
     public AppUpdateViewModel(VersionsInfo model)
     {
-        Model = new AppUpdateViewModel3(model);
+        Model = new AppUpdateViewModel3(model.AppVersion);
 
         // Only the Yes, No and error commands are wired by this type; all download work is passed
         // on to Model.
-        UpdateApplicationYes = new RelayCommand(() => Model.UpdateApplication());
+        UpdateApplicationYes = new RelayCommand(() => Model.RunDownloadAsync());
 
         UpdateApplicationNo = new RelayCommand(CloseDialog);
 
-        DownloadCancel = new RelayCommand(() => Model.DownloadCancel());
+        DownloadCancel = new RelayCommand(() => Model.CancelDownload());
 
-        DownloadCancelYes = new RelayCommand(() => Model.DownloadCancelYes());
+        DownloadCancelYes = new RelayCommand(() => Model.PrepareUpdate());
 
-        DownloadCancelNo = new RelayCommand(() => Model.DownloadCancelNo());
+        DownloadCancelNo = new RelayCommand(() => Model.Dismiss());
 
         ErrorOK = new RelayCommand(CloseDialog);
     }

@@ -35,6 +35,14 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
     //AppUpdateModel
     public AppUpdateViewModel3 AppUpdateModel { get; }
 
+    private static AppUpdateViewModel2? sharedCore;
+
+    /// <summary>
+    /// The one core of the running app, made on first request: its settings and the start's
+    /// version check are shared by everything that asks for it.
+    /// </summary>
+    public static AppUpdateViewModel2 GetSharedCore() => sharedCore ??= new AppUpdateViewModel2();
+
     public AppUpdateViewModel2()
     {
         Online = true;

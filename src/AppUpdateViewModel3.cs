@@ -101,7 +101,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
                 errorCode = ErrorCodes.ErrorCode06;
             }
 
-            PageNavigator.Navigate(
+            NavigationService.Navigate(
                 Application.Current.Resources[StringResources.LookupString(31918)] as MainViewModel);
 
             var texts = default(SwitchProfileHandler.SwitchProfileTexts);
@@ -121,7 +121,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
             AppUpdateState = UpdateStatus.Error;
             ErrorCode = NorraLix.Model.Error.ErrorDictionary[ErrorCodes.ErrorCode07];
 
-            PageNavigator.Navigate(
+            NavigationService.Navigate(
                 Application.Current.Resources[StringResources.LookupString(31918)] as MainViewModel);
 
             var texts = default(SwitchProfileHandler.SwitchProfileTexts);

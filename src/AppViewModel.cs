@@ -1,3 +1,5 @@
+using NorraLix.Common;
+
 internal class MainViewModel : NotifyPropertyChangedBase
 {
 
@@ -6,6 +8,11 @@ internal class MainViewModel : NotifyPropertyChangedBase
     public AppUpdateViewModel2 AppCore { get; } = AppUpdateViewModel2.GetSharedCore();
 
     public ControllerManager ControllerManager { get; } = ControllerManager.GetSharedManager();
+
+    /// <summary>
+    /// The settings the main page runs by; the controller list waits for their consent answer.
+    /// </summary>
+    public AppSettings MainPage => AppCore.AppSettings;
 
     #endregion Properties
 
@@ -33,7 +40,7 @@ internal class MainViewModel : NotifyPropertyChangedBase
     {
         AccessoriesVM = new AccessoriesViewModel(ControllerManager);
         // Consent must be answered before anything else is shown; unanswered settings start on the
-        // data-collection page instead of the processing view.
+        // data-collection page instead of the main screen.
         if (AppCore.AppSettings.IsAnsweredDataCollection)
         {
             ShowPostAnswer();
@@ -50,14 +57,23 @@ internal class MainViewModel : NotifyPropertyChangedBase
         MainContentViewModel = vm;
     }
 
+    public void Navigate(ContentViewModel vm) => SetMainContent(vm);
+
+    public void ShowProfile(ContentViewModel vm) => SetMainContent(vm);
+
+    /// <summary>
+    /// Every page left by its back action returns to the main screen.
+    /// </summary>
+    public void GoBack() => ShowPostAnswer();
+
     public void ShowWelcome()
     {
-        MainContentViewModel = new TopViewModel(this);
+        MainContentViewModel = new WelcomeFlowViewModel(AppCore.AppSettings);
     }
 
     public void ShowPostAnswer()
     {
-        MainContentViewModel = new ProcessingViewModel(AppCore.AppSettings);
+        MainContentViewModel = AccessoriesVM;
     }
 
     /// <summary>

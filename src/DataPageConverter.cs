@@ -12,8 +12,8 @@ internal class DataPageConverter : IValueConverter
 {
     private static readonly Dictionary<Type, Type> _dictionary = new Dictionary<Type, Type>()
     {
-        { typeof(DataYouProvideConnectedDevice), typeof(NorraLix.View.DataYouProvide.DataYouProvide) },
-        { typeof(AboutDeviceDataConnectedDevice), typeof(NorraLix.View.DataYouProvide.AboutDeviceData) },
+        { typeof(AboutDeviceDataDisplayModel), typeof(NorraLix.View.DataYouProvide.DataYouProvide) },
+        { typeof(AboutDeviceDataDisplayOKModel), typeof(NorraLix.View.DataYouProvide.AboutDeviceData) },
     };
 
     public object Convert(object value, Type targetType, object parameter, string language)

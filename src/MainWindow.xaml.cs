@@ -15,7 +15,8 @@ public sealed partial class MainWindow : Window
     }
 
     /// <summary>
-    /// Returns from a profile editor page to the profile hub.
+    /// Returns from a profile editor page to the profile hub's menu, in the hub the main window
+    /// shows.
     /// </summary>
-    public void ProfilesNavigation() => mainViewModel.GoBack();
+    public void ProfilesNavigation() => ((ProfileSlotEditor)mainViewModel.MainContentViewModel).ShowSwitchDialog();
 }

@@ -17,7 +17,7 @@ public sealed partial class Page1 : Microsoft.UI.Xaml.Controls.Page
 
     private void NavigateToPage2(object sender, RoutedEventArgs e)
     {
-        ((WelcomeFlowViewModel)(App.Current.Resources[StringResources.LookupString(27479)] as MainViewModel).CurrentContent).CurrentStep = WelcomeStep.Connected;
+        ((WelcomeFlowViewModel)(App.Current.Resources[StringResources.LookupString(27479)] as MainViewModel).MainContentViewModel).CurrentStep = WelcomeStep.Connected;
         this.Frame.Navigate(typeof(Page2));
     }
 
@@ -34,7 +34,7 @@ public sealed partial class Page1 : Microsoft.UI.Xaml.Controls.Page
         // Only the primary button skips the guide; the secondary button or closing the dialog
         // leaves the flow unchanged.
         if (await dialog.ShowAsync() == ContentDialogResult.Primary)
-            ((WelcomeFlowViewModel)this.Frame.DataContext).Skip();
+            ((WelcomeFlowViewModel)this.Frame.DataContext).CompleteWelcomeFlow();
     }
 
     private async void LearnMore_button(object sender, RoutedEventArgs e)

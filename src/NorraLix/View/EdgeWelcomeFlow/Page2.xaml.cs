@@ -49,7 +49,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
             // leaves the user on this page.
             if (result == ContentDialogResult.Primary)
             {
-                ((WelcomeFlowViewModel)this.Frame.DataContext).FinishWelcomeFlow();
+                ((WelcomeFlowViewModel)this.Frame.DataContext).CompleteWelcomeFlow();
             }
         }
     }

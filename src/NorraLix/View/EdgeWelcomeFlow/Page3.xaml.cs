@@ -27,7 +27,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
         /// </summary>
         private void NavigateToInitPage_Click(object sender, RoutedEventArgs e)
         {
-            ((WelcomeFlowViewModel)(Microsoft.UI.Xaml.Application.Current.Resources["MainViewModel"] as MainViewModel).CurrentViewModel).CurrentStep = WelcomeStep.Finish;
+            ((WelcomeFlowViewModel)(Microsoft.UI.Xaml.Application.Current.Resources["MainViewModel"] as MainViewModel).MainContentViewModel).CurrentStep = WelcomeStep.Finish;
             // Page4's own button is what actually ends the walkthrough, through the view model on
             // the Frame.
             this.Frame.Navigate(typeof(Page4));
@@ -53,7 +53,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
             // page.
             if (result == ContentDialogResult.Primary)
             {
-                ((WelcomeFlowViewModel)this.Frame.DataContext).FinishWelcomeFlow();
+                ((WelcomeFlowViewModel)this.Frame.DataContext).CompleteWelcomeFlow();
             }
         }
     }

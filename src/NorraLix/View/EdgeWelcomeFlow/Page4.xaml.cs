@@ -23,7 +23,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
         /// </summary>
         private void NextButtonClick(object sender, RoutedEventArgs e)
         {
-            ((WelcomeFlowViewModel)this.Frame.DataContext).FinishWelcomeFlow();
+            ((WelcomeFlowViewModel)this.Frame.DataContext).CompleteWelcomeFlow();
         }
     }
 }
