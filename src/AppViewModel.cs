@@ -57,6 +57,11 @@ internal class MainViewModel : NotifyPropertyChangedBase
         MainContentViewModel = vm;
     }
 
+    /// <summary>
+    /// Cleared content (null) leaves the home screen showing.
+    /// </summary>
+    public void SetContent(ContentViewModel vm) => SetMainContent(vm ?? AccessoriesVM);
+
     public void Navigate(ContentViewModel vm) => SetMainContent(vm);
 
     public void ShowProfile(ContentViewModel vm) => SetMainContent(vm);

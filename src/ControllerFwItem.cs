@@ -151,7 +151,7 @@ internal class ControllerFwItem : DisposableComponent
         Device = controller;
         ControllerFwUpdater = new FirmwareUpdater(controller);
         _viewModel = ControllerFwUpdater.ViewModel;
-        Command = CommandFactory.Create(RequestUpdate);
+        FwUpdate = CommandFactory.Create(RequestUpdate);
 
         // These subscriptions keep the derived properties in step, since they are computed on read
         // and raise no change of their own.

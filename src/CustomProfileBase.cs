@@ -32,7 +32,7 @@ abstract internal partial class CustomProfileBase : ProfileTopViewModelBase
     /// <summary>
     /// このページが所有するプロファイル情報
     /// </summary>
-    public ControllerProfile Profile { get; protected set; } = null!;
+    public ControllerProfile Profile { get; set; } = null!;
 
     private readonly Timer closer;
     private DispatcherQueue dispatcher;

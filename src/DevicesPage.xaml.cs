@@ -56,6 +56,8 @@ internal class ControllerManager : NotifyPropertyChangedBase
     /// Removes controllers that are no longer connected and adds newly present ones. It does
     /// nothing until the main view model exists and the data-collection question has been answered.
     /// </summary>
+    public void Refresh() => renew_controller_devices();
+
     private void renew_controller_devices()
     {
         var app = Microsoft.UI.Xaml.Application.Current;

@@ -602,7 +602,7 @@ internal partial class DeviceItemView : CustomProfileBase
                 {
                     owner.profileStore.Apply(
                         ProfileApplier.ProfileSource.Device,
-                        currentProfile.Controller.Profiles[(int)currentProfile.Slot - 1].Name,
+                        currentProfile.Controller.Profiles[(int)currentProfile.Slot - 1].Data,
                         currentProfile.Slot);
                 }
             }

@@ -36,7 +36,7 @@ internal class GenericDeviceModel : CustomProfileBase
             IsSavedInfoBarOpen = true;
             if (!RootEdgeProfileTopViewModel.IsDefault)
             {
-                Applier!.Apply(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1].Name, RootEdgeProfileTopViewModel.Slot);
+                Applier!.Apply(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1].Data, RootEdgeProfileTopViewModel.Slot);
             }
             return;
         }

@@ -25,7 +25,7 @@ internal class NotifyPropertyChangedBase : INotifyPropertyChanged
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
-    protected void OnPropertyChanged([CallerMemberName] string propertyName = null) => RaisePropertyChanged(propertyName);
+    public void OnPropertyChanged([CallerMemberName] string propertyName = null) => RaisePropertyChanged(propertyName);
 
     protected static void Notify(NotifyPropertyChangedBase source, [CallerMemberName] string propertyName = null) => source.RaisePropertyChanged(propertyName);
 }

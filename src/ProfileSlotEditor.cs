@@ -306,7 +306,7 @@ internal class ProfileSlotEditor : ContentViewModel
     {
         Slot = slot;
         Profile = new ControllerProfile(CreatedProfileName, slot);
-        return Controller.WriteProfile(Profile.Data, slot);
+        return Controller.WriteProfile(slot, Profile.Data);
     }
 
     /// <summary>

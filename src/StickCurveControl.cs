@@ -1316,7 +1316,7 @@ internal class StickCurveControl : CustomProfileBase
                 if (!ProfileRef.IsDefault)
                 {
                     // Slots are 1-based, hence the -1 index. The default slot is not re-applied.
-                    Item.profileType.Apply(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Name, ProfileRef.Slot);
+                    Item.profileType.Apply(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
                 }
             }
             else

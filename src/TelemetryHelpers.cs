@@ -7,6 +7,7 @@ using System.Text;
 using NorraLix;
 using NorraLix.Common;
 using NorraLix.Model;
+using NorraLix.Utils;
 
 // The telemetry classes' helpers: each is one call of the telemetry libraries (TelemetryClientApi,
 // TelemetryModelApi, TelemetryServiceApi), the device library or a member of what it is given.

@@ -5,7 +5,8 @@ internal class ValueLabelPair(byte value, string label)
 {
     public byte Value { get; } = value;
 
-    public string Label { get; } = label;
+    // The label is a resource key, read when the label is shown.
+    public string Label => LocalizedStrings.GetString(label);
 
     /// <summary>
     /// A value from the device's intensity table stands for the label that holds it.
@@ -17,7 +18,8 @@ internal class ValueLabelEntry(byte value, string label)
 {
     public byte Value { get; } = value;
 
-    public string Label { get; } = label;
+    // The label is a resource key, read when the label is shown.
+    public string Label => LocalizedStrings.GetString(label);
 
     public static implicit operator ValueLabelEntry(byte value) => ButtonLabels.FindShortLabelByValue(value);
 }
@@ -27,23 +29,23 @@ class ButtonLabels
     /// <summary>
     /// Labels pair a stored byte with localized display text; lookup is by Value only.
     /// </summary>
-    public static ValueLabelPair PrimaryLabel = new((byte)0, LocalizedStrings.GetString("0% - Mute"));
-    public static ValueLabelPair SecondaryLabel = new((byte)2, LocalizedStrings.GetString("25%"));
+    public static ValueLabelPair PrimaryLabel = new((byte)0, "0% - Mute");
+    public static ValueLabelPair SecondaryLabel = new((byte)2, "25%");
 
-    public static ValueLabelPair TertiaryLabel = new((byte)3, LocalizedStrings.GetString("50%"));
+    public static ValueLabelPair TertiaryLabel = new((byte)3, "50%");
 
-    public static ValueLabelPair QuaternaryLabel = new((byte)ArrayStore.GetInt(33), LocalizedStrings.GetString("100%"));
+    public static ValueLabelPair QuaternaryLabel = new((byte)ArrayStore.GetInt(33), "100%");
 
     /// <summary>
     /// Ordered from highest to lowest value; FindLabelByValue returns the first match.
     /// </summary>
     public static List<ValueLabelPair> AllLabels = [QuaternaryLabel, TertiaryLabel, SecondaryLabel, PrimaryLabel];
 
-    public static ValueLabelEntry FirstShortLabel = new((byte)0, LocalizedStrings.GetString("Off"));
-    public static ValueLabelEntry SecondShortLabel = new((byte)6, LocalizedStrings.GetString("Dim"));
-    public static ValueLabelEntry ThirdShortLabel = new((byte)ArrayStore.GetInt(45), LocalizedStrings.GetString("Full"));
+    public static ValueLabelEntry FirstShortLabel = new((byte)0, "Off");
+    public static ValueLabelEntry SecondShortLabel = new((byte)6, "Dim");
+    public static ValueLabelEntry ThirdShortLabel = new((byte)ArrayStore.GetInt(45), "Full");
 
-    public static ValueLabelEntry FourthShortLabel = new((byte)ArrayStore.GetInt(33), LocalizedStrings.GetString("Dim - Quick"));
+    public static ValueLabelEntry FourthShortLabel = new((byte)ArrayStore.GetInt(33), "Dim - Quick");
 
     public static List<ValueLabelEntry> AllShortLabels = [FourthShortLabel, ThirdShortLabel, SecondShortLabel, FirstShortLabel];
 

@@ -24,7 +24,10 @@ internal class StickProfile
 {
     public ushort profileId;
 
-    public string Name { get; }
+    // Name and Tooltip are resource keys, read when the profile is shown.
+    public string Name => LocalizedStrings.GetString(name);
+
+    private readonly string name;
 
     public byte axisMode;
 
@@ -39,7 +42,9 @@ internal class StickProfile
 
     private readonly string imagePath;
 
-    public string Tooltip { get; }
+    public string Tooltip => LocalizedStrings.GetString(tooltip);
+
+    private readonly string tooltip;
 
     /// <summary>
     /// Image_Path is appended directly to App.Running_Path, so that path must already end with a
@@ -48,12 +53,12 @@ internal class StickProfile
     public StickProfile(ushort presetGainID, string name, byte communicationPoint, StickCurvePoint[] fromPoint, StickCurvePoint[] toPoint, string Image_Path, string tooltip)
     {
         profileId = presetGainID;
-        Name = name;
+        this.name = name;
         axisMode = communicationPoint;
         gainCurveLow = fromPoint;
         gainCurveHigh = toPoint;
         imagePath = Image_Path;
-        Tooltip = tooltip;
+        this.tooltip = tooltip;
     }
 }
 
@@ -64,7 +69,7 @@ class StickProfiles
     /// </summary>
     public static StickProfile DefaultProfile = new StickProfile(
         0,
-        LocalizedStrings.GetString("StickProfile0Name"),
+        "StickProfile0Name",
         3,
         [
             new StickCurvePoint(ArrayStore.GetDouble(16), ArrayStore.GetDouble(16)),
@@ -77,11 +82,11 @@ class StickProfiles
             new StickCurvePoint(ArrayStore.GetDouble(4), ArrayStore.GetDouble(4))
         ],
         "StickProfile0.png",
-        LocalizedStrings.GetString("StickProfile0Tooltip"));
+        "StickProfile0Tooltip");
 
     public static StickProfile FirstProfile = new StickProfile(
         1,
-        LocalizedStrings.GetString("StickProfile1Name"),
+        "StickProfile1Name",
         3,
         [
             new StickCurvePoint(ArrayStore.GetDouble(29), ArrayStore.GetDouble(29)),
@@ -94,11 +99,11 @@ class StickProfiles
             new StickCurvePoint(ArrayStore.GetDouble(4), ArrayStore.GetDouble(4))
         ],
         "StickProfile1.png",
-        LocalizedStrings.GetString("StickProfile1Tooltip"));
+        "StickProfile1Tooltip");
 
     public static StickProfile SecondProfile = new StickProfile(
         2,
-        LocalizedStrings.GetString("StickProfile2Name"),
+        "StickProfile2Name",
         4,
         [
             new StickCurvePoint(ArrayStore.GetDouble(34), ArrayStore.GetDouble(35)),
@@ -111,11 +116,11 @@ class StickProfiles
             new StickCurvePoint(ArrayStore.GetDouble(17), ArrayStore.GetDouble(43))
         ],
         "StickProfile2.png",
-        LocalizedStrings.GetString("StickProfile2Tooltip"));
+        "StickProfile2Tooltip");
 
     public static StickProfile ThirdProfile = new StickProfile(
         3,
-        LocalizedStrings.GetString("StickProfile3Name"),
+        "StickProfile3Name",
         4,
         [
             new StickCurvePoint(ArrayStore.GetDouble(44), ArrayStore.GetDouble(44)),
@@ -128,11 +133,11 @@ class StickProfiles
             new StickCurvePoint(ArrayStore.GetDouble(51), ArrayStore.GetDouble(52))
         ],
         "StickProfile3.png",
-        LocalizedStrings.GetString("StickProfile3Tooltip"));
+        "StickProfile3Tooltip");
 
     public static StickProfile FourthProfile = new StickProfile(
         4,
-        LocalizedStrings.GetString("StickProfile4Name"),
+        "StickProfile4Name",
         3,
         [
             new StickCurvePoint(ArrayStore.GetDouble(29), ArrayStore.GetDouble(29)),
@@ -145,11 +150,11 @@ class StickProfiles
             new StickCurvePoint(ArrayStore.GetDouble(4), ArrayStore.GetDouble(4))
         ],
         "StickProfile4.png",
-        LocalizedStrings.GetString("StickProfile4Tooltip"));
+        "StickProfile4Tooltip");
 
     public static StickProfile FifthProfile = new StickProfile(
         5,
-        LocalizedStrings.GetString("StickProfile5Name"),
+        "StickProfile5Name",
         3,
         [
             new StickCurvePoint(ArrayStore.GetDouble(55), ArrayStore.GetDouble(35)),
@@ -162,7 +167,7 @@ class StickProfiles
             new StickCurvePoint(ArrayStore.GetDouble(4), ArrayStore.GetDouble(4))
         ],
         "StickProfile5.png",
-        LocalizedStrings.GetString("StickProfile5Tooltip"));
+        "StickProfile5Tooltip");
 
     /// <summary>
     /// Array position equals each profile's id, which ComputeGainIndex relies on when indexing by
