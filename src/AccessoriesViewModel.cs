@@ -135,7 +135,7 @@ internal class AccessoriesViewModel : ContentViewModel
                 fc.Device is ControllerDevice other && other.UniqId.SequenceEqual(device.UniqId));
             if (accessory is not null)
             {
-                (accessory as ControllerFwItem)!.Device.Dispose();
+                (accessory as ControllerFwItem)!.Device.Disconnect();
                 (accessory as ControllerFwItem)!.OnControllerChanged(device);
                 if (accessory is DualSenseEdgeItem uiVM)
                 {
@@ -149,7 +149,7 @@ internal class AccessoriesViewModel : ContentViewModel
                 flag = true;
                 if (device is DualSenseFirmwareUpdater dualSense)
                 {
-                    _accessoryPanelViewModels.Add(new ControllerFwItem(dualSense));
+                    _accessoryPanelViewModels.Add(new DualSenseItem(dualSense));
                 }
                 else if (device is BluetoothController controller)
                 {

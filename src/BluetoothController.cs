@@ -94,11 +94,6 @@ internal class BluetoothController : ControllerDevice
         SetInput(Device.ReadInput());
     }
 
-    public void RegisterPropertyChanged<TValue>(Expression<Func<BluetoothController, TValue>> property, Action<BluetoothController> callback)
-    {
-        BindingHelpers.WhenChanged(this, property, callback);
-    }
-
     #region Profile slots
 
     /// <summary>

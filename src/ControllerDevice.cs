@@ -179,8 +179,4 @@ internal abstract class ControllerDevice : DeviceBase {
         this.IsConnected = false;
         this.device.Close();
     }
-
-    public void RegisterPropertyChanged<TValue>(Expression<Func<ControllerDevice, TValue>> property, Action<ControllerDevice> callback) {
-        BindingHelpers.WhenChanged(this, property, callback);
-    }
 }

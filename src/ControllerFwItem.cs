@@ -35,9 +35,6 @@ internal class ControllerFwItem : DisposableComponent
         protected set => _controllerFwUpdater = value;
     }
 
-    public FirmwareUpdater FirmwareUpdater
-        => ControllerFwUpdater;
-
     /// <summary>
     /// 获取当前Controller
     /// </summary>
@@ -180,9 +177,6 @@ internal class ControllerFwItem : DisposableComponent
         // to refresh the controller list.
         ControllerFwUpdater = null;
     }
-
-    public void Attatched(ControllerDevice controller)
-        => OnControllerChanged(controller);
 
     public void OnControllerChanged(ControllerDevice controller)
     {

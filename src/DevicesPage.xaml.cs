@@ -12,7 +12,6 @@ internal class ControllerManager : NotifyPropertyChangedBase
     private int[] controller_devices;
 
     public ObservableCollection<ControllerDevice> Controllers => _controllers;
-    public ObservableCollection<ControllerDevice> DeviceList => Controllers;
     private readonly ObservableCollection<ControllerDevice> _controllers;
 
     private Timer refreshTimer;

@@ -85,9 +85,6 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         ViewModel = new FirmwareUpdateViewModel(this);
     }
 
-    public void RegisterPropertyChanged<TValue>(Expression<Func<FirmwareUpdater, TValue>> property, Action<FirmwareUpdater> callback)
-        => BindingHelpers.WhenChanged(this, property, callback);
-
     #region Suface Commnucation
     public void CloseDevice()
     {

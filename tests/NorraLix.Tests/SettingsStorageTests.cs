@@ -4,6 +4,7 @@ using Xunit;
 
 namespace NorraLix.Tests;
 
+[Collection("AppSettings file")]
 public class SettingsStorageTests
 {
     [Fact]
