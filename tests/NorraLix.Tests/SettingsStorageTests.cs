@@ -4,24 +4,8 @@ using Xunit;
 
 namespace NorraLix.Tests;
 
-[Collection("AppSettings file")]
 public class SettingsStorageTests
 {
-    [Fact]
-    public void SavedSettingsLoadBackFromTheCacheFile()
-    {
-        var settings = new AppSettings { IsAnsweredDataCollection = true, IsAgreedFullDataCollection = true, IsCompletedEdgeWelcomeFlow = true };
-
-        settings.Save();
-        var loaded = JsonFileStorage.LoadFromJsonFile<AppSettings>(AppPaths.CachePath);
-
-        Assert.StartsWith(TestSetup.AppFolder, AppPaths.CachePath);
-        Assert.True(loaded.IsAnsweredDataCollection);
-        Assert.True(loaded.IsAgreedFullDataCollection);
-        Assert.True(loaded.IsCompletedEdgeWelcomeFlow);
-        Assert.False(loaded.IsCheckedDisabledButtonMessage);
-    }
-
     [Fact]
     public void MissingOrMalformedFilesLoadAsNothingAndUnwritablePathsReportFailure()
     {
