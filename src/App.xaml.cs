@@ -72,6 +72,8 @@ public partial class App : Application
             Resources[StringResources.LookupString(key)] = mainViewModel;
         }
         TelemetryManager.SetHost(mainViewModel);
+        // The first TelemetryManager sets up the telemetry session, once for the whole run.
+        new TelemetryManager();
         MainWindow = new MainWindow(mainViewModel);
         MainWindow.Activate();
 
