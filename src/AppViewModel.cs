@@ -1,5 +1,3 @@
-using NorraLix.Common;
-
 internal class MainViewModel : NotifyPropertyChangedBase
 {
 
@@ -8,11 +6,6 @@ internal class MainViewModel : NotifyPropertyChangedBase
     public AppUpdateViewModel2 AppCore { get; } = AppUpdateViewModel2.GetSharedCore();
 
     public ControllerManager ControllerManager { get; } = ControllerManager.GetSharedManager();
-
-    /// <summary>
-    /// The settings the main page runs by; the controller list waits for their consent answer.
-    /// </summary>
-    public AppSettings MainPage => AppCore.AppSettings;
 
     #endregion Properties
 

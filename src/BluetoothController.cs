@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Runtime.InteropServices;
 using NorraLix;
 using NorraLix.DualSenseEdgeProfile;
@@ -123,13 +122,6 @@ internal class BluetoothController : ControllerDevice
             return result;
         }
         return WriteProfile(target, new ControllerProfile(profileName, FromBytes<ProfileData>(profileData), target).ToProfileData());
-    }
-
-    public int DeleteProfile(Slot slot)
-    {
-        int result = LibDualSenseEdgeProfile.DeleteEdgeProfile(Handle, (int)slot);
-        LoadProfiles();
-        return result;
     }
 
     /// <summary>

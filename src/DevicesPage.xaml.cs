@@ -25,6 +25,8 @@ internal class ControllerManager : NotifyPropertyChangedBase
     /// </summary>
     public static ControllerManager GetSharedManager() => sharedManager ??= new ControllerManager();
 
+    public void Refresh() => renew_controller_devices();
+
     public ControllerManager()
     {
         // The device handles are read once here, by 1-based player index, and are not fetched
@@ -55,8 +57,6 @@ internal class ControllerManager : NotifyPropertyChangedBase
     /// Removes controllers that are no longer connected and adds newly present ones. It does
     /// nothing until the main view model exists and the data-collection question has been answered.
     /// </summary>
-    public void Refresh() => renew_controller_devices();
-
     private void renew_controller_devices()
     {
         var app = Microsoft.UI.Xaml.Application.Current;

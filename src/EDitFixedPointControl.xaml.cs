@@ -56,8 +56,6 @@ internal partial class DeviceItemView : CustomProfileBase
         Apply = new RelayCommand(updater.ApplyProfileSelection);
     }
 
-    public ProfileSlotEditor SlotEditor => RootEdgeProfileTopViewModel;
-
     /// <summary>
     /// Whether the notice of a finished write (the saved info bar) is shown.
     /// </summary>

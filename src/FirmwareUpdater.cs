@@ -4,7 +4,6 @@ using NorraLix.Model;
 using NorraLix.Utils;
 using System;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
 

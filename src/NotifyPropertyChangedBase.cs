@@ -26,6 +26,4 @@ internal class NotifyPropertyChangedBase : INotifyPropertyChanged
     }
 
     public void OnPropertyChanged([CallerMemberName] string propertyName = null) => RaisePropertyChanged(propertyName);
-
-    protected static void Notify(NotifyPropertyChangedBase source, [CallerMemberName] string propertyName = null) => source.RaisePropertyChanged(propertyName);
 }

@@ -139,11 +139,6 @@ internal class StickCurveControl : CustomProfileBase
     }
 
     /// <summary>
-    /// 編集元のプロファイルスロット
-    /// </summary>
-    public ProfileSlotEditor ParentSlot => RootEdgeProfileTopViewModel;
-
-    /// <summary>
     /// 書き込み済みの通知（保存確認インフォバー）の表示状態
     /// </summary>
     public bool IsApplied

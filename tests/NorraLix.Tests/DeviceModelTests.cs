@@ -93,9 +93,6 @@ public class DeviceModelTests
         Assert.True(again.IsCrossSlotLocked);
 
         Assert.Equal(0, again.SetActiveSlot(Slot.Circle, ""));
-        Assert.Equal(0, again.DeleteProfile(Slot.Cross));
-        Assert.Null(again.Profiles[(int)Slot.Cross - 1]);
-        Assert.Equal(LibDualSenseEdgeProfile.GET_EDGE_PROFILE_EMPTY_SLOT_ERROR, LibDualSenseEdgeProfile.GetEdgeProfile(controller.Path, (int)Slot.Cross, out _));
         edge.Refresh();
         Assert.Equal(Slot.Circle, edge.ActiveSlot);
     }
