@@ -33,18 +33,6 @@ static int create(client **out)
     return UT_OK;
 }
 
-static int destroy(client *c)
-{
-    for (client **x = &clients; *x; x = &(*x)->next)
-        if (*x == c) {
-            *x = c->next;
-            utDestroyEvent(c->common);
-            free(c);
-            return UT_OK;
-        }
-    return UT_BAD_HANDLE;
-}
-
 static int init(client *c)
 {
     if (!find(c))
@@ -85,18 +73,10 @@ static int dispatch(client *c, ut_node *event)
     return rc;
 }
 
-static int dispatch_record(client *c, const char *id, const char *data, const char *state, const char *common, const char *queue)
-{
-    int rc = ready(c);
-    return rc == UT_OK ? c->transport(id, data, state, common, queue) : rc;
-}
-
 int utCreateClient(client **out) { UT_LOCKED(mu, create(out)); }
-int utDestroyClient(client *c) { UT_LOCKED(mu, destroy(c)); }
 int utInitClient(client *c) { UT_LOCKED(mu, init(c)); }
 int utSetClientTransport(client *c, ut_transport t) { UT_LOCKED(mu, set_transport(c, t)); }
 int utDispatch(client *c, ut_node *event) { UT_LOCKED(mu, dispatch(c, event)); }
-int utDispatchRecord(client *c, const char *id, const char *data, const char *state, const char *common, const char *queue) { UT_LOCKED(mu, dispatch_record(c, id, data, state, common, queue)); }
 int utCreateObject(ut_node **out) { return ut_new_object(out); }
 
 void utGetCommonPropertiesObject(client *c, ut_node **out)

@@ -191,15 +191,6 @@ static int get_json(ut_node *n, char *buf, size_t size)
     return UT_OK;
 }
 
-/* Only what the caller holds is released, with all it holds. */
-static int destroy(ut_node *n)
-{
-    if (!is_live(n) || n->owner)
-        return is_live(n) ? UT_BAD_ARG : UT_BAD_HANDLE;
-    free_node(n);
-    return UT_OK;
-}
-
 static char *number(long long v)
 {
     char *s = malloc(24);
@@ -208,7 +199,6 @@ static char *number(long long v)
 }
 
 int utCreateEvent(ut_node **out, const char *name) { if (!name) { *out = NULL; return UT_BAD_ARG; } UT_LOCKED(mu, create(out, EVENT, name)); }
-int utDestroyEvent(ut_node *n) { UT_LOCKED(mu, destroy(n)); }
 int utSetString(ut_node *n, const char *name, const char *v) { UT_LOCKED(mu, name ? set_prop(n, name, quote(v), NULL) : UT_BAD_ARG); }
 int utSetNumber(ut_node *n, const char *name, long long v) { UT_LOCKED(mu, name ? set_prop(n, name, number(v), NULL) : UT_BAD_ARG); }
 int utSetBoolean(ut_node *n, const char *name, int v) { UT_LOCKED(mu, name ? set_prop(n, name, strdup(v ? "true" : "false"), NULL) : UT_BAD_ARG); }

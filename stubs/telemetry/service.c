@@ -71,28 +71,6 @@ static int create(service **out)
     return UT_OK;
 }
 
-static int destroy(service *s)
-{
-    for (service **x = &services; *x; x = &(*x)->next)
-        if (*x == s) {
-            *x = s->next;
-            while (s->queue) {
-                record *r = s->queue;
-                s->queue = r->next;
-                for (int i = 0; i < 5; i++)
-                    free(r->field[i]);
-                free(r);
-            }
-            if (transport_target == s)
-                transport_target = NULL;
-            free(s->ws1);
-            free(s->schema);
-            free(s);
-            return UT_OK;
-        }
-    return UT_BAD_HANDLE;
-}
-
 static int init(service *s)
 {
     if (!find(s))
@@ -102,14 +80,11 @@ static int init(service *s)
     return UT_OK;
 }
 
-static int config_io(service *s, config *cfg, int set)
+static int set_config(service *s, config *cfg)
 {
     if (!find(s))
         return UT_BAD_HANDLE;
-    if (set)
-        s->cfg = *cfg;
-    else
-        *cfg = s->cfg;
+    s->cfg = *cfg;
     return UT_OK;
 }
 
@@ -201,10 +176,8 @@ static int create_transport(ut_transport *out, service *s)
 }
 
 int utCreateService(service **out) { UT_LOCKED(mu, create(out)); }
-int utDestroyService(service *s) { UT_LOCKED(mu, destroy(s)); }
 int utServiceInit(service *s) { UT_LOCKED(mu, init(s)); }
-int utGetServiceConfig(service *s, config *out) { UT_LOCKED(mu, config_io(s, out, 0)); }
-int utSetServiceConfig(service *s, config cfg) { UT_LOCKED(mu, config_io(s, &cfg, 1)); }
+int utSetServiceConfig(service *s, config cfg) { UT_LOCKED(mu, set_config(s, &cfg)); }
 int utApplyServiceConfigEventSchema(service *s, const char *schema) { UT_LOCKED(mu, set_text(s, 1, schema)); }
 int utServiceSetDeviceWs1Setting(service *s, const char *ws1) { UT_LOCKED(mu, set_text(s, 0, ws1)); }
 int utServiceDispatchRecord(service *s, const char *id, const char *data, const char *state, const char *common, const char *queue) { UT_LOCKED(mu, enqueue(s, id, data, state, common, queue)); }

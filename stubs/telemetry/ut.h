@@ -16,7 +16,6 @@ typedef struct ut_node ut_node;
 /* The model library's calls that the client library uses. */
 int ut_new_object(ut_node **out);
 char *ut_json(ut_node *node, char **name);
-int utDestroyEvent(ut_node *node);
 
 /* A transport takes one record to a service: its id, data, state, common data and queue state. */
 typedef int (*ut_transport)(const char *id, const char *data, const char *state, const char *common, const char *queue);
