@@ -175,8 +175,8 @@ internal class ProfileSlotEditor : ContentViewModel
         // above the array length throws.
         if (controller.Profiles[(int)slot - 1] == null)
         {
-            // An empty slot gets no content view model and no Profile, only the back command and
-            // controller observers, and is treated as a new profile.
+            // An empty slot gets no Profile, only the back command, controller observers and the
+            // create page, and is treated as a new profile.
             isCreatedNew = true;
             SubscribeToController();
             ShowPrimaryDialog();
