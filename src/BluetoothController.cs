@@ -76,7 +76,8 @@ internal class BluetoothController : ControllerDevice
     public EdgeResetViewModel Settings => new EdgeResetViewModel(this);
 
     /// <summary>
-    /// Also reads the active slot, which the controller's own buttons change, and the live input.
+    /// Also reads the profile slots (renamed or deleted through the profile files), the active
+    /// slot, which the controller's own buttons change, and the live input.
     /// </summary>
     public override void Refresh()
     {
@@ -85,6 +86,7 @@ internal class BluetoothController : ControllerDevice
         {
             return;
         }
+        LoadProfiles();
         int slot = LibDualSenseEdgeProfile.GetActiveSlot(Handle);
         if (slot > 0)
         {

@@ -95,6 +95,12 @@ public class DeviceModelTests
         Assert.Equal(0, again.SetActiveSlot(Slot.Circle, ""));
         edge.Refresh();
         Assert.Equal(Slot.Circle, edge.ActiveSlot);
+
+        // Deleted through the app's delete path, the slot reads empty at the next refresh.
+        Assert.Equal(NorraLix.Model.EdgeCustomProfiles.Profiles.CommonResult.Successful,
+            NorraLix.Model.EdgeCustomProfiles.Profiles.ProfileFileTransferHelper.DeleteProfileFolderAndRelatedFilesAndInitializeSlots(global::Common.GetPath(edge.Device), (int)Slot.Cross));
+        edge.Refresh();
+        Assert.Null(edge.Profiles[(int)Slot.Cross - 1]);
     }
 
     [Fact]
