@@ -223,60 +223,60 @@ internal class EdgeResetViewModel : ContentViewModel
 // given; they build with it.
 internal static class StaticHolder248
 {
-    public static bool IsPlayerIndicatorFrontToBack(BluetoothController controller) => controller.IsPlayerIndicatorFrontToBack;
+  public static bool IsPlayerIndicatorFrontToBack(BluetoothController controller) => controller.IsPlayerIndicatorFrontToBack;
 }
 
 internal static class StaticHolder250
 {
-    public static bool IsHapticFrontToBack(BluetoothController controller) => controller.IsHapticFrontToBack;
+  public static bool IsHapticFrontToBack(BluetoothController controller) => controller.IsHapticFrontToBack;
 }
 
 internal static class StaticHolder252
 {
-    public static ProfileInfo GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
+  public static ProfileInfo GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
 }
 
 internal static class StaticHolder253
 {
-    public static BrightnessOption ToBrightnessOption(ProfileInfo brightness) => BrightnessOptions.GetOption(brightness);
+  public static BrightnessOption ToBrightnessOption(ProfileInfo brightness) => BrightnessOptions.GetOption(brightness);
 }
 
 internal static class StaticHolder254
 {
-    public static ProfileInfo FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
+  public static ProfileInfo FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
 }
 
 internal static class StaticHolder255
 {
-    public static void ApplyLedBrightness(EdgeResetViewModel viewModel, ProfileInfo brightness) => viewModel.ApplyProfile(brightness);
+  public static void ApplyLedBrightness(EdgeResetViewModel viewModel, ProfileInfo brightness) => viewModel.ApplyProfile(brightness);
 }
 
 internal static class StaticHolder257
 {
-    public static int SetPlayerIndicatorPosition(BluetoothController controller, bool frontToBack) => controller.SetPlayerIndicatorPosition(frontToBack);
+  public static int SetPlayerIndicatorPosition(BluetoothController controller, bool frontToBack) => controller.SetPlayerIndicatorPosition(frontToBack);
 }
 
 internal static class StaticHolder258
 {
-    public static int SetHapticPosition(BluetoothController controller, bool frontToBack) => controller.SetHapticPosition(frontToBack);
+  public static int SetHapticPosition(BluetoothController controller, bool frontToBack) => controller.SetHapticPosition(frontToBack);
 }
 
 internal static class StaticHolder259
 {
-    public static int ApplyProfile(BluetoothController controller, ProfileInfo brightness) => controller.SetLedBrightness(brightness);
+  public static int ApplyProfile(BluetoothController controller, ProfileInfo brightness) => controller.SetLedBrightness(brightness);
 }
 
 internal static class StaticHolder262
 {
-    public static RelayCommand GetBackCommand(EdgeResetViewModel viewModel) => viewModel.Back;
+  public static RelayCommand GetBackCommand(EdgeResetViewModel viewModel) => viewModel.Back;
 }
 
 internal static class StaticHolder264
 {
-    public static void StartTour(MainViewModel mainViewModel) => mainViewModel.ShowWelcome();
+  public static void StartTour(MainViewModel mainViewModel) => mainViewModel.ShowWelcome();
 }
 
 internal static class StaticHolder265
 {
-    public static int ResetToDefaults(BluetoothController controller) => controller.ResetToDefaults();
+  public static int ResetToDefaults(BluetoothController controller) => controller.ResetToDefaults();
 }

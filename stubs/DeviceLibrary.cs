@@ -24,13 +24,13 @@ public enum TransportType
 
 /// <summary>
 /// One input report: buttons as a bit mask, sticks and triggers from 0 to 255 (sticks rest at 128),
-/// and the same sticks and triggers after the curves and deadbands in effect.
+/// and the same sticks after the curves in effect.
 /// </summary>
 public struct InputReport
 {
     public uint Buttons;
     public byte LeftStickX, LeftStickY, RightStickX, RightStickY, L2, R2;
-    public byte AdjustedLeftStickX, AdjustedLeftStickY, AdjustedRightStickX, AdjustedRightStickY, AdjustedL2, AdjustedR2;
+    public byte AdjustedLeftStickX, AdjustedLeftStickY, AdjustedRightStickX, AdjustedRightStickY;
 }
 
 public static class DeviceOperator

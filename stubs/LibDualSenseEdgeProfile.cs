@@ -42,7 +42,7 @@ public static class LibDualSenseEdgeProfile
     internal const int SlotCount = 4;
     internal const int ProfileDataSize = 170;
     internal const int SavedSettingSize = 3;
-    private const int LeftStickOffset = 100, RightStickOffset = 109, TriggerOffset = 118;
+    private const int LeftStickOffset = 100, RightStickOffset = 109;
 
     /// <summary>The profile of a slot (1 to 4); an empty slot gives GET_EDGE_PROFILE_EMPTY_SLOT_ERROR and null.</summary>
     public static int GetEdgeProfile(int handle, int slot, out byte[] profileData)
@@ -158,18 +158,15 @@ public static class LibDualSenseEdgeProfile
         return 0;
     }
 
-    /// <summary>The controller's input with its adjusted sticks and triggers worked out.</summary>
+    /// <summary>The controller's input with its adjusted sticks worked out.</summary>
     internal static InputReport Adjust(SimulatedController controller)
     {
         var report = controller.Input;
         byte[] active = controller.Slots?[controller.ActiveSlot - 1];
         byte[] left = controller.StickPreview[0] ?? active?[LeftStickOffset..(LeftStickOffset + 9)];
         byte[] right = controller.StickPreview[1] ?? active?[RightStickOffset..(RightStickOffset + 9)];
-        byte[] triggers = controller.TriggerPreview ?? active?[TriggerOffset..(TriggerOffset + 4)];
         (report.AdjustedLeftStickX, report.AdjustedLeftStickY) = AdjustStick(report.LeftStickX, report.LeftStickY, left);
         (report.AdjustedRightStickX, report.AdjustedRightStickY) = AdjustStick(report.RightStickX, report.RightStickY, right);
-        report.AdjustedL2 = AdjustTrigger(report.L2, triggers, 0);
-        report.AdjustedR2 = AdjustTrigger(report.R2, triggers, 2);
         return report;
     }
 
@@ -206,15 +203,4 @@ public static class LibDualSenseEdgeProfile
     }
 
     private static byte ToAxis(double offset) => (byte)Math.Clamp(Math.Round(128 + offset), 0, 255);
-
-    /// <summary>0 up to the release deadband, 255 from the full-stroke deadband, straight between.</summary>
-    private static byte AdjustTrigger(byte value, byte[] deadband, int side)
-    {
-        if (deadband == null)
-            return value;
-        int release = deadband[side], full = deadband[side + 1];
-        if (value <= release)
-            return 0;
-        return value >= full ? (byte)255 : (byte)((value - release) * 255 / (full - release));
-    }
 }

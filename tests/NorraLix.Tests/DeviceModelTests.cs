@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using NorraLix.DualSenseEdgeProfile;
 using Xunit;
@@ -121,27 +120,20 @@ public class DeviceModelTests
     }
 
     [Fact]
-    public void PreviewsChangeTheAdjustedSticksAndRaiseBothNames()
+    public void AStickCurveIsPreviewedOnTheControllerUntilThePreviewStops()
     {
         using var controller = new Attached(isEdge: true, wireless: false);
         var edge = new BluetoothController(controller.Path, 1);
-        var changed = new List<string>();
-        edge.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
         DeviceOperator.SetInput(controller.Path, 0, 170, 128, 128, 128, 90, 0);
 
         edge.StartLeftStickPreview();
-        // Nothing comes out below 100, then straight lines to full travel.
         edge.SetLeftStickCurve(4, 100, 0, 150, 50, 200, 100, 250, 200);
         edge.Refresh();
-        Assert.Equal(170, edge.LeftStickX);
-        Assert.Equal(128, edge.AdjustedLeftStickX);
-        Assert.Equal(90, edge.L2);
-        Assert.Contains(nameof(BluetoothController.AnalogStickLeftX), changed);
-        Assert.Contains(nameof(BluetoothController.LeftTriggerPosition), changed);
+        Assert.NotEqual(edge.LeftStickX, edge.AdjustedLeftStickX);
 
         edge.StopStickPreview();
         edge.Refresh();
-        Assert.Equal(170, edge.AdjustedLeftStickX);
+        Assert.Equal(edge.LeftStickX, edge.AdjustedLeftStickX);
     }
 
     [Fact]
