@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using NorraLix.DualSenseEdgeProfile;
 using Xunit;
 
@@ -34,6 +35,12 @@ public class DeviceModelTests
         }
 
         public void Dispose() => Detach();
+    }
+
+    /// <summary>Holds back what an async method posts after an await: here a WinUI dialog, which cannot run.</summary>
+    private sealed class HeldBack : SynchronizationContext
+    {
+        public override void Post(SendOrPostCallback callback, object state) { }
     }
 
     [Fact]
@@ -145,19 +152,30 @@ public class DeviceModelTests
     }
 
     [Fact]
-    public void SavedSettingsAreWrittenAndAResetEmptiesTheController()
+    public void SettingsSetOnTheSettingsPageAreWrittenToTheController()
+    {
+        using var controller = new Attached(isEdge: true, wireless: false);
+        var settings = new BluetoothController(controller.Path, 1).Settings;
+        settings.SwitchProfilePlayerIndicatorFB = true;
+        settings.SwitchProfileHapticFB = true;
+        settings.LedBrightness = new BrightnessOption((ProfileInfo)ArrayStore.GetInt(2), null);
+
+        var edge = new BluetoothController(controller.Path, 1);
+        Assert.True(edge.IsPlayerIndicatorFrontToBack);
+        Assert.True(edge.IsHapticFrontToBack);
+        Assert.Equal((ProfileInfo)ArrayStore.GetInt(2), edge.LedBrightness);
+    }
+
+    [Fact]
+    public void AResetFromTheSettingsPageEmptiesTheSlotsAndActivatesTheFirst()
     {
         using var controller = new Attached(isEdge: true, wireless: false);
         var edge = new BluetoothController(controller.Path, 1);
         Assert.Equal(0, edge.SetActiveSlot(Slot.Square, "Race"));
-        Assert.Equal(0, edge.SetPlayerIndicatorPosition(true));
-        Assert.Equal(0, edge.SetLedBrightness((ProfileInfo)2));
-        Assert.True(edge.IsPlayerIndicatorFrontToBack);
-        Assert.False(edge.IsHapticFrontToBack);
-        Assert.Equal((ProfileInfo)2, edge.LedBrightness);
 
-        Assert.Equal(0, edge.ResetToDefaults());
-        Assert.False(edge.IsPlayerIndicatorFrontToBack);
+        // The reset's result dialog, after its delay, is posted back and held.
+        SynchronizationContext.SetSynchronizationContext(new HeldBack());
+        edge.Settings.Reset.Execute(null);
         Assert.Equal(Slot.Triangle, edge.ActiveSlot);
         Assert.All(edge.Profiles, Assert.Null);
     }
