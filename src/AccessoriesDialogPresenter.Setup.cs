@@ -83,7 +83,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         buttonMapOptions = profile.ButtonMapR3;
         buttonMapRearLeft = profile.ButtonMapRearLeft;
         buttonMapRearRight = profile.ButtonMapRearRight;
-        disabledButtons = profile.DisabledButtons;
+        // The swap has its own switch, so its bit stays out of the mask that Apply writes back.
+        disabledButtons = profile.DisabledButtons & ~ButtonMask.StickLeftRightSwap;
         isAssignmentActive = profile.IsEnabledStickLeftRightSwapping;
         PresenterRefresher.Refresh(this);
     }

@@ -64,6 +64,8 @@ public partial class App : Application
                 Resources[StringResources.LookupString(key)] = Resources[resource];
             }
         }
+        // The test diagram's trigger lines read their brush under an empty key.
+        Resources[""] = Resources["#20c997"];
         // The start's version check and the saved settings are read here, before any window.
         var mainViewModel = new MainViewModel();
         Resources["MainViewModel"] = mainViewModel;

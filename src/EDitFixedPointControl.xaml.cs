@@ -511,9 +511,9 @@ internal partial class DeviceItemView : CustomProfileBase
             var theta = 10.0 * i - 14;
             var angle = Math.PI * theta / 180;
             LinesR[i].X1 = _outerRadius * Math.Cos(angle) + _center;
-            LinesR[i].Y1 = -_outerRadius * Math.Sin(angle) + _center;
+            LinesR[i].Y1 = _outerRadius * Math.Sin(angle) + _center;
             LinesR[i].X2 = innerRadius * Math.Cos(angle) + _center;
-            LinesR[i].Y2 = -innerRadius * Math.Sin(angle) + _center;
+            LinesR[i].Y2 = innerRadius * Math.Sin(angle) + _center;
             if (i < RightRelease || i > RightFullStroke)
             {
                 LinesR[i].Stroke = (Brush)Application.Current.Resources[StringResources.LookupString(62544)];

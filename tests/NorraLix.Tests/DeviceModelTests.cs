@@ -104,6 +104,29 @@ public class DeviceModelTests
     }
 
     [Fact]
+    public void AStickSwapTurnedOffReadsBackOff()
+    {
+        using var controller = new Attached(isEdge: true, wireless: false);
+        var edge = new BluetoothController(controller.Path, 1);
+        Assert.Equal(0, edge.SetActiveSlot(Slot.Cross, "Race"));
+        ControllerProfile race = edge.Profiles[(int)Slot.Cross - 1];
+        race.DisabledButtons = ButtonMask.Options;
+        race.IsEnabledStickLeftRightSwapping = true;
+        Assert.Equal(0, edge.WriteProfile(race.Data));
+
+        // As the button page writes it back: its mask without the swap bit, the swap switch off.
+        race = edge.Profiles[(int)Slot.Cross - 1];
+        Assert.True(race.IsEnabledStickLeftRightSwapping);
+        race.DisabledButtons &= ~ButtonMask.StickLeftRightSwap;
+        race.IsEnabledStickLeftRightSwapping = false;
+        Assert.Equal(0, edge.WriteProfile(race.Data));
+
+        var again = new BluetoothController(controller.Path, 1);
+        Assert.False(again.Profiles[(int)Slot.Cross - 1].IsEnabledStickLeftRightSwapping);
+        Assert.Equal(ButtonMask.Options, again.Profiles[(int)Slot.Cross - 1].DisabledButtons);
+    }
+
+    [Fact]
     public void FailedProfileWritesLeaveTheSlotsAsTheyWere()
     {
         using var controller = new Attached(isEdge: true, wireless: false);
