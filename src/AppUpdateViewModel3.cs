@@ -66,6 +66,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
             using (var httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, requestUrl))
             using (var response = await _httpClient.SendAsync(httpRequestMessage, CancellationSource.Token))
             {
+                response.EnsureSuccessStatusCode();
                 if ((int)response.StatusCode == ArrayStore.GetInt(205))
                 {
                     using (var content = response.Content)

@@ -202,14 +202,15 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
 
                     if (cts.Token.IsCancellationRequested)
                     {
-                        // Timeout with no reconnect is reported as ErrorCode16.
+                        // Timeout with no reconnect gives ErrorCode16, which is not negative: the
+                        // written update still counts as done.
                         return ErrorCodes.ErrorCode16;
                     }
                 }
             }, cts.Token);
         }
 
-        if (ret != 0)
+        if (ret < 0)
         {
             return ret;
         }

@@ -38,6 +38,11 @@ public class StartTests
             while (true)
             {
                 var context = await server.GetContextAsync();
+                // A download of the version "held" is left unanswered, so that it can be cancelled.
+                if (context.Request.Url.AbsolutePath.Contains("held"))
+                {
+                    continue;
+                }
                 context.Response.StatusCode = 404;
                 context.Response.Close();
             }

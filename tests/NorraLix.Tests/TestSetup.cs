@@ -6,8 +6,8 @@ namespace NorraLix.Tests;
 internal static class TestSetup
 {
     /// <summary>
-    /// Points the app's folder (a hidden string) at a temporary folder before any test touches
-    /// AppPaths, so settings and profiles are written there.
+    /// Points the app's folder and the app update's download folder (hidden strings) at a temporary
+    /// folder before any test touches AppPaths, so settings, profiles and the installer go there.
     /// </summary>
     public static readonly string AppFolder = Path.Combine(Path.GetTempPath(), "NorraLix.Tests-" + Path.GetRandomFileName());
 
@@ -15,5 +15,6 @@ internal static class TestSetup
     internal static void PointTablesAtThisMachine()
     {
         StringResources.Set(865, AppFolder);
+        StringResources.Set(15471, AppFolder);
     }
 }
