@@ -144,14 +144,19 @@ internal class BluetoothController : ControllerDevice
         return result;
     }
 
+    /// <summary>
+    /// Raises ProfileName when a profile is created, renamed, copied or deleted.
+    /// </summary>
     private void LoadProfiles()
     {
+        string[] names = ProfileName;
         for (int slot = 1; slot <= profiles.Length; slot++)
         {
             profiles[slot - 1] = LibDualSenseEdgeProfile.GetEdgeProfile(Handle, slot, out byte[] profileData) == 0
                 ? new ControllerProfile(FromBytes<ProfileData>(profileData), (Slot)slot)
                 : null;
         }
+        Notify(!names.SequenceEqual(ProfileName), nameof(ProfileName));
     }
 
     #endregion

@@ -7,11 +7,12 @@ using System;
 internal static class ProfileNameUtility
 {
     /// <summary>
-    /// A name longer than the block throws ArgumentException.
+    /// A name longer than the block is cut to it, keeping a surrogate pair whole.
     /// </summary>
     public static ushort[] GetNameFromReservedOne(string name)
     {
         ushort[] block = new ushort[0x28];
+        name = name.Length > block.Length ? name[..(char.IsHighSurrogate(name[block.Length - 1]) ? block.Length - 1 : block.Length)] : name;
         Array.ConvertAll(name.ToCharArray(), c => (ushort)c).CopyTo(block, 0);
         return block;
     }

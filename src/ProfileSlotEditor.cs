@@ -345,6 +345,11 @@ internal class ProfileSlotEditor : ContentViewModel
 
     private void ShowDialog(ProfileTopViewModelBase dialog)
     {
+        // An edit page works on the slot's profile, which it reads in its Reload.
+        if (dialog is CustomProfileBase page)
+        {
+            page.Profile = Profile;
+        }
         EdgeProfileContentViewModel = dialog;
     }
 

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text.Json;
 using NorraLix.DualSenseEdgeProfile;
+using NorraLix.Model.EdgeCustomProfiles.Profiles;
 using Xunit;
 
 namespace NorraLix.Tests;
@@ -101,6 +105,32 @@ public class DeviceModelTests
             NorraLix.Model.EdgeCustomProfiles.Profiles.ProfileFileTransferHelper.DeleteProfileFolderAndRelatedFilesAndInitializeSlots(global::Common.GetPath(edge.Device), (int)Slot.Cross));
         edge.Refresh();
         Assert.Null(edge.Profiles[(int)Slot.Cross - 1]);
+    }
+
+    [Fact]
+    public void ARenamedProfileIsCutToTheControllerBlockOnTheControllerAndInItsSummary()
+    {
+        using var controller = new Attached(isEdge: true, wireless: false);
+        var edge = new BluetoothController(controller.Path, 1);
+        Assert.Equal(0, edge.SetActiveSlot(Slot.Cross, "Race"));
+        var changed = new List<string>();
+        edge.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+        // The menu's rename sets the summary's name and writes it; a name past the block's 40
+        // units is cut before a surrogate pair that would straddle the end.
+        int deviceId = global::Common.GetPath(edge.Device);
+        ProfileFileTransferHelper.GetSummary(deviceId, (int)Slot.Cross).Name = new string('r', 0x27) + "\U0001F600";
+        Assert.Equal(CommonResult.Successful, ProfileFileTransferHelper.WriteSummaryProfileJsonFileAndChecksumFile(deviceId, (int)Slot.Cross));
+
+        // The home panel's names follow at the next refresh.
+        edge.Refresh();
+        string name = new string('r', 0x27);
+        Assert.Equal(name, edge.Profiles[(int)Slot.Cross - 1].Name);
+        Assert.Contains(nameof(BluetoothController.ProfileName), changed);
+        string folder = Path.Combine(Path.GetDirectoryName(AppPaths.ProfilesPath), "EdgeProfiles", deviceId.ToString(), ((int)Slot.Cross).ToString());
+        byte[] json = File.ReadAllBytes(Path.Combine(folder, "Summary.json"));
+        Assert.Equal(name, JsonSerializer.Deserialize<ProfileSummary>(json).Name);
+        Assert.Equal(Convert.ToHexString(SHA256.HashData(json)), File.ReadAllText(Path.Combine(folder, "Summary.sha256")));
     }
 
     [Fact]

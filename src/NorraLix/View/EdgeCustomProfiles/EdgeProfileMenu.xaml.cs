@@ -5,7 +5,7 @@ namespace NorraLix.View.EdgeCustomProfiles
     public sealed partial class EdgeProfileMenu : Page
     {
         /// <summary>
-        /// Menu page; its support button is bound in markup.
+        /// Menu page; its name, preview, commands and support button are bound in markup.
         /// </summary>
         public EdgeProfileMenu()
         {

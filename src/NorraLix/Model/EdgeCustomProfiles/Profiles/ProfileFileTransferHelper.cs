@@ -62,6 +62,8 @@ namespace NorraLix.Model.EdgeCustomProfiles.Profiles
             if (result == 0)
             {
                 ushort[] name = ProfileNameUtility.GetNameFromReservedOne(summary.Name);
+                // The summary keeps the name as the controller holds it, cut to the block.
+                summary.Name = ProfileNameUtility.GetReservedOneFromName(name);
                 Buffer.BlockCopy(name, 0, profileData, Marshal.OffsetOf<ProfileData>(nameof(ProfileData.profileName)).ToInt32(), name.Length * sizeof(ushort));
                 result = LibDualSenseEdgeProfile.SetEdgeProfile(deviceId, slotIndex, profileData);
             }
