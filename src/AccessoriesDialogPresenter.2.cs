@@ -189,8 +189,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (RearLeftIcon != Profile?.ButtonMapRearLeft) return true;
             if (RearRightIcon != Profile?.ButtonMapRearRight) return true;
             // These two checks read the backing fields instead of the properties, so any logic
-            // inside the property getters is skipped here.
-            if (disabledButtons != Profile?.DisabledButtons) return true;
+            // inside the property getters is skipped here. The page's mask holds no swap bit (it
+            // has its own switch), so the profile's is compared without it.
+            if (disabledButtons != (Profile?.DisabledButtons & ~ButtonMask.StickLeftRightSwap)) return true;
             if (isAssignmentActive != Profile?.IsEnabledStickLeftRightSwapping) return true;
             return false;
         }

@@ -23,6 +23,8 @@ internal class BluetoothController : ControllerDevice
         // The fourth firmware image; DualSenseFirmwareUpdater picks the first three by product id.
         Version = ControllerKind.Slot4;
         LoadProfiles();
+        // The Edge's counters; the writer reads them itself, where the DualSense's are read first.
+        configData.WriteDualSenseEdgeTelemetry(Handle);
     }
 
     public override string Name => "DualSense Edge".Loc();

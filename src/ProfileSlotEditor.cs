@@ -299,17 +299,6 @@ internal class ProfileSlotEditor : ContentViewModel
     }
 
     /// <summary>
-    /// Creates the profile named on the create page in the given slot of the controller. 0 means
-    /// success; any other value is the device library's error code.
-    /// </summary>
-    public int Write(Slot slot)
-    {
-        Slot = slot;
-        Profile = new ControllerProfile(CreatedProfileName, slot);
-        return Controller.WriteProfile(slot, Profile.Data);
-    }
-
-    /// <summary>
     /// Reads this slot's profile from the controller again and opens its menu.
     /// </summary>
     public void Load()

@@ -132,7 +132,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		public ProfileSlotEditor targetProfile;
 
 		/// <summary>
-		/// async void, so exceptions from Write, Load or the dialogs are not observed by any
+		/// async void, so exceptions from ActivateSlot, Load or the dialogs are not observed by any
 		/// caller; a declined overwrite simply returns without writing.
 		/// </summary>
 		internal async void RunCompletionAsync()
@@ -158,7 +158,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.Write(Slot.Circle);
+				num = targetProfile.ActivateSlot(Slot.Circle);
 			}
 			else if (owner.SelectedIndex == 1)
 			{
@@ -176,7 +176,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.Write(Slot.Cross);
+				num = targetProfile.ActivateSlot(Slot.Cross);
 			}
 			else
 			{
@@ -194,9 +194,9 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.Write(Slot.Square);
+				num = targetProfile.ActivateSlot(Slot.Square);
 			}
-			// A Write result of zero means success; any other value is treated as an error code.
+			// An ActivateSlot result of zero means success; any other value is treated as an error code.
 			if (num == 0)
 			{
 				// Reloads the profile so the slot lists reflect what was just written before the

@@ -3,7 +3,7 @@
    TelemetryClientApi.cs), built as libUnifiedTelemetry.Service.so: services kept in memory with
    their config, device privacy setting, event schema, log callback and a queue of the records that
    reach them while they run. The queue is held, not sent: there is no network here. Only the calls
-   the app makes. */
+   the app makes, and one for tests that reads a queued record's data. */
 #include <stdbool.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -134,6 +134,19 @@ static int get_state(service *s, char *buf, size_t size)
     return (size_t)len < size ? UT_OK : UT_BAD_ARG;
 }
 
+/* Test call: the data of the queued record at index, the first queued being 0. */
+static int record_data(service *s, int index, char *buf, size_t size)
+{
+    if (!find(s))
+        return UT_BAD_HANDLE;
+    record *r = s->queue;
+    for (; r && index > 0; index--)
+        r = r->next;
+    if (!r || index < 0)
+        return UT_BAD_ARG;
+    return (size_t)snprintf(buf, size, "%s", r->field[1]) < size ? UT_OK : UT_BAD_ARG;
+}
+
 /* Start needs an initialized service; stop, a running one. */
 static int run(service *s, int start)
 {
@@ -186,4 +199,5 @@ int utGetServiceState(service *s, char *buf, size_t size) { UT_LOCKED(mu, get_st
 int utServiceStart(service *s) { UT_LOCKED(mu, run(s, 1)); }
 int utServiceStop(service *s) { UT_LOCKED(mu, run(s, 0)); }
 int utServiceSetLogCallback(service *s, log_callback log) { UT_LOCKED(mu, set_log(s, log)); }
+int utTestGetRecordData(service *s, int index, char *buf, size_t size) { UT_LOCKED(mu, record_data(s, index, buf, size)); }
 int utCreateStaticServiceTransport(ut_transport *out, service *s) { UT_LOCKED(mu, create_transport(out, s)); }

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using NorraLix.Common;
 using NorraLix.DualSenseEdgeProfile;
@@ -10,8 +12,10 @@ namespace NorraLix.Tests;
 /// <summary>
 /// The telemetry session as the start sets it up, and the events the app's writers send through it
 /// to the telemetry stand-in's service. Each test holds the session's lock, so no other writer's
-/// record comes between its writes and its counts.
+/// record comes between its writes and its counts. One attaches a controller, so they share the
+/// device stand-in's collection.
 /// </summary>
+[Collection("Device stand-in")]
 public class TelemetryTests
 {
     /// <summary>The session the app's telemetry classes share, as the service sees it.</summary>
@@ -23,6 +27,12 @@ public class TelemetryTests
         internal static int Queued => TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
 
         internal static string State => Read(buffer => TelemetryServiceApi.utGetServiceState(ServiceHandle, buffer, buffer.Capacity));
+
+        /// <summary>The data of the queued record at index, the first queued being 0.</summary>
+        internal static string Record(int index) => Read(buffer => utTestGetRecordData(ServiceHandle, index, buffer, buffer.Capacity));
+
+        [DllImport("UnifiedTelemetry.Service")]
+        private static extern int utTestGetRecordData(nint service, int index, StringBuilder buffer, nint size);
 
         /// <summary>The last event built, as JSON.</summary>
         internal static string LastEvent => Read(buffer => TelemetryModelApi.utGetEventJson(ClientHandle, buffer, buffer.Capacity));
@@ -81,6 +91,32 @@ public class TelemetryTests
 
             // Every writer joined the one session.
             Assert.Equal(service, Session.Service);
+        }
+    }
+
+    [Fact]
+    public void AConnectedEdgeQueuesItsConnectionRecordWithItsAddressThenItsCounters()
+    {
+        StartSession();
+        byte[] id = Enumerable.Range(200, ArrayStore.GetInt(30)).Select(i => (byte)i).ToArray();
+        int path = DeviceOperator.Attach(ArrayStore.GetInt(4), true, id, 0x0310, 80, wireless: true);
+        try
+        {
+            lock (Session.Lock)
+            {
+                int queued = Session.Queued;
+                _ = new BluetoothController(path, 1);
+                Assert.Equal(queued + 2, Session.Queued);
+
+                string address = BitConverter.ToString(id).Replace(StringResources.LookupString(4648), string.Empty).ToLowerInvariant();
+                Assert.Contains(Text(9274, address), Session.Record(queued));
+                Assert.Contains(Text(16703, StringResources.LookupString(16642)), Session.Record(queued));
+                Assert.Contains(Text(36607, Convert.ToHexString(id)), Session.Record(queued + 1));
+            }
+        }
+        finally
+        {
+            DeviceOperator.Detach(path);
         }
     }
 
