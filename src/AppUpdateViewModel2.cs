@@ -61,26 +61,26 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
 
         if (Online && FirmwareLoader.Slots[0].Version < Convert.ToInt32(VersionsInfo.ProfilesVersion, 16))
         {
-            DownloadFile(ControllerKind.Profiles);
-            FirmwareLoader.Load(ControllerKind.Profiles);
+            if (DownloadFile(ControllerKind.Profiles))
+                FirmwareLoader.Load(ControllerKind.Profiles);
         }
 
         if (Online && FirmwareLoader.Slots[1].Version < Convert.ToInt32(VersionsInfo.SettingsVersion, 16))
         {
-            DownloadFile(ControllerKind.Settings);
-            FirmwareLoader.Load(ControllerKind.Settings);
+            if (DownloadFile(ControllerKind.Settings))
+                FirmwareLoader.Load(ControllerKind.Settings);
         }
 
         if (Online && FirmwareLoader.Slots[2].Version < Convert.ToInt32(VersionsInfo.DefaultsVersion, 16))
         {
-            DownloadFile(ControllerKind.Defaults);
-            FirmwareLoader.Load(ControllerKind.Defaults);
+            if (DownloadFile(ControllerKind.Defaults))
+                FirmwareLoader.Load(ControllerKind.Defaults);
         }
 
         if (Online && FirmwareLoader.Slots[3].Version < Convert.ToInt32(VersionsInfo.LedVersion, 16))
         {
-            DownloadFile(ControllerKind.Led);
-            FirmwareLoader.Load(ControllerKind.Led);
+            if (DownloadFile(ControllerKind.Led))
+                FirmwareLoader.Load(ControllerKind.Led);
         }
     }
 

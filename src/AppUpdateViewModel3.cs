@@ -148,6 +148,10 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
         }
         catch (Exception)
         {
+            // The installer did not start, so the app stays open and shows the error.
+            AppUpdateState = UpdateStatus.Error;
+            ErrorCode = NorraLix.Model.Error.ErrorDictionary[ErrorCodes.ErrorCode07];
+            return;
         }
 
         Application.Current.Exit();

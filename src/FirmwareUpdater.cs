@@ -42,9 +42,10 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         get => updateProgress;
         private set
         {
-            // The value is applied later on the dispatcher thread, so reading UpdateProgress
-            // straight after setting it can return the older value.
-            _ = DispatcherQueue.TryEnqueue(DispatcherQueuePriority.Normal, () => SetField(ref updateProgress, value, StringResources.LookupString(32042)));
+            // The value is kept at once, so each increment reads the one before it; only the
+            // change notification waits for the dispatcher thread.
+            updateProgress = value;
+            _ = DispatcherQueue.TryEnqueue(DispatcherQueuePriority.Normal, () => RaisePropertyChanged(StringResources.LookupString(32042)));
         }
     }
 
