@@ -11,8 +11,7 @@ internal class ProfileTelemetryWriter : TelemetryManager
     private string[] categoryNames;
     private string categoryName;
     /// <summary>
-    /// errorName and errorCode are not reset between calls. A record with no lastError sends
-    /// whatever error the last such record set, or the constructor defaults if none has.
+    /// A record with no lastError sends the constructor defaults, not an earlier record's error.
     /// </summary>
     private string errorName;
     private string errorCode;
@@ -53,6 +52,8 @@ internal class ProfileTelemetryWriter : TelemetryManager
             }
             else
             {
+                errorName = StringResources.LookupString(23005);
+                errorCode = "";
                 StaticHolder410.Log(StringResources.LookupString(23743));
             }
 
@@ -117,8 +118,7 @@ internal class ProfileTelemetryWriter : TelemetryManager
         public int secondCount;
         public ProfileCategory category;
         /// <summary>
-        /// A null value here means no error. The writer then keeps its previous error fields
-        /// instead of clearing them.
+        /// A null value here means no error. The writer then sends its default error fields.
         /// </summary>
         public NorraLix.Model.Error lastError;
         public int eventCount;

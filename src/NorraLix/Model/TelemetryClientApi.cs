@@ -41,7 +41,7 @@ namespace NorraLix.Model
         public static extern int utCreateObject(out IntPtr utObject);
 
         [DllImport("UnifiedTelemetry.Client")]
-        public static extern int utApplyObjectToEvent(int source, int target);
+        public static extern int utApplyObjectToEvent(IntPtr source, IntPtr target);
 
         [DllImport("UnifiedTelemetry.Client")]
         public static extern int utSetClientTransport(IntPtr client, utTransport_t transport);

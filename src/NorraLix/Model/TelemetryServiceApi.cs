@@ -169,16 +169,16 @@ namespace NorraLix.Model
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
         public struct utTestConfig
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TelemetryServiceApi.TEST_CASE_ID_LENGTH)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = TelemetryServiceApi.TEST_CASE_ID_LENGTH)]
             public byte[] testCaseId;
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TelemetryServiceApi.TEST_SESSION_ID_LENGTH)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = TelemetryServiceApi.TEST_SESSION_ID_LENGTH)]
             public byte[] testSessionId;
 
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = TelemetryServiceApi.TEST_TEST_TYPE_LENGTH)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = TelemetryServiceApi.TEST_TEST_TYPE_LENGTH)]
             public byte[] testType;
         }
         [DllImport("UnifiedTelemetry.Service")]
-        public static extern void utServiceGetCommonPropertiesObject(IntPtr service, ref int commonPropertiesPtr);
+        public static extern void utServiceGetCommonPropertiesObject(IntPtr service, ref IntPtr commonPropertiesPtr);
     }
 }
