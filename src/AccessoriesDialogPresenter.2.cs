@@ -410,7 +410,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 && R2Icon != DeviceIcons.Icon9)
                 return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST");
             if (L2Icon != DeviceIcons.Icon12)
-                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_L3");
+                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_L2");
             if (R2Icon != DeviceIcons.Icon9)
                 return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_R2");
             // Reached only when both triggers are at default, the same condition that collapses

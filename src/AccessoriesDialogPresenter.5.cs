@@ -412,13 +412,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         // Options has no mapper. Like PS, it is driven by a bit in this dialog's flags, here the
         // mask from ArrayStore slot 67, so it has two checks rather than seventeen.
         get {
-            // The test is negated: the mask bit being absent takes the slot 4 branch.
-            if (!EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(67)))
+            // The mask bit being present (Options disabled) takes the slot 4 branch, so exactly
+            // one of this check and the Disabled check below is highlighted.
+            if (EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(67)))
             {
                 return ArrayStore.GetDouble(4);
 
             }
-            // Mask bit present gives the highlighted value, slot 2.
+            // Mask bit absent gives the highlighted value, slot 2.
             return ArrayStore.GetDouble(2);
         }
     }

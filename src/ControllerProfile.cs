@@ -280,8 +280,9 @@ internal class ControllerProfile
         profileData.uniqueId = this.UniqueId.ToByteArray();
         // The stick swap setting has no field of its own in the raw format. It travels as the
         // StickLeftRightSwap bit in disableButtons, which is why the constructors test that bit on
-        // the raw value.
-        profileData.disableButtons = (uint)this.DisabledButtons | (uint)mask_StickSwap;
+        // the raw value. The bit that loading left in DisabledButtons is dropped, so the setting
+        // alone decides it.
+        profileData.disableButtons = (uint)(this.DisabledButtons & ~ButtonMask.StickLeftRightSwap) | (uint)mask_StickSwap;
 
         // A disabled button holds Icon18 in the model, and Icon18 has no button code of its own.
         // Each such button is written with a fixed default code from the list below instead. On

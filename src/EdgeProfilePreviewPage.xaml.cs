@@ -72,10 +72,11 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         {
             return;
         }
+        string previousName = profile.Summary.Name;
         profile.Summary.Name = renameDialog.ProfileName;
 
-        // Summary.Name is already changed before this write; if the write fails the in-memory name
-        // stays at the new value and no rollback happens.
+        // Summary.Name is changed before this write; if the write fails it goes back to the name
+        // the controller still holds.
         CommonResult writeProfileResult = ProfileFileTransferHelper.WriteSummaryProfileJsonFileAndChecksumFile(profile.DeviceId, profile.SlotIndex);
         if (writeProfileResult == CommonResult.Successful)
         {
@@ -84,6 +85,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
             OnPropertyChanged(nameof(ProfileName));
             return;
         }
+        profile.Summary.Name = previousName;
         SwitchProfileHandler.SwitchProfileTexts texts = new()
         {
             DialogTitle = "RenameProfileFailed",

@@ -496,7 +496,7 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     {
         // The lines are updated in place before the notification is raised.
         this.UpdateLeftTriggerLines();
-        this.OnPropertyChanged("TriggerLinesLeftX");
+        this.OnPropertyChanged("IsL2On");
     }
 
     /// <summary>
@@ -507,6 +507,6 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     {
         // The right lines are updated in place before the notification is raised.
         this.UpdateRightTriggerLines();
-        this.OnPropertyChanged("TriggerLinesRightX");
+        this.OnPropertyChanged("IsR2On");
     }
 }

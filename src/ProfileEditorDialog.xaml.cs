@@ -20,8 +20,8 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         set
         {
             SetField(ref objProfileName, value, nameof(ProfileName));
-            // The OK command's state is re-raised because it depends on the name being non-empty.
-            OnPropertyChanged(nameof(OK));
+            // The save button's state is re-raised because it depends on the name being non-empty.
+            OnPropertyChanged(nameof(IsOKButtonEnabled));
         }
     }
 
@@ -34,8 +34,8 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         set
         {
             SetField(ref objIsSupportedProfileName, value, nameof(IsSupportedProfileName));
-            // The OK command's state is re-raised because it depends on this flag.
-            OnPropertyChanged(nameof(OK));
+            // The save button's state is re-raised because it depends on this flag.
+            OnPropertyChanged(nameof(IsOKButtonEnabled));
         }
     }
 
@@ -92,10 +92,10 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         get { return objSelectedIndex; }
         set
         {
-            // Opacity values for every slot button are re-raised, since selecting one slot dims
-            // the others and NONE.
+            // The save button's state and the opacity values for every slot button are re-raised,
+            // since selecting one slot dims the others and NONE.
             SetField(ref objSelectedIndex, value, nameof(SelectedIndex));
-            OnPropertyChanged(nameof(OK));
+            OnPropertyChanged(nameof(IsOKButtonEnabled));
             OnPropertyChanged(nameof(OpacityNone));
             OnPropertyChanged(nameof(OpacityCircle));
             OnPropertyChanged(nameof(OpacityCross));

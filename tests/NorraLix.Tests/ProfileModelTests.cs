@@ -51,5 +51,15 @@ public class ProfileModelTests
         Assert.Equal((3, 30, 7, 20), (read.LeftTriggerReleaseLevel, read.LeftTriggerFullStrokeLevel, read.RightTriggerReleaseLevel, read.RightTriggerFullStrokeLevel));
         Assert.Same(ButtonLabels.TertiaryLabel, read.VibrationIntensity);
         Assert.Same(ButtonLabels.SecondShortLabel, read.TriggerEffectIntensity);
+
+        // Turned off on the loaded profile, the swap is written off.
+        read.IsEnabledStickLeftRightSwapping = false;
+        Assert.False(new ControllerProfile(read.Data, Slot.Square).IsEnabledStickLeftRightSwapping);
+    }
+
+    [Fact]
+    public void TextDecodedToValuesEncodesBackToTheSameText()
+    {
+        Assert.Equal("Café ✓", TextCodec.EncodeToText(TextCodec.DecodeFromText("Café ✓")));
     }
 }

@@ -14,8 +14,8 @@ namespace NorraLix.View.EdgeCustomProfiles
         }
 
         /// <summary>
-        /// The view model announces the save button's state under the name of its command, so the
-        /// button reads it again on every change.
+        /// The button reads the view model's save state again on every change it announces, which
+        /// also covers a slot that the controller locks while the page is open.
         /// </summary>
         private void OnDataContextChanged(FrameworkElement sender, DataContextChangedEventArgs args)
         {
