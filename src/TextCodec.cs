@@ -19,13 +19,10 @@ internal class TextCodec
         List<byte> hex_password = [];
         foreach (var item in ID)
         {
-            // Convert.ToByte throws OverflowException for any value above 255, so each entry must
-            // fit in one byte.
-            byte hex = Convert.ToByte(item);
-            hex_password.Add(hex);
+            // Each value is one UTF-16 code unit, as DecodeFromText makes it, so it adds two bytes.
+            hex_password.AddRange(BitConverter.GetBytes(item));
         }
-        // Each ushort contributes one byte and UTF-16 reads bytes in pairs, so two entries form
-        // one character; trailing NUL characters are trimmed.
+        // Each ushort becomes one UTF-16 code unit; trailing NUL characters are trimmed.
         return Encoding.Unicode.GetString(hex_password.ToArray()).TrimEnd('\0');
     }
 

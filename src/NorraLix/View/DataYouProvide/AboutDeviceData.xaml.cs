@@ -18,8 +18,8 @@ namespace NorraLix.View.DataYouProvide
     public sealed partial class AboutDeviceData : Page
     {
         /// <summary>
-        /// Builds the notice text into the "html" TextBlock each time the page loads, turning each
-        /// URL found in it into a hyperlink.
+        /// Builds the notice text anew into the "html" TextBlock each time the page loads, turning
+        /// each URL found in it into a hyperlink.
         /// </summary>
         public AboutDeviceData()
         {
@@ -34,6 +34,7 @@ namespace NorraLix.View.DataYouProvide
         }
         private void OnlyToSee()
         {
+            html.Inlines.Clear();
             string text = LocalizedStrings.GetString(StringResources.LookupString(27224));
             MatchCollection matches = ExtractUrl(text);
             int lastIndex = 0;
@@ -72,9 +73,8 @@ namespace NorraLix.View.DataYouProvide
                 html.Inlines.Add(hyperLink);
                 lastIndex = match.Index + match.Value.Length;
             }
-            // The trailing text is added only when at least two characters remain after the last
-            // match, so a single final character is dropped.
-            if (lastIndex < text.Length - 1)
+            // Any text left after the last match is added as a plain run.
+            if (lastIndex < text.Length)
             {
                 var run = new Run();
                 run.Text = text.Substring(lastIndex);
