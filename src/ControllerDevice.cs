@@ -60,7 +60,7 @@ internal abstract class ControllerDevice : DeviceBase {
     /// </summary>
     public override ushort FwVersion {
         get {
-            return StaticHolder460.krl(bpv.kwr(this));
+            return this.Device.FirmwareVersion;
         }
     }
     public virtual bool IsBTUpdateSupported {
@@ -117,8 +117,8 @@ internal abstract class ControllerDevice : DeviceBase {
     /// The device library's path of the controller, given to the constructor; -1 until then.
     /// </summary>
     private readonly int handle = -1;
-    public TelemetryTester profileData = bpw.kwt();
-    public DualSenseTelemetryWriter configData = bpx.kwv();
+    public TelemetryTester profileData = new TelemetryTester();
+    public DualSenseTelemetryWriter configData = new DualSenseTelemetryWriter();
     /// <summary>
     /// Length comes from ArrayStore; the array is readonly, so BtAddress always hands out this same
     /// instance and callers can change its bytes.

@@ -74,7 +74,7 @@ internal class ControllerManager : NotifyPropertyChangedBase
 
             controller.Refresh();
 
-            if (ConnectionChecker.IsConnected(controller) == false)
+            if (controller.IsConnected == false)
             {
                 _controllers.Remove(controller);
             }

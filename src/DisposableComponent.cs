@@ -23,8 +23,8 @@ internal abstract class DisposableComponent : NotifyPropertyChangedBase, IDispos
             // Managed cleanup runs only on the Dispose() path, which passes true.
             if (v)
             {
-                StaticHolder291.kek(StaticHolder307.kfr(this));
-                StaticHolder308.kft(this, null);
+                Accessory?.Dispose();
+                Device = null;
             }
             disposedValue = true;
         }

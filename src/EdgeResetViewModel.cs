@@ -210,10 +210,10 @@ internal class EdgeResetViewModel : ContentViewModel
   /// </summary>
   private void HidController_Changed(BluetoothController targetController)
   {
-    if (!ConnectionChecker.IsConnected(targetController))
+    if (!targetController.IsConnected)
     {
       // The user is told about the lost connection before navigating back.
-      ConnectionLossNotifier.Notify();
+      DialogManager.CloseAll();
       CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
     }
   }

@@ -69,7 +69,7 @@ public class DeviceModelTests
         Assert.Equal((ControllerKind)ArrayStore.GetInt(0), dualSense.DeviceID);
         Assert.Equal(wired.Path, global::Common.GetPath(dualSense.Device));
 
-        Assert.True(ConnectionChecker.IsConnected(edge));
+        Assert.True(edge.IsConnected);
         Assert.Equal(wireless.Id, edge.UniqId);
         Assert.Equal(0x0310, edge.FirmwareVersion);
         Assert.Equal(BatteryState.Discharging, edge.BatteryState);
@@ -234,7 +234,7 @@ public class DeviceModelTests
         before.Refresh();
         first.Detach();
         before.Refresh();
-        Assert.False(ConnectionChecker.IsConnected(before));
+        Assert.False(before.IsConnected);
 
         // The firmware updater and the panels know the controller again by these two.
         using var back = new Attached(isEdge: false, wireless: true, firmwareVersion: 0x0311, id: first.Id);
