@@ -68,7 +68,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 NorraLix.View.CommonErrorDialog dialog = ErrorDialogFactory.Create(DictionaryLookup.Lookup(NorraLix.Model.Error.ErrorDictionary, result), texts.ProfileNameTo);
                 DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(DialogOptions.Create())));
                 DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.Localize(StringResources.LookupString(28701)));
-                ActionScheduler.Schedule(DialogContentBuilder.Build(dialog));
+                _ = DialogContentBuilder.Build(dialog);
             }
 
             // The view is refreshed on both paths, after success and after failure.

@@ -1,3 +1,4 @@
+using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media.Imaging;
 
 internal partial class AccessoriesDialogPresenter : CustomProfileBase {
@@ -243,5 +244,5 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     /// cast throws if the entry is not a BitmapImage.
     /// </summary>
     private static BitmapImage GetResourceImage(int key) =>
-        (BitmapImage)DialogSource.Lookup(ContextProvider.GetResources(ApplicationProvider.GetApplication()), StringResources.LookupString(key));
+        (BitmapImage)Application.Current.Resources[StringResources.LookupString(key)];
 }

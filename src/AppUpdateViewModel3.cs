@@ -170,6 +170,6 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
 
     public void Dismiss()
     {
-        StaticHolder397.Invoke(this);
+        this.RunDownloadAsync();
     }
 }

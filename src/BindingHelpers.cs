@@ -36,7 +36,7 @@ internal static class BindingHelpers
         internal void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Only changes to the one watched property run the callback; others are ignored.
-            if (NameValidator.AreEqual(e.PropertyName, propertyName))
+            if (string.Equals(e.PropertyName, propertyName))
             {
                 callback.Invoke(target);
             }

@@ -148,7 +148,7 @@ internal class ControllerFwItem : DisposableComponent
         Device = controller;
         ControllerFwUpdater = new FirmwareUpdater(controller);
         _viewModel = ControllerFwUpdater.ViewModel;
-        FwUpdate = CommandFactory.Create(RequestUpdate);
+        FwUpdate = new RelayCommand(RequestUpdate);
 
         // These subscriptions keep the derived properties in step, since they are computed on read
         // and raise no change of their own.
@@ -223,12 +223,12 @@ internal class ControllerFwItem : DisposableComponent
             DataContext = _viewModel,
             XamlRoot = App.MainWindow.Content.XamlRoot
         };
-        _viewModel.CloseCommand = CommandFactory.Create(dialog.Hide);
+        _viewModel.CloseCommand = new RelayCommand(dialog.Hide);
         // Lets the updater reopen the same dialog itself, for example after a stage that hid it.
         ControllerFwUpdater.ShowDialogAction = async () => await ShowConfirmDialogAsync(dialog);
         // The update runs off the UI thread while the dialog is shown, so the dialog can follow
         // progress through the view model.
-        ActionScheduler.Run(Task.Run(ControllerFwUpdater.RunUpdateAsync));
+        _ = Task.Run(ControllerFwUpdater.RunUpdateAsync);
 
         await ShowConfirmDialogAsync(dialog);
     }

@@ -22,7 +22,7 @@ internal class DataPageConverter : IValueConverter
         // page.
         _dictionary.TryGetValue(value.GetType(), out var type);
         var page = (Page)Activator.CreateInstance(type);
-        DataContextSetter.SetData(page, value);
+        page.DataContext = value;
         return page;
     }
 

@@ -31,7 +31,7 @@ internal class EdgeCustomProfilesPageConverter : IValueConverter
         // kept across rebinding.
         _dictionary.TryGetValue(value.GetType(), out var type);
         var page = (Page)Activator.CreateInstance(type);
-        DataContextSetter.SetData(page, value);
+        page.DataContext = value;
         return page;
     }
 

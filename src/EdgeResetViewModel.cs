@@ -71,11 +71,11 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     this.dialogs = ErrorContextFactory.Create();
     this.TargetController = targetController;
-    this.back = CommandFactory.Create(() => NavigationService.GoBack(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22006)) as MainViewModel));
-    this.takeTheTour = CommandFactory.Create(() => StaticHolder264.StartTour(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22009)) as MainViewModel));
-    this.resetDualSenseEdge = CommandFactory.Create(new Action(this.ResetDualSenseEdge_Clicked));
-    this.reset = CommandFactory.Create(new Action(this.Reset_Clicked));
-    this.closeDialog = CommandFactory.Create(new Action(this.CloseDialog_Clicked));
+    this.back = new RelayCommand(() => NavigationService.GoBack(Application.Current.Resources[StringResources.LookupString(22006)] as MainViewModel));
+    this.takeTheTour = new RelayCommand(() => StaticHolder264.StartTour(Application.Current.Resources[StringResources.LookupString(22009)] as MainViewModel));
+    this.resetDualSenseEdge = new RelayCommand(new Action(this.ResetDualSenseEdge_Clicked));
+    this.reset = new RelayCommand(new Action(this.Reset_Clicked));
+    this.closeDialog = new RelayCommand(new Action(this.CloseDialog_Clicked));
     BindingHelpers.WhenChanged<BluetoothController, bool>(targetController, controller => controller.IsConnected, new Action<BluetoothController>(this.HidController_Changed));
   }
 
@@ -96,14 +96,14 @@ internal class EdgeResetViewModel : ContentViewModel
       dualSenseEdgeDialog.Hide();
     if (result < 0)
     {
-      ContentDialog contentDialog = ContentDialogFactory.Create();
+      ContentDialog contentDialog = new ContentDialog();
       DialogPrimaryButtonSetter.SetTitle(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29751)));
       DialogSecondaryButtonSetter.SetCloseButtonText(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
       DialogTitleSetter.SetXamlRoot(contentDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
-      DialogStyleSetter.SetStyle(contentDialog, (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285)));
+      DialogStyleSetter.SetStyle(contentDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
       // The failure dialog is shown without being awaited, so the error report below is appended
       // straight away.
-      ActionScheduler.Run(DialogContentBuilder.Show(contentDialog));
+      _ = DialogContentBuilder.Show(contentDialog);
       SwitchProfileTexts texts = default;
       // The raw negative result code is formatted into the report so the failing value is kept.
       texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(11382));
@@ -115,11 +115,11 @@ internal class EdgeResetViewModel : ContentViewModel
       // settings were not reset.
       return;
     }
-    ContentDialog successDialog = ContentDialogFactory.Create();
+    ContentDialog successDialog = new ContentDialog();
     DialogPrimaryButtonSetter.SetTitle(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(12664)));
     DialogSecondaryButtonSetter.SetCloseButtonText(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
     DialogTitleSetter.SetXamlRoot(successDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
-    DialogStyleSetter.SetStyle(successDialog, (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285)));
+    DialogStyleSetter.SetStyle(successDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
     // After a successful reset, the indicator, haptic and brightness values may have changed on
     // the controller. Change notifications let bound views read them again through the getters.
     TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12585));
@@ -187,12 +187,12 @@ internal class EdgeResetViewModel : ContentViewModel
     this.IsResetInProgress = false;
     ResetDualSenseEdgeDialog dialog = ResetDialogProvider.Create();
     DialogTitleSetter.SetXamlRoot(dialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
-    DataContextSetter.SetDataContext(dialog, this);
+    dialog.DataContext = this;
     // Kept so that Reset and CloseDialog can hide this dialog instance later. Each click replaces
     // the reference held here.
     this.resetDualSenseEdgeDialog = dialog;
     // Shown without being awaited, so the command returns while the dialog is still open.
-    ActionScheduler.Run(DialogContentBuilder.Show(this.resetDualSenseEdgeDialog));
+    _ = DialogContentBuilder.Show(this.resetDualSenseEdgeDialog);
   }
 
   private void CloseDialog_Clicked()

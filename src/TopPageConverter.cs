@@ -25,7 +25,7 @@ internal class TopPageConverter : IValueConverter
         // type null and CreateInstance then throws.
         _dictionary.TryGetValue(value.GetType(), out var type);
         var page = (Page)Activator.CreateInstance(type);
-        DataContextSetter.SetData(page, value);
+        page.DataContext = value;
         return page;
     }
 
