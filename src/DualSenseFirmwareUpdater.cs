@@ -2,7 +2,7 @@ using static Common;
 
 internal class DualSenseFirmwareUpdater : ControllerDevice
 {
-    public override string Name => LocalizedStrings.gol(StringResources.LookupString(20458));
+    public override string Name => LocalizedStrings.GetString(StringResources.LookupString(20458));
 
     /// <summary>
     /// Bluetooth update is reported as supported unless the app's format version is greater than

@@ -20,8 +20,6 @@ internal static class LocalizedStrings
 
     public static string Localize(string key) => GetString(key);
 
-    public static string gol(string key) => GetString(key);
-
     public static string Loc(this string key) => GetString(key);
 
     public static string ResW(this string key) => GetString(key);
