@@ -120,11 +120,11 @@ internal class ControllerManager : NotifyPropertyChangedBase
     /// </summary>
     private void refreshTimer_Elapsed(object sender, ElapsedEventArgs e)
     {
-        dq.TryEnqueue(DispatcherQueuePriority.Normal, DevicesPage_Loaded_);
+        dq.TryEnqueue(DispatcherQueuePriority.Normal, OnRefreshDispatched);
 
         return;
     }
-    private void DevicesPage_Loaded_()
+    private void OnRefreshDispatched()
     {
         renew_controller_devices();
 
