@@ -71,11 +71,11 @@ internal class AccessoriesViewModel : ContentViewModel
         });
         _appDataSettings = new RelayCommand(() =>
             (Application.Current.Resources[StringResources.LookupString(30752)] as MainViewModel)!.ShowCollectedData());
-        _goToSupportPage = new RelayCommand(async () => await Launcher.LaunchUriAsync(new Uri(AppPaths.FooterKey)));
+        _goToSupportPage = new RelayCommand(async () => await Launcher.LaunchUriAsync(new Uri(AppPaths.SupportPageUrl)));
         _showHowToConnectDialog = new RelayCommand(ShowHowToConnectDialogAction);
         _closeHowToConnectDialog = new RelayCommand(CloseHowToConnectDialogAction);
         _goToBluetoothSettings = new RelayCommand(async () => await Launcher.LaunchUriAsync(new Uri(StringResources.LookupString(30779))));
-        _pairMultipleDevices = new RelayCommand(async () => await Launcher.LaunchUriAsync(new Uri(AppPaths.BackupExtension)));
+        _pairMultipleDevices = new RelayCommand(async () => await Launcher.LaunchUriAsync(new Uri(AppPaths.PairMultipleDevicesUrl)));
     }
 
     private void DeviceList_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)

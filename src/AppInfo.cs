@@ -54,10 +54,10 @@ internal class AppInfo
     public AppInfo()
     {
         // The lambda is async and awaited, so a failed launch or invalid URI surfaces inside the
-        // command rather than in this constructor; the URI is built from AppPaths.DialogBodyKey
+        // command rather than in this constructor; the URI is built from AppPaths.UserAgreementUrl
         // each time the command runs.
         userAgreementCommand = new RelayCommand(async () =>
             await Windows.System.Launcher.LaunchUriAsync(
-                new Uri(AppPaths.DialogBodyKey)));
+                new Uri(AppPaths.UserAgreementUrl)));
     }
 }

@@ -3,7 +3,7 @@ using System.IO;
 
 /// <summary>
 /// Static fields initialize in textual order, so every path below that uses AppFolderName,
-/// ProfilesFileName, IndexFileName or the other names must stay after those fields; moving a path
+/// ProfilesFileName, InstallerFileName or the other names must stay after those fields; moving a path
 /// above them would combine a null name.
 /// </summary>
 internal static class AppPaths
@@ -26,35 +26,35 @@ internal static class AppPaths
     public static readonly string SettingsFileName = StringResources.LookupString(58134);
     public static readonly string DefaultsFileName = StringResources.LookupString(58149);
     public static readonly string LedFileName = StringResources.LookupString(20709);
-    public static readonly string IndexFileName = StringResources.LookupString(20979);
-    public static readonly string CacheFileName = StringResources.LookupString(8902);
+    public static readonly string InstallerFileName = StringResources.LookupString(20979);
+    public static readonly string AppSettingsFileName = StringResources.LookupString(8902);
     /// <summary>
-    /// FormatVersion and MinimumCount come from neighbouring ArrayStore entries but are separate
+    /// MinimumBtUpdateFwVersion and MinimumCount come from neighbouring ArrayStore entries but are separate
     /// values.
     /// </summary>
-    public static readonly int FormatVersion = ArrayStore.GetInt(244);
-    public static readonly string DialogTitleKey = StringResources.LookupString(15782);
-    public static readonly string DialogBodyKey = StringResources.LookupString(706);
-    public static readonly string FileExtension = StringResources.LookupString(157);
-    public static readonly string BackupExtension = StringResources.LookupString(373);
-    public static readonly string HeaderKey = StringResources.LookupString(15559);
-    public static readonly string FooterKey = StringResources.LookupString(15494);
-    public static readonly string ErrorKeyOne = StringResources.LookupString(58037);
-    public static readonly string ErrorKeyTwo = StringResources.LookupString(58212);
+    public static readonly int MinimumBtUpdateFwVersion = ArrayStore.GetInt(244);
+    public static readonly string UpdateServerUrl = StringResources.LookupString(15782);
+    public static readonly string UserAgreementUrl = StringResources.LookupString(706);
+    public static readonly string LearnMoreUrl = StringResources.LookupString(157);
+    public static readonly string PairMultipleDevicesUrl = StringResources.LookupString(373);
+    public static readonly string WebsiteUrl = StringResources.LookupString(15559);
+    public static readonly string SupportPageUrl = StringResources.LookupString(15494);
+    public static readonly string ProfileMenuSupportUrl = StringResources.LookupString(58037);
+    public static readonly string ProfileEditorSupportUrl = StringResources.LookupString(58212);
     public static readonly string LabelKeyOne = StringResources.LookupString(32);
     public static readonly string LabelKeyTwo = StringResources.LookupString(230);
-    public static readonly string ValueKeyOne = StringResources.LookupString(15547);
-    public static readonly string ValueKeyTwo = StringResources.LookupString(15835);
-    public static readonly string ProfilesRoot = StringResources.LookupString(11191);
+    public static readonly string TriggerDeadzoneSupportUrl = StringResources.LookupString(15547);
+    public static readonly string VibrationTriggerIntensitySupportUrl = StringResources.LookupString(15835);
+    public static readonly string ControllerSettingsSupportUrl = StringResources.LookupString(11191);
 
     /// <summary>
-    /// DataPath uses its own special folder and folder name, unlike the paths below, which share
+    /// InstallerPath uses its own special folder and folder name, unlike the paths below, which share
     /// one special folder and AppFolderName.
     /// </summary>
-    public static readonly string DataPath = Path.Combine(
+    public static readonly string InstallerPath = Path.Combine(
         Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(41)),
         StringResources.LookupString(15471),
-        IndexFileName);
+        InstallerFileName);
 
     /// <summary>
     /// The five paths below differ only in file name; a new file under the app folder should follow
@@ -72,13 +72,13 @@ internal static class AppPaths
     public static readonly string LedPath = Path.Combine(
         Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, LedFileName);
 
-    public static readonly string CachePath = Path.Combine(
-        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, CacheFileName);
+    public static readonly string AppSettingsPath = Path.Combine(
+        Environment.GetFolderPath((Environment.SpecialFolder)ArrayStore.GetInt(63)), AppFolderName, AppSettingsFileName);
 
     public static readonly int LimitCount = ArrayStore.GetInt(4);
     public static readonly int MinimumCount = ArrayStore.GetInt(245);
     public static readonly int MaximumCount = ArrayStore.GetInt(30);
-    public static readonly int IndexStart = ArrayStore.GetInt(29);
+    public static readonly int LowBatteryLevel = ArrayStore.GetInt(29);
     /// <summary>
     /// ReservedValue reads entry 1 cast to uint; a negative stored value would wrap to a large
     /// unsigned number.

@@ -48,11 +48,11 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
         Online = true;
         _httpClient = new HttpClient();
 
-        AppSettings = JsonFileStorage.LoadFromJsonFile<AppSettings>(AppPaths.CachePath);
+        AppSettings = JsonFileStorage.LoadFromJsonFile<AppSettings>(AppPaths.AppSettingsPath);
         if (AppSettings is null)
         {
             AppSettings = new AppSettings();
-            JsonFileStorage.SaveToJsonFile(AppSettings, AppPaths.CachePath);
+            JsonFileStorage.SaveToJsonFile(AppSettings, AppPaths.AppSettingsPath);
         }
 
         TelemetryManager.SetAppSettings(AppSettings);
@@ -86,7 +86,7 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
 
     private void CheckAppVersion()
     {
-        Uri uri = new Uri(AppPaths.DialogTitleKey + AppPaths.SecondaryKey);
+        Uri uri = new Uri(AppPaths.UpdateServerUrl + AppPaths.SecondaryKey);
 
         try
         {
@@ -128,19 +128,19 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
         switch (kind)
         {
             case ControllerKind.Profiles:
-                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.ConfigKeyTwo, VersionsInfo.ProfilesVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ConfigKeyTwo, VersionsInfo.ProfilesVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
                 fileName = AppPaths.ProfilesPath;
                 break;
             case ControllerKind.Settings:
-                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.ProfileKey, VersionsInfo.SettingsVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileKey, VersionsInfo.SettingsVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
                 fileName = AppPaths.SettingsPath;
                 break;
             case ControllerKind.Defaults:
-                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.ProfileTitleKey, VersionsInfo.DefaultsVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileTitleKey, VersionsInfo.DefaultsVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
                 fileName = AppPaths.DefaultsPath;
                 break;
             case ControllerKind.Led:
-                url = new Uri(string.Concat(AppPaths.DialogTitleKey, AppPaths.PrimaryKey, VersionsInfo.LedVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.PrimaryKey, VersionsInfo.LedVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
                 fileName = AppPaths.LedPath;
                 break;
         }

@@ -46,13 +46,13 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
         AppUpdateState = UpdateStatus.Updating;
 
         var requestUrl = new Uri(string.Concat(
-            AppPaths.DialogTitleKey,
+            AppPaths.UpdateServerUrl,
             AppPaths.ConfigKeyOne,
             _hash,
             StringResources.LookupString(31981),
-            AppPaths.IndexFileName));
+            AppPaths.InstallerFileName));
 
-        var filePath = AppPaths.DataPath;
+        var filePath = AppPaths.InstallerPath;
 
         if (!Directory.Exists(Path.GetDirectoryName(filePath)))
         {
@@ -138,7 +138,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
         await Task.Delay(ArrayStore.GetInt(204));
 
         var process = new Process();
-        process.StartInfo.FileName = AppPaths.DataPath;
+        process.StartInfo.FileName = AppPaths.InstallerPath;
         process.StartInfo.Arguments = StringResources.LookupString(17432);
         process.StartInfo.UseShellExecute = true;
 
@@ -164,7 +164,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
 
     public void PrepareUpdate()
     {
-        File.Delete(AppPaths.DataPath);
+        File.Delete(AppPaths.InstallerPath);
         AppUpdateState = UpdateStatus.Idle;
     }
 

@@ -103,12 +103,12 @@ internal class ControllerFwItem : DisposableComponent
 
     /// <summary>
     /// Ready only when the firmware is behind, the battery level is strictly above
-    /// AppPaths.IndexStart, and the link is not Bluetooth alone; a controller on both USB and
+    /// AppPaths.LowBatteryLevel, and the link is not Bluetooth alone; a controller on both USB and
     /// Bluetooth still qualifies.
     /// </summary>
     public bool IsUpdateReady
         => !UpToDate
-        && AppPaths.IndexStart < Controller.BatteryLevel
+        && AppPaths.LowBatteryLevel < Controller.BatteryLevel
         && (!Controller.IsConnectedWithBluetooth || Controller.IsConnectedWithUSB);
 
     /// <summary>
@@ -126,7 +126,7 @@ internal class ControllerFwItem : DisposableComponent
             if (!Controller.IsConnectedWithUSB && Controller.IsConnectedWithBluetooth)
                 return "ControllerFw_Guide_Message_USB".GetLocalized();
 
-            if (AppPaths.IndexStart >= Controller.BatteryLevel)
+            if (AppPaths.LowBatteryLevel >= Controller.BatteryLevel)
                 return "ControllerFw_Guide_Message_Lastest".GetLocalized();
 
             return "";

@@ -8,7 +8,7 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
     /// Bluetooth update is reported as supported unless the app's format version is greater than
     /// the value computed for this device.
     /// </summary>
-    public override bool IsBTUpdateSupported => !(AppPaths.FormatVersion > this.FwVersion);
+    public override bool IsBTUpdateSupported => !(AppPaths.MinimumBtUpdateFwVersion > this.FwVersion);
 
     public override int ProductType => 2;
 

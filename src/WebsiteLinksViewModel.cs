@@ -22,7 +22,7 @@ internal class WebsiteLinksViewModel
     /// </summary>
     private readonly Action GoToWebsiteAction = async () =>
     {
-        await Launcher.LaunchUriAsync(new Uri(AppPaths.HeaderKey));
+        await Launcher.LaunchUriAsync(new Uri(AppPaths.WebsiteUrl));
     };
 
     private readonly RelayCommand _goToWebsite;

@@ -18,14 +18,14 @@ public class AppUpdateTests
     {
         var update = new AppUpdateViewModel(new VersionsInfo { ApplicationLatestVersion = "held" });
         var steps = PostedSteps.Run(update.UpdateApplicationYes);
-        File.WriteAllText(AppPaths.DataPath, "");
+        File.WriteAllText(AppPaths.InstallerPath, "");
         update.DownloadCancel.Execute();
         steps.RunNext();
         Assert.Equal(UpdateStatus.Cancel, update.Model.AppUpdateState);
 
         update.DownloadCancelYes.Execute();
         Assert.Equal(UpdateStatus.Idle, update.Model.AppUpdateState);
-        Assert.False(File.Exists(AppPaths.DataPath));
+        Assert.False(File.Exists(AppPaths.InstallerPath));
     }
 
     [Fact]

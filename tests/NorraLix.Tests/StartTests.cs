@@ -53,15 +53,15 @@ public class StartTests
     [Fact]
     public void ConsentAnswerIsSavedAndTheNextStartReadsItBack()
     {
-        if (File.Exists(AppPaths.CachePath))
+        if (File.Exists(AppPaths.AppSettingsPath))
         {
-            File.Delete(AppPaths.CachePath);
+            File.Delete(AppPaths.AppSettingsPath);
         }
         // The first start finds no settings, makes them unanswered and shows the consent question.
         var core = new AppUpdateViewModel2();
         Assert.False(core.Online);
         Assert.False(core.AppSettings.IsAnsweredDataCollection);
-        Assert.True(File.Exists(AppPaths.CachePath));
+        Assert.True(File.Exists(AppPaths.AppSettingsPath));
 
         foreach (var (index, full) in new[] { (1, false), (0, true) })
         {

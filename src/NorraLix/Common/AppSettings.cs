@@ -27,7 +27,7 @@ namespace NorraLix.Common
         public void Save()
         {
             // The save result code is discarded, so a failed write goes unnoticed here.
-            this.SaveToJsonFile(AppPaths.CachePath);
+            this.SaveToJsonFile(AppPaths.AppSettingsPath);
         }
     }
 }

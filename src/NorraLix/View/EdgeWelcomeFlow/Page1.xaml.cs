@@ -40,6 +40,6 @@ public sealed partial class Page1 : Microsoft.UI.Xaml.Controls.Page
     private async void LearnMore_button(object sender, RoutedEventArgs e)
     {
         // The launch result is discarded, so a failed launch shows nothing to the user.
-        _ = await Launcher.LaunchUriAsync(new Uri(AppPaths.FileExtension));
+        _ = await Launcher.LaunchUriAsync(new Uri(AppPaths.LearnMoreUrl));
     }
 }
