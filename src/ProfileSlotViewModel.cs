@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using NorraLix;
-using NorraLix.Connection;
 using NorraLix.View;
 using NorraLix.View.EdgeCustomProfiles.Dialog;
 
@@ -52,9 +51,9 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			// Entry 3 of the profile list backs the Circle slot; null means the slot is empty.
 			if (TargetProfile.Controller.EdgeCustomProfilesList[3] == null)
 			{
-				return Utils.GetResourceText("CreateProfileChoiceDialog_Slot_Empty");
+				return LocalizedStrings.GetString("CreateProfileChoiceDialog_Slot_Empty");
 			}
-			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[3]);
+			return TargetProfile.Controller.EdgeCustomProfilesList[3].Name;
 		}
 	}
 
@@ -64,9 +63,9 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		{
 			if (TargetProfile.Controller.EdgeCustomProfilesList[2] == null)
 			{
-				return Utils.GetResourceText(StringResources.LookupString(30059));
+				return LocalizedStrings.GetString(StringResources.LookupString(30059));
 			}
-			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[2]);
+			return TargetProfile.Controller.EdgeCustomProfilesList[2].Name;
 		}
 	}
 
@@ -76,13 +75,13 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		{
 			if (TargetProfile.Controller.EdgeCustomProfilesList[1] == null)
 			{
-				return Utils.GetResourceText(StringResources.LookupString(30072));
+				return LocalizedStrings.GetString(StringResources.LookupString(30072));
 			}
-			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[1]);
+			return TargetProfile.Controller.EdgeCustomProfilesList[1].Name;
 		}
 	}
 
-	public string DisabledMessage => Utils.GetResourceText("CreateProfileChoiceDialog_Disabled.Message");
+	public string DisabledMessage => LocalizedStrings.GetString("CreateProfileChoiceDialog_Disabled.Message");
 
 	public bool IsCompleteButtonEnabled
 	{
@@ -148,8 +147,8 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
 						DataContext = targetProfile.Controller.EdgeCustomProfilesList[3],
-						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
-						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
+						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
+						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
 					// Only the primary button confirms the overwrite; closing or choosing
 					// secondary leaves the occupied slot untouched.
@@ -168,8 +167,8 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
 						DataContext = targetProfile.Controller.EdgeCustomProfilesList[2],
-						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
-						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
+						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
+						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
 					if (await confirmOverwriteProfile2.ShowAsync() != ContentDialogResult.Primary)
 					{
@@ -186,8 +185,8 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
 						DataContext = targetProfile.Controller.EdgeCustomProfilesList[1],
-						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
-						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
+						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
+						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
 					if (await confirmOverwriteProfile3.ShowAsync() != ContentDialogResult.Primary)
 					{
@@ -207,9 +206,9 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 				_ = new ContentDialog
 				{
 					XamlRoot = App.MainWindow.Content.XamlRoot,
-					Title = Utils.GetResourceText("EdgeCustomProfilesDialog_Complete_Title"),
-					CloseButtonText = Utils.GetResourceText("EdgeCustomProfilesDialog_Complete_CloseButton"),
-					PrimaryButtonText = Utils.GetResourceText(StringResources.LookupString(18250)),
+					Title = LocalizedStrings.GetString("EdgeCustomProfilesDialog_Complete_Title"),
+					CloseButtonText = LocalizedStrings.GetString("EdgeCustomProfilesDialog_Complete_CloseButton"),
+					PrimaryButtonText = LocalizedStrings.GetString(StringResources.LookupString(18250)),
 					PrimaryButtonStyle = (Style)Application.Current.Resources["AccentButtonStyle"]
 				}.ShowAsync();
 				return;
@@ -217,7 +216,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			SwitchProfileHandler.SwitchProfileTexts texts = default(SwitchProfileHandler.SwitchProfileTexts);
 			// The numeric error code is formatted into the text that goes to the message sink.
 			texts.ProfileNameFrom = num.ToString(StringResources.LookupString(18193));
-			texts.ProfileNameTo = Utils.GetResourceText(StringResources.LookupString(18341));
+			texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(18341));
 			texts.DialogTitle = StringResources.LookupString(18207);
 			texts.DialogMessage = "";
 			owner.messageSink.Append(texts);
@@ -226,7 +225,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(num), texts.ProfileNameTo)
 			{
 				XamlRoot = App.MainWindow.Content.XamlRoot,
-				PrimaryButtonText = Utils.GetResourceText(StringResources.LookupString(18250))
+				PrimaryButtonText = LocalizedStrings.GetString(StringResources.LookupString(18250))
 			};
 			_ = commonErrorDialog.ShowAsync();
 		}
