@@ -165,7 +165,7 @@ internal class AccessoriesViewModel : ContentViewModel
                 FirmwareUpdater firmwareUpdater = (_accessoryPanelViewModels.Last() as ControllerFwItem)!.ControllerFwUpdater;
                 // The subscription is made once per new panel. A later Failed state re-runs the
                 // rebuild.
-                BindingHelpers.AddCallbackOnPropertyChanged(firmwareUpdater, (updater) => updater.FwUpdateState, OnFwUpdateStateChanged);
+                BindingHelpers.WhenChanged(firmwareUpdater, (updater) => updater.FwUpdateState, OnFwUpdateStateChanged);
             }
         }
         SetIfAccessoryListIsEmptyHelper();

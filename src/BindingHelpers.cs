@@ -8,20 +8,11 @@ internal static class BindingHelpers
     /// Runs the callback with the source each time the source reports a change of the property
     /// that the selector reads.
     /// </summary>
-    public static void AddCallbackOnPropertyChanged<TSource, TValue>(TSource source, Expression<Func<TSource, TValue>> property, Action<TSource> callback) where TSource : INotifyPropertyChanged
+    public static void WhenChanged<TSource, TValue>(TSource source, Expression<Func<TSource, TValue>> property, Action<TSource> callback) where TSource : INotifyPropertyChanged
     {
         var binding = new PropertyBinding<TSource, TValue> { propertyName = ((MemberExpression)property.Body).Member.Name, callback = callback, target = source };
         source.PropertyChanged += binding.OnSourcePropertyChanged;
     }
-
-    public static void WhenChanged<TSource, TValue>(TSource source, Expression<Func<TSource, TValue>> property, Action<TSource> callback) where TSource : INotifyPropertyChanged
-        => AddCallbackOnPropertyChanged(source, property, callback);
-
-    public static void Observe<TSource, TValue>(TSource source, Expression<Func<TSource, TValue>> property, Action<TSource> callback) where TSource : INotifyPropertyChanged
-        => AddCallbackOnPropertyChanged(source, property, callback);
-
-    public static void RegisterPropertyChanged<TSource, TValue>(this TSource source, Expression<Func<TSource, TValue>> property, Action<TSource> callback) where TSource : INotifyPropertyChanged
-        => AddCallbackOnPropertyChanged(source, property, callback);
 
     /// <summary>
     /// Holds the state a PropertyChanged subscription needs, so the handler can run the callback on

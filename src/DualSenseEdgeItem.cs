@@ -66,9 +66,9 @@ internal class DualSenseEdgeItem : ControllerFwItem
 
     public void SubscribeToActiveSlot()
     {
-        DualSenseEdge.RegisterPropertyChanged(controller => controller.ActiveSlot, OnActiveSlotChanged);
+        BindingHelpers.WhenChanged(DualSenseEdge, controller => controller.ActiveSlot, OnActiveSlotChanged);
         // The names follow the controller's profiles as they are created, renamed, copied or deleted.
-        DualSenseEdge.RegisterPropertyChanged(controller => controller.ProfileName, _ =>
+        BindingHelpers.WhenChanged(DualSenseEdge, controller => controller.ProfileName, _ =>
         {
             OnPropertyChanged(nameof(ProfileNameTriangle));
             OnPropertyChanged(nameof(ProfileNameCircle));

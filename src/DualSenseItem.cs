@@ -5,7 +5,7 @@ internal class DualSenseItem : ControllerFwItem
 
     public DualSenseItem(DualSenseFirmwareUpdater updater) : base(updater)
     {
-        Controller.RegisterPropertyChanged(controller => controller.IsConnectedWithBluetooth, OnConnectedWithBluetoothChanged);
+        BindingHelpers.WhenChanged(Controller, controller => controller.IsConnectedWithBluetooth, OnConnectedWithBluetoothChanged);
     }
 
     private void OnConnectedWithBluetoothChanged(ControllerDevice controller)

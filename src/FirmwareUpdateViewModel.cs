@@ -12,7 +12,7 @@ internal class FirmwareUpdateViewModel : NotifyPropertyChangedBase
     {
         ControllerFwUpdater = vm;
 
-        vm.RegisterPropertyChanged(model => model.UpdateProgress, OnUpdateProgressChanged);
+        BindingHelpers.WhenChanged(vm, model => model.UpdateProgress, OnUpdateProgressChanged);
     }
 
     private void OnUpdateProgressChanged(FirmwareUpdater model)

@@ -194,8 +194,8 @@ internal class ProfileSlotEditor : ContentViewModel
     private void SubscribeToController()
     {
         Back = new RelayCommand(() => NavigationService.GoBack(Application.Current.Resources[StringResources.LookupString(29547)] as MainViewModel));
-        BindingHelpers.Observe(Controller, c => c.ActiveSlot, OnActiveSlotChanged);
-        BindingHelpers.Observe(Controller, c => c.IsConnected, OnControllerConnectionChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.ActiveSlot, OnActiveSlotChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.IsConnected, OnControllerConnectionChanged);
     }
 
     private void InitializeDialogs()
