@@ -66,7 +66,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 // This assumes ErrorDictionary has an entry for every nonzero code ProfileWriter
                 // can return.
                 NorraLix.View.CommonErrorDialog dialog = ErrorDialogFactory.Create(DictionaryLookup.Lookup(NorraLix.Model.Error.ErrorDictionary, result), texts.ProfileNameTo);
-                DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(DialogOptions.Create())));
+                DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(App.MainWindow)));
                 DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.Localize(StringResources.LookupString(28701)));
                 _ = DialogContentBuilder.Build(dialog);
             }

@@ -63,7 +63,7 @@ internal class AccessoriesViewModel : ContentViewModel
         {
             AboutAppDialog aboutAppDialog = new()
             {
-                XamlRoot = App.GetMainWindow()!.Content.XamlRoot,
+                XamlRoot = App.MainWindow!.Content.XamlRoot,
                 PrimaryButtonText = new ResourceLoader().GetString("AboutAppDialog_PrimaryButtonText")
             };
             // The dialog is not awaited, so the command returns while the dialog is still open.
@@ -222,7 +222,7 @@ internal class AccessoriesViewModel : ContentViewModel
         _howToConnectDialog = new HowToConnectDialog()
         {
             DataContext = this,
-            XamlRoot = App.GetMainWindow()!.Content.XamlRoot
+            XamlRoot = App.MainWindow!.Content.XamlRoot
         };
         await _howToConnectDialog.ShowAsync();
     }

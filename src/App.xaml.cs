@@ -47,10 +47,6 @@ public partial class App : Application
         InitializeComponent();
     }
 
-    public static MainWindow GetMainWindow() => MainWindow;
-
-    public static MainWindow ProvideMainWindow() => MainWindow;
-
     public static void RefreshControllers() => ((MainViewModel)Current.Resources["MainViewModel"]).ControllerManager.Refresh();
 
     protected override void OnLaunched(LaunchActivatedEventArgs args)

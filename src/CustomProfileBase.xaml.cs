@@ -41,7 +41,7 @@ abstract internal partial class CustomProfileBase
             {
                 ContentDialog dialog = new()
                 {
-                    XamlRoot = App.ProvideMainWindow().Content.XamlRoot,
+                    XamlRoot = App.MainWindow.Content.XamlRoot,
                     Title = ExplorerResources.SwitchingTabsCTitle,
                     Content = ExplorerResources.SwitchingTabsCContent,
                     PrimaryButtonText = ExplorerResources.CancelSwitchingTabsCPrimaryButtonText,
@@ -58,7 +58,7 @@ abstract internal partial class CustomProfileBase
             // Cleared before navigating so the tab-switch check that runs during navigation lets
             // the page go without prompting again.
             IsSelected = false;
-            App.ProvideMainWindow().ProfilesNavigation();
+            App.MainWindow.ProfilesNavigation();
             editor.ApplyProfile();
         });
     }

@@ -10,10 +10,6 @@ internal class DialogOptions
 {
     public static DialogOptions Current { get; } = new DialogOptions();
 
-    public static Window GetWindow() => App.MainWindow;
-
-    public static Window Create() => GetWindow();
-
     /// <summary>
     /// The controller now uses the profile of the given slot: the switch is reported as applied
     /// and a notice names the slot.
@@ -23,7 +19,7 @@ internal class DialogOptions
         new ProfileApplier().Apply(ProfileApplier.ProfileSource.Saved, profile.Settings, slot);
         SwitchingProfilesDialog dialog = new(slot)
         {
-            XamlRoot = GetWindow().Content.XamlRoot,
+            XamlRoot = App.MainWindow.Content.XamlRoot,
             DataContext = profile,
             CloseButtonText = StringTable.Close,
             Style = (Style)Application.Current.Resources[nameof(SwitchingProfilesDialog)],

@@ -99,7 +99,7 @@ internal class EdgeResetViewModel : ContentViewModel
       ContentDialog contentDialog = new ContentDialog();
       DialogPrimaryButtonSetter.SetTitle(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29751)));
       DialogSecondaryButtonSetter.SetCloseButtonText(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
-      DialogTitleSetter.SetXamlRoot(contentDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
+      DialogTitleSetter.SetXamlRoot(contentDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
       DialogStyleSetter.SetStyle(contentDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
       // The failure dialog is shown without being awaited, so the error report below is appended
       // straight away.
@@ -118,7 +118,7 @@ internal class EdgeResetViewModel : ContentViewModel
     ContentDialog successDialog = new ContentDialog();
     DialogPrimaryButtonSetter.SetTitle(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(12664)));
     DialogSecondaryButtonSetter.SetCloseButtonText(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
-    DialogTitleSetter.SetXamlRoot(successDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
+    DialogTitleSetter.SetXamlRoot(successDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
     DialogStyleSetter.SetStyle(successDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
     // After a successful reset, the indicator, haptic and brightness values may have changed on
     // the controller. Change notifications let bound views read them again through the getters.
@@ -186,7 +186,7 @@ internal class EdgeResetViewModel : ContentViewModel
     // starts fresh.
     this.IsResetInProgress = false;
     ResetDualSenseEdgeDialog dialog = ResetDialogProvider.Create();
-    DialogTitleSetter.SetXamlRoot(dialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
+    DialogTitleSetter.SetXamlRoot(dialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
     dialog.DataContext = this;
     // Kept so that Reset and CloseDialog can hide this dialog instance later. Each click replaces
     // the reference held here.
