@@ -48,7 +48,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
             appSettings.Save();
 
             // ページバックする
-            NavigationService.GoBack(Application.Current.Resources["MainViewModel"] as MainViewModel);
+            (Application.Current.Resources["MainViewModel"] as MainViewModel).ShowPostAnswer();
         });
 
         // データ収集の詳細画面へ遷移

@@ -102,8 +102,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
                 errorCode = ErrorCodes.ErrorCode06;
             }
 
-            NavigationService.Navigate(
-                Application.Current.Resources[StringResources.LookupString(31918)] as MainViewModel);
+            (Application.Current.Resources[StringResources.LookupString(31918)] as MainViewModel).ShowPostAnswer();
 
             var texts = default(SwitchProfileHandler.SwitchProfileTexts);
             texts.ProfileNameFrom = errorCode.ToString(StringResources.LookupString(16492));
@@ -122,8 +121,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
             AppUpdateState = UpdateStatus.Error;
             ErrorCode = NorraLix.Model.Error.ErrorDictionary[ErrorCodes.ErrorCode07];
 
-            NavigationService.Navigate(
-                Application.Current.Resources[StringResources.LookupString(31918)] as MainViewModel);
+            (Application.Current.Resources[StringResources.LookupString(31918)] as MainViewModel).ShowPostAnswer();
 
             var texts = default(SwitchProfileHandler.SwitchProfileTexts);
             texts.ProfileNameFrom = ErrorCodes.ErrorCode07.ToString(StringResources.LookupString(16492));

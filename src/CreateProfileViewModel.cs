@@ -59,7 +59,7 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
         // dialog (None) both leave to the main screen.
         if (await welcomePageExitDialog.ShowAsync() != ContentDialogResult.Secondary)
         {
-            NavigationService.Navigate(Application.Current.Resources[StringResources.LookupString(27737)] as MainViewModel);
+            (Application.Current.Resources[StringResources.LookupString(27737)] as MainViewModel).ShowPostAnswer();
         }
     };
 

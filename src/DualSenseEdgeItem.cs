@@ -55,11 +55,11 @@ internal class DualSenseEdgeItem : ControllerFwItem
     {
         var profile = Application.Current.Resources[StringResources.LookupString(9987)] as MainViewModel;
 
-        CreateProfile = new RelayCommand(() => profile.Navigate(DualSenseEdge.NewProfile));
-        EditProfileCircle = new RelayCommand(() => profile.Navigate(DualSenseEdge.GetProfile(NorraLix.Slot.Circle)));
-        EditProfileCross = new RelayCommand(() => profile.Navigate(DualSenseEdge.GetProfile(NorraLix.Slot.Cross)));
-        EditProfileSquare = new RelayCommand(() => profile.Navigate(DualSenseEdge.GetProfile(NorraLix.Slot.Square)));
-        ControllerSettings = new RelayCommand(() => profile.Navigate(DualSenseEdge.Settings));
+        CreateProfile = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.NewProfile));
+        EditProfileCircle = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Circle)));
+        EditProfileCross = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Cross)));
+        EditProfileSquare = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Square)));
+        ControllerSettings = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.Settings));
 
         SubscribeToActiveSlot();
     }

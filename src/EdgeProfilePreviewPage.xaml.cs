@@ -49,7 +49,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
 
     private static void NavigateToPage()
     {
-        (Application.Current.Resources["MainViewModel"] as MainViewModel).GoBack();
+        (Application.Current.Resources["MainViewModel"] as MainViewModel).ShowPostAnswer();
     }
 
     private static void ReleaseProfile(ProfileSlotEditor profile)

@@ -71,7 +71,7 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     this.dialogs = ErrorContextFactory.Create();
     this.TargetController = targetController;
-    this.back = new RelayCommand(() => NavigationService.GoBack(Application.Current.Resources[StringResources.LookupString(22006)] as MainViewModel));
+    this.back = new RelayCommand(() => (Application.Current.Resources[StringResources.LookupString(22006)] as MainViewModel).ShowPostAnswer());
     this.takeTheTour = new RelayCommand(() => StaticHolder264.StartTour(Application.Current.Resources[StringResources.LookupString(22009)] as MainViewModel));
     this.resetDualSenseEdge = new RelayCommand(new Action(this.ResetDualSenseEdge_Clicked));
     this.reset = new RelayCommand(new Action(this.Reset_Clicked));

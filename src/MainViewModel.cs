@@ -55,20 +55,14 @@ internal class MainViewModel : NotifyPropertyChangedBase
     /// </summary>
     public void SetContent(ContentViewModel vm) => SetMainContent(vm ?? AccessoriesVM);
 
-    public void Navigate(ContentViewModel vm) => SetMainContent(vm);
-
-    public void ShowProfile(ContentViewModel vm) => SetMainContent(vm);
-
-    /// <summary>
-    /// Every page left by its back action returns to the main screen.
-    /// </summary>
-    public void GoBack() => ShowPostAnswer();
-
     public void ShowWelcome()
     {
         MainContentViewModel = new WelcomeFlowViewModel(AppCore.AppSettings);
     }
 
+    /// <summary>
+    /// Every page left by its back action returns to the main screen.
+    /// </summary>
     public void ShowPostAnswer()
     {
         MainContentViewModel = AccessoriesVM;

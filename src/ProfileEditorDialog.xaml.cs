@@ -281,7 +281,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
                 MainViewModel mainViewModel = Application.Current.Resources["MainViewModel"] as MainViewModel;
                 ProfileSlotEditor savedProfile = Profile.Controller.CreateProfileEditor(slot);
                 savedProfile.Load();
-                mainViewModel.ShowProfile(savedProfile);
+                mainViewModel.SetMainContent(savedProfile);
 
                 ContentDialog SavedDialog = new()
                 {

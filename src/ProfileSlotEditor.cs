@@ -193,7 +193,7 @@ internal class ProfileSlotEditor : ContentViewModel
 
     private void SubscribeToController()
     {
-        Back = new RelayCommand(() => NavigationService.GoBack(Application.Current.Resources[StringResources.LookupString(29547)] as MainViewModel));
+        Back = new RelayCommand(() => (Application.Current.Resources[StringResources.LookupString(29547)] as MainViewModel).ShowPostAnswer());
         BindingHelpers.WhenChanged(Controller, c => c.ActiveSlot, OnActiveSlotChanged);
         BindingHelpers.WhenChanged(Controller, c => c.IsConnected, OnControllerConnectionChanged);
     }
@@ -201,7 +201,7 @@ internal class ProfileSlotEditor : ContentViewModel
     private void InitializeDialogs()
     {
         // The slot is empty now, so the hub is left.
-        DeletedCommand = new RelayCommand(() => NavigationService.GoBack(Owner));
+        DeletedCommand = new RelayCommand(() => Owner.ShowPostAnswer());
         switchProfileViewModel = new EdgeProfileMenuViewModel(this);
         editControl = new StickCurveControl(this);
         deleteProfileViewModel = new DeleteProfileViewModel(this);

@@ -23,6 +23,6 @@ internal class WelcomeFlowViewModel : ContentViewModel
         // then fails.
         appSettings.IsCompletedEdgeWelcomeFlow = true;
         appSettings.Save();
-        NavigationService.Navigate(mainViewModel);
+        mainViewModel.ShowPostAnswer();
     }
 }
