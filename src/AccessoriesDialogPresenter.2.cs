@@ -370,11 +370,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // would win when both are duplicated.
             if (IsMultipleAssignedL2
                 && IsMultipleAssignedR2)
-                return LocalizedStrings.Get("PS5_BTN_Assign_-_The_shortcut");
+                return LocalizedStrings.GetString("PS5_BTN_Assign_-_The_shortcut");
             if (IsMultipleAssignedL2)
-                return LocalizedStrings.Get("PS5_BTN_Assign_-_The_shortcut_L2");
+                return LocalizedStrings.GetString("PS5_BTN_Assign_-_The_shortcut_L2");
             if (IsMultipleAssignedR2)
-                return LocalizedStrings.Get("PS5_BTN_Assign_-_The_shortcut_R2");
+                return LocalizedStrings.GetString("PS5_BTN_Assign_-_The_shortcut_R2");
             // Only reached when neither trigger is duplicated, which is also when the banner above
             // is collapsed.
             return string.Empty;
@@ -408,11 +408,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // single-trigger messages do not hide it.
             if (L2Icon != DeviceIcons.Icon12
                 && R2Icon != DeviceIcons.Icon9)
-                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST");
+                return LocalizedStrings.GetString("PS5_BTN_Assign_NG_-_shortcut_REST");
             if (L2Icon != DeviceIcons.Icon12)
-                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_L2");
+                return LocalizedStrings.GetString("PS5_BTN_Assign_NG_-_shortcut_REST_L2");
             if (R2Icon != DeviceIcons.Icon9)
-                return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_R2");
+                return LocalizedStrings.GetString("PS5_BTN_Assign_NG_-_shortcut_REST_R2");
             // Reached only when both triggers are at default, the same condition that collapses
             // this banner.
             return string.Empty;
@@ -711,7 +711,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// The tooltip shown when Cross or Circle is missing. It is paired with
     /// IsOpenTooltipNeedAssign.
     /// </summary>
-    public string TooltipNeedToAssignCircleCross => LocalizedStrings.Get("PS5_BTN_Assign_Alert01_需要1");
+    public string TooltipNeedToAssignCircleCross => LocalizedStrings.GetString("PS5_BTN_Assign_Alert01_需要1");
 
     /// <summary>
     /// Gets the text of visibility dimmer

@@ -56,7 +56,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 var texts = default(SwitchProfileHandler.SwitchProfileTexts);
                 // The failing result code is formatted into the text shown as the source name.
                 texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(28703));
-                texts.ProfileNameTo = LocalizedStrings.Localize(StringResources.LookupString(29689));
+                texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29689));
                 texts.DialogTitle = StringResources.LookupString(29501);
                 // The message is left empty on purpose; the error dialog takes its text from the
                 // error dictionary entry instead.
@@ -67,7 +67,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 // can return.
                 NorraLix.View.CommonErrorDialog dialog = ErrorDialogFactory.Create(DictionaryLookup.Lookup(NorraLix.Model.Error.ErrorDictionary, result), texts.ProfileNameTo);
                 DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(App.MainWindow)));
-                DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.Localize(StringResources.LookupString(28701)));
+                DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.GetString(StringResources.LookupString(28701)));
                 _ = DialogContentBuilder.Build(dialog);
             }
 

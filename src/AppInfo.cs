@@ -15,7 +15,7 @@ internal class AppInfo
     private readonly RelayCommand userAgreementCommand;
 
     /// <summary>获取应用名称。</summary>
-    public string AppName => LocalizedStrings.GetValue("NorraLix");
+    public string AppName => LocalizedStrings.GetString("NorraLix");
 
     /// <summary>获取应用版本字符串。</summary>
     public string AppVersion
@@ -46,7 +46,7 @@ internal class AppInfo
     }
 
     /// <summary>获取 IP 刷新提示文本。</summary>
-    public string String_IPNotice => LocalizedStrings.GetValue("LEGACY_UPDATE_IP_NOTICE");
+    public string String_IPNotice => LocalizedStrings.GetString("LEGACY_UPDATE_IP_NOTICE");
 
     /// <summary>
     /// 初始化打开用户协议的命令。

@@ -27,7 +27,7 @@ internal class BluetoothController : ControllerDevice
         configData.WriteDualSenseEdgeTelemetry(Handle);
     }
 
-    public override string Name => "DualSense Edge".Loc();
+    public override string Name => LocalizedStrings.GetString("DualSense Edge");
 
     public override int ProductType => 1;
 

@@ -32,13 +32,13 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
     /// call, so it follows the current localization.
     /// </summary>
     internal static readonly Func<string, bool> IsValidProfileName = name =>
-        Regex.IsMatch(name, string.Format(LocalizedStrings.GetLocalizations(StringResources.LookupString(28438)), StringResources.LookupString(28464), StringResources.LookupString(28474)));
+        Regex.IsMatch(name, string.Format(LocalizedStrings.GetString(StringResources.LookupString(28438)), StringResources.LookupString(28464), StringResources.LookupString(28474)));
 
     /// <summary>
     /// This pattern is built the same way, from its own format and values.
     /// </summary>
     internal static readonly Func<string, bool> IsReservedProfileName = name =>
-        Regex.IsMatch(name, string.Format(LocalizedStrings.GetLocalizations(StringResources.LookupString(28643)), StringResources.LookupString(29378), StringResources.LookupString(16811)));
+        Regex.IsMatch(name, string.Format(LocalizedStrings.GetString(StringResources.LookupString(28643)), StringResources.LookupString(29378), StringResources.LookupString(16811)));
 
     /// <summary>
     /// Stored as an Action, so callers do not wait for the dialog or for the navigation that
@@ -47,10 +47,10 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
     private readonly Action NextAction = async () =>
     {
         ContentDialog welcomePageExitDialog = new ContentDialog();
-        welcomePageExitDialog.Content = LocalizedStrings.GetLocalizations(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_Info);
-        welcomePageExitDialog.PrimaryButtonText = LocalizedStrings.GetLocalizations(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_PrimaryButtonText);
-        welcomePageExitDialog.SecondaryButtonText = LocalizedStrings.GetLocalizations(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_SecondaryButtonText);
-        welcomePageExitDialog.Title = LocalizedStrings.GetLocalizations(StringResources.LookupString(28597));
+        welcomePageExitDialog.Content = LocalizedStrings.GetString(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_Info);
+        welcomePageExitDialog.PrimaryButtonText = LocalizedStrings.GetString(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_PrimaryButtonText);
+        welcomePageExitDialog.SecondaryButtonText = LocalizedStrings.GetString(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_SecondaryButtonText);
+        welcomePageExitDialog.Title = LocalizedStrings.GetString(StringResources.LookupString(28597));
         // WinUI 3 needs a XamlRoot before ShowAsync, otherwise the dialog cannot be shown.
         welcomePageExitDialog.XamlRoot = App.MainWindow.Content.XamlRoot;
         welcomePageExitDialog.PrimaryButtonStyle = (Style)Application.Current.Resources[ResourceKey.Name_Style_ExitWelcomeDialog];

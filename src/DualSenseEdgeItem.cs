@@ -4,7 +4,7 @@ internal class DualSenseEdgeItem : ControllerFwItem
 {
     public BluetoothController? DualSenseEdge => Device as BluetoothController;
 
-    public override string FwVersionText => $"{"Firmware Version".Loc()} {Controller.FirmwareVersion.ToString(StringResources.LookupString(32336))}";
+    public override string FwVersionText => $"{LocalizedStrings.GetString("Firmware Version")} {Controller.FirmwareVersion.ToString(StringResources.LookupString(32336))}";
 
     #region Supported Versions
 
@@ -15,22 +15,22 @@ internal class DualSenseEdgeItem : ControllerFwItem
 
     #region Get/Set Profile Names with translations for default names
 
-    public string TooltipDefaultProfile => "Restore to default profile".Loc();
+    public string TooltipDefaultProfile => LocalizedStrings.GetString("Restore to default profile");
 
     public string ProfileNameTriangle => DualSenseEdge.ProfileName[0] is null
-        ? "Profile 1".Loc()
+        ? LocalizedStrings.GetString("Profile 1")
         : DualSenseEdge.ProfileName[0]!.Escaped();
 
     public string ProfileNameCircle => DualSenseEdge.ProfileName[3] is null
-        ? "Profile 2".Loc()
+        ? LocalizedStrings.GetString("Profile 2")
         : DualSenseEdge.ProfileName[3]!.Escaped();
 
     public string ProfileNameCross => DualSenseEdge.ProfileName[2] is null
-        ? "Profile 3".Loc()
+        ? LocalizedStrings.GetString("Profile 3")
         : DualSenseEdge.ProfileName[2]!.Escaped();
 
     public string ProfileNameSquare => DualSenseEdge.ProfileName[1] is null
-        ? "Profile 4".Loc()
+        ? LocalizedStrings.GetString("Profile 4")
         : DualSenseEdge.ProfileName[1]!.Escaped();
             
     #endregion

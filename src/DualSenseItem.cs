@@ -1,7 +1,7 @@
 internal class DualSenseItem : ControllerFwItem
 {
     public override string FwVersionText =>
-        $"{StringResources.LookupString(19293).Loc()}{StringResources.LookupString(17185)}{Controller.FirmwareBuild}{StringResources.LookupString(31146)}{Controller.FirmwareVersion.ToString(StringResources.LookupString(17199))}";
+        $"{LocalizedStrings.GetString(StringResources.LookupString(19293))}{StringResources.LookupString(17185)}{Controller.FirmwareBuild}{StringResources.LookupString(31146)}{Controller.FirmwareVersion.ToString(StringResources.LookupString(17199))}";
 
     public DualSenseItem(DualSenseFirmwareUpdater updater) : base(updater)
     {

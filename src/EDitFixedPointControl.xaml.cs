@@ -614,13 +614,13 @@ internal partial class DeviceItemView : CustomProfileBase
                 texts.DialogTitle = StringResources.LookupString(30245);
                 texts.DialogMessage = "";
                 texts.ProfileNameFrom = result.ToString(StringResources.LookupString(30154));
-                texts.ProfileNameTo = LocalizedStrings.Get(StringResources.LookupString(30152));
+                texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(30152));
                 owner.dialogSink.Report(texts);
 
-                var dialog = new CommonErrorDialog(ErrorDictionary[result], LocalizedStrings.Get(StringResources.LookupString(30152)));
+                var dialog = new CommonErrorDialog(ErrorDictionary[result], LocalizedStrings.GetString(StringResources.LookupString(30152)));
                 // A WinUI 3 ContentDialog needs a XamlRoot before it can be shown.
                 dialog.XamlRoot = App.MainWindow.Content.XamlRoot;
-                dialog.CloseButtonText = LocalizedStrings.Get(StringResources.LookupString(30207));
+                dialog.CloseButtonText = LocalizedStrings.GetString(StringResources.LookupString(30207));
                 // Not awaited, so this method returns while the dialog is still open.
                 _ = dialog.ShowAsync();
             }

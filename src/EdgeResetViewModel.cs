@@ -97,8 +97,8 @@ internal class EdgeResetViewModel : ContentViewModel
     if (result < 0)
     {
       ContentDialog contentDialog = new ContentDialog();
-      DialogPrimaryButtonSetter.SetTitle(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29751)));
-      DialogSecondaryButtonSetter.SetCloseButtonText(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
+      DialogPrimaryButtonSetter.SetTitle(contentDialog, LocalizedStrings.GetString(StringResources.LookupString(29751)));
+      DialogSecondaryButtonSetter.SetCloseButtonText(contentDialog, LocalizedStrings.GetString(StringResources.LookupString(29827)));
       DialogTitleSetter.SetXamlRoot(contentDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
       DialogStyleSetter.SetStyle(contentDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
       // The failure dialog is shown without being awaited, so the error report below is appended
@@ -108,7 +108,7 @@ internal class EdgeResetViewModel : ContentViewModel
       // The raw negative result code is formatted into the report so the failing value is kept.
       texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(11382));
       texts.DialogTitle = StringResources.LookupString(12631);
-      texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(29751));
+      texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29751));
       texts.DialogMessage = "";
       ReportAppender.Show(this.dialogs, texts);
       // On failure the view model stays on this screen and raises no property changes, since the
@@ -116,8 +116,8 @@ internal class EdgeResetViewModel : ContentViewModel
       return;
     }
     ContentDialog successDialog = new ContentDialog();
-    DialogPrimaryButtonSetter.SetTitle(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(12664)));
-    DialogSecondaryButtonSetter.SetCloseButtonText(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
+    DialogPrimaryButtonSetter.SetTitle(successDialog, LocalizedStrings.GetString(StringResources.LookupString(12664)));
+    DialogSecondaryButtonSetter.SetCloseButtonText(successDialog, LocalizedStrings.GetString(StringResources.LookupString(29827)));
     DialogTitleSetter.SetXamlRoot(successDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
     DialogStyleSetter.SetStyle(successDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
     // After a successful reset, the indicator, haptic and brightness values may have changed on
@@ -143,7 +143,7 @@ internal class EdgeResetViewModel : ContentViewModel
     SwitchProfileTexts texts = default;
     texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(31598));
     texts.DialogTitle = StringResources.LookupString(31613);
-    texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(31528));
+    texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(31528));
     texts.DialogMessage = "";
     ReportAppender.Show(this.dialogs, texts);
   }
@@ -159,7 +159,7 @@ internal class EdgeResetViewModel : ContentViewModel
     SwitchProfileTexts texts = default;
     texts.DialogTitle = StringResources.LookupString(31619);
     texts.DialogMessage = "";
-    texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16460));
+    texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(16460));
     texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(16689));
     ReportAppender.Show(this.dialogs, texts);
   }
@@ -173,7 +173,7 @@ internal class EdgeResetViewModel : ContentViewModel
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
-    texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16775));
+    texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(16775));
     texts.DialogTitle = StringResources.LookupString(21843);
     texts.DialogMessage = "";
     texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(21812));

@@ -245,20 +245,20 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
             // code can differ from the device result.
             errorCode = ErrorCodes.ErrorCode14;
             error = new(Error.ErrorDictionary[errorCode],
-                LocalizedStrings.Get(StringResources.LookupString(32753)),
+                LocalizedStrings.GetString(StringResources.LookupString(32753)),
                 false);
         }
         else if (!TargetController.IsConnected)
         {
             errorCode = ErrorCodes.ErrorCode16;
             error = new(Error.ErrorDictionary[errorCode],
-                LocalizedStrings.Get(StringResources.LookupString(32651)),
+                LocalizedStrings.GetString(StringResources.LookupString(32651)),
                 false);
         }
         else
         {
             error = new(Error.ErrorDictionary[errorCode],
-                LocalizedStrings.Get(StringResources.LookupString(32753)),
+                LocalizedStrings.GetString(StringResources.LookupString(32753)),
                 false);
             // The device is closed only when it is still connected.
             CloseDevice();

@@ -12,9 +12,9 @@ internal class WebsiteLinksViewModel
     /// Text is read once when the object is built, so a later language change does not update these
     /// properties.
     /// </summary>
-    private readonly string info1 = LocalizedStrings.GetLocalizations(Context.Localization_EdgeCustomProfileWelcomePage_Info1);
-    private readonly string info2 = LocalizedStrings.GetLocalizations(Context.Localization_EdgeCustomProfileWelcomePage_Info2);
-    private readonly string info3 = LocalizedStrings.GetLocalizations(Context.Localization_EdgeCustomProfileWelcomePage_Info3);
+    private readonly string info1 = LocalizedStrings.GetString(Context.Localization_EdgeCustomProfileWelcomePage_Info1);
+    private readonly string info2 = LocalizedStrings.GetString(Context.Localization_EdgeCustomProfileWelcomePage_Info2);
+    private readonly string info3 = LocalizedStrings.GetString(Context.Localization_EdgeCustomProfileWelcomePage_Info3);
 
     /// <summary>
     /// Stored as an Action, so the command does not wait for the launch; the browser opens after

@@ -53,7 +53,7 @@ namespace NorraLix.View
                 appWindow.TitleBar.ButtonInactiveForegroundColor = ColorHelper.FromArgb(opaque, inactiveShade, inactiveShade, inactiveShade);
             }
 
-            Title = LocalizedStrings.Get(StringResources.LookupString(30859));
+            Title = LocalizedStrings.GetString(StringResources.LookupString(30859));
             AppTitle.Text = Title;
             // Extending content into the title bar lets AppTitleBar act as the drag region given
             // to SetTitleBar.

@@ -19,11 +19,11 @@ public sealed partial class ControllerFwUpdaterDialog : ContentDialog
         // both keys must exist.
         if (isDualSenseEdge)
         {
-            LbRequiredPowerSupply.Text = "AcceptsPowerSupplyMsgWithDSE".ResW();
+            LbRequiredPowerSupply.Text = LocalizedStrings.GetString("AcceptsPowerSupplyMsgWithDSE");
         }
         else
         {
-            LbRequiredPowerSupply.Text = "AcceptsPowerSupplyMsg".ResW();
+            LbRequiredPowerSupply.Text = LocalizedStrings.GetString("AcceptsPowerSupplyMsg");
         }
     }
 }

@@ -18,7 +18,7 @@ public sealed partial class HowToConnectDialog : ContentDialog
         InitializeComponent();
         // Text is loaded from resources at construction, so a language change shows only in a
         // newly created dialog.
-        LbHowToConnectTitle.Text = "HowToUseThis".ResW();
-        LbSpecialThanks.Text = "SpecialThanksTo".ResW();
+        LbHowToConnectTitle.Text = LocalizedStrings.GetString("HowToUseThis");
+        LbSpecialThanks.Text = LocalizedStrings.GetString("SpecialThanksTo");
     }
 }

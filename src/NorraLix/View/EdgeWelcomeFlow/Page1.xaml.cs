@@ -11,8 +11,8 @@ public sealed partial class Page1 : Microsoft.UI.Xaml.Controls.Page
     public Page1()
     {
         this.InitializeComponent();
-        headerText.Text = LocalizedStrings.Get(StringResources.LookupString(25229));
-        bodyText.Text = LocalizedStrings.Get(StringResources.LookupString(25079));
+        headerText.Text = LocalizedStrings.GetString(StringResources.LookupString(25229));
+        bodyText.Text = LocalizedStrings.GetString(StringResources.LookupString(25079));
     }
 
     private void NavigateToPage2(object sender, RoutedEventArgs e)
@@ -26,8 +26,8 @@ public sealed partial class Page1 : Microsoft.UI.Xaml.Controls.Page
         var dialog = new ContentDialog
         {
             XamlRoot = App.MainWindow.Content.XamlRoot,
-            PrimaryButtonText = LocalizedStrings.Get(StringResources.LookupString(25348)),
-            SecondaryButtonText = LocalizedStrings.Get(StringResources.LookupString(29600)),
+            PrimaryButtonText = LocalizedStrings.GetString(StringResources.LookupString(25348)),
+            SecondaryButtonText = LocalizedStrings.GetString(StringResources.LookupString(29600)),
             Style = (Style)App.Current.Resources[StringResources.LookupString(28760)]
         };
 
