@@ -262,7 +262,7 @@ internal class BluetoothController : ControllerDevice
         {
             foreach (string propertyName in propertyNames)
             {
-                RaisePropertyChanged(propertyName);
+                OnPropertyChanged(propertyName);
             }
         }
     }

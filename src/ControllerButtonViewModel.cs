@@ -172,7 +172,7 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     /// </summary>
     private static void Notify(ControllerButtonViewModel model, [CallerMemberName] string propertyName = null)
     {
-        model.RaisePropertyChanged(propertyName);
+        model.OnPropertyChanged(propertyName);
     }
 
     /// <summary>

@@ -45,7 +45,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
             // The value is kept at once, so each increment reads the one before it; only the
             // change notification waits for the dispatcher thread.
             updateProgress = value;
-            _ = DispatcherQueue.TryEnqueue(DispatcherQueuePriority.Normal, () => RaisePropertyChanged(StringResources.LookupString(32042)));
+            _ = DispatcherQueue.TryEnqueue(DispatcherQueuePriority.Normal, () => OnPropertyChanged(StringResources.LookupString(32042)));
         }
     }
 
