@@ -80,14 +80,8 @@ internal static class AppPaths
     public static readonly int MaximumCount = ArrayStore.GetInt(30);
     public static readonly int LowBatteryLevel = ArrayStore.GetInt(29);
     /// <summary>
-    /// ReservedValue reads entry 1 cast to uint; a negative stored value would wrap to a large
-    /// unsigned number.
+    /// The profile format version that new profiles get and the highest one the app reads. It reads
+    /// entry 1 cast to uint; a negative stored value would wrap to a large unsigned number.
     /// </summary>
-    public static readonly uint ReservedValue = (uint)ArrayStore.GetInt(1);
-
-    /// <summary>
-    /// The profile format version that new profiles get and the highest one the app reads.
-    /// </summary>
-    public static uint DEFAULT_PROFILE_VERSION => ReservedValue;
-    public static uint SupportedProfileVersion => ReservedValue;
+    public static readonly uint DEFAULT_PROFILE_VERSION = (uint)ArrayStore.GetInt(1);
 }

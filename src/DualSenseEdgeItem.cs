@@ -9,7 +9,7 @@ internal class DualSenseEdgeItem : ControllerFwItem
     #region Supported Versions
 
     public bool IsSupportedProfileVersion =>
-        DualSenseEdge.ProfileVersion <= (long)AppPaths.SupportedProfileVersion;
+        DualSenseEdge.ProfileVersion <= AppPaths.DEFAULT_PROFILE_VERSION;
 
     #endregion
 
