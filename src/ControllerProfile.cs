@@ -290,22 +290,22 @@ internal class ControllerProfile
         // code.
         profileData.buttonMap = new DualSenseEdgeProfile.ButtonMapInfo()
         {
-            up = ReferenceEquals(this.ButtonMapUp, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon0) : DeviceIcons.ToButtonCode(this.ButtonMapUp),
-            left = ReferenceEquals(this.ButtonMapLeft, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon1) : DeviceIcons.ToButtonCode(this.ButtonMapLeft),
-            down = ReferenceEquals(this.ButtonMapDown, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon2) : DeviceIcons.ToButtonCode(this.ButtonMapDown),
-            right = ReferenceEquals(this.ButtonMapRight, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon3) : DeviceIcons.ToButtonCode(this.ButtonMapRight),
-            circle = ReferenceEquals(this.ButtonMapCircle, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon4) : DeviceIcons.ToButtonCode(this.ButtonMapCircle),
-            cross = ReferenceEquals(this.ButtonMapCross, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon5) : DeviceIcons.ToButtonCode(this.ButtonMapCross),
-            square = ReferenceEquals(this.ButtonMapSquare, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon6) : DeviceIcons.ToButtonCode(this.ButtonMapSquare),
-            triangle = ReferenceEquals(this.ButtonMapTriangle, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon7) : DeviceIcons.ToButtonCode(this.ButtonMapTriangle),
-            r1 = ReferenceEquals(this.ButtonMapR1, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon8) : DeviceIcons.ToButtonCode(this.ButtonMapR1),
-            r2 = ReferenceEquals(this.ButtonMapR2, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon9) : DeviceIcons.ToButtonCode(this.ButtonMapR2),
-            r3 = ReferenceEquals(this.ButtonMapR3, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon10) : DeviceIcons.ToButtonCode(this.ButtonMapR3),
-            l1 = ReferenceEquals(this.ButtonMapL1, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon11) : DeviceIcons.ToButtonCode(this.ButtonMapL1),
-            l2 = ReferenceEquals(this.ButtonMapL2, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon12) : DeviceIcons.ToButtonCode(this.ButtonMapL2),
-            l3 = ReferenceEquals(this.ButtonMapL3, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon13) : DeviceIcons.ToButtonCode(this.ButtonMapL3),
-            rearLeft = ReferenceEquals(this.ButtonMapRearLeft, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon14) : DeviceIcons.ToButtonCode(this.ButtonMapRearLeft),
-            rearRight = ReferenceEquals(this.ButtonMapRearRight, DeviceIcons.Icon18) ? DeviceIcons.ToButtonCode(DeviceIcons.Icon15) : DeviceIcons.ToButtonCode(this.ButtonMapRearRight)
+            up = ReferenceEquals(this.ButtonMapUp, DeviceIcons.Icon18) ? DeviceIcons.Icon0.Code : this.ButtonMapUp.Code,
+            left = ReferenceEquals(this.ButtonMapLeft, DeviceIcons.Icon18) ? DeviceIcons.Icon1.Code : this.ButtonMapLeft.Code,
+            down = ReferenceEquals(this.ButtonMapDown, DeviceIcons.Icon18) ? DeviceIcons.Icon2.Code : this.ButtonMapDown.Code,
+            right = ReferenceEquals(this.ButtonMapRight, DeviceIcons.Icon18) ? DeviceIcons.Icon3.Code : this.ButtonMapRight.Code,
+            circle = ReferenceEquals(this.ButtonMapCircle, DeviceIcons.Icon18) ? DeviceIcons.Icon4.Code : this.ButtonMapCircle.Code,
+            cross = ReferenceEquals(this.ButtonMapCross, DeviceIcons.Icon18) ? DeviceIcons.Icon5.Code : this.ButtonMapCross.Code,
+            square = ReferenceEquals(this.ButtonMapSquare, DeviceIcons.Icon18) ? DeviceIcons.Icon6.Code : this.ButtonMapSquare.Code,
+            triangle = ReferenceEquals(this.ButtonMapTriangle, DeviceIcons.Icon18) ? DeviceIcons.Icon7.Code : this.ButtonMapTriangle.Code,
+            r1 = ReferenceEquals(this.ButtonMapR1, DeviceIcons.Icon18) ? DeviceIcons.Icon8.Code : this.ButtonMapR1.Code,
+            r2 = ReferenceEquals(this.ButtonMapR2, DeviceIcons.Icon18) ? DeviceIcons.Icon9.Code : this.ButtonMapR2.Code,
+            r3 = ReferenceEquals(this.ButtonMapR3, DeviceIcons.Icon18) ? DeviceIcons.Icon10.Code : this.ButtonMapR3.Code,
+            l1 = ReferenceEquals(this.ButtonMapL1, DeviceIcons.Icon18) ? DeviceIcons.Icon11.Code : this.ButtonMapL1.Code,
+            l2 = ReferenceEquals(this.ButtonMapL2, DeviceIcons.Icon18) ? DeviceIcons.Icon12.Code : this.ButtonMapL2.Code,
+            l3 = ReferenceEquals(this.ButtonMapL3, DeviceIcons.Icon18) ? DeviceIcons.Icon13.Code : this.ButtonMapL3.Code,
+            rearLeft = ReferenceEquals(this.ButtonMapRearLeft, DeviceIcons.Icon18) ? DeviceIcons.Icon14.Code : this.ButtonMapRearLeft.Code,
+            rearRight = ReferenceEquals(this.ButtonMapRearRight, DeviceIcons.Icon18) ? DeviceIcons.Icon15.Code : this.ButtonMapRearRight.Code
         };
 
         // Stick

@@ -33,7 +33,7 @@ internal static class DeviceIcons {
     public static DeviceIcon Icon17 = new((byte)ArrayStore.GetInt(53), StringResources.LookupString(22963), char.ConvertFromUtf32(ArrayStore.GetInt(287)));
     public static DeviceIcon Icon18 = new((byte)ArrayStore.GetInt(288), StringResources.LookupString(22546), char.ConvertFromUtf32(ArrayStore.GetInt(289)));
     /// <summary>
-    /// FindByCode searches this list in order, so if two entries share a code the earlier one is
+    /// FromButtonCode searches this list in order, so if two entries share a code the earlier one is
     /// always returned.
     /// </summary>
     public static List<DeviceIcon> AllIcons = [Icon0,
@@ -61,11 +61,7 @@ internal static class DeviceIcons {
     /// Throws InvalidOperationException when no entry has the code; callers with unknown codes must
     /// catch it or check first.
     /// </summary>
-    public static DeviceIcon FindByCode(byte code) {
+    public static DeviceIcon FromButtonCode(byte code) {
         return AllIcons.First(c => c.Code == code);
     }
-
-    public static DeviceIcon FromButtonCode(byte code) => FindByCode(code);
-
-    public static byte ToButtonCode(DeviceIcon icon) => icon.Code;
 }
