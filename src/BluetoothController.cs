@@ -21,7 +21,7 @@ internal class BluetoothController : ControllerDevice
     public BluetoothController(int path, int userId) : base(path, userId)
     {
         // The fourth firmware image; DualSenseFirmwareUpdater picks the first three by product id.
-        Version = ControllerKind.Slot4;
+        ControllerType = ControllerKind.Slot4;
         LoadProfiles();
         // The Edge's counters; the writer reads them itself, where the DualSense's are read first.
         configData.WriteDualSenseEdgeTelemetry(Handle);

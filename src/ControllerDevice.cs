@@ -37,11 +37,11 @@ internal abstract class ControllerDevice : DeviceBase {
             this.SetField(ref isConnected, value, StringResources.LookupString(19610));
         }
     }
-    public int ConnectedCount {
+    public int ConnectionIndex {
         get {
             return connectedCount;
         }
-        // ConnectedCount and the other plain setters raise no change event, so bound views will
+        // ConnectionIndex and the other plain setters raise no change event, so bound views will
         // not refresh when they change.
         private set {
             connectedCount = value;
@@ -100,7 +100,7 @@ internal abstract class ControllerDevice : DeviceBase {
             this.SetField(ref batteryState, value, StringResources.LookupString(19804));
         }
     }
-    public byte[] BtAddress {
+    public byte[] UniqId {
         get {
             return btAddress;
         }
@@ -120,7 +120,7 @@ internal abstract class ControllerDevice : DeviceBase {
     public TelemetryTester profileData = new TelemetryTester();
     public DualSenseTelemetryWriter configData = new DualSenseTelemetryWriter();
     /// <summary>
-    /// Length comes from ArrayStore; the array is readonly, so BtAddress always hands out this same
+    /// Length comes from ArrayStore; the array is readonly, so UniqId always hands out this same
     /// instance and callers can change its bytes.
     /// </summary>
     private readonly byte[] btAddress = new byte[ArrayStore.GetInt(30)];
@@ -133,21 +133,14 @@ internal abstract class ControllerDevice : DeviceBase {
         this.handle = path;
         this.userId = userId;
         this.device = DeviceOperator.OpenController(path);
-        this.ConnectedCount = ++connections;
+        this.ConnectionIndex = ++connections;
         this.device.Id.CopyTo(this.btAddress, 0);
         // The connection record: the device's name, address and connection type.
         this.profileData.RunDiagnostic(path);
     }
 
-    // The names the panels, the firmware updater and the manager use for the values above.
+    // The name the panels, the firmware updater and the manager use for the device above.
     public ControllerHandle Device => this.device;
-    public int ConnectionIndex => this.ConnectedCount;
-    public byte[] UniqId => this.BtAddress;
-    public ushort FirmwareVersion => this.FwVersion;
-    public string FirmwareBuild => this.FwPrefix;
-    public ControllerKind Version { get => this.ControllerType; protected set => this.ControllerType = value; }
-    public ControllerKind DeviceID => this.ControllerType;
-    public ControllerKind ConnectionType => this.ControllerType;
     public int Pid => this.device.Pid;
     public string ProductStr { get; protected set; }
     public TransportType TransportType { get; protected set; }

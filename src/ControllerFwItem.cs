@@ -99,7 +99,7 @@ internal class ControllerFwItem : DisposableComponent
     /// FirmwareLoader.Slots.
     /// </summary>
     public bool UpToDate
-        => Controller.FwVersion >= FirmwareLoader.Slots[(Int32)Controller.ConnectionType].Version;
+        => Controller.FwVersion >= FirmwareLoader.Slots[(Int32)Controller.ControllerType].Version;
 
     /// <summary>
     /// Ready only when the firmware is behind, the battery level is strictly above
@@ -137,7 +137,7 @@ internal class ControllerFwItem : DisposableComponent
     /// Repeats the UpToDate comparison inline; keep both in step if the rule changes.
     /// </summary>
     public String AvailableText
-        => Controller.FwVersion >= FirmwareLoader.Slots[(Int32)Controller.ConnectionType].Version
+        => Controller.FwVersion >= FirmwareLoader.Slots[(Int32)Controller.ControllerType].Version
         ? "ControllerFw_Guide_Ready".GetLocalized()
         : "ControllerFw_Guide_Available".GetLocalized();
 

@@ -4,7 +4,7 @@ internal class DualSenseEdgeItem : ControllerFwItem
 {
     public BluetoothController? DualSenseEdge => Device as BluetoothController;
 
-    public override string FwVersionText => $"{LocalizedStrings.GetString("Firmware Version")} {Controller.FirmwareVersion.ToString(StringResources.LookupString(32336))}";
+    public override string FwVersionText => $"{LocalizedStrings.GetString("Firmware Version")} {Controller.FwVersion.ToString(StringResources.LookupString(32336))}";
 
     #region Supported Versions
 

@@ -17,21 +17,21 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
         TransportType = GetTransportType(vid);
 
         // Pid picks the product string and model; an unmatched Pid gets a fallback string and
-        // leaves Version unset.
+        // leaves ControllerType unset.
         if (Pid == ArrayStore.GetInt(4))
         {
             ProductStr = StringResources.LookupString(11031);
-            Version = (ControllerKind)ArrayStore.GetInt(0);
+            ControllerType = (ControllerKind)ArrayStore.GetInt(0);
         }
         else if (Pid == ArrayStore.GetInt(47))
         {
             ProductStr = StringResources.LookupString(12589);
-            Version = (ControllerKind)ArrayStore.GetInt(1);
+            ControllerType = (ControllerKind)ArrayStore.GetInt(1);
         }
         else if (Pid == ArrayStore.GetInt(50))
         {
             ProductStr = StringResources.LookupString(12587);
-            Version = (ControllerKind)ArrayStore.GetInt(2);
+            ControllerType = (ControllerKind)ArrayStore.GetInt(2);
         }
         else
         {

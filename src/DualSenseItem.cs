@@ -1,7 +1,7 @@
 internal class DualSenseItem : ControllerFwItem
 {
     public override string FwVersionText =>
-        $"{LocalizedStrings.GetString(StringResources.LookupString(19293))}{StringResources.LookupString(17185)}{Controller.FirmwareBuild}{StringResources.LookupString(31146)}{Controller.FirmwareVersion.ToString(StringResources.LookupString(17199))}";
+        $"{LocalizedStrings.GetString(StringResources.LookupString(19293))}{StringResources.LookupString(17185)}{Controller.FwPrefix}{StringResources.LookupString(31146)}{Controller.FwVersion.ToString(StringResources.LookupString(17199))}";
 
     public DualSenseItem(DualSenseFirmwareUpdater updater) : base(updater)
     {

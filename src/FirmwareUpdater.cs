@@ -78,8 +78,8 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         // parameter.
         TargetController = controller;
 
-        bundledVersion = FirmwareLoader.Slots[(int)controller.DeviceID].Version;
-        fwBin = FirmwareLoader.Slots[(int)controller.DeviceID].Image;
+        bundledVersion = FirmwareLoader.Slots[(int)controller.ControllerType].Version;
+        fwBin = FirmwareLoader.Slots[(int)controller.ControllerType].Image;
 
         DispatcherQueue = DispatcherQueue.GetForCurrentThread();
         ViewModel = new FirmwareUpdateViewModel(this);
@@ -286,7 +286,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         // One record is reused across phases. Each phase sets its category and lastError before
         // writing, so every phase yields exactly one telemetry entry.
         UpdateProgress = ArrayStore.GetFloat(2);
-        previousVersion = TargetController.FirmwareVersion;
+        previousVersion = TargetController.FwVersion;
 
         ProfileTelemetryWriter.ProfileRecord record = default;
         if (TargetController.Device.IsWirelessConnection)

@@ -60,22 +60,22 @@ public class DeviceModelTests
 
         Assert.True(dualSense.IsConnected);
         Assert.Equal(wired.Id, dualSense.UniqId);
-        Assert.Equal(0x0310, dualSense.FirmwareVersion);
+        Assert.Equal(0x0310, dualSense.FwVersion);
         Assert.Equal(80, dualSense.BatteryLevel);
         Assert.Equal(BatteryState.Charging, dualSense.BatteryState);
         Assert.True(dualSense.IsConnectedWithUSB);
         Assert.False(dualSense.IsConnectedWithBluetooth);
         Assert.Equal(StringResources.LookupString(11031), dualSense.ProductStr);
-        Assert.Equal((ControllerKind)ArrayStore.GetInt(0), dualSense.DeviceID);
+        Assert.Equal((ControllerKind)ArrayStore.GetInt(0), dualSense.ControllerType);
         Assert.Equal(wired.Path, global::Common.GetPath(dualSense.Device));
 
         Assert.True(edge.IsConnected);
         Assert.Equal(wireless.Id, edge.UniqId);
-        Assert.Equal(0x0310, edge.FirmwareVersion);
+        Assert.Equal(0x0310, edge.FwVersion);
         Assert.Equal(BatteryState.Discharging, edge.BatteryState);
         Assert.False(edge.IsConnectedWithUSB);
         Assert.True(edge.IsConnectedWithBluetooth);
-        Assert.Equal(ControllerKind.Slot4, edge.DeviceID);
+        Assert.Equal(ControllerKind.Slot4, edge.ControllerType);
     }
 
     [Fact]
