@@ -105,7 +105,7 @@ internal class AccessoriesViewModel : ContentViewModel
         }
 
         // A panel is dropped only when its device has left the list and the panel reports
-        // IsRemovable. Detached runs before the panel leaves the collection.
+        // Erasable. Dispose runs before the panel leaves the collection.
         for (int i = _accessoryPanelViewModels.Count - 1; i >= 0; --i)
         {
             if (_accessoryPanelViewModels[i].Device is not ControllerDevice model)
@@ -114,9 +114,9 @@ internal class AccessoriesViewModel : ContentViewModel
             }
 
             if (!currentDeviceList.Contains(model) &&
-                _accessoryPanelViewModels[i].IsRemovable)
+                _accessoryPanelViewModels[i].Erasable)
             {
-                _accessoryPanelViewModels[i].Detached();
+                _accessoryPanelViewModels[i].Dispose();
                 _accessoryPanelViewModels.RemoveAt(i);
             }
         }

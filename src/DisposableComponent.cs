@@ -10,10 +10,8 @@ internal abstract class DisposableComponent : NotifyPropertyChangedBase, IDispos
     public DeviceBase Accessory { get => accessory; protected set => accessory = value; }
     public RelayCommand FwUpdate { get => fwUpdate; protected set => fwUpdate = value; }
 
-    // The names the device list uses for the members above.
+    // The device list's name for the accessory above.
     public ControllerDevice Device { get => accessory as ControllerDevice; set => accessory = value; }
-    public bool IsRemovable => Erasable;
-    public void Detached() => Dispose();
 
     protected virtual void Dispose(bool v)
     {
