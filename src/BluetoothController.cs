@@ -32,7 +32,6 @@ internal class BluetoothController : ControllerDevice
     public override int ProductType => 1;
 
     public ControllerProfile[] Profiles => profiles;
-    public ControllerProfile[] EdgeCustomProfilesList => Profiles;
     public ControllerProfile CurrentProfile => Profiles[(int)ActiveSlot - 1];
     public string[] ProfileName => Profiles.Select(profile => profile?.Name).ToArray();
     /// <summary>
@@ -52,7 +51,7 @@ internal class BluetoothController : ControllerDevice
     public bool IsSquareSlotLocked => ActiveSlot == Slot.Square;
 
     // Live input: sticks and triggers from 0 to 255 (sticks rest at 128), and the sticks after the
-    // curves in effect. The views read them under two names each.
+    // curves in effect.
     public uint DigitalButtons => input.Buttons;
     public byte LeftStickX => input.LeftStickX;
     public byte LeftStickY => input.LeftStickY;
@@ -64,17 +63,10 @@ internal class BluetoothController : ControllerDevice
     public byte AdjustedRightStickY => input.AdjustedRightStickY;
     public byte LeftTriggerPosition => input.L2;
     public byte RightTriggerPosition => input.R2;
-    public byte AnalogStickLeftX => LeftStickX;
-    public byte AnalogStickLeftY => LeftStickY;
-    public byte AnalogStickRightX => RightStickX;
-    public byte AnalogStickRightY => RightStickY;
-    public byte L2 => LeftTriggerPosition;
-    public byte R2 => RightTriggerPosition;
 
     // The screens that open on this controller.
     public ProfileSlotEditor NewProfile => new ProfileSlotEditor(this);
     public ProfileSlotEditor GetProfile(Slot slot) => new ProfileSlotEditor(this, slot);
-    public ProfileSlotEditor CreateProfileEditor(Slot slot) => GetProfile(slot);
     public EdgeResetViewModel Settings => new EdgeResetViewModel(this);
 
     /// <summary>
@@ -236,24 +228,23 @@ internal class BluetoothController : ControllerDevice
     #endregion
 
     /// <summary>
-    /// Raises a change for each value of the new report that differs from the last, under each of
-    /// its names.
+    /// Raises a change for each value of the new report that differs from the last.
     /// </summary>
     private void SetInput(InputReport report)
     {
         InputReport last = input;
         input = report;
         Notify(last.Buttons != report.Buttons, nameof(DigitalButtons));
-        Notify(last.LeftStickX != report.LeftStickX, nameof(LeftStickX), nameof(AnalogStickLeftX));
-        Notify(last.LeftStickY != report.LeftStickY, nameof(LeftStickY), nameof(AnalogStickLeftY));
-        Notify(last.RightStickX != report.RightStickX, nameof(RightStickX), nameof(AnalogStickRightX));
-        Notify(last.RightStickY != report.RightStickY, nameof(RightStickY), nameof(AnalogStickRightY));
+        Notify(last.LeftStickX != report.LeftStickX, nameof(LeftStickX));
+        Notify(last.LeftStickY != report.LeftStickY, nameof(LeftStickY));
+        Notify(last.RightStickX != report.RightStickX, nameof(RightStickX));
+        Notify(last.RightStickY != report.RightStickY, nameof(RightStickY));
         Notify(last.AdjustedLeftStickX != report.AdjustedLeftStickX, nameof(AdjustedLeftStickX));
         Notify(last.AdjustedLeftStickY != report.AdjustedLeftStickY, nameof(AdjustedLeftStickY));
         Notify(last.AdjustedRightStickX != report.AdjustedRightStickX, nameof(AdjustedRightStickX));
         Notify(last.AdjustedRightStickY != report.AdjustedRightStickY, nameof(AdjustedRightStickY));
-        Notify(last.L2 != report.L2, nameof(LeftTriggerPosition), nameof(L2));
-        Notify(last.R2 != report.R2, nameof(RightTriggerPosition), nameof(R2));
+        Notify(last.L2 != report.L2, nameof(LeftTriggerPosition));
+        Notify(last.R2 != report.R2, nameof(RightTriggerPosition));
     }
 
     private void Notify(bool changed, params string[] propertyNames)

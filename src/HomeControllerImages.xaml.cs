@@ -226,12 +226,12 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     /// <summary>
     /// Gets a value indicating whether the left trigger (L2) is pulled at all.
     /// </summary>
-    public bool IsL2On => this.Editor.Controller.L2 > 0;
+    public bool IsL2On => this.Editor.Controller.LeftTriggerPosition > 0;
 
     /// <summary>
     /// Gets a value indicating whether the right trigger (R2) is pulled at all.
     /// </summary>
-    public bool IsR2On => this.Editor.Controller.R2 > 0;
+    public bool IsR2On => this.Editor.Controller.RightTriggerPosition > 0;
 
     /// <summary>
     /// Command that opens the profile switching dialog.
@@ -265,12 +265,12 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
         // Each input is watched separately. Both axis handlers of one stick call the same update,
         // which rereads X and Y together.
         BindingHelpers.WhenChanged(editor.Controller, c => c.DigitalButtons, new Action<BluetoothController>(this.OnDigitalButtonsChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickLeftX, new Action<BluetoothController>(this.OnLeftStickXChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickLeftY, new Action<BluetoothController>(this.OnLeftStickYChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickRightX, new Action<BluetoothController>(this.OnRightStickXChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickRightY, new Action<BluetoothController>(this.OnRightStickYChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.L2, new Action<BluetoothController>(this.OnL2Changed));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.R2, new Action<BluetoothController>(this.OnR2Changed));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.LeftStickX, new Action<BluetoothController>(this.OnLeftStickXChanged));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.LeftStickY, new Action<BluetoothController>(this.OnLeftStickYChanged));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.RightStickX, new Action<BluetoothController>(this.OnRightStickXChanged));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.RightStickY, new Action<BluetoothController>(this.OnRightStickYChanged));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.LeftTriggerPosition, new Action<BluetoothController>(this.OnL2Changed));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.RightTriggerPosition, new Action<BluetoothController>(this.OnR2Changed));
     }
 
     /// <summary>
@@ -316,8 +316,8 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     /// </summary>
     private void UpdateLeftStick()
     {
-        double x = this.Editor.Controller.AnalogStickLeftX;
-        double y = this.Editor.Controller.AnalogStickLeftY;
+        double x = this.Editor.Controller.LeftStickX;
+        double y = this.Editor.Controller.LeftStickY;
         // Maps the raw axis reading so that the value from slot 16 becomes the center (0) and
         // twice that value becomes +stickRadius. For example, a raw reading equal to 2 × rest
         // gives x = stickRadius.
@@ -350,8 +350,8 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     /// </summary>
     private void UpdateRightStick()
     {
-        double x = this.Editor.Controller.AnalogStickRightX;
-        double y = this.Editor.Controller.AnalogStickRightY;
+        double x = this.Editor.Controller.RightStickX;
+        double y = this.Editor.Controller.RightStickY;
         // Same mapping as the left stick: the slot 16 value is the rest position, and the result
         // is in -stickRadius..+stickRadius before clamping.
         x = (x - ArrayStore.GetDouble(16)) * this.stickRadius / ArrayStore.GetDouble(16);
@@ -379,7 +379,7 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
         // The trigger value is used directly as the count of highlighted lines. Lines with an
         // index below it are lit. Zero lights none, and any value at or above the array length
         // lights all of them.
-        int reached = Convert.ToInt32(this.Editor.Controller.L2);
+        int reached = Convert.ToInt32(this.Editor.Controller.LeftTriggerPosition);
         int index = 0;
         while (index < this.TriggerLinesLeft.Length)
         {
@@ -414,7 +414,7 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     {
         // As on the left: the R2 value is the number of right lines to highlight, counted from
         // index 0.
-        int reached = Convert.ToInt32(this.Editor.Controller.R2);
+        int reached = Convert.ToInt32(this.Editor.Controller.RightTriggerPosition);
         int index = 0;
         while (index < this.TriggerLinesLeft.Length)
         {

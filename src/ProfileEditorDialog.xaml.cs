@@ -279,7 +279,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
                 // A fresh editor is created and loaded for the target slot so the main view shows
                 // the saved data, not the source editor.
                 MainViewModel mainViewModel = Application.Current.Resources["MainViewModel"] as MainViewModel;
-                ProfileSlotEditor savedProfile = Profile.Controller.CreateProfileEditor(slot);
+                ProfileSlotEditor savedProfile = Profile.Controller.GetProfile(slot);
                 savedProfile.Load();
                 mainViewModel.SetMainContent(savedProfile);
 

@@ -49,11 +49,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		get
 		{
 			// Entry 3 of the profile list backs the Circle slot; null means the slot is empty.
-			if (TargetProfile.Controller.EdgeCustomProfilesList[3] == null)
+			if (TargetProfile.Controller.Profiles[3] == null)
 			{
 				return LocalizedStrings.GetString("CreateProfileChoiceDialog_Slot_Empty");
 			}
-			return TargetProfile.Controller.EdgeCustomProfilesList[3].Name;
+			return TargetProfile.Controller.Profiles[3].Name;
 		}
 	}
 
@@ -61,11 +61,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		get
 		{
-			if (TargetProfile.Controller.EdgeCustomProfilesList[2] == null)
+			if (TargetProfile.Controller.Profiles[2] == null)
 			{
 				return LocalizedStrings.GetString(StringResources.LookupString(30059));
 			}
-			return TargetProfile.Controller.EdgeCustomProfilesList[2].Name;
+			return TargetProfile.Controller.Profiles[2].Name;
 		}
 	}
 
@@ -73,11 +73,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		get
 		{
-			if (TargetProfile.Controller.EdgeCustomProfilesList[1] == null)
+			if (TargetProfile.Controller.Profiles[1] == null)
 			{
 				return LocalizedStrings.GetString(StringResources.LookupString(30072));
 			}
-			return TargetProfile.Controller.EdgeCustomProfilesList[1].Name;
+			return TargetProfile.Controller.Profiles[1].Name;
 		}
 	}
 
@@ -141,12 +141,12 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			// other index to Square and entry 1.
 			if (owner.SelectedIndex == 0)
 			{
-				if (targetProfile.Controller.EdgeCustomProfilesList[3] != null)
+				if (targetProfile.Controller.Profiles[3] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.EdgeCustomProfilesList[3],
+						DataContext = targetProfile.Controller.Profiles[3],
 						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
 						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
@@ -161,12 +161,12 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			}
 			else if (owner.SelectedIndex == 1)
 			{
-				if (targetProfile.Controller.EdgeCustomProfilesList[2] != null)
+				if (targetProfile.Controller.Profiles[2] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile2 = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.EdgeCustomProfilesList[2],
+						DataContext = targetProfile.Controller.Profiles[2],
 						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
 						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
@@ -179,12 +179,12 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			}
 			else
 			{
-				if (targetProfile.Controller.EdgeCustomProfilesList[1] != null)
+				if (targetProfile.Controller.Profiles[1] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile3 = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.EdgeCustomProfilesList[1],
+						DataContext = targetProfile.Controller.Profiles[1],
 						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
 						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};

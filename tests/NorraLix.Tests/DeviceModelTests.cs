@@ -95,7 +95,7 @@ public class DeviceModelTests
         var again = new BluetoothController(controller.Path, 1);
         again.Refresh();
         Assert.Equal(Slot.Cross, again.ActiveSlot);
-        Assert.Equal("Race", again.EdgeCustomProfilesList[(int)Slot.Cross - 1].Name);
+        Assert.Equal("Race", again.Profiles[(int)Slot.Cross - 1].Name);
         Assert.Equal(12, again.CurrentProfile.DeadzoneLeft);
         Assert.Equal("Copy", again.Profiles[(int)Slot.Circle - 1].Name);
         Assert.Equal(12, again.Profiles[(int)Slot.Circle - 1].DeadzoneLeft);
