@@ -25,7 +25,7 @@ internal class AppUpdateViewModel
 
     public AppUpdateViewModel(VersionsInfo model)
     {
-        Model = new AppUpdateViewModel3(model.AppVersion);
+        Model = new AppUpdateViewModel3(model.ApplicationLatestVersion);
 
         // Only the Yes, No and error commands are wired by this type; all download work is passed
         // on to Model.

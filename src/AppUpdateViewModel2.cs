@@ -59,25 +59,25 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
 
         CheckAppVersion();
 
-        if (Online && FirmwareLoader.Slots[0].Version < Convert.ToInt32(VersionsInfo.ProfilesVersion, 16))
+        if (Online && FirmwareLoader.Slots[0].Version < Convert.ToInt32(VersionsInfo.FwUpdate0004LatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Profiles))
                 FirmwareLoader.Load(ControllerKind.Profiles);
         }
 
-        if (Online && FirmwareLoader.Slots[1].Version < Convert.ToInt32(VersionsInfo.SettingsVersion, 16))
+        if (Online && FirmwareLoader.Slots[1].Version < Convert.ToInt32(VersionsInfo.FwUpdate000BLatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Settings))
                 FirmwareLoader.Load(ControllerKind.Settings);
         }
 
-        if (Online && FirmwareLoader.Slots[2].Version < Convert.ToInt32(VersionsInfo.DefaultsVersion, 16))
+        if (Online && FirmwareLoader.Slots[2].Version < Convert.ToInt32(VersionsInfo.FwUpdate000ELatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Defaults))
                 FirmwareLoader.Load(ControllerKind.Defaults);
         }
 
-        if (Online && FirmwareLoader.Slots[3].Version < Convert.ToInt32(VersionsInfo.LedVersion, 16))
+        if (Online && FirmwareLoader.Slots[3].Version < Convert.ToInt32(VersionsInfo.FwUpdate0044LatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Led))
                 FirmwareLoader.Load(ControllerKind.Led);
@@ -103,7 +103,7 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
                 VersionsInfo = (VersionsInfo?)serializer.ReadObject(stream);
                 string? localVersion = Process.GetCurrentProcess().MainModule!.FileVersionInfo.FileVersion;
 
-                if (System.Version.Parse(VersionsInfo.AppVersion) > System.Version.Parse(localVersion))
+                if (System.Version.Parse(VersionsInfo.ApplicationLatestVersion) > System.Version.Parse(localVersion))
                 {
                     NewApplicationAvailable = true;
                     Online = false;
@@ -128,19 +128,19 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
         switch (kind)
         {
             case ControllerKind.Profiles:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ConfigKeyTwo, VersionsInfo.ProfilesVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ConfigKeyTwo, VersionsInfo.FwUpdate0004LatestVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
                 fileName = AppPaths.ProfilesPath;
                 break;
             case ControllerKind.Settings:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileKey, VersionsInfo.SettingsVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileKey, VersionsInfo.FwUpdate000BLatestVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
                 fileName = AppPaths.SettingsPath;
                 break;
             case ControllerKind.Defaults:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileTitleKey, VersionsInfo.DefaultsVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileTitleKey, VersionsInfo.FwUpdate000ELatestVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
                 fileName = AppPaths.DefaultsPath;
                 break;
             case ControllerKind.Led:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.PrimaryKey, VersionsInfo.LedVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.PrimaryKey, VersionsInfo.FwUpdate0044LatestVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
                 fileName = AppPaths.LedPath;
                 break;
         }

@@ -92,16 +92,6 @@ namespace NorraLix.Model
                 this.fwUpdate0044LatestVersion = value;
             }
         }
-
-        /// <summary>
-        /// The update check's names for the versions above, in slot order (Profiles is
-        /// FirmwareLoader.Slots[0]). Without DataMember they are not part of the serialized form.
-        /// </summary>
-        public string AppVersion { get { return this.ApplicationLatestVersion; } }
-        public string ProfilesVersion { get { return this.FwUpdate0004LatestVersion; } }
-        public string SettingsVersion { get { return this.FwUpdate000BLatestVersion; } }
-        public string DefaultsVersion { get { return this.FwUpdate000ELatestVersion; } }
-        public string LedVersion { get { return this.FwUpdate0044LatestVersion; } }
     }
 }
 
