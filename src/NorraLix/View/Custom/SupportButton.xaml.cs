@@ -9,13 +9,6 @@ public sealed partial class SupportButton : UserControl
 {
     public string Url { get; set; }
 
-    // The other names the pages set the support page's address under.
-    public string ButtonString { get => Url; set => Url = value; }
-
-    public string Text { get => Url; set => Url = value; }
-
-    public string Description { get => Url; set => Url = value; }
-
     public SupportButton()
     {
         this.InitializeComponent();
