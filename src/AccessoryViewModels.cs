@@ -4,23 +4,23 @@ internal class ErasableItem : DisposableComponent
 }
 
 /// <summary>
-/// Erasable like ErasableItem, and also holds the commands that open and close the connection
-/// guide.
+/// Erasable like ErasableItem, and also holds the commands that open the connection guide and the
+/// Bluetooth settings.
 /// </summary>
 internal class HowToConnectPanel : DisposableComponent
 {
     private readonly RelayCommand showHowToConnectDialog;
-    private readonly RelayCommand closeHowToConnectDialog;
+    private readonly RelayCommand goToBluetoothSettings;
     public RelayCommand ShowHowToConnectDialog => showHowToConnectDialog;
-    public RelayCommand CloseHowToConnectDialog => closeHowToConnectDialog;
+    public RelayCommand GoToBluetoothSettings => goToBluetoothSettings;
     public override bool Erasable => true;
 
     /// <summary>
     /// Both commands are stored as given and never replaced after construction.
     /// </summary>
-    public HowToConnectPanel(RelayCommand showHowToConnectDialog, RelayCommand closeHowToConnectDialog)
+    public HowToConnectPanel(RelayCommand showHowToConnectDialog, RelayCommand goToBluetoothSettings)
     {
         this.showHowToConnectDialog = showHowToConnectDialog;
-        this.closeHowToConnectDialog = closeHowToConnectDialog;
+        this.goToBluetoothSettings = goToBluetoothSettings;
     }
 }
