@@ -14,7 +14,7 @@ using Windows.System;
 /// </summary>
 internal class AccessoriesViewModel : ContentViewModel
 {
-    private ControllerManager? _mainApp;
+    private ControllerManager? _controllerManager;
     private readonly ObservableCollection<DisposableComponent> _accessoryPanelViewModels;
     private bool _isAccessoryListEmpty;
     private readonly RelayCommand _aboutThisApp;
@@ -48,17 +48,17 @@ internal class AccessoriesViewModel : ContentViewModel
 
     public RelayCommand PairMultipleDevices => _pairMultipleDevices;
 
-    public AccessoriesViewModel(ControllerManager mainApp)
+    public AccessoriesViewModel(ControllerManager controllerManager)
     {
         _accessoryPanelViewModels = [];
         // The list starts with no panels, so the empty state holds until the first device list
         // change arrives.
         _isAccessoryListEmpty = true;
 
-        _mainApp = mainApp;
+        _controllerManager = controllerManager;
         // Every add, remove or reset in the device list rebuilds the panels through
         // UpdateDeviceList.
-        _mainApp.Controllers.CollectionChanged += DeviceList_CollectionChanged;
+        _controllerManager.Controllers.CollectionChanged += DeviceList_CollectionChanged;
         _aboutThisApp = new RelayCommand(() =>
         {
             AboutAppDialog aboutAppDialog = new()
@@ -89,8 +89,8 @@ internal class AccessoriesViewModel : ContentViewModel
     /// </summary>
     private void UpdateDeviceList()
     {
-        bool flag = false;
-        var currentDeviceList = _mainApp!.Controllers;
+        bool newPanelAdded = false;
+        var currentDeviceList = _controllerManager!.Controllers;
         // Filler panels are removed first so the later device checks and the padding step see only
         // device panels. The loop walks backwards so that RemoveAt does not skip the next item.
         for (int i = _accessoryPanelViewModels.Count - 1; i >= 0; --i)
@@ -137,16 +137,16 @@ internal class AccessoriesViewModel : ContentViewModel
             {
                 (accessory as ControllerFwItem)!.Device.Disconnect();
                 (accessory as ControllerFwItem)!.OnControllerChanged(device);
-                if (accessory is DualSenseEdgeItem uiVM)
+                if (accessory is DualSenseEdgeItem edgeItem)
                 {
-                    uiVM.Refresh();
+                    edgeItem.Refresh();
                 }
             }
             else
             {
                 // This is set only when a brand-new panel is added. Reconnections leave the
                 // how-to-connect dialog open.
-                flag = true;
+                newPanelAdded = true;
                 if (device is DualSenseFirmwareUpdater dualSense)
                 {
                     _accessoryPanelViewModels.Add(new DualSenseItem(dualSense));
@@ -155,8 +155,8 @@ internal class AccessoriesViewModel : ContentViewModel
                 {
                     _accessoryPanelViewModels.Add(new DualSenseEdgeItem(controller));
                     MainViewModel mainViewModel = (Application.Current.Resources[StringResources.LookupString(31403)] as MainViewModel)!;
-                    var pairFlow = mainViewModel.AppCore.AppSettings;
-                    if (!pairFlow.IsCompletedEdgeWelcomeFlow)
+                    var appSettings = mainViewModel.AppCore.AppSettings;
+                    if (!appSettings.IsCompletedEdgeWelcomeFlow)
                     {
                         mainViewModel.ShowWelcome();
                     }
@@ -169,7 +169,7 @@ internal class AccessoriesViewModel : ContentViewModel
             }
         }
         SetIfAccessoryListIsEmptyHelper();
-        if (flag && _howToConnectDialog is not null)
+        if (newPanelAdded && _howToConnectDialog is not null)
         {
             _howToConnectDialog.Hide();
         }

@@ -16,7 +16,7 @@ internal class ControllerManager : NotifyPropertyChangedBase
 
     private Timer refreshTimer;
 
-    DispatcherQueue dq;
+    DispatcherQueue dispatcherQueue;
 
     private static ControllerManager sharedManager;
 
@@ -42,7 +42,7 @@ internal class ControllerManager : NotifyPropertyChangedBase
 
         // Captured on the constructing thread, so the timer callbacks can hand work back to that
         // thread.
-        this.dq = DispatcherQueue.GetForCurrentThread();
+        this.dispatcherQueue = DispatcherQueue.GetForCurrentThread();
 
         refreshTimer = new Timer(1000);
         refreshTimer.Elapsed += refreshTimer_Elapsed;
@@ -61,11 +61,11 @@ internal class ControllerManager : NotifyPropertyChangedBase
     {
         var app = Microsoft.UI.Xaml.Application.Current;
 
-        var me = (app == null ? null : app.Resources[StringResources.LookupString(32231)]) as MainViewModel;
+        var mainViewModel = (app == null ? null : app.Resources[StringResources.LookupString(32231)]) as MainViewModel;
 
-        if (me == null) return;
+        if (mainViewModel == null) return;
 
-        if (me.AppCore.AppSettings.IsAnsweredDataCollection == false) return;
+        if (mainViewModel.AppCore.AppSettings.IsAnsweredDataCollection == false) return;
 
         // Walks backwards so that removing an item does not shift the items still to be visited.
         for (int i = Controllers.Count -1; i >= 0; i--)
@@ -82,24 +82,24 @@ internal class ControllerManager : NotifyPropertyChangedBase
 
         for (int i = 0; i < controller_devices.Length; i++)
         {
-            var p = controller_devices[i];
+            var path = controller_devices[i];
 
-            if (DeviceOperator.CheckController(p) == true)
+            if (DeviceOperator.CheckController(path) == true)
             {
                 // Skips devices already in the list, so each path appears at most once.
-                if (Controllers.Any(x => Common.GetPath(x.Device) == p) == false)
+                if (Controllers.Any(x => Common.GetPath(x.Device) == path) == false)
                 {
                     ControllerDevice controller = null;
 
                     // Platform 0 is created as a DualSense and 1 as a DualSense Edge. Any other
                     // value is ignored and no controller is added.
-                    if (Common.GetPlatform(p) == 0)
+                    if (Common.GetPlatform(path) == 0)
                     {
-                        controller = new DualSenseFirmwareUpdater( p, i + 1);
+                        controller = new DualSenseFirmwareUpdater( path, i + 1);
                     }
-                    else if (Common.GetPlatform(p) == 1)
+                    else if (Common.GetPlatform(path) == 1)
                     {
-                        controller = new BluetoothController( p, i + 1);
+                        controller = new BluetoothController( path, i + 1);
                     }
 
                     if (controller != null)
@@ -120,7 +120,7 @@ internal class ControllerManager : NotifyPropertyChangedBase
     /// </summary>
     private void refreshTimer_Elapsed(object sender, ElapsedEventArgs e)
     {
-        dq.TryEnqueue(DispatcherQueuePriority.Normal, OnRefreshDispatched);
+        dispatcherQueue.TryEnqueue(DispatcherQueuePriority.Normal, OnRefreshDispatched);
 
         return;
     }
