@@ -48,7 +48,7 @@ internal class AppUpdateViewModel
     /// </summary>
     private void CloseDialog()
     {
-        WindowingInterop.CloseDialog();
+        WindowingInterop.CloseUpdateWindow();
         AppUtil.OnUpdateDialogClosed();
     }
 }

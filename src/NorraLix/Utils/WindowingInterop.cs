@@ -5,5 +5,5 @@ internal static class WindowingInterop
     /// <summary>
     /// Closes the app-update window that the start opened over the main window.
     /// </summary>
-    public static void CloseDialog() => App.UpdateWindow.Close();
+    public static void CloseUpdateWindow() => App.UpdateWindow.Close();
 }
