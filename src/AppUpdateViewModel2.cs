@@ -86,7 +86,7 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
 
     private void CheckAppVersion()
     {
-        Uri uri = new Uri(AppPaths.UpdateServerUrl + AppPaths.SecondaryKey);
+        Uri uri = new Uri(AppPaths.UpdateServerUrl + AppPaths.VersionsInfoUrlPath);
 
         try
         {
@@ -128,19 +128,19 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
         switch (kind)
         {
             case ControllerKind.Profiles:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ConfigKeyTwo, VersionsInfo.FwUpdate0004LatestVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfilesFirmwareUrlPath, VersionsInfo.FwUpdate0004LatestVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
                 fileName = AppPaths.ProfilesPath;
                 break;
             case ControllerKind.Settings:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileKey, VersionsInfo.FwUpdate000BLatestVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.SettingsFirmwareUrlPath, VersionsInfo.FwUpdate000BLatestVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
                 fileName = AppPaths.SettingsPath;
                 break;
             case ControllerKind.Defaults:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfileTitleKey, VersionsInfo.FwUpdate000ELatestVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.DefaultsFirmwareUrlPath, VersionsInfo.FwUpdate000ELatestVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
                 fileName = AppPaths.DefaultsPath;
                 break;
             case ControllerKind.Led:
-                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.PrimaryKey, VersionsInfo.FwUpdate0044LatestVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
+                url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.LedFirmwareUrlPath, VersionsInfo.FwUpdate0044LatestVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
                 fileName = AppPaths.LedPath;
                 break;
         }

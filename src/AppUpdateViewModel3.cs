@@ -47,7 +47,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
 
         var requestUrl = new Uri(string.Concat(
             AppPaths.UpdateServerUrl,
-            AppPaths.ConfigKeyOne,
+            AppPaths.InstallerUrlPath,
             _hash,
             StringResources.LookupString(31981),
             AppPaths.InstallerFileName));
