@@ -24,7 +24,7 @@ internal class BluetoothController : ControllerDevice
         ControllerType = ControllerKind.Slot4;
         LoadProfiles();
         // The Edge's counters; the writer reads them itself, where the DualSense's are read first.
-        configData.WriteDualSenseEdgeTelemetry(Handle);
+        telemetryWriter.WriteDualSenseEdgeTelemetry(Handle);
     }
 
     public override string Name => LocalizedStrings.GetString("DualSense Edge");

@@ -117,8 +117,8 @@ internal abstract class ControllerDevice : DeviceBase {
     /// The device library's path of the controller, given to the constructor; -1 until then.
     /// </summary>
     private readonly int handle = -1;
-    public TelemetryTester profileData = new TelemetryTester();
-    public DualSenseTelemetryWriter configData = new DualSenseTelemetryWriter();
+    public TelemetryTester connectionTelemetry = new TelemetryTester();
+    public DualSenseTelemetryWriter telemetryWriter = new DualSenseTelemetryWriter();
     /// <summary>
     /// Length comes from ArrayStore; the array is readonly, so UniqId always hands out this same
     /// instance and callers can change its bytes.
@@ -136,7 +136,7 @@ internal abstract class ControllerDevice : DeviceBase {
         this.ConnectionIndex = ++connections;
         this.device.Id.CopyTo(this.btAddress, 0);
         // The connection record: the device's name, address and connection type.
-        this.profileData.RunDiagnostic(path);
+        this.connectionTelemetry.RunDiagnostic(path);
     }
 
     // The name the panels, the firmware updater and the manager use for the device above.

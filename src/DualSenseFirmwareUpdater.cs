@@ -41,9 +41,9 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
         NorraLix.LibFWupdater.TelemetryDataDualSense telemetryDataDualSense = default;
 
         StaticHolder410.knp(StringResources.LookupString(14270));
-        // Telemetry is read into the default struct before configData.Update, so the stored data
+        // Telemetry is read into the default struct before telemetryWriter.Update, so the stored data
         // reflects this read.
         HandleMessageFromController(Handle, ref telemetryDataDualSense);
-        configData.Update(Handle, telemetryDataDualSense);
+        telemetryWriter.Update(Handle, telemetryDataDualSense);
     }
 }
