@@ -53,13 +53,13 @@ internal class DualSenseEdgeItem : ControllerFwItem
 
     public DualSenseEdgeItem(BluetoothController controller) : base(controller)
     {
-        var profile = Application.Current.Resources[StringResources.LookupString(9987)] as MainViewModel;
+        var mainViewModel = Application.Current.Resources[StringResources.LookupString(9987)] as MainViewModel;
 
-        CreateProfile = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.NewProfile));
-        EditProfileCircle = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Circle)));
-        EditProfileCross = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Cross)));
-        EditProfileSquare = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Square)));
-        ControllerSettings = new RelayCommand(() => profile.SetMainContent(DualSenseEdge.Settings));
+        CreateProfile = new RelayCommand(() => mainViewModel.SetMainContent(DualSenseEdge.NewProfile));
+        EditProfileCircle = new RelayCommand(() => mainViewModel.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Circle)));
+        EditProfileCross = new RelayCommand(() => mainViewModel.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Cross)));
+        EditProfileSquare = new RelayCommand(() => mainViewModel.SetMainContent(DualSenseEdge.GetProfile(NorraLix.Slot.Square)));
+        ControllerSettings = new RelayCommand(() => mainViewModel.SetMainContent(DualSenseEdge.Settings));
 
         SubscribeToActiveSlot();
     }
