@@ -155,8 +155,7 @@ internal class AccessoriesViewModel : ContentViewModel
                 {
                     _accessoryPanelViewModels.Add(new DualSenseEdgeItem(controller));
                     MainViewModel mainViewModel = (Application.Current.Resources[StringResources.LookupString(31403)] as MainViewModel)!;
-                    var appSettings = mainViewModel.AppCore.AppSettings;
-                    if (!appSettings.IsCompletedEdgeWelcomeFlow)
+                    if (!mainViewModel.AppCore.AppSettings.IsCompletedEdgeWelcomeFlow)
                     {
                         mainViewModel.ShowWelcome();
                     }
