@@ -21,7 +21,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
     private readonly RelayCommand aboutDeviceData;
     public RelayCommand AboutDeviceData => aboutDeviceData;
 
-    public AboutDeviceDataDisplayModel(AppSettings appSettings, Action actionOnClickConfirmAndContinue)
+    public AboutDeviceDataDisplayModel(AppSettings appSettings, Action actionOnClickAboutDeviceData)
     {
         // ラジオボタンの状態を設定
         if (appSettings.IsAnsweredDataCollection)
@@ -55,7 +55,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
         aboutDeviceData = new RelayCommand(() =>
         {
             // Only invokes the action passed in by the owner, which decides the page change.
-            actionOnClickConfirmAndContinue();
+            actionOnClickAboutDeviceData();
         });
     }
 }

@@ -21,7 +21,7 @@ internal class DataCollection : ContentViewModel
     public DataCollection(AppSettings appSettings)
     { 
         this.appSettings = appSettings;
-        // The first page's continue action switches to the OK page.
+        // The first page's about-device-data action switches to the OK page.
         aboutDeviceDataModel = new AboutDeviceDataDisplayModel(this.appSettings, GoAboutDeviceDataOK);
         // The first page is set before the OK model is built, so the view opens on the consent
         // choice.
