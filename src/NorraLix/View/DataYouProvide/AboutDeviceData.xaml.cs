@@ -23,16 +23,16 @@ namespace NorraLix.View.DataYouProvide
         /// </summary>
         public AboutDeviceData()
         {
-            this.Loaded += ContentDialog_Loaded;
+            this.Loaded += AboutDeviceData_Loaded;
             this.InitializeComponent();
         }
 
-        private void ContentDialog_Loaded(object sender, RoutedEventArgs e)
+        private void AboutDeviceData_Loaded(object sender, RoutedEventArgs e)
         {
-            OnlyToSee();
+            BuildNoticeText();
 
         }
-        private void OnlyToSee()
+        private void BuildNoticeText()
         {
             html.Inlines.Clear();
             string text = LocalizedStrings.GetString(StringResources.LookupString(27224));
@@ -87,7 +87,7 @@ namespace NorraLix.View.DataYouProvide
         /// Returns every URL-shaped match in order of position, which the loop above relies on to
         /// slice the text between them.
         /// </summary>
-        private MatchCollection ExtractUrl(string Key)
+        private MatchCollection ExtractUrl(string text)
         {
             string url = @"https?://" +
                  @"(?:[-\w.]|(?:%[\da-fA-F]{2}))+" +
@@ -97,7 +97,7 @@ namespace NorraLix.View.DataYouProvide
                  @"(?:#(?:[-\w_.!~*'();/?:@&=+$,]|(?:%[\da-fA-F]{2}))*)?";
 
             Regex regex = new Regex(url, RegexOptions.IgnorePatternWhitespace);
-            return regex.Matches(Key);
+            return regex.Matches(text);
         }
 
 
