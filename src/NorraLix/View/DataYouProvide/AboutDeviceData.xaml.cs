@@ -18,7 +18,7 @@ namespace NorraLix.View.DataYouProvide
     public sealed partial class AboutDeviceData : Page
     {
         /// <summary>
-        /// Builds the notice text anew into the "html" TextBlock each time the page loads, turning
+        /// Builds the notice text anew into the "noticeText" TextBlock each time the page loads, turning
         /// each URL found in it into a hyperlink.
         /// </summary>
         public AboutDeviceData()
@@ -34,7 +34,7 @@ namespace NorraLix.View.DataYouProvide
         }
         private void BuildNoticeText()
         {
-            html.Inlines.Clear();
+            noticeText.Inlines.Clear();
             string text = LocalizedStrings.GetString(StringResources.LookupString(27224));
             MatchCollection matches = ExtractUrl(text);
             int lastIndex = 0;
@@ -47,7 +47,7 @@ namespace NorraLix.View.DataYouProvide
                 {
                     run = new Run();
                     run.Text = text.Substring(lastIndex, match.Index - lastIndex);
-                    html.Inlines.Add(run);
+                    noticeText.Inlines.Add(run);
                 }
                 run = new Run();
                 // A match equal to this looked-up string is shown bold with part of it trimmed,
@@ -56,7 +56,7 @@ namespace NorraLix.View.DataYouProvide
                 {
                     run.Text = match.Value.Substring(ArrayStore.GetInt(3), match.Value.Length - ArrayStore.GetInt(43));
                     run.FontWeight = FontWeights.Bold;
-                    html.Inlines.Add(run);
+                    noticeText.Inlines.Add(run);
                     // Moving lastIndex past the match keeps the following slice from repeating it.
                     lastIndex = match.Index + match.Value.Length;
                     continue;
@@ -70,7 +70,7 @@ namespace NorraLix.View.DataYouProvide
                 // The matched text is formatted into a looked-up pattern to build the link target,
                 // so the shown text and the target can differ.
                 hyperLink.NavigateUri = new Uri(string.Format(StringResources.LookupString(27185), match.Value));
-                html.Inlines.Add(hyperLink);
+                noticeText.Inlines.Add(hyperLink);
                 lastIndex = match.Index + match.Value.Length;
             }
             // Any text left after the last match is added as a plain run.
@@ -78,7 +78,7 @@ namespace NorraLix.View.DataYouProvide
             {
                 var run = new Run();
                 run.Text = text.Substring(lastIndex);
-                html.Inlines.Add(run);
+                noticeText.Inlines.Add(run);
             }
 
         }
