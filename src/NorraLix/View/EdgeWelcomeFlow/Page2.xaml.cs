@@ -18,7 +18,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
         public Page2()
         {
             InitializeComponent();
-            AltFlow.Text = "Welcome_Edge_Page2_InfoText".GetLocalized();
+            InfoText.Text = "Welcome_Edge_Page2_InfoText".GetLocalized();
         }
 
         /// <summary>

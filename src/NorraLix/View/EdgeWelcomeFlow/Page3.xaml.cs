@@ -18,7 +18,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
         public Page3()
         {
             InitializeComponent();
-            AltFlow.Text = "Welcome_Edge_Page3_InfoText".GetLocalized();
+            InfoText.Text = "Welcome_Edge_Page3_InfoText".GetLocalized();
         }
 
         /// <summary>
