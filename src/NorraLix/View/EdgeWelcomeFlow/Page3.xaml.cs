@@ -25,7 +25,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
         /// Marks the walkthrough as finished before showing Page4, so the step is already Finish
         /// while Page4 is displayed.
         /// </summary>
-        private void NavigateToInitPage_Click(object sender, RoutedEventArgs e)
+        private void NavigateToPage4_Click(object sender, RoutedEventArgs e)
         {
             ((WelcomeFlowViewModel)(Microsoft.UI.Xaml.Application.Current.Resources["MainViewModel"] as MainViewModel).MainContentViewModel).CurrentStep = WelcomeStep.Finish;
             // Page4's own button is what actually ends the walkthrough, through the view model on
@@ -36,7 +36,7 @@ namespace NorraLix.View.EdgeWelcomeFlow
         /// <summary>
         /// Confirming the testing notice ends the walkthrough from here, skipping Page4 entirely.
         /// </summary>
-        private async void Button_Click(object sender, RoutedEventArgs e)
+        private async void NextButton_Click(object sender, RoutedEventArgs e)
         {
             ContentDialog dialog = new ContentDialog()
             {
