@@ -16,14 +16,14 @@ internal class TextCodec
             return null;
         }
 
-        List<byte> hex_password = [];
+        List<byte> bytes = [];
         foreach (var item in ID)
         {
             // Each value is one UTF-16 code unit, as DecodeFromText makes it, so it adds two bytes.
-            hex_password.AddRange(BitConverter.GetBytes(item));
+            bytes.AddRange(BitConverter.GetBytes(item));
         }
         // Each ushort becomes one UTF-16 code unit; trailing NUL characters are trimmed.
-        return Encoding.Unicode.GetString(hex_password.ToArray()).TrimEnd('\0');
+        return Encoding.Unicode.GetString(bytes.ToArray()).TrimEnd('\0');
     }
 
 
@@ -31,9 +31,9 @@ internal class TextCodec
     /// String To Ushort Array
     /// </summary>
 
-    public static ushort[] DecodeFromText(string plain_text_password)
+    public static ushort[] DecodeFromText(string text)
     {
-        var bytes = Encoding.Unicode.GetBytes(plain_text_password);
+        var bytes = Encoding.Unicode.GetBytes(text);
 
         // The result always holds 12 values; unused slots stay zero.
         ushort[] ID = new ushort[12];
@@ -53,8 +53,8 @@ internal class TextCodec
     /// <returns>UUID as Bytes</returns>
     public static byte[] NewGuidBytes()
     {
-        var bytes = Guid.NewGuid();
-        return bytes.ToByteArray();
+        var guid = Guid.NewGuid();
+        return guid.ToByteArray();
     }
 
     /// <summary>
