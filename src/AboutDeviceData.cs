@@ -41,7 +41,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
         {
             appSettings.IsAnsweredDataCollection = true;
             // Index 0 means full agreement; any other index saves as not agreed.
-            appSettings.IsAgreedFullDataCollection = SelectedIndex == 0 ? true : false;
+            appSettings.IsAgreedFullDataCollection = SelectedIndex == 0;
 
             // Both flags are saved before going back, so the answer persists even if navigation
             // fails.

@@ -53,8 +53,7 @@ internal class TextCodec
     /// <returns>UUID as Bytes</returns>
     public static byte[] NewGuidBytes()
     {
-        var guid = Guid.NewGuid();
-        return guid.ToByteArray();
+        return Guid.NewGuid().ToByteArray();
     }
 
     /// <summary>

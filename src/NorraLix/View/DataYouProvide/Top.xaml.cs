@@ -14,7 +14,7 @@ namespace NorraLix.View.DataYouProvide
     public sealed partial class Top : Page
     {
         /// <summary>
-        /// Empty page; the constructor only loads the XAML, which declares no content.
+        /// The constructor only loads the XAML; its content follows the view model's TargetPage.
         /// </summary>
         public Top()
         {
