@@ -21,7 +21,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
     private readonly RelayCommand aboutDeviceData;
     public RelayCommand AboutDeviceData => aboutDeviceData;
 
-    public AboutDeviceDataDisplayModel(AppSettings appSettings, Action actionOnClickConfirmAndContinue)
+    public AboutDeviceDataDisplayModel(AppSettings appSettings, Action actionOnClickAboutDeviceData)
     {
         // ラジオボタンの状態を設定
         if (appSettings.IsAnsweredDataCollection)
@@ -41,7 +41,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
         {
             appSettings.IsAnsweredDataCollection = true;
             // Index 0 means full agreement; any other index saves as not agreed.
-            appSettings.IsAgreedFullDataCollection = SelectedIndex == 0 ? true : false;
+            appSettings.IsAgreedFullDataCollection = SelectedIndex == 0;
 
             // Both flags are saved before going back, so the answer persists even if navigation
             // fails.
@@ -55,7 +55,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
         aboutDeviceData = new RelayCommand(() =>
         {
             // Only invokes the action passed in by the owner, which decides the page change.
-            actionOnClickConfirmAndContinue();
+            actionOnClickAboutDeviceData();
         });
     }
 }
