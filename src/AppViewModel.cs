@@ -3,7 +3,7 @@ internal class MainViewModel : NotifyPropertyChangedBase
 
     #region Properties
 
-    public AppUpdateViewModel2 AppCore { get; } = AppUpdateViewModel2.GetSharedCore();
+    public AppCore AppCore { get; } = AppCore.GetSharedCore();
 
     public ControllerManager ControllerManager { get; } = ControllerManager.GetSharedManager();
 

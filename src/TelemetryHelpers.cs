@@ -322,10 +322,10 @@ internal static class StaticHolder384
 
 internal static class ki
 {
-    public static AppUpdateViewModel2 glz(MainViewModel host) => host.AppCore;
+    public static AppCore glz(MainViewModel host) => host.AppCore;
 }
 
 internal static class lw
 {
-    public static AppSettings gpb(AppUpdateViewModel2 core) => core.AppSettings;
+    public static AppSettings gpb(AppCore core) => core.AppSettings;
 }

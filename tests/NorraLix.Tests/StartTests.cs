@@ -58,7 +58,7 @@ public class StartTests
             File.Delete(AppPaths.CachePath);
         }
         // The first start finds no settings, makes them unanswered and shows the consent question.
-        var core = new AppUpdateViewModel2();
+        var core = new AppCore();
         Assert.False(core.Online);
         Assert.False(core.AppSettings.IsAnsweredDataCollection);
         Assert.True(File.Exists(AppPaths.CachePath));
@@ -70,7 +70,7 @@ public class StartTests
             // The answer is saved first; going back then needs the WinUI application.
             Assert.Throws<DllNotFoundException>(() => consent.ConfirmAndContinue.Execute(null));
 
-            core = new AppUpdateViewModel2();
+            core = new AppCore();
             Assert.True(core.AppSettings.IsAnsweredDataCollection);
             Assert.Equal(full, core.AppSettings.IsAgreedFullDataCollection);
             Assert.Equal(index, ((AboutDeviceDataDisplayModel)new DataCollection(core.AppSettings).TargetPage).SelectedIndex);

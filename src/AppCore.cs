@@ -7,7 +7,7 @@ using System.IO;
 using System.Net.Http;
 using System.Runtime.Serialization.Json;
 
-internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
+internal class AppCore : NotifyPropertyChangedBase
 {
     private Error? _error;
 
@@ -35,15 +35,15 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
     //AppUpdateModel
     public AppUpdateViewModel3 AppUpdateModel { get; }
 
-    private static AppUpdateViewModel2? sharedCore;
+    private static AppCore? sharedCore;
 
     /// <summary>
     /// The one core of the running app, made on first request: its settings and the start's
     /// version check are shared by everything that asks for it.
     /// </summary>
-    public static AppUpdateViewModel2 GetSharedCore() => sharedCore ??= new AppUpdateViewModel2();
+    public static AppCore GetSharedCore() => sharedCore ??= new AppCore();
 
-    public AppUpdateViewModel2()
+    public AppCore()
     {
         Online = true;
         _httpClient = new HttpClient();
