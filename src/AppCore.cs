@@ -33,7 +33,7 @@ internal class AppCore : NotifyPropertyChangedBase
     public AppSettings AppSettings { get; }
 
     //AppUpdateModel
-    public AppUpdateViewModel3 AppUpdateModel { get; }
+    public AppUpdateModel AppUpdateModel { get; }
 
     private static AppCore? sharedCore;
 

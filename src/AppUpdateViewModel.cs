@@ -8,7 +8,7 @@ using WinRT.Interop;
 
 internal class AppUpdateViewModel
 {
-    public AppUpdateViewModel3 Model { get; private set; }
+    public AppUpdateModel Model { get; private set; }
 
     public RelayCommand UpdateApplicationYes { get; }
 
@@ -25,7 +25,7 @@ internal class AppUpdateViewModel
 
     public AppUpdateViewModel(VersionsInfo model)
     {
-        Model = new AppUpdateViewModel3(model.AppVersion);
+        Model = new AppUpdateModel(model.AppVersion);
 
         // Only the Yes, No and error commands are wired by this type; all download work is passed
         // on to Model.

@@ -64,7 +64,7 @@ internal static class StaticHolder397
     /// <summary>
     /// Answering no to cancelling the download takes the download up again.
     /// </summary>
-    public static void Invoke(AppUpdateViewModel3 model) => model.RunDownloadAsync();
+    public static void Invoke(AppUpdateModel model) => model.RunDownloadAsync();
 }
 
 internal static class NameValidator

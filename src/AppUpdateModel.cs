@@ -6,7 +6,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 
-internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
+internal class AppUpdateModel : NotifyPropertyChangedBase
 {
     private UpdateStatus _appUpdateState;
 
@@ -35,7 +35,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
 
     public SwitchProfileHandler Reporter = ErrorContextFactory.Create();
 
-    public AppUpdateViewModel3(string hash)
+    public AppUpdateModel(string hash)
     {
         _httpClient = new HttpClient();
         _hash = hash;
