@@ -31,14 +31,14 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
         private set { SetField(ref _errorCode, value, StringResources.LookupString(31765)); }
     }
 
-    private string _hash = "";
+    private string _version = "";
 
     public SwitchProfileHandler Reporter = ErrorContextFactory.Create();
 
-    public AppUpdateModel(string hash)
+    public AppUpdateModel(string version)
     {
         _httpClient = new HttpClient();
-        _hash = hash;
+        _version = version;
     }
 
     public async void RunDownloadAsync()
@@ -48,7 +48,7 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
         var requestUrl = new Uri(string.Concat(
             AppPaths.DialogTitleKey,
             AppPaths.ConfigKeyOne,
-            _hash,
+            _version,
             StringResources.LookupString(31981),
             AppPaths.IndexFileName));
 
