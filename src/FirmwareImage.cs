@@ -11,5 +11,4 @@ internal class FirmwareImage
 
     public ushort Version { get { return version; } set { version = value; } }
     public byte[] Binary { get { return binary; } set { binary = value; } }
-    public byte[] Image { get { return Binary; } }
 }

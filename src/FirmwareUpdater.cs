@@ -79,7 +79,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         TargetController = controller;
 
         bundledVersion = FirmwareLoader.Slots[(int)controller.DeviceID].Version;
-        fwBin = FirmwareLoader.Slots[(int)controller.DeviceID].Image;
+        fwBin = FirmwareLoader.Slots[(int)controller.DeviceID].Binary;
 
         DispatcherQueue = DispatcherQueue.GetForCurrentThread();
         ViewModel = new FirmwareUpdateViewModel(this);

@@ -39,7 +39,7 @@ public class FirmwareImageTests
         FirmwareLoader.Load(ControllerKind.Profiles);
 
         Assert.Equal(version, FirmwareLoader.Slots[0].Version);
-        Assert.Equal(image, FirmwareLoader.Slots[0].Image);
+        Assert.Equal(image, FirmwareLoader.Slots[0].Binary);
     }
 
     [Fact]
