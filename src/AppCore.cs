@@ -62,25 +62,25 @@ internal class AppCore : NotifyPropertyChangedBase
         if (Online && FirmwareLoader.Slots[0].Version < Convert.ToInt32(VersionsInfo.ProfilesVersion, 16))
         {
             if (DownloadFile(ControllerKind.Profiles))
-                FirmwareLoader.Load(ControllerKind.Profiles);
+                FirmwareLoader.LoadImage(ControllerKind.Profiles);
         }
 
         if (Online && FirmwareLoader.Slots[1].Version < Convert.ToInt32(VersionsInfo.SettingsVersion, 16))
         {
             if (DownloadFile(ControllerKind.Settings))
-                FirmwareLoader.Load(ControllerKind.Settings);
+                FirmwareLoader.LoadImage(ControllerKind.Settings);
         }
 
         if (Online && FirmwareLoader.Slots[2].Version < Convert.ToInt32(VersionsInfo.DefaultsVersion, 16))
         {
             if (DownloadFile(ControllerKind.Defaults))
-                FirmwareLoader.Load(ControllerKind.Defaults);
+                FirmwareLoader.LoadImage(ControllerKind.Defaults);
         }
 
         if (Online && FirmwareLoader.Slots[3].Version < Convert.ToInt32(VersionsInfo.LedVersion, 16))
         {
             if (DownloadFile(ControllerKind.Led))
-                FirmwareLoader.Load(ControllerKind.Led);
+                FirmwareLoader.LoadImage(ControllerKind.Led);
         }
     }
 

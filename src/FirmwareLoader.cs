@@ -25,8 +25,6 @@ internal static class FirmwareLoader
         LoadImage(ControllerKind.Slot3);
         LoadImage(ControllerKind.Slot4);
     }
-    public static void Load(ControllerKind kind) => LoadImage(kind);
-
     /// <summary>
     ///  ファイルを読み込み、バージョンを取得する
     /// </summary>
