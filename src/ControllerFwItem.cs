@@ -223,7 +223,7 @@ internal class ControllerFwItem : DisposableComponent
             DataContext = _viewModel,
             XamlRoot = App.MainWindow.Content.XamlRoot
         };
-        _viewModel.CloseCommand = CommandFactory.Create(dialog.Hide);
+        _viewModel.Close = CommandFactory.Create(dialog.Hide);
         // Lets the updater reopen the same dialog itself, for example after a stage that hid it.
         ControllerFwUpdater.ShowDialogAction = async () => await ShowConfirmDialogAsync(dialog);
         // The update runs off the UI thread while the dialog is shown, so the dialog can follow

@@ -6,7 +6,6 @@ internal class FirmwareUpdateViewModel : NotifyPropertyChangedBase
 
     //Close Button
     public RelayCommand Close { get; set; }
-    public RelayCommand CloseCommand { get => Close; set => Close = value; }
 
     public FirmwareUpdateViewModel(FirmwareUpdater vm)
     {
