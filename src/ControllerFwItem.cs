@@ -203,7 +203,7 @@ internal class ControllerFwItem : DisposableComponent
 
         // The updater must follow the new device before the properties are re-raised, or bindings
         // would read a stale updater state.
-        ControllerFwUpdater.SetController(controller);
+        ControllerFwUpdater.AttachController(controller);
 
         OnPropertyChanged(nameof(Controller));
         OnPropertyChanged(nameof(UserIcon));

@@ -109,8 +109,6 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         if (TargetController == null)
             TargetController = controller;
     }
-
-    public void SetController(ControllerDevice? controller) => AttachController(controller);
     #endregion
 
     #region Private Method
