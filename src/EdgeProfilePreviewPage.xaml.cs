@@ -96,7 +96,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         // Repository must be assigned before a save can fail; this call dereferences it without a
         // check.
         Repository.Report(texts);
-        var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
+        var commonErrorDialog = new CommonErrorDialog(
             ErrorDictionary[(int)writeProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
         commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
@@ -135,7 +135,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
             DialogMessage = ""
         };
         Repository.Report(texts);
-        var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
+        var commonErrorDialog = new CommonErrorDialog(
             ErrorDictionary[(int)deleteProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
         commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
