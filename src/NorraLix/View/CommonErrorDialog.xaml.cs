@@ -13,11 +13,3 @@ public sealed partial class CommonErrorDialog : ContentDialog
         errormsgText.Text = errorMessage;
     }
 }
-
-public sealed partial class UpdateInfoDialog : ContentDialog
-{
-    public UpdateInfoDialog()
-    {
-        this.InitializeComponent();
-    }
-}
