@@ -7,11 +7,11 @@ internal class FirmwareUpdateViewModel : NotifyPropertyChangedBase
     //Close Button
     public RelayCommand Close { get; set; }
 
-    public FirmwareUpdateViewModel(FirmwareUpdater vm)
+    public FirmwareUpdateViewModel(FirmwareUpdater updater)
     {
-        ControllerFwUpdater = vm;
+        ControllerFwUpdater = updater;
 
-        vm.RegisterPropertyChanged(model => model.UpdateProgress, OnUpdateProgressChanged);
+        updater.RegisterPropertyChanged(model => model.UpdateProgress, OnUpdateProgressChanged);
     }
 
     private void OnUpdateProgressChanged(FirmwareUpdater model)
