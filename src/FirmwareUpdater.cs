@@ -227,7 +227,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
     /// Returns null without recording anything while paused. Otherwise it builds the error, reports
     /// it, and sets the state to Failed.
     /// </summary>
-    private Error? SetupFwUpdate(int errorCode)
+    private Error? SetFwUpdateError(int errorCode)
     {
         if (Pause)
         {
@@ -318,7 +318,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         int ret = PrepareUpdate();
         if (ret < 0)
         {
-            record.lastError = SetupFwUpdate(ret);
+            record.lastError = SetFwUpdateError(ret);
             DebugLog.OutLog(StringResources.LookupString(32203));
             statusReporter.Write(record);
             return;
@@ -339,7 +339,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         record.category = ProfileTelemetryWriter.ProfileCategory.Transfer;
         if (ret < 0)
         {
-            record.lastError = SetupFwUpdate(ret);
+            record.lastError = SetFwUpdateError(ret);
             // On transfer failure, eventCount holds the blocks written before the error.
             record.eventCount = count;
             DebugLog.OutLog(StringResources.LookupString(32134));
@@ -358,7 +358,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         ret = FinishUpdate();
         if (ret < 0)
         {
-            record.lastError = SetupFwUpdate(ret);
+            record.lastError = SetFwUpdateError(ret);
             DebugLog.OutLog(StringResources.LookupString(16947));
             statusReporter.Write(record);
             return;
@@ -373,7 +373,7 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
         record.eventCount = 0;
         if (ret != 0)
         {
-            record.lastError = SetupFwUpdate(ret);
+            record.lastError = SetFwUpdateError(ret);
             DebugLog.OutLog(StringResources.LookupString(17115));
             statusReporter.Write(record);
             return;
