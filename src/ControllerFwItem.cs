@@ -203,7 +203,7 @@ internal class ControllerFwItem : DisposableComponent
 
         // The updater must follow the new device before the properties are re-raised, or bindings
         // would read a stale updater state.
-        ControllerFwUpdater.SetController(controller);
+        ControllerFwUpdater.AttachController(controller);
 
         OnPropertyChanged(nameof(Controller));
         OnPropertyChanged(nameof(UserIcon));
@@ -223,7 +223,7 @@ internal class ControllerFwItem : DisposableComponent
             DataContext = _viewModel,
             XamlRoot = App.MainWindow.Content.XamlRoot
         };
-        _viewModel.CloseCommand = new RelayCommand(dialog.Hide);
+        _viewModel.Close = new RelayCommand(dialog.Hide);
         // Lets the updater reopen the same dialog itself, for example after a stage that hid it.
         ControllerFwUpdater.ShowDialogAction = async () => await ShowConfirmDialogAsync(dialog);
         // The update runs off the UI thread while the dialog is shown, so the dialog can follow

@@ -6,13 +6,12 @@ internal class FirmwareUpdateViewModel : NotifyPropertyChangedBase
 
     //Close Button
     public RelayCommand Close { get; set; }
-    public RelayCommand CloseCommand { get => Close; set => Close = value; }
 
-    public FirmwareUpdateViewModel(FirmwareUpdater vm)
+    public FirmwareUpdateViewModel(FirmwareUpdater updater)
     {
-        ControllerFwUpdater = vm;
+        ControllerFwUpdater = updater;
 
-        BindingHelpers.WhenChanged(vm, model => model.UpdateProgress, OnUpdateProgressChanged);
+        BindingHelpers.WhenChanged(updater, model => model.UpdateProgress, OnUpdateProgressChanged);
     }
 
     private void OnUpdateProgressChanged(FirmwareUpdater model)

@@ -7,7 +7,7 @@ using System.IO;
 using System.Net.Http;
 using System.Runtime.Serialization.Json;
 
-internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
+internal class AppCore : NotifyPropertyChangedBase
 {
     private Error? _error;
 
@@ -33,17 +33,17 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
     public AppSettings AppSettings { get; }
 
     //AppUpdateModel
-    public AppUpdateViewModel3 AppUpdateModel { get; }
+    public AppUpdateModel AppUpdateModel { get; }
 
-    private static AppUpdateViewModel2? sharedCore;
+    private static AppCore? sharedCore;
 
     /// <summary>
     /// The one core of the running app, made on first request: its settings and the start's
     /// version check are shared by everything that asks for it.
     /// </summary>
-    public static AppUpdateViewModel2 GetSharedCore() => sharedCore ??= new AppUpdateViewModel2();
+    public static AppCore GetSharedCore() => sharedCore ??= new AppCore();
 
-    public AppUpdateViewModel2()
+    public AppCore()
     {
         Online = true;
         _httpClient = new HttpClient();
@@ -62,25 +62,25 @@ internal class AppUpdateViewModel2 : NotifyPropertyChangedBase
         if (Online && FirmwareLoader.Slots[0].Version < Convert.ToInt32(VersionsInfo.FwUpdate0004LatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Profiles))
-                FirmwareLoader.Load(ControllerKind.Profiles);
+                FirmwareLoader.LoadImage(ControllerKind.Profiles);
         }
 
         if (Online && FirmwareLoader.Slots[1].Version < Convert.ToInt32(VersionsInfo.FwUpdate000BLatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Settings))
-                FirmwareLoader.Load(ControllerKind.Settings);
+                FirmwareLoader.LoadImage(ControllerKind.Settings);
         }
 
         if (Online && FirmwareLoader.Slots[2].Version < Convert.ToInt32(VersionsInfo.FwUpdate000ELatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Defaults))
-                FirmwareLoader.Load(ControllerKind.Defaults);
+                FirmwareLoader.LoadImage(ControllerKind.Defaults);
         }
 
         if (Online && FirmwareLoader.Slots[3].Version < Convert.ToInt32(VersionsInfo.FwUpdate0044LatestVersion, 16))
         {
             if (DownloadFile(ControllerKind.Led))
-                FirmwareLoader.Load(ControllerKind.Led);
+                FirmwareLoader.LoadImage(ControllerKind.Led);
         }
     }
 

@@ -6,7 +6,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 
-internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
+internal class AppUpdateModel : NotifyPropertyChangedBase
 {
     private UpdateStatus _appUpdateState;
 
@@ -31,14 +31,14 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
         private set { SetField(ref _errorCode, value, StringResources.LookupString(31765)); }
     }
 
-    private string _hash = "";
+    private string _version = "";
 
     public SwitchProfileHandler Reporter = ErrorContextFactory.Create();
 
-    public AppUpdateViewModel3(string hash)
+    public AppUpdateModel(string version)
     {
         _httpClient = new HttpClient();
-        _hash = hash;
+        _version = version;
     }
 
     public async void RunDownloadAsync()
@@ -48,7 +48,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
         var requestUrl = new Uri(string.Concat(
             AppPaths.UpdateServerUrl,
             AppPaths.InstallerUrlPath,
-            _hash,
+            _version,
             StringResources.LookupString(31981),
             AppPaths.InstallerFileName));
 
