@@ -19,112 +19,12 @@ internal static class StaticHolder410
     public static void Log(string message) => knp(message);
 }
 
-internal static class StaticHolder486
-{
-    public static StringBuilder ktl(int capacity) => new StringBuilder(capacity);
-}
-
-internal static class StaticHolder487
-{
-    public static object ktn() => new object();
-}
-
-internal static class StaticHolder488
-{
-    public static void ktp(TelemetryManager manager) => manager.ApplyConfiguration();
-}
-
-internal static class StaticHolder489
-{
-    public static void ktr(TelemetryManager manager) => manager.PrepareSettingsBundle();
-}
-
-internal static class StaticHolder491
-{
-    public static int ktv(ref nint client) => TelemetryClientApi.utCreateClient(out client);
-}
-
-internal static class StaticHolder492
-{
-    public static int ktx(ref nint service) => TelemetryServiceApi.utCreateService(out service);
-}
-
-internal static class StaticHolder493
-{
-    public static int ktz(ref TelemetryClientApi.utTransport_t transport, nint service) => TelemetryClientApi.utCreateStaticServiceTransport(out transport, service);
-}
-
-internal static class StaticHolder494
-{
-    public static int kub(nint client, TelemetryClientApi.utTransport_t transport) => TelemetryClientApi.utSetClientTransport(client, transport);
-}
-
 /// <summary>
 /// The event schemas the service is given, in their plainest form: any event object.
 /// </summary>
 internal static class StaticHolder495
 {
     public static string kud() => "{\"type\":\"object\"}";
-}
-
-internal static class StaticHolder496
-{
-    public static int kuf(nint service, string schema) => TelemetryServiceApi.utApplyServiceConfigEventSchema(service, schema);
-}
-
-internal static class StaticHolder497
-{
-    public static string kuh() => StaticHolder495.kud();
-}
-
-internal static class StaticHolder498
-{
-    public static int kuj(nint service, TelemetryServiceApi.utServiceConfig config) => TelemetryServiceApi.utSetServiceConfig(service, config);
-}
-
-internal static class StaticHolder499
-{
-    public static int kul(nint client) => TelemetryClientApi.utInitClient(client);
-}
-
-internal static class StaticHolder500
-{
-    public static int kun(nint service) => TelemetryServiceApi.utServiceInit(service);
-}
-
-internal static class StaticHolder501
-{
-    public static int kup(nint service, TelemetryServiceApi.UtLogCallbackDelegate callback) => TelemetryServiceApi.utServiceSetLogCallback(service, callback);
-}
-
-internal static class StaticHolder502
-{
-    public static int kur(nint service, StringBuilder buffer, int size) => TelemetryServiceApi.utGetServiceState(service, buffer, size);
-}
-
-internal static class StaticHolder503
-{
-    public static int kut(nint service) => TelemetryServiceApi.utServiceStart(service);
-}
-
-internal static class StaticHolder504
-{
-    public static void kuv(nint client, ref nint common) => TelemetryClientApi.utGetCommonPropertiesObject(client, out common);
-}
-
-internal static class StaticHolder505
-{
-    public static void kux(TelemetryManager manager) => manager.ReportConsentStatus();
-}
-
-internal static class StaticHolder506
-{
-    public static int kuz(nint client, nint utEvent) => TelemetryClientApi.utDispatch(client, utEvent);
-}
-
-internal static class StaticHolder507
-{
-    public static int kvb(nint service, string ws1Setting) => TelemetryServiceApi.utServiceSetDeviceWs1Setting(service, ws1Setting);
 }
 
 internal static class StaticHolder513

@@ -1,4 +1,5 @@
 using NorraLix.Common;
+using NorraLix.Model;
 using static NorraLix.Model.TelemetryServiceApi;
 using System.Text;
 
@@ -44,7 +45,7 @@ internal class TelemetryManager
     private NorraLix.Model.TelemetryClientApi.utTransport_t _transport;
     protected static MainViewModel Host;
     protected static AppSettings Settings;
-    private StringBuilder _responseBuffer = StaticHolder486.ktl(_bufferCapacity);
+    private StringBuilder _responseBuffer = new StringBuilder(_bufferCapacity);
     // Held for as long as the service may call it back.
     private static readonly UtLogCallbackDelegate _logCallback = OnServiceLogPopulate;
 
@@ -58,9 +59,9 @@ internal class TelemetryManager
         if (SessionHandle == null)
         {
             StaticHolder410.knp(StringResources.LookupString(16923));
-            SessionHandle = StaticHolder487.ktn();
-            StaticHolder488.ktp(this);
-            StaticHolder489.ktr(this);
+            SessionHandle = new object();
+            ApplyConfiguration();
+            PrepareSettingsBundle();
         }
     }
 
@@ -106,10 +107,10 @@ internal class TelemetryManager
     public void ApplyConfiguration()
     {
         StaticHolder410.knp(StringResources.LookupString(17249));
-        StaticHolder491.ktv(ref _configHandle);
-        StaticHolder492.ktx(ref ServiceHandle);
-        StaticHolder493.ktz(ref _transport, ServiceHandle);
-        StaticHolder494.kub(_configHandle, _transport);
+        TelemetryClientApi.utCreateClient(out _configHandle);
+        TelemetryServiceApi.utCreateService(out ServiceHandle);
+        TelemetryClientApi.utCreateStaticServiceTransport(out _transport, ServiceHandle);
+        TelemetryClientApi.utSetClientTransport(_configHandle, _transport);
 
         utServiceConfig serviceConfig = new utServiceConfig();
         serviceConfig.telemetryDebuggerUrl = StringResources.LookupString(17175);
@@ -120,30 +121,30 @@ internal class TelemetryManager
         serviceConfig.logLevel = (sbyte)ArrayStore.GetInt(43);
 
         string value = StaticHolder495.kud();
-        StaticHolder496.kuf(ServiceHandle, value);
-        value = StaticHolder497.kuh();
-        StaticHolder496.kuf(ServiceHandle, value);
+        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, value);
+        value = StaticHolder495.kud();
+        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, value);
 
         serviceConfig.useJsProcessor = ArrayStore.GetInt(0) != 0;
-        StaticHolder498.kuj(ServiceHandle, serviceConfig);
-        StaticHolder499.kul(_configHandle);
-        StaticHolder500.kun(ServiceHandle);
+        TelemetryServiceApi.utSetServiceConfig(ServiceHandle, serviceConfig);
+        TelemetryClientApi.utInitClient(_configHandle);
+        TelemetryServiceApi.utServiceInit(ServiceHandle);
         // The log callback is registered before the response buffer is read, so messages raised
         // from here on reach LogMessage's sink.
-        StaticHolder501.kup(ServiceHandle, _logCallback);
+        TelemetryServiceApi.utServiceSetLogCallback(ServiceHandle, _logCallback);
         // The buffer is read twice, once before and once after the client handle is created; both
         // reads use the same capacity the buffer was built with.
-        StaticHolder502.kur(ServiceHandle, _responseBuffer, ArrayStore.GetInt(56));
-        StaticHolder503.kut(ServiceHandle);
-        StaticHolder504.kuv(_configHandle, ref ClientHandle);
-        StaticHolder502.kur(ServiceHandle, _responseBuffer, _bufferCapacity);
+        TelemetryServiceApi.utGetServiceState(ServiceHandle, _responseBuffer, ArrayStore.GetInt(56));
+        TelemetryServiceApi.utServiceStart(ServiceHandle);
+        TelemetryClientApi.utGetCommonPropertiesObject(_configHandle, out ClientHandle);
+        TelemetryServiceApi.utGetServiceState(ServiceHandle, _responseBuffer, _bufferCapacity);
     }
 
     /// <summary>
     /// Both CurrentState and CurrentBundle are written so that the state copy matches what the
     /// bundle holds; the profile value is always the freshly computed identity value.
     /// </summary>
-    internal void PrepareSettingsBundle()
+    private void PrepareSettingsBundle()
     {
         CurrentBundle.Identity.Key = _identityKey;
         CurrentBundle.Identity.Value = "";
@@ -157,27 +158,27 @@ internal class TelemetryManager
 
     internal void InitializeTelemetry()
     {
-        StaticHolder505.kux(this);
-        StaticHolder506.kuz(_configHandle, ClientHandle);
+        ReportConsentStatus();
+        TelemetryClientApi.utDispatch(_configHandle, ClientHandle);
     }
 
     /// <summary>
     /// Settings take priority over the host's view; with neither available, the code reports the
     /// same value as a declined consent.
     /// </summary>
-    internal void ReportConsentStatus()
+    protected void ReportConsentStatus()
     {
         if (Settings != null)
         {
             if (Settings.IsAgreedFullDataCollection)
             {
                 StaticHolder410.knp(StringResources.LookupString(17397));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(8557));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(8557));
             }
             else
             {
                 StaticHolder410.knp(StringResources.LookupString(8569));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(609));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
             }
         }
         else if (Host != null)
@@ -186,17 +187,17 @@ internal class TelemetryManager
             if (lw.gpb(ki.glz(Host)).IsAgreedFullDataCollection)
             {
                 StaticHolder410.knp(StringResources.LookupString(518));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(8557));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(8557));
             }
             else
             {
                 StaticHolder410.knp(StringResources.LookupString(553));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(609));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
             }
         }
         else
         {
-            StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(609));
+            TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
         }
     }
 
