@@ -59,33 +59,33 @@ internal class ProfileTelemetryWriter : TelemetryManager
 
             // The event is created only after the error fields are settled, so the detail entry
             // below reads this record's values.
-            StaticHolder513.CreateEvent(ref ClientHandle, StringResources.LookupString(23736));
+            StaticHolder513.CreateEvent(ref EventHandle, StringResources.LookupString(23736));
             StaticHolder514.UpdateState(ServiceHandle);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(23896), CurrentState.InstallId);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10809), CurrentState.AppVersion);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10953), CurrentState.Platform.Name);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11255), CurrentState.Platform.Version);
-            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(12813), CurrentState.Platform.IsSupported);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11085), record.titleText);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11090), ProcessorName);
-            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(11106), IsJsProcessorEnabled);
-            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(11013), IsSqlQueueEnabled);
-            StaticHolder516.AddBool(ClientHandle, StringResources.LookupString(10837), IsDebugMode);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10857), record.detailText);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(23896), CurrentState.InstallId);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10809), CurrentState.AppVersion);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10953), CurrentState.Platform.Name);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11255), CurrentState.Platform.Version);
+            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(12813), CurrentState.Platform.IsSupported);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11085), record.titleText);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11090), ProcessorName);
+            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(11106), IsJsProcessorEnabled);
+            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(11013), IsSqlQueueEnabled);
+            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(10837), IsDebugMode);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10857), record.detailText);
             // The two counts are sent as text, while eventCount is sent as a number.
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11071), record.firstCount.ToString());
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(11211), record.secondCount.ToString());
-            StaticHolder519.AddNumber(ClientHandle, StringResources.LookupString(24009), record.eventCount);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(24060), ClientKey);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11071), record.firstCount.ToString());
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11211), record.secondCount.ToString());
+            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(24009), record.eventCount);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(24060), ClientKey);
             // The detail fields are written to detailHandle between the ReleaseHandle and
             // CloseHandle calls, so they end up in the entry that is joined to listHandle.
-            StaticHolder522.CreateArray(ClientHandle, ref listHandle, StringResources.LookupString(11029));
+            StaticHolder522.CreateArray(EventHandle, ref listHandle, StringResources.LookupString(11029));
             ReleaseHandle.Invoke(ref detailHandle);
             StaticHolder515.AddString(detailHandle, StringResources.LookupString(23915), categoryName);
             StaticHolder515.AddString(detailHandle, StringResources.LookupString(23933), errorName);
             StaticHolder515.AddString(detailHandle, StringResources.LookupString(23949), errorCode);
             CloseHandle.Invoke(listHandle, detailHandle);
-            StaticHolder515.AddString(ClientHandle, StringResources.LookupString(10971), ClientSecret);
+            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10971), ClientSecret);
             StaticHolder410.Log(StringResources.LookupString(10880));
             // This is queued last, after the detail entry and the remaining string field have been
             // added.

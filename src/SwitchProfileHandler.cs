@@ -24,7 +24,7 @@ internal class SwitchProfileHandler : TelemetryManager
 
     private void SetText(int keyId, string value)
     {
-        StaticHolder515.SetString(ClientHandle, Key(keyId), value);
+        StaticHolder515.SetString(EventHandle, Key(keyId), value);
     }
 
     /// <summary>
@@ -38,11 +38,11 @@ internal class SwitchProfileHandler : TelemetryManager
         StaticHolder410.Log(MessageFormatter.Format(Key(17677), texts.DialogTitle));
         StaticHolder410.Log(MessageFormatter.Format(Key(17696), texts.DialogMessage));
 
-        // Same shared ClientHandle as other event builders; the lock keeps this event from mixing
+        // Same shared EventHandle as other event builders; the lock keeps this event from mixing
         // with theirs.
         lock (SessionHandle)
         {
-            StaticHolder513.CreateEvent(ref ClientHandle, Key(17798));
+            StaticHolder513.CreateEvent(ref EventHandle, Key(17798));
             StaticHolder514.Prepare(ServiceHandle);
             StaticHolder410.Log(MessageFormatter.Format(Key(17852), CurrentBundle.ContextId));
 
@@ -52,7 +52,7 @@ internal class SwitchProfileHandler : TelemetryManager
             SetText(8826, CurrentBundle.Device.Version);
             SetText(21460, CurrentBundle.Host.Name);
             SetText(8793, CurrentBundle.Host.Version);
-            StaticHolder516.SetBoolean(ClientHandle, Key(21665), CurrentBundle.Host.Enabled);
+            StaticHolder516.SetBoolean(EventHandle, Key(21665), CurrentBundle.Host.Enabled);
 
             // The source profile name is sent wrapped in a format string, while the target name is
             // sent as it is.

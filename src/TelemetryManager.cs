@@ -37,9 +37,9 @@ internal class TelemetryManager
     /// A value of -1 marks a handle that has not been filled in yet; ApplyConfiguration passes
     /// these by ref to be set.
     /// </summary>
-    private static nint _configHandle = -1;
+    private static nint _clientHandle = -1;
     protected static nint ServiceHandle = -1;
-    protected static nint ClientHandle = -1;
+    protected static nint EventHandle = -1;
     protected static ServiceState CurrentState;
     protected static SettingsBundle CurrentBundle;
     private NorraLix.Model.TelemetryClientApi.utTransport_t _transport;
@@ -107,10 +107,10 @@ internal class TelemetryManager
     public void ApplyConfiguration()
     {
         StaticHolder410.knp(StringResources.LookupString(17249));
-        TelemetryClientApi.utCreateClient(out _configHandle);
+        TelemetryClientApi.utCreateClient(out _clientHandle);
         TelemetryServiceApi.utCreateService(out ServiceHandle);
         TelemetryClientApi.utCreateStaticServiceTransport(out _transport, ServiceHandle);
-        TelemetryClientApi.utSetClientTransport(_configHandle, _transport);
+        TelemetryClientApi.utSetClientTransport(_clientHandle, _transport);
 
         utServiceConfig serviceConfig = new utServiceConfig();
         serviceConfig.telemetryDebuggerUrl = StringResources.LookupString(17175);
@@ -127,16 +127,16 @@ internal class TelemetryManager
 
         serviceConfig.useJsProcessor = ArrayStore.GetInt(0) != 0;
         TelemetryServiceApi.utSetServiceConfig(ServiceHandle, serviceConfig);
-        TelemetryClientApi.utInitClient(_configHandle);
+        TelemetryClientApi.utInitClient(_clientHandle);
         TelemetryServiceApi.utServiceInit(ServiceHandle);
         // The log callback is registered before the response buffer is read, so messages raised
         // from here on reach LogMessage's sink.
         TelemetryServiceApi.utServiceSetLogCallback(ServiceHandle, _logCallback);
-        // The buffer is read twice, once before and once after the client handle is created; both
+        // The buffer is read twice, once before and once after the event handle is filled; both
         // reads use the same capacity the buffer was built with.
         TelemetryServiceApi.utGetServiceState(ServiceHandle, _responseBuffer, ArrayStore.GetInt(56));
         TelemetryServiceApi.utServiceStart(ServiceHandle);
-        TelemetryClientApi.utGetCommonPropertiesObject(_configHandle, out ClientHandle);
+        TelemetryClientApi.utGetCommonPropertiesObject(_clientHandle, out EventHandle);
         TelemetryServiceApi.utGetServiceState(ServiceHandle, _responseBuffer, _bufferCapacity);
     }
 
@@ -159,7 +159,7 @@ internal class TelemetryManager
     internal void InitializeTelemetry()
     {
         ReportConsentStatus();
-        TelemetryClientApi.utDispatch(_configHandle, ClientHandle);
+        TelemetryClientApi.utDispatch(_clientHandle, EventHandle);
     }
 
     /// <summary>

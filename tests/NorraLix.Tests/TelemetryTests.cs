@@ -35,7 +35,7 @@ public class TelemetryTests
         private static extern int utTestGetRecordData(nint service, int index, StringBuilder buffer, nint size);
 
         /// <summary>The last event built, as JSON.</summary>
-        internal static string LastEvent => Read(buffer => TelemetryModelApi.utGetEventJson(ClientHandle, buffer, buffer.Capacity));
+        internal static string LastEvent => Read(buffer => TelemetryModelApi.utGetEventJson(EventHandle, buffer, buffer.Capacity));
 
         private static string Read(Func<StringBuilder, int> read)
         {
