@@ -63,7 +63,7 @@ internal static class StaticHolder516
 
 internal static class StaticHolder517
 {
-    public static void kvv(TelemetryManager manager) => manager.InitializeTelemetry();
+    public static void kvv(TelemetryManager manager) => manager.DispatchEvent();
 
     public static void Enqueue(TelemetryManager manager) => kvv(manager);
 

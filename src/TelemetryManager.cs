@@ -156,7 +156,7 @@ internal class TelemetryManager
         CurrentState.ReportUrl = CurrentBundle.ReportUrl = _reportUrl;
     }
 
-    internal void InitializeTelemetry()
+    internal void DispatchEvent()
     {
         ReportConsentStatus();
         TelemetryClientApi.utDispatch(_clientHandle, EventHandle);
