@@ -1,3 +1,5 @@
+using NorraLix.Model;
+
 /// <summary>
 /// Builds and queues one telemetry event per call for a DualSense or DualSense Edge controller.
 /// Both writers share the inherited EventHandle, so every step runs under the SessionHandle lock.
@@ -23,7 +25,7 @@ internal class DualSenseTelemetryWriter : TelemetryManager
     /// </summary>
     public void WriteDualSenseTelemetry(int deviceId, NorraLix.LibFWupdater.TelemetryDataDualSense telemetry)
     {
-        // The lock covers everything from CreateEvent to Enqueue. Without it, a second writer
+        // The lock covers everything from utCreateEvent to DispatchEvent. Without it, a second writer
         // could start a new event on the shared EventHandle while this one is still adding
         // fields.
         lock (SessionHandle)
@@ -38,85 +40,85 @@ internal class DualSenseTelemetryWriter : TelemetryManager
                 firmwareVersion = StringResources.LookupString(16571);
             }
 
-            // The event has to exist before any AddString or AddNumber call, because each of them
+            // The event has to exist before any utSetString or utSetNumber call, because each of them
             // writes into the event that EventHandle currently refers to.
-            StaticHolder513.CreateEvent(ref EventHandle, StringResources.LookupString(18012));
-            // This refreshes CurrentState before the install, app and platform fields below read
-            // it. Moving it later would stamp the event with stale environment values.
-            StaticHolder514.UpdateState(ServiceHandle);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(23116), CurrentState.InstallId);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(23046), CurrentState.AppVersion);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(15216), CurrentState.Platform.Name);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(15106), CurrentState.Platform.Version);
-            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(15121), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(18012));
+            // The service's queue length is read before the install, app and platform fields below
+            // are added.
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23116), CurrentState.InstallId);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23046), CurrentState.AppVersion);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15216), CurrentState.Platform.Name);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15106), CurrentState.Platform.Version);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(15121), CurrentState.Platform.IsSupported);
             // The firmware field goes directly after the shared environment block, in the same
             // position as in the Edge event.
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(9269), firmwareVersion);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9269), firmwareVersion);
             // The raw serial number is converted to a string, so this field is sent as text, not
             // as a number.
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(9408), StaticHolder518.SerialNumberToString(telemetry.peripheralSerialNumber));
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(13768), telemetry.totalRecordCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(18283), telemetry.totalActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(18311), telemetry.totalChargeTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(18395), telemetry.hapticDeviceActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15628), telemetry.adaptiveTriggerLeftActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15662), telemetry.adaptiveTriggerRightActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(617), telemetry.batteryChargeCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(2950), telemetry.usbSdpDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(2195), telemetry.usbCdpDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(2464), telemetry.usbDcpDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(9335), telemetry.usbTypec15DetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(9217), telemetry.usbTypec30DetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(9243), telemetry.usbUnknownDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3531), telemetry.batteryChargerConnectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3552), telemetry.batteryChargeVoltageErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3471), telemetry.batteryChargeTemperatureErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(10070), telemetry.batteryChargePmicErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(10090), telemetry.batteryFullChargeCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(10006), telemetry.headsetDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3773), telemetry.headphoneDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3159), telemetry.usbConnectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3430), telemetry.bluetoothConnectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(14958), telemetry.bluetoothConnectTimeoutCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(14887), telemetry.subcpuStartupErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(14911), telemetry.authChallengeCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(13799), telemetry.authSuccessCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(13697), telemetry.authFailCount);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9408), StaticHolder518.SerialNumberToString(telemetry.peripheralSerialNumber));
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(13768), telemetry.totalRecordCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18283), telemetry.totalActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18311), telemetry.totalChargeTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18395), telemetry.hapticDeviceActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15628), telemetry.adaptiveTriggerLeftActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15662), telemetry.adaptiveTriggerRightActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(617), telemetry.batteryChargeCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(2950), telemetry.usbSdpDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(2195), telemetry.usbCdpDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(2464), telemetry.usbDcpDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(9335), telemetry.usbTypec15DetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(9217), telemetry.usbTypec30DetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(9243), telemetry.usbUnknownDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3531), telemetry.batteryChargerConnectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3552), telemetry.batteryChargeVoltageErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3471), telemetry.batteryChargeTemperatureErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(10070), telemetry.batteryChargePmicErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(10090), telemetry.batteryFullChargeCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(10006), telemetry.headsetDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3773), telemetry.headphoneDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3159), telemetry.usbConnectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3430), telemetry.bluetoothConnectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(14958), telemetry.bluetoothConnectTimeoutCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(14887), telemetry.subcpuStartupErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(14911), telemetry.authChallengeCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(13799), telemetry.authSuccessCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(13697), telemetry.authFailCount);
             // The plain DualSense reports each stick axis directly, as a round-trip count plus a
             // dynamic-range value. The Edge reports the same kind of data per stick module
             // instead.
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(13739), telemetry.analogStickLeftDirectionXRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(17946), telemetry.analogStickLeftDirectionXDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(18127), telemetry.analogStickLeftDirectionYRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(18167), telemetry.analogStickLeftDirectionYDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15067), telemetry.analogStickRightDirectionXRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(14999), telemetry.analogStickRightDirectionXDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15177), telemetry.analogStickRightDirectionYRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15166), telemetry.analogStickRightDirectionYDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15249), telemetry.dpadUpPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15592), telemetry.dpadDownPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(18327), telemetry.dpadLeftPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(17476), telemetry.dpadRightPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(17489), telemetry.trianglePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15530), telemetry.crossPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15724), telemetry.squarePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(15740), telemetry.circlePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(10019), telemetry.l1PushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(10039), telemetry.l2PushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(9302), telemetry.l3PushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(1245), telemetry.r1PushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(1504), telemetry.r2PushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(2803), telemetry.r3PushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(530), telemetry.touchPadTouchDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(754), telemetry.touchPadPushDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(839), telemetry.optionsPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3440), telemetry.createPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3380), telemetry.psPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(3384), telemetry.micPushCount);
-            // Enqueue must stay last. The event is handed off complete, so any field added after
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(13739), telemetry.analogStickLeftDirectionXRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(17946), telemetry.analogStickLeftDirectionXDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18127), telemetry.analogStickLeftDirectionYRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18167), telemetry.analogStickLeftDirectionYDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15067), telemetry.analogStickRightDirectionXRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(14999), telemetry.analogStickRightDirectionXDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15177), telemetry.analogStickRightDirectionYRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15166), telemetry.analogStickRightDirectionYDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15249), telemetry.dpadUpPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15592), telemetry.dpadDownPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18327), telemetry.dpadLeftPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(17476), telemetry.dpadRightPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(17489), telemetry.trianglePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15530), telemetry.crossPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15724), telemetry.squarePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(15740), telemetry.circlePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(10019), telemetry.l1PushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(10039), telemetry.l2PushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(9302), telemetry.l3PushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(1245), telemetry.r1PushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(1504), telemetry.r2PushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(2803), telemetry.r3PushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(530), telemetry.touchPadTouchDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(754), telemetry.touchPadPushDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(839), telemetry.optionsPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3440), telemetry.createPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3380), telemetry.psPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3384), telemetry.micPushCount);
+            // DispatchEvent must stay last. The event is handed off complete, so any field added after
             // this point would miss the queued record.
             StaticHolder410.Log(StringResources.LookupString(4727));
-            StaticHolder517.Enqueue(this);
+            DispatchEvent();
         }
     }
 
@@ -145,106 +147,106 @@ internal class DualSenseTelemetryWriter : TelemetryManager
                 firmwareVersion = StringResources.LookupString(4470);
             }
 
-            StaticHolder513.CreateEvent(ref EventHandle, StringResources.LookupString(5744));
-            StaticHolder514.UpdateState(ServiceHandle);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(7436), CurrentState.InstallId);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(7455), CurrentState.AppVersion);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(7471), CurrentState.Platform.Name);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(33986), CurrentState.Platform.Version);
-            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(34256), CurrentState.Platform.IsSupported);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(35566), firmwareVersion);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(36607), StaticHolder518.SerialNumberToString(telemetry.peripheralSerialNumber));
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(48972), telemetry.totalRecordCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(33639), telemetry.totalActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(32886), telemetry.totalChargeTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(32774), telemetry.hapticDeviceActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7996), telemetry.adaptiveTriggerLeftActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(8158), telemetry.adaptiveTriggerRightActiveTime);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(8191), telemetry.batteryChargeCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(8076), telemetry.usbSdpDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7473), telemetry.usbCdpDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7631), telemetry.usbDcpDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7657), telemetry.usbTypec15DetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7555), telemetry.usbTypec30DetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57466), telemetry.usbUnknownDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57364), telemetry.batteryChargerConnectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57406), telemetry.batteryChargeVoltageErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57569), telemetry.batteryChargeTemperatureErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(8090), telemetry.batteryChargePmicErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7274), telemetry.batteryFullChargeCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7191), telemetry.headsetDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7219), telemetry.headphoneDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(5649), telemetry.usbConnectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(5665), telemetry.bluetoothConnectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(5843), telemetry.bluetoothConnectTimeoutCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(5691), telemetry.subcpuStartupErrorCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58942), telemetry.authChallengeCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(59127), telemetry.authSuccessCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(59019), telemetry.authFailCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(59055), telemetry.dpadUpPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57190), telemetry.dpadDownPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57204), telemetry.dpadLeftPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57090), telemetry.dpadRightPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57302), telemetry.trianglePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58731), telemetry.crossPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58843), telemetry.squarePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(56899), telemetry.circlePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57170), telemetry.l1PushCount);
+            TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(5744));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7436), CurrentState.InstallId);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7455), CurrentState.AppVersion);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7471), CurrentState.Platform.Name);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(33986), CurrentState.Platform.Version);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(34256), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(35566), firmwareVersion);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(36607), StaticHolder518.SerialNumberToString(telemetry.peripheralSerialNumber));
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(48972), telemetry.totalRecordCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(33639), telemetry.totalActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(32886), telemetry.totalChargeTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(32774), telemetry.hapticDeviceActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7996), telemetry.adaptiveTriggerLeftActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(8158), telemetry.adaptiveTriggerRightActiveTime);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(8191), telemetry.batteryChargeCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(8076), telemetry.usbSdpDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7473), telemetry.usbCdpDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7631), telemetry.usbDcpDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7657), telemetry.usbTypec15DetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7555), telemetry.usbTypec30DetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57466), telemetry.usbUnknownDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57364), telemetry.batteryChargerConnectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57406), telemetry.batteryChargeVoltageErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57569), telemetry.batteryChargeTemperatureErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(8090), telemetry.batteryChargePmicErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7274), telemetry.batteryFullChargeCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7191), telemetry.headsetDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7219), telemetry.headphoneDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(5649), telemetry.usbConnectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(5665), telemetry.bluetoothConnectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(5843), telemetry.bluetoothConnectTimeoutCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(5691), telemetry.subcpuStartupErrorCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58942), telemetry.authChallengeCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59127), telemetry.authSuccessCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59019), telemetry.authFailCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59055), telemetry.dpadUpPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57190), telemetry.dpadDownPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57204), telemetry.dpadLeftPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57090), telemetry.dpadRightPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57302), telemetry.trianglePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58731), telemetry.crossPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58843), telemetry.squarePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(56899), telemetry.circlePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57170), telemetry.l1PushCount);
             // L2 and R2 are split into short, middle and full stroke counts here, where the
             // DualSense event has one push count per trigger.
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7615), telemetry.l2ShortStrokePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57881), telemetry.l2MiddleStrokePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58072), telemetry.l2FullStrokePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58108), telemetry.r1PushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57994), telemetry.r2ShortStrokePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58261), telemetry.r2MiddleStrokePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58299), telemetry.r2FullStrokePushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57429), telemetry.touchPadTouchDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(56559), telemetry.touchPadPushDetectCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(56467), telemetry.optionsPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(56482), telemetry.createPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(56498), telemetry.psPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(47076), telemetry.micPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7615), telemetry.l2ShortStrokePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57881), telemetry.l2MiddleStrokePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58072), telemetry.l2FullStrokePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58108), telemetry.r1PushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57994), telemetry.r2ShortStrokePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58261), telemetry.r2MiddleStrokePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58299), telemetry.r2FullStrokePushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57429), telemetry.touchPadTouchDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(56559), telemetry.touchPadPushDetectCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(56467), telemetry.optionsPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(56482), telemetry.createPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(56498), telemetry.psPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(47076), telemetry.micPushCount);
             // The back-button counts exist only in the Edge event.
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(46326), telemetry.backButtonLeftPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(47242), telemetry.backButtonRightPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(46326), telemetry.backButtonLeftPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(47242), telemetry.backButtonRightPushCount);
             // Each stick-module group starts with its serial string, followed by round-trip,
             // dynamic-range and button counts. This order is repeated for current left, current
             // right, history 1 and history 2.
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(47520), StaticHolder518.SerialNumberToString(telemetry.stickModuleCurrentLeftSerialNumber));
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7374), telemetry.stickModuleCurrentLeftXDirectionRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7423), telemetry.stickModuleCurrentLeftXDirectionDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7341), telemetry.stickModuleCurrentLeftYDirectionRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7518), telemetry.stickModuleCurrentLeftYDirectionDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(32816), telemetry.stickModuleCurrentLeftButtonPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(34693), telemetry.stickModuleCurrentLeftFunctionButtonPushCount);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(34743), StaticHolder518.SerialNumberToString(telemetry.stickModuleCurrentRightSerialNumber));
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(33908), telemetry.stickModuleCurrentRightDirectionXRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57498), telemetry.stickModuleCurrentRightDirectionXDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(57737), telemetry.stickModuleCurrentRightDirectionYRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58968), telemetry.stickModuleCurrentRightDirectionYDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58901), telemetry.stickModuleCurrentRightButtonPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58442), telemetry.stickModuleCurrentRightFunctionButtonPushCount);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(47520), StaticHolder518.SerialNumberToString(telemetry.stickModuleCurrentLeftSerialNumber));
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7374), telemetry.stickModuleCurrentLeftXDirectionRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7423), telemetry.stickModuleCurrentLeftXDirectionDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7341), telemetry.stickModuleCurrentLeftYDirectionRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7518), telemetry.stickModuleCurrentLeftYDirectionDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(32816), telemetry.stickModuleCurrentLeftButtonPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(34693), telemetry.stickModuleCurrentLeftFunctionButtonPushCount);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(34743), StaticHolder518.SerialNumberToString(telemetry.stickModuleCurrentRightSerialNumber));
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(33908), telemetry.stickModuleCurrentRightDirectionXRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57498), telemetry.stickModuleCurrentRightDirectionXDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57737), telemetry.stickModuleCurrentRightDirectionYRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58968), telemetry.stickModuleCurrentRightDirectionYDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58901), telemetry.stickModuleCurrentRightButtonPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58442), telemetry.stickModuleCurrentRightFunctionButtonPushCount);
             // The history groups have the same shape as the current-module groups, so their counts
             // line up with a module serial of their own and not with the stick now fitted.
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(58384), StaticHolder518.SerialNumberToString(telemetry.stickModuleHistory1SerialNumber));
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58605), telemetry.stickModuleHistory1DirectionXRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(58533), telemetry.stickModuleHistory1DirectionXDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(45456), telemetry.stickModuleHistory1DirectionYRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(46915), telemetry.stickModuleHistory1DirectionYDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(46964), telemetry.stickModuleHistory1ButtonPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(46865), telemetry.stickModuleHistory1FunctionButtonPushCount);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(59205), StaticHolder518.SerialNumberToString(telemetry.stickModuleHistory2SerialNumber));
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(59136), telemetry.stickModuleHistory2DirectionXRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(59192), telemetry.stickModuleHistory2DirectionXDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(59282), telemetry.stickModuleHistory2DirectionYRoundTripCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(6795), telemetry.stickModuleHistory2DirectionYDynamicRangeValue);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(7864), telemetry.stickModuleHistory2ButtonPushCount);
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(8037), telemetry.stickModuleHistory2FunctionButtonPushCount);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(58384), StaticHolder518.SerialNumberToString(telemetry.stickModuleHistory1SerialNumber));
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58605), telemetry.stickModuleHistory1DirectionXRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58533), telemetry.stickModuleHistory1DirectionXDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(45456), telemetry.stickModuleHistory1DirectionYRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(46915), telemetry.stickModuleHistory1DirectionYDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(46964), telemetry.stickModuleHistory1ButtonPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(46865), telemetry.stickModuleHistory1FunctionButtonPushCount);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(59205), StaticHolder518.SerialNumberToString(telemetry.stickModuleHistory2SerialNumber));
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59136), telemetry.stickModuleHistory2DirectionXRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59192), telemetry.stickModuleHistory2DirectionXDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59282), telemetry.stickModuleHistory2DirectionYRoundTripCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(6795), telemetry.stickModuleHistory2DirectionYDynamicRangeValue);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7864), telemetry.stickModuleHistory2ButtonPushCount);
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(8037), telemetry.stickModuleHistory2FunctionButtonPushCount);
             StaticHolder410.Log(StringResources.LookupString(7946));
             // This is queued only after all four module groups have been added, so the record is
             // complete when it leaves this method.
-            StaticHolder517.Enqueue(this);
+            DispatchEvent();
         }
     }
 }

@@ -1,3 +1,5 @@
+using NorraLix.Model;
+
 /// <summary>
 /// Builds and sends one telemetry event per applied profile, with session, device and host fields
 /// followed by the profile's settings.
@@ -35,7 +37,7 @@ internal class ProfileApplier : TelemetryManager
     /// </summary>
     private void SetText(int keyId, string value)
     {
-        StaticHolder515.SetString(EventHandle, Key(keyId), value);
+        TelemetryModelApi.utSetString(EventHandle, Key(keyId), value);
     }
 
     /// <summary>
@@ -43,7 +45,7 @@ internal class ProfileApplier : TelemetryManager
     /// </summary>
     private void SetDisabledFlag(ButtonMask disabled, int keyId, int flagId)
     {
-        StaticHolder516.SetBoolean(EventHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
+        TelemetryModelApi.utSetBoolean(EventHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
     }
 
     public void Apply(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot) => ApplyProfile(source, setting, profileSlot);
@@ -60,10 +62,10 @@ internal class ProfileApplier : TelemetryManager
 
             // Common header
             CurrentBundle.Source = _sourceNames[sourceIndex];
-            // The event has to exist before any property is set; every SetText and SetNumber below
+            // The event has to exist before any property is set; every SetText and utSetNumber below
             // writes into the handle this call fills.
-            StaticHolder513.CreateEvent(ref EventHandle, Key(15929));
-            StaticHolder514.Prepare(ServiceHandle);
+            TelemetryModelApi.utCreateEvent(out EventHandle, Key(15929));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
             SetText(18420, CurrentBundle.ContextId);
             SetText(24044, CurrentBundle.SessionId);
             SetText(15425, CurrentBundle.Source);
@@ -71,11 +73,11 @@ internal class ProfileApplier : TelemetryManager
             SetText(22457, CurrentBundle.Device.Version);
             SetText(15907, CurrentBundle.Host.Name);
             SetText(16020, CurrentBundle.Host.Version);
-            StaticHolder516.SetBoolean(EventHandle, Key(16086), CurrentBundle.Host.Enabled);
+            TelemetryModelApi.utSetBoolean(EventHandle, Key(16086), CurrentBundle.Host.Enabled);
 
             // Profile
             SetText(20895, StaticHolder511.Format(setting.uniqueId));
-            StaticHolder519.SetNumber(EventHandle, Key(18382), setting.profileVersion);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(18382), setting.profileVersion);
 
             // Slots 1 to 4 map to their own names; anything else, including 0, uses index 0, which
             // holds an empty string. For example slot 3 logs _slotNames[3], slot 7 logs "".
@@ -86,35 +88,35 @@ internal class ProfileApplier : TelemetryManager
             SetText(57119, ValueBoxer.ToText(ref setting.triggerEffectIntensity));
 
             // Stick curves
-            StaticHolder519.SetNumber(EventHandle, Key(41222), setting.stickLeftCurvePresetId);
-            StaticHolder519.SetNumber(EventHandle, Key(41253), setting.stickRightCurvePresetId);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41222), setting.stickLeftCurvePresetId);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41253), setting.stickRightCurvePresetId);
             SetText(41411, TimestampFormatter.Format(ref setting.timestamp));
 
-            StaticHolder519.SetNumber(EventHandle, Key(56725), setting.stickSensitivitySetting.left.pointNum);
-            StaticHolder519.SetNumber(EventHandle, Key(56756), setting.stickSensitivitySetting.left.point1);
-            StaticHolder519.SetNumber(EventHandle, Key(41557), setting.stickSensitivitySetting.left.point2);
-            StaticHolder519.SetNumber(EventHandle, Key(4884), setting.stickSensitivitySetting.left.point3);
-            StaticHolder519.SetNumber(EventHandle, Key(4917), setting.stickSensitivitySetting.left.point4);
-            StaticHolder519.SetNumber(EventHandle, Key(5078), setting.stickSensitivitySetting.left.gain1);
-            StaticHolder519.SetNumber(EventHandle, Key(57140), setting.stickSensitivitySetting.left.gain2);
-            StaticHolder519.SetNumber(EventHandle, Key(57316), setting.stickSensitivitySetting.left.gain3);
-            StaticHolder519.SetNumber(EventHandle, Key(57222), setting.stickSensitivitySetting.left.gain4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56725), setting.stickSensitivitySetting.left.pointNum);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56756), setting.stickSensitivitySetting.left.point1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41557), setting.stickSensitivitySetting.left.point2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(4884), setting.stickSensitivitySetting.left.point3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(4917), setting.stickSensitivitySetting.left.point4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(5078), setting.stickSensitivitySetting.left.gain1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(57140), setting.stickSensitivitySetting.left.gain2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(57316), setting.stickSensitivitySetting.left.gain3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(57222), setting.stickSensitivitySetting.left.gain4);
 
-            StaticHolder519.SetNumber(EventHandle, Key(41172), setting.stickSensitivitySetting.right.pointNum);
-            StaticHolder519.SetNumber(EventHandle, Key(41202), setting.stickSensitivitySetting.right.point1);
-            StaticHolder519.SetNumber(EventHandle, Key(41106), setting.stickSensitivitySetting.right.point2);
-            StaticHolder519.SetNumber(EventHandle, Key(41079), setting.stickSensitivitySetting.right.point3);
-            StaticHolder519.SetNumber(EventHandle, Key(40983), setting.stickSensitivitySetting.right.point4);
-            StaticHolder519.SetNumber(EventHandle, Key(41011), setting.stickSensitivitySetting.right.gain1);
-            StaticHolder519.SetNumber(EventHandle, Key(41935), setting.stickSensitivitySetting.right.gain2);
-            StaticHolder519.SetNumber(EventHandle, Key(41952), setting.stickSensitivitySetting.right.gain3);
-            StaticHolder519.SetNumber(EventHandle, Key(41857), setting.stickSensitivitySetting.right.gain4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41172), setting.stickSensitivitySetting.right.pointNum);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41202), setting.stickSensitivitySetting.right.point1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41106), setting.stickSensitivitySetting.right.point2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41079), setting.stickSensitivitySetting.right.point3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(40983), setting.stickSensitivitySetting.right.point4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41011), setting.stickSensitivitySetting.right.gain1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41935), setting.stickSensitivitySetting.right.gain2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41952), setting.stickSensitivitySetting.right.gain3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41857), setting.stickSensitivitySetting.right.gain4);
 
             // Trigger deadband
-            StaticHolder519.SetNumber(EventHandle, Key(56656), setting.triggerDeadband.left.releaseDeadband);
-            StaticHolder519.SetNumber(EventHandle, Key(56698), setting.triggerDeadband.left.fullStrokeDeadband);
-            StaticHolder519.SetNumber(EventHandle, Key(56609), setting.triggerDeadband.right.releaseDeadband);
-            StaticHolder519.SetNumber(EventHandle, Key(56377), setting.triggerDeadband.right.fullStrokeDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56656), setting.triggerDeadband.left.releaseDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56698), setting.triggerDeadband.left.fullStrokeDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56609), setting.triggerDeadband.right.releaseDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56377), setting.triggerDeadband.right.fullStrokeDeadband);
 
             // Button assignment
             SetText(56455, ValueBoxer.ToText(ref setting.buttonMap.up));
@@ -166,7 +168,7 @@ internal class ProfileApplier : TelemetryManager
 
             // Dispatch comes last so the event carries every property set above, including the
             // service name.
-            StaticHolder517.Dispatch(this);
+            DispatchEvent();
         }
     }
 }

@@ -1,3 +1,5 @@
+using NorraLix.Model;
+
 /// <summary>
 /// Queues one profile event per record. It combines the shared environment fields, the record's
 /// text and counters, and one detail entry holding the category and the error.
@@ -59,37 +61,37 @@ internal class ProfileTelemetryWriter : TelemetryManager
 
             // The event is created only after the error fields are settled, so the detail entry
             // below reads this record's values.
-            StaticHolder513.CreateEvent(ref EventHandle, StringResources.LookupString(23736));
-            StaticHolder514.UpdateState(ServiceHandle);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(23896), CurrentState.InstallId);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10809), CurrentState.AppVersion);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10953), CurrentState.Platform.Name);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11255), CurrentState.Platform.Version);
-            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(12813), CurrentState.Platform.IsSupported);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11085), record.titleText);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11090), ProcessorName);
-            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(11106), IsJsProcessorEnabled);
-            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(11013), IsSqlQueueEnabled);
-            StaticHolder516.AddBool(EventHandle, StringResources.LookupString(10837), IsDebugMode);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10857), record.detailText);
+            TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(23736));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23896), CurrentState.InstallId);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10809), CurrentState.AppVersion);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10953), CurrentState.Platform.Name);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11255), CurrentState.Platform.Version);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(12813), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11085), record.titleText);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11090), ProcessorName);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(11106), IsJsProcessorEnabled);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(11013), IsSqlQueueEnabled);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(10837), IsDebugMode);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10857), record.detailText);
             // The two counts are sent as text, while eventCount is sent as a number.
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11071), record.firstCount.ToString());
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(11211), record.secondCount.ToString());
-            StaticHolder519.AddNumber(EventHandle, StringResources.LookupString(24009), record.eventCount);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(24060), ClientKey);
-            // The detail fields are written to detailHandle between the ReleaseHandle and
-            // CloseHandle calls, so they end up in the entry that is joined to listHandle.
-            StaticHolder522.CreateArray(EventHandle, ref listHandle, StringResources.LookupString(11029));
-            ReleaseHandle.Invoke(ref detailHandle);
-            StaticHolder515.AddString(detailHandle, StringResources.LookupString(23915), categoryName);
-            StaticHolder515.AddString(detailHandle, StringResources.LookupString(23933), errorName);
-            StaticHolder515.AddString(detailHandle, StringResources.LookupString(23949), errorCode);
-            CloseHandle.Invoke(listHandle, detailHandle);
-            StaticHolder515.AddString(EventHandle, StringResources.LookupString(10971), ClientSecret);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11071), record.firstCount.ToString());
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11211), record.secondCount.ToString());
+            TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(24009), record.eventCount);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(24060), ClientKey);
+            // The detail fields are written to detailHandle between the utCreateObject and
+            // utPushObject calls, so they end up in the entry that is joined to listHandle.
+            TelemetryModelApi.utCreateEventArray(EventHandle, out listHandle, StringResources.LookupString(11029));
+            TelemetryClientApi.utCreateObject(out detailHandle);
+            TelemetryModelApi.utSetString(detailHandle, StringResources.LookupString(23915), categoryName);
+            TelemetryModelApi.utSetString(detailHandle, StringResources.LookupString(23933), errorName);
+            TelemetryModelApi.utSetString(detailHandle, StringResources.LookupString(23949), errorCode);
+            TelemetryModelApi.utPushObject(listHandle, detailHandle);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10971), ClientSecret);
             StaticHolder410.Log(StringResources.LookupString(10880));
             // This is queued last, after the detail entry and the remaining string field have been
             // added.
-            StaticHolder517.Enqueue(this);
+            DispatchEvent();
         }
     }
 

@@ -1,3 +1,5 @@
+using NorraLix.Model;
+
 /// <summary>
 /// Sends one telemetry event describing a profile switch dialog, its titles and both profile names.
 /// </summary>
@@ -24,7 +26,7 @@ internal class SwitchProfileHandler : TelemetryManager
 
     private void SetText(int keyId, string value)
     {
-        StaticHolder515.SetString(EventHandle, Key(keyId), value);
+        TelemetryModelApi.utSetString(EventHandle, Key(keyId), value);
     }
 
     /// <summary>
@@ -42,8 +44,8 @@ internal class SwitchProfileHandler : TelemetryManager
         // with theirs.
         lock (SessionHandle)
         {
-            StaticHolder513.CreateEvent(ref EventHandle, Key(17798));
-            StaticHolder514.Prepare(ServiceHandle);
+            TelemetryModelApi.utCreateEvent(out EventHandle, Key(17798));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
             StaticHolder410.Log(MessageFormatter.Format(Key(17852), CurrentBundle.ContextId));
 
             SetText(17865, CurrentBundle.ContextId);
@@ -52,7 +54,7 @@ internal class SwitchProfileHandler : TelemetryManager
             SetText(8826, CurrentBundle.Device.Version);
             SetText(21460, CurrentBundle.Host.Name);
             SetText(8793, CurrentBundle.Host.Version);
-            StaticHolder516.SetBoolean(EventHandle, Key(21665), CurrentBundle.Host.Enabled);
+            TelemetryModelApi.utSetBoolean(EventHandle, Key(21665), CurrentBundle.Host.Enabled);
 
             // The source profile name is sent wrapped in a format string, while the target name is
             // sent as it is.
@@ -62,7 +64,7 @@ internal class SwitchProfileHandler : TelemetryManager
             SetText(17820, texts.DialogMessage);
 
             StaticHolder410.Log(Key(21713));
-            StaticHolder517.Dispatch(this);
+            DispatchEvent();
         }
     }
 

@@ -35,7 +35,7 @@ internal class TelemetryManager
     public static readonly string AppId = StringResources.LookupString(854);
     /// <summary>
     /// A value of -1 marks a handle that has not been filled in yet; ApplyConfiguration passes
-    /// these by ref to be set.
+    /// these as out arguments to be set.
     /// </summary>
     private static nint _clientHandle = -1;
     protected static nint ServiceHandle = -1;
@@ -156,7 +156,7 @@ internal class TelemetryManager
         CurrentState.ReportUrl = CurrentBundle.ReportUrl = _reportUrl;
     }
 
-    internal void DispatchEvent()
+    protected void DispatchEvent()
     {
         ReportConsentStatus();
         TelemetryClientApi.utDispatch(_clientHandle, EventHandle);

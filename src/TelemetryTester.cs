@@ -1,3 +1,5 @@
+using NorraLix.Model;
+
 internal class TelemetryTester : TelemetryManager
 {
     private byte[] _btAddressByte { get; } = new byte[ArrayStore.GetInt(30)];
@@ -48,22 +50,22 @@ internal class TelemetryTester : TelemetryManager
             _btAddressString = StaticHolder512.kvl(StringFormatter.gtv(_btAddressString, StringResources.LookupString(4648), string.Empty));
 
             // The event handle is re-created on every run before the fields below are set on it.
-            StaticHolder513.kvn(ref EventHandle, StringResources.LookupString(16653));
-            StaticHolder514.kvp(ServiceHandle);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(4845), CurrentState.EndpointUrl);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(4760), CurrentState.ReportUrl);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(4662), CurrentState.Options.ProfileKey);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(9978), CurrentState.Options.ProfileValue);
-            StaticHolder516.kvt(EventHandle, StringResources.LookupString(4633), CurrentState.Options.IsEnabled);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(4736), _deviceName);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(4848), ProductCode);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(16703), _connectionType);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(4753), AppName);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(16853), AppVersion);
-            StaticHolder515.kvr(EventHandle, StringResources.LookupString(9274), _btAddressString);
+            TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(16653));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4845), CurrentState.EndpointUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4760), CurrentState.ReportUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4662), CurrentState.Options.ProfileKey);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9978), CurrentState.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(4633), CurrentState.Options.IsEnabled);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4736), _deviceName);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4848), ProductCode);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(16703), _connectionType);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4753), AppName);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(16853), AppVersion);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9274), _btAddressString);
 
             StaticHolder410.knp(StringResources.LookupString(4664));
-            StaticHolder517.kvv(this);
+            DispatchEvent();
         }
     }
 }
