@@ -40,7 +40,7 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
 
         NorraLix.LibFWupdater.TelemetryDataDualSense telemetryDataDualSense = default;
 
-        StaticHolder410.knp(StringResources.LookupString(14270));
+        NorraLix.Utils.DebugLog.OutLog(StringResources.LookupString(14270));
         // Telemetry is read into the default struct before configData.Update, so the stored data
         // reflects this read.
         HandleMessageFromController(Handle, ref telemetryDataDualSense);

@@ -1,4 +1,5 @@
 using NorraLix.Model;
+using NorraLix.Utils;
 
 /// <summary>
 /// Builds and queues one telemetry event per call for a DualSense or DualSense Edge controller.
@@ -14,7 +15,7 @@ internal class DualSenseTelemetryWriter : TelemetryManager
 
     public DualSenseTelemetryWriter()
     {
-        StaticHolder410.Log(StringResources.LookupString(16603));
+        DebugLog.OutLog(StringResources.LookupString(16603));
     }
 
     public void Update(int deviceId, NorraLix.LibFWupdater.TelemetryDataDualSense telemetry) => WriteDualSenseTelemetry(deviceId, telemetry);
@@ -117,7 +118,7 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3384), telemetry.micPushCount);
             // DispatchEvent must stay last. The event is handed off complete, so any field added after
             // this point would miss the queued record.
-            StaticHolder410.Log(StringResources.LookupString(4727));
+            DebugLog.OutLog(StringResources.LookupString(4727));
             DispatchEvent();
         }
     }
@@ -243,7 +244,7 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(6795), telemetry.stickModuleHistory2DirectionYDynamicRangeValue);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7864), telemetry.stickModuleHistory2ButtonPushCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(8037), telemetry.stickModuleHistory2FunctionButtonPushCount);
-            StaticHolder410.Log(StringResources.LookupString(7946));
+            DebugLog.OutLog(StringResources.LookupString(7946));
             // This is queued only after all four module groups have been added, so the record is
             // complete when it leaves this method.
             DispatchEvent();

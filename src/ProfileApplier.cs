@@ -1,4 +1,5 @@
 using NorraLix.Model;
+using NorraLix.Utils;
 
 /// <summary>
 /// Builds and sends one telemetry event per applied profile, with session, device and host fields
@@ -164,7 +165,7 @@ internal class ProfileApplier : TelemetryManager
             SetDisabledFlag(disabled, 56416, 158);
 
             SetText(56330, ServiceName);
-            StaticHolder410.Log(Key(56347));
+            DebugLog.OutLog(Key(56347));
 
             // Dispatch comes last so the event carries every property set above, including the
             // service name.

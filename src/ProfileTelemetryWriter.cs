@@ -1,4 +1,5 @@
 using NorraLix.Model;
+using NorraLix.Utils;
 
 /// <summary>
 /// Queues one profile event per record. It combines the shared environment fields, the record's
@@ -33,7 +34,7 @@ internal class ProfileTelemetryWriter : TelemetryManager
         categoryName = "";
         errorName = StringResources.LookupString(23005);
         errorCode = "";
-        StaticHolder410.Log(StringResources.LookupString(23669));
+        DebugLog.OutLog(StringResources.LookupString(23669));
     }
 
     public void Write(ProfileRecord record) => WriteProfileTelemetry(record);
@@ -49,14 +50,14 @@ internal class ProfileTelemetryWriter : TelemetryManager
             {
                 errorName = StaticHolder521.GetErrorName(record.lastError);
                 errorCode = StaticHolder434.GetErrorCode(record.lastError);
-                StaticHolder410.Log(MessageFormatter.Format(StringResources.LookupString(23757), StaticHolder521.GetErrorName(record.lastError)));
-                StaticHolder410.Log(MessageFormatter.Format(StringResources.LookupString(23798), StaticHolder434.GetErrorCode(record.lastError)));
+                DebugLog.OutLog(MessageFormatter.Format(StringResources.LookupString(23757), StaticHolder521.GetErrorName(record.lastError)));
+                DebugLog.OutLog(MessageFormatter.Format(StringResources.LookupString(23798), StaticHolder434.GetErrorCode(record.lastError)));
             }
             else
             {
                 errorName = StringResources.LookupString(23005);
                 errorCode = "";
-                StaticHolder410.Log(StringResources.LookupString(23743));
+                DebugLog.OutLog(StringResources.LookupString(23743));
             }
 
             // The event is created only after the error fields are settled, so the detail entry
@@ -88,7 +89,7 @@ internal class ProfileTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetString(detailHandle, StringResources.LookupString(23949), errorCode);
             TelemetryModelApi.utPushObject(listHandle, detailHandle);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10971), ClientSecret);
-            StaticHolder410.Log(StringResources.LookupString(10880));
+            DebugLog.OutLog(StringResources.LookupString(10880));
             // This is queued last, after the detail entry and the remaining string field have been
             // added.
             DispatchEvent();

@@ -1,4 +1,5 @@
 using NorraLix.Model;
+using NorraLix.Utils;
 
 /// <summary>
 /// Sends one telemetry event describing a profile switch dialog, its titles and both profile names.
@@ -16,7 +17,7 @@ internal class SwitchProfileHandler : TelemetryManager
     public SwitchProfileHandler()
     {
         // Logged once when the handler is created.
-        StaticHolder410.Log(Key(17751));
+        DebugLog.OutLog(Key(17751));
     }
 
     private static string Key(int id)
@@ -35,10 +36,10 @@ internal class SwitchProfileHandler : TelemetryManager
     /// </summary>
     public void ShowSwitchDialog(SwitchProfileTexts texts)
     {
-        StaticHolder410.Log(MessageFormatter.Format(Key(17790), texts.ProfileNameFrom));
-        StaticHolder410.Log(MessageFormatter.Format(Key(17863), texts.ProfileNameTo));
-        StaticHolder410.Log(MessageFormatter.Format(Key(17677), texts.DialogTitle));
-        StaticHolder410.Log(MessageFormatter.Format(Key(17696), texts.DialogMessage));
+        DebugLog.OutLog(MessageFormatter.Format(Key(17790), texts.ProfileNameFrom));
+        DebugLog.OutLog(MessageFormatter.Format(Key(17863), texts.ProfileNameTo));
+        DebugLog.OutLog(MessageFormatter.Format(Key(17677), texts.DialogTitle));
+        DebugLog.OutLog(MessageFormatter.Format(Key(17696), texts.DialogMessage));
 
         // Same shared EventHandle as other event builders; the lock keeps this event from mixing
         // with theirs.
@@ -46,7 +47,7 @@ internal class SwitchProfileHandler : TelemetryManager
         {
             TelemetryModelApi.utCreateEvent(out EventHandle, Key(17798));
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            StaticHolder410.Log(MessageFormatter.Format(Key(17852), CurrentBundle.ContextId));
+            DebugLog.OutLog(MessageFormatter.Format(Key(17852), CurrentBundle.ContextId));
 
             SetText(17865, CurrentBundle.ContextId);
             SetText(21444, CurrentBundle.SessionId);
@@ -63,7 +64,7 @@ internal class SwitchProfileHandler : TelemetryManager
             SetText(22613, texts.DialogTitle);
             SetText(17820, texts.DialogMessage);
 
-            StaticHolder410.Log(Key(21713));
+            DebugLog.OutLog(Key(21713));
             DispatchEvent();
         }
     }

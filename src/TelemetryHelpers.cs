@@ -12,13 +12,6 @@ using NorraLix.Utils;
 // The telemetry classes' helpers: each is one call of the telemetry libraries (TelemetryClientApi,
 // TelemetryModelApi, TelemetryServiceApi), the device library or a member of what it is given.
 
-internal static class StaticHolder410
-{
-    public static void knp(string message) => DebugLog.OutLog(message);
-
-    public static void Log(string message) => knp(message);
-}
-
 /// <summary>
 /// The event schemas the service is given, in their plainest form: any event object.
 /// </summary>

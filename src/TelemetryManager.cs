@@ -1,5 +1,6 @@
 using NorraLix.Common;
 using NorraLix.Model;
+using NorraLix.Utils;
 using static NorraLix.Model.TelemetryServiceApi;
 using System.Text;
 
@@ -55,10 +56,10 @@ internal class TelemetryManager
     /// </summary>
     public TelemetryManager()
     {
-        StaticHolder410.knp(StringResources.LookupString(16994));
+        DebugLog.OutLog(StringResources.LookupString(16994));
         if (SessionHandle == null)
         {
-            StaticHolder410.knp(StringResources.LookupString(16923));
+            DebugLog.OutLog(StringResources.LookupString(16923));
             SessionHandle = new object();
             ApplyConfiguration();
             PrepareSettingsBundle();
@@ -69,7 +70,7 @@ internal class TelemetryManager
     {
         if (!_isLogSuppressed)
         {
-            StaticHolder410.knp(message);
+            DebugLog.OutLog(message);
         }
     }
 
@@ -81,7 +82,7 @@ internal class TelemetryManager
     {
         if (Host == null)
         {
-            StaticHolder410.knp(StringResources.LookupString(17047));
+            DebugLog.OutLog(StringResources.LookupString(17047));
             Host = host;
         }
     }
@@ -94,7 +95,7 @@ internal class TelemetryManager
     {
         if (Settings == null)
         {
-            StaticHolder410.knp(StringResources.LookupString(17052));
+            DebugLog.OutLog(StringResources.LookupString(17052));
             Settings = settings;
         }
     }
@@ -106,7 +107,7 @@ internal class TelemetryManager
     /// </summary>
     public void ApplyConfiguration()
     {
-        StaticHolder410.knp(StringResources.LookupString(17249));
+        DebugLog.OutLog(StringResources.LookupString(17249));
         TelemetryClientApi.utCreateClient(out _clientHandle);
         TelemetryServiceApi.utCreateService(out ServiceHandle);
         TelemetryClientApi.utCreateStaticServiceTransport(out _transport, ServiceHandle);
@@ -115,7 +116,7 @@ internal class TelemetryManager
         utServiceConfig serviceConfig = new utServiceConfig();
         serviceConfig.telemetryDebuggerUrl = StringResources.LookupString(17175);
         serviceConfig.env = _environment;
-        StaticHolder410.knp(StringResources.LookupString(17166));
+        DebugLog.OutLog(StringResources.LookupString(17166));
         serviceConfig.useSqlQueue = ArrayStore.GetInt(1) != 0;
         serviceConfig.dispatchThreadCount = (byte)ArrayStore.GetInt(46);
         serviceConfig.logLevel = (sbyte)ArrayStore.GetInt(43);
@@ -172,12 +173,12 @@ internal class TelemetryManager
         {
             if (Settings.IsAgreedFullDataCollection)
             {
-                StaticHolder410.knp(StringResources.LookupString(17397));
+                DebugLog.OutLog(StringResources.LookupString(17397));
                 TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(8557));
             }
             else
             {
-                StaticHolder410.knp(StringResources.LookupString(8569));
+                DebugLog.OutLog(StringResources.LookupString(8569));
                 TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
             }
         }
@@ -186,12 +187,12 @@ internal class TelemetryManager
             // Only reached when Settings is null, so consent is read through the host instead.
             if (lw.gpb(ki.glz(Host)).IsAgreedFullDataCollection)
             {
-                StaticHolder410.knp(StringResources.LookupString(518));
+                DebugLog.OutLog(StringResources.LookupString(518));
                 TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(8557));
             }
             else
             {
-                StaticHolder410.knp(StringResources.LookupString(553));
+                DebugLog.OutLog(StringResources.LookupString(553));
                 TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
             }
         }
@@ -210,7 +211,7 @@ internal class TelemetryManager
     private static void OnServiceLogPopulate(byte UtLogLevel, string msg)
     {
         // A null message from the service is logged as an empty string.
-        StaticHolder410.knp(msg ?? "");
+        DebugLog.OutLog(msg ?? "");
     }
 
     public struct ProfileOptions

@@ -1,4 +1,5 @@
 using NorraLix.Model;
+using NorraLix.Utils;
 
 internal class TelemetryTester : TelemetryManager
 {
@@ -16,7 +17,7 @@ internal class TelemetryTester : TelemetryManager
 
     public TelemetryTester()
     {
-        StaticHolder410.knp(StringResources.LookupString(16727));
+        DebugLog.OutLog(StringResources.LookupString(16727));
     }
 
     /// <summary>
@@ -64,7 +65,7 @@ internal class TelemetryTester : TelemetryManager
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(16853), AppVersion);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9274), _btAddressString);
 
-            StaticHolder410.knp(StringResources.LookupString(4664));
+            DebugLog.OutLog(StringResources.LookupString(4664));
             DispatchEvent();
         }
     }
