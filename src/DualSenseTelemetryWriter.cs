@@ -136,7 +136,7 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             NorraLix.LibFWupdater.TelemetryDataDualSenseEdge telemetry = default;
             // The read has to happen before any field is added. Every value below comes from this
             // struct.
-            StaticHolder520.ReadDualSenseEdge(deviceId, ref telemetry);
+            Common.HandleMessageFromController(deviceId, ref telemetry);
 
             // NOTE(2022/11/11) Display firmware version.
             if (StaticHolder444.IsDualSense(deviceId))

@@ -1,3 +1,4 @@
+using System;
 using NorraLix.Model;
 using NorraLix.Utils;
 
@@ -77,7 +78,7 @@ internal class ProfileApplier : TelemetryManager
             TelemetryModelApi.utSetBoolean(EventHandle, Key(16086), CurrentBundle.Host.Enabled);
 
             // Profile
-            SetText(20895, StaticHolder511.Format(setting.uniqueId));
+            SetText(20895, BitConverter.ToString(setting.uniqueId));
             TelemetryModelApi.utSetNumber(EventHandle, Key(18382), setting.profileVersion);
 
             // Slots 1 to 4 map to their own names; anything else, including 0, uses index 0, which
@@ -85,13 +86,13 @@ internal class ProfileApplier : TelemetryManager
             int slotIndex = (int)profileSlot >= 1 && (int)profileSlot <= 4 ? (int)profileSlot : 0;
 
             SetText(4161, _slotNames[slotIndex]);
-            SetText(6133, ValueBoxer.ToText(ref setting.vibrationIntensity));
-            SetText(57119, ValueBoxer.ToText(ref setting.triggerEffectIntensity));
+            SetText(6133, setting.vibrationIntensity.ToString());
+            SetText(57119, setting.triggerEffectIntensity.ToString());
 
             // Stick curves
             TelemetryModelApi.utSetNumber(EventHandle, Key(41222), setting.stickLeftCurvePresetId);
             TelemetryModelApi.utSetNumber(EventHandle, Key(41253), setting.stickRightCurvePresetId);
-            SetText(41411, TimestampFormatter.Format(ref setting.timestamp));
+            SetText(41411, setting.timestamp.ToString());
 
             TelemetryModelApi.utSetNumber(EventHandle, Key(56725), setting.stickSensitivitySetting.left.pointNum);
             TelemetryModelApi.utSetNumber(EventHandle, Key(56756), setting.stickSensitivitySetting.left.point1);
@@ -120,22 +121,22 @@ internal class ProfileApplier : TelemetryManager
             TelemetryModelApi.utSetNumber(EventHandle, Key(56377), setting.triggerDeadband.right.fullStrokeDeadband);
 
             // Button assignment
-            SetText(56455, ValueBoxer.ToText(ref setting.buttonMap.up));
-            SetText(56646, ValueBoxer.ToText(ref setting.buttonMap.left));
-            SetText(56778, ValueBoxer.ToText(ref setting.buttonMap.down));
-            SetText(56804, ValueBoxer.ToText(ref setting.buttonMap.right));
-            SetText(56829, ValueBoxer.ToText(ref setting.buttonMap.circle));
-            SetText(41590, ValueBoxer.ToText(ref setting.buttonMap.cross));
-            SetText(41487, ValueBoxer.ToText(ref setting.buttonMap.square));
-            SetText(41511, ValueBoxer.ToText(ref setting.buttonMap.triangle));
-            SetText(4944, ValueBoxer.ToText(ref setting.buttonMap.r1));
-            SetText(4972, ValueBoxer.ToText(ref setting.buttonMap.r2));
-            SetText(4984, ValueBoxer.ToText(ref setting.buttonMap.r3));
-            SetText(15443, ValueBoxer.ToText(ref setting.buttonMap.l1));
-            SetText(4776, ValueBoxer.ToText(ref setting.buttonMap.l2));
-            SetText(4932, ValueBoxer.ToText(ref setting.buttonMap.l3));
-            SetText(41603, ValueBoxer.ToText(ref setting.buttonMap.rearLeft));
-            SetText(41625, ValueBoxer.ToText(ref setting.buttonMap.rearRight));
+            SetText(56455, setting.buttonMap.up.ToString());
+            SetText(56646, setting.buttonMap.left.ToString());
+            SetText(56778, setting.buttonMap.down.ToString());
+            SetText(56804, setting.buttonMap.right.ToString());
+            SetText(56829, setting.buttonMap.circle.ToString());
+            SetText(41590, setting.buttonMap.cross.ToString());
+            SetText(41487, setting.buttonMap.square.ToString());
+            SetText(41511, setting.buttonMap.triangle.ToString());
+            SetText(4944, setting.buttonMap.r1.ToString());
+            SetText(4972, setting.buttonMap.r2.ToString());
+            SetText(4984, setting.buttonMap.r3.ToString());
+            SetText(15443, setting.buttonMap.l1.ToString());
+            SetText(4776, setting.buttonMap.l2.ToString());
+            SetText(4932, setting.buttonMap.l3.ToString());
+            SetText(41603, setting.buttonMap.rearLeft.ToString());
+            SetText(41625, setting.buttonMap.rearRight.ToString());
 
             // Disabled buttons
             ButtonMask disabled = (ButtonMask)setting.disableButtons;

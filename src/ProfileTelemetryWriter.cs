@@ -48,10 +48,10 @@ internal class ProfileTelemetryWriter : TelemetryManager
             categoryName = categoryNames[(int)record.category];
             if (record.lastError != null)
             {
-                errorName = StaticHolder521.GetErrorName(record.lastError);
-                errorCode = StaticHolder434.GetErrorCode(record.lastError);
-                DebugLog.OutLog(MessageFormatter.Format(StringResources.LookupString(23757), StaticHolder521.GetErrorName(record.lastError)));
-                DebugLog.OutLog(MessageFormatter.Format(StringResources.LookupString(23798), StaticHolder434.GetErrorCode(record.lastError)));
+                errorName = record.lastError.Message;
+                errorCode = record.lastError.Code;
+                DebugLog.OutLog(string.Format(StringResources.LookupString(23757), record.lastError.Message));
+                DebugLog.OutLog(string.Format(StringResources.LookupString(23798), record.lastError.Code));
             }
             else
             {

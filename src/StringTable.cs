@@ -197,7 +197,7 @@ internal static class StringTable
 
     /// <summary>
     /// Combines every part, in array order, into the string held in assembled and returns that
-    /// string. Each step passes the value so far and the next part to MessageFormatter.imx. The
+    /// string. Each step passes the value so far and the next part to string.Concat. The
     /// value so far is null on the first step of the first call.
     /// </summary>
     public static string Assemble()
@@ -208,7 +208,7 @@ internal static class StringTable
         {
             // The call's output becomes the input for the next part, so each part is combined with
             // everything produced before it.
-            assembled = MessageFormatter.imx(assembled, part);
+            assembled = string.Concat(assembled, part);
         }
 
         return assembled;

@@ -36,10 +36,10 @@ internal class SwitchProfileHandler : TelemetryManager
     /// </summary>
     public void ShowSwitchDialog(SwitchProfileTexts texts)
     {
-        DebugLog.OutLog(MessageFormatter.Format(Key(17790), texts.ProfileNameFrom));
-        DebugLog.OutLog(MessageFormatter.Format(Key(17863), texts.ProfileNameTo));
-        DebugLog.OutLog(MessageFormatter.Format(Key(17677), texts.DialogTitle));
-        DebugLog.OutLog(MessageFormatter.Format(Key(17696), texts.DialogMessage));
+        DebugLog.OutLog(string.Format(Key(17790), texts.ProfileNameFrom));
+        DebugLog.OutLog(string.Format(Key(17863), texts.ProfileNameTo));
+        DebugLog.OutLog(string.Format(Key(17677), texts.DialogTitle));
+        DebugLog.OutLog(string.Format(Key(17696), texts.DialogMessage));
 
         // Same shared EventHandle as other event builders; the lock keeps this event from mixing
         // with theirs.
@@ -47,7 +47,7 @@ internal class SwitchProfileHandler : TelemetryManager
         {
             TelemetryModelApi.utCreateEvent(out EventHandle, Key(17798));
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            DebugLog.OutLog(MessageFormatter.Format(Key(17852), CurrentBundle.ContextId));
+            DebugLog.OutLog(string.Format(Key(17852), CurrentBundle.ContextId));
 
             SetText(17865, CurrentBundle.ContextId);
             SetText(21444, CurrentBundle.SessionId);
@@ -59,7 +59,7 @@ internal class SwitchProfileHandler : TelemetryManager
 
             // The source profile name is sent wrapped in a format string, while the target name is
             // sent as it is.
-            SetText(17884, MessageFormatter.Format(Key(17913), texts.ProfileNameFrom));
+            SetText(17884, string.Format(Key(17913), texts.ProfileNameFrom));
             SetText(21824, texts.ProfileNameTo);
             SetText(22613, texts.DialogTitle);
             SetText(17820, texts.DialogMessage);

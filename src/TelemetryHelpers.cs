@@ -34,16 +34,6 @@ internal static class StaticHolder445
     public static bool IsDualSenseEdge(int path) => kqh(path);
 }
 
-internal static class StaticHolder446
-{
-    public static bool kqj(int path) => DeviceOperator.CheckController(path);
-}
-
-internal static class StaticHolder508
-{
-    public static int kvd(bool value) => Convert.ToInt32(value);
-}
-
 internal static class StaticHolder510
 {
     /// <summary>
@@ -56,61 +46,12 @@ internal static class StaticHolder510
     }
 }
 
-internal static class StaticHolder511
-{
-    public static string kvj(byte[] bytes) => BitConverter.ToString(bytes);
-
-    public static string Format(byte[] bytes) => kvj(bytes);
-}
-
-internal static class StaticHolder512
-{
-    public static string kvl(string text) => text.ToLowerInvariant();
-}
-
-internal static class StringFormatter
-{
-    public static string gtv(string text, string oldValue, string newValue) => text.Replace(oldValue, newValue);
-}
-
 internal static class StaticHolder518
 {
     /// <summary>
     /// A serial the device read left unset is sent as the string of no bytes.
     /// </summary>
     public static string SerialNumberToString(byte[] serial) => Convert.ToHexString(serial ?? []);
-}
-
-internal static class StaticHolder520
-{
-    public static void ReadDualSenseEdge(int path, ref LibFWupdater.TelemetryDataDualSenseEdge telemetry) => Common.HandleMessageFromController(path, ref telemetry);
-}
-
-internal static class StaticHolder521
-{
-    public static string GetErrorName(Error error) => error.Message;
-}
-
-internal static class StaticHolder434
-{
-    public static string GetErrorCode(Error error) => error.Code;
-}
-
-internal static class ValueBoxer
-{
-    public static string ToText(ref byte value) => value.ToString();
-}
-
-internal static class TimestampFormatter
-{
-    public static string Format(ref ulong value) => value.ToString();
-}
-
-internal static class MessageFormatter
-{
-    public static string Format(string format, string value) => string.Format(format, value);
-
-    public static string imx(string text, string part) => string.Concat(text, part);
 }
 
 internal static class ErrorContextFactory
@@ -123,37 +64,4 @@ internal static class ReportAppender
     public static void Show(SwitchProfileHandler handler, SwitchProfileHandler.SwitchProfileTexts texts) => handler.ShowSwitchDialog(texts);
 
     public static void Append(SwitchProfileHandler handler, SwitchProfileHandler.SwitchProfileTexts texts) => handler.ShowSwitchDialog(texts);
-}
-
-/// <summary>
-/// The value the install's identity is computed from: the machine's name.
-/// </summary>
-internal static class jy
-{
-    public static string glf() => Environment.MachineName;
-}
-
-internal static class StaticHolder266
-{
-    public static byte[] kcm(string text) => Encoding.UTF8.GetBytes(text);
-}
-
-internal static class StaticHolder267
-{
-    public static byte[] kco(byte[] data) => SHA256.HashData(data);
-}
-
-internal static class StaticHolder384
-{
-    public static string klp(byte[] data) => Convert.ToHexString(data);
-}
-
-internal static class ki
-{
-    public static AppUpdateViewModel2 glz(MainViewModel host) => host.AppCore;
-}
-
-internal static class lw
-{
-    public static AppSettings gpb(AppUpdateViewModel2 core) => core.AppSettings;
 }

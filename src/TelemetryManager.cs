@@ -1,3 +1,5 @@
+using System;
+using System.Security.Cryptography;
 using NorraLix.Common;
 using NorraLix.Model;
 using NorraLix.Utils;
@@ -149,7 +151,7 @@ internal class TelemetryManager
     {
         CurrentBundle.Identity.Key = _identityKey;
         CurrentBundle.Identity.Value = "";
-        CurrentBundle.Identity.Value = StaticHolder384.klp(StaticHolder267.kco(StaticHolder266.kcm(jy.glf())));
+        CurrentBundle.Identity.Value = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName)));
         CurrentState.Options.ProfileKey = CurrentBundle.Options.ProfileKey = _profileKey;
         CurrentState.Options.IsEnabled = CurrentBundle.Options.IsEnabled = _isProfileEnabled;
         CurrentState.Options.ProfileValue = CurrentBundle.Options.ProfileValue = CurrentBundle.Identity.Value;
@@ -185,7 +187,7 @@ internal class TelemetryManager
         else if (Host != null)
         {
             // Only reached when Settings is null, so consent is read through the host instead.
-            if (lw.gpb(ki.glz(Host)).IsAgreedFullDataCollection)
+            if (Host.AppCore.AppSettings.IsAgreedFullDataCollection)
             {
                 DebugLog.OutLog(StringResources.LookupString(518));
                 TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(8557));

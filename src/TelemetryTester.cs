@@ -1,3 +1,4 @@
+using System;
 using NorraLix.Model;
 using NorraLix.Utils;
 
@@ -31,7 +32,7 @@ internal class TelemetryTester : TelemetryManager
         {
             // The looked-up index must fall within the four entries of _deviceNames, or this
             // throws IndexOutOfRangeException.
-            _deviceName = _deviceNames[StaticHolder508.kvd(StaticHolder446.kqj(comport))];
+            _deviceName = _deviceNames[Convert.ToInt32(DeviceOperator.CheckController(comport))];
 
             // If neither check matches, _connectionType keeps its value from the previous run, or
             // the empty string on the first run.
@@ -47,8 +48,8 @@ internal class TelemetryTester : TelemetryManager
             // The address bytes are written in place starting at the buffer's first element, then
             // turned into a string and reformatted by removing one separator.
             StaticHolder510.kvh(comport, ref _btAddressByte[ArrayStore.GetInt(0)]);
-            _btAddressString = StaticHolder511.kvj(_btAddressByte);
-            _btAddressString = StaticHolder512.kvl(StringFormatter.gtv(_btAddressString, StringResources.LookupString(4648), string.Empty));
+            _btAddressString = BitConverter.ToString(_btAddressByte);
+            _btAddressString = _btAddressString.Replace(StringResources.LookupString(4648), string.Empty).ToLowerInvariant();
 
             // The event handle is re-created on every run before the fields below are set on it.
             TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(16653));
