@@ -61,7 +61,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 // The message is left empty on purpose; the error dialog takes its text from the
                 // error dictionary entry instead.
                 texts.DialogMessage = "";
-                ReportAppender.Append(Owner.ControllerSettingsValue, texts);
+                Owner.ControllerSettingsValue.ShowSwitchDialog(texts);
 
                 // This assumes ErrorDictionary has an entry for every nonzero code ProfileWriter
                 // can return.

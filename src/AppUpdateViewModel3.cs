@@ -33,7 +33,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
 
     private string _hash = "";
 
-    public SwitchProfileHandler Reporter = ErrorContextFactory.Create();
+    public SwitchProfileHandler Reporter = new SwitchProfileHandler();
 
     public AppUpdateViewModel3(string hash)
     {
@@ -114,7 +114,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
                                   + e.StatusCode
                                   + StringResources.LookupString(17358);
             Debug.WriteLine(StringResources.LookupString(17308));
-            ReportAppender.Append(Reporter, texts);
+            Reporter.ShowSwitchDialog(texts);
             return;
         }
         catch (Exception ex)
@@ -131,7 +131,7 @@ internal class AppUpdateViewModel3 : NotifyPropertyChangedBase
             texts.DialogTitle = StringResources.LookupString(17356);
             texts.DialogMessage = ex.Message;
             Debug.WriteLine(StringResources.LookupString(17418));
-            ReportAppender.Append(Reporter, texts);
+            Reporter.ShowSwitchDialog(texts);
             return;
         }
 

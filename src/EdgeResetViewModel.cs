@@ -69,7 +69,7 @@ internal class EdgeResetViewModel : ContentViewModel
 
   public EdgeResetViewModel(BluetoothController targetController)
   {
-    this.dialogs = ErrorContextFactory.Create();
+    this.dialogs = new SwitchProfileHandler();
     this.TargetController = targetController;
     this.back = CommandFactory.Create(() => NavigationService.GoBack(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22006)) as MainViewModel));
     this.takeTheTour = CommandFactory.Create(() => StaticHolder264.StartTour(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22009)) as MainViewModel));
@@ -110,7 +110,7 @@ internal class EdgeResetViewModel : ContentViewModel
       texts.DialogTitle = StringResources.LookupString(12631);
       texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(29751));
       texts.DialogMessage = "";
-      ReportAppender.Show(this.dialogs, texts);
+      this.dialogs.ShowSwitchDialog(texts);
       // On failure the view model stays on this screen and raises no property changes, since the
       // settings were not reset.
       return;
@@ -145,7 +145,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(31613);
     texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(31528));
     texts.DialogMessage = "";
-    ReportAppender.Show(this.dialogs, texts);
+    this.dialogs.ShowSwitchDialog(texts);
   }
 
   /// <summary>
@@ -161,7 +161,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogMessage = "";
     texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16460));
     texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(16689));
-    ReportAppender.Show(this.dialogs, texts);
+    this.dialogs.ShowSwitchDialog(texts);
   }
 
   /// <summary>
@@ -177,7 +177,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(21843);
     texts.DialogMessage = "";
     texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(21812));
-    ReportAppender.Show(this.dialogs, texts);
+    this.dialogs.ShowSwitchDialog(texts);
   }
 
   private void ResetDualSenseEdge_Clicked()

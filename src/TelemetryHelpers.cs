@@ -53,15 +53,3 @@ internal static class StaticHolder518
     /// </summary>
     public static string SerialNumberToString(byte[] serial) => Convert.ToHexString(serial ?? []);
 }
-
-internal static class ErrorContextFactory
-{
-    public static SwitchProfileHandler Create() => new SwitchProfileHandler();
-}
-
-internal static class ReportAppender
-{
-    public static void Show(SwitchProfileHandler handler, SwitchProfileHandler.SwitchProfileTexts texts) => handler.ShowSwitchDialog(texts);
-
-    public static void Append(SwitchProfileHandler handler, SwitchProfileHandler.SwitchProfileTexts texts) => handler.ShowSwitchDialog(texts);
-}

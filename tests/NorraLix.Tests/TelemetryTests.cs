@@ -78,7 +78,7 @@ public class TelemetryTests
             Assert.Contains($"\"{StringResources.LookupString(24009)}\":12", Session.LastEvent);
 
             var texts = new SwitchProfileHandler.SwitchProfileTexts { ProfileNameFrom = "-101", ProfileNameTo = "header rejected", DialogTitle = "update", DialogMessage = "" };
-            ErrorContextFactory.Create().Report(texts);
+            new SwitchProfileHandler().Report(texts);
             Assert.Equal(++queued, Session.Queued);
             Assert.Contains(Text(21824, "header rejected"), Session.LastEvent);
 
