@@ -32,11 +32,11 @@ internal class DualSenseTelemetryWriter : TelemetryManager
         lock (SessionHandle)
         {
             // NOTE(2022/11/11) Display firmware version.
-            if (StaticHolder444.IsDualSense(deviceId))
+            if (ControllerTransport.IsUsb(deviceId))
             {
                 firmwareVersion = StringResources.LookupString(16564);
             }
-            else if (StaticHolder445.IsDualSenseEdge(deviceId))
+            else if (ControllerTransport.IsBluetooth(deviceId))
             {
                 firmwareVersion = StringResources.LookupString(16571);
             }
@@ -57,7 +57,7 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9269), firmwareVersion);
             // The raw serial number is converted to a string, so this field is sent as text, not
             // as a number.
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9408), StaticHolder518.SerialNumberToString(telemetry.peripheralSerialNumber));
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9408), SerialNumber.ToText(telemetry.peripheralSerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(13768), telemetry.totalRecordCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18283), telemetry.totalActiveTime);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(18311), telemetry.totalChargeTime);
@@ -139,11 +139,11 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             Common.HandleMessageFromController(deviceId, ref telemetry);
 
             // NOTE(2022/11/11) Display firmware version.
-            if (StaticHolder444.IsDualSense(deviceId))
+            if (ControllerTransport.IsUsb(deviceId))
             {
                 firmwareVersion = StringResources.LookupString(4177);
             }
-            else if (StaticHolder445.IsDualSenseEdge(deviceId))
+            else if (ControllerTransport.IsBluetooth(deviceId))
             {
                 firmwareVersion = StringResources.LookupString(4470);
             }
@@ -156,7 +156,7 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(33986), CurrentState.Platform.Version);
             TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(34256), CurrentState.Platform.IsSupported);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(35566), firmwareVersion);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(36607), StaticHolder518.SerialNumberToString(telemetry.peripheralSerialNumber));
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(36607), SerialNumber.ToText(telemetry.peripheralSerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(48972), telemetry.totalRecordCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(33639), telemetry.totalActiveTime);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(32886), telemetry.totalChargeTime);
@@ -214,14 +214,14 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             // Each stick-module group starts with its serial string, followed by round-trip,
             // dynamic-range and button counts. This order is repeated for current left, current
             // right, history 1 and history 2.
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(47520), StaticHolder518.SerialNumberToString(telemetry.stickModuleCurrentLeftSerialNumber));
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(47520), SerialNumber.ToText(telemetry.stickModuleCurrentLeftSerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7374), telemetry.stickModuleCurrentLeftXDirectionRoundTripCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7423), telemetry.stickModuleCurrentLeftXDirectionDynamicRangeValue);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7341), telemetry.stickModuleCurrentLeftYDirectionRoundTripCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(7518), telemetry.stickModuleCurrentLeftYDirectionDynamicRangeValue);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(32816), telemetry.stickModuleCurrentLeftButtonPushCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(34693), telemetry.stickModuleCurrentLeftFunctionButtonPushCount);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(34743), StaticHolder518.SerialNumberToString(telemetry.stickModuleCurrentRightSerialNumber));
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(34743), SerialNumber.ToText(telemetry.stickModuleCurrentRightSerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(33908), telemetry.stickModuleCurrentRightDirectionXRoundTripCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57498), telemetry.stickModuleCurrentRightDirectionXDynamicRangeValue);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(57737), telemetry.stickModuleCurrentRightDirectionYRoundTripCount);
@@ -230,14 +230,14 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58442), telemetry.stickModuleCurrentRightFunctionButtonPushCount);
             // The history groups have the same shape as the current-module groups, so their counts
             // line up with a module serial of their own and not with the stick now fitted.
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(58384), StaticHolder518.SerialNumberToString(telemetry.stickModuleHistory1SerialNumber));
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(58384), SerialNumber.ToText(telemetry.stickModuleHistory1SerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58605), telemetry.stickModuleHistory1DirectionXRoundTripCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(58533), telemetry.stickModuleHistory1DirectionXDynamicRangeValue);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(45456), telemetry.stickModuleHistory1DirectionYRoundTripCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(46915), telemetry.stickModuleHistory1DirectionYDynamicRangeValue);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(46964), telemetry.stickModuleHistory1ButtonPushCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(46865), telemetry.stickModuleHistory1FunctionButtonPushCount);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(59205), StaticHolder518.SerialNumberToString(telemetry.stickModuleHistory2SerialNumber));
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(59205), SerialNumber.ToText(telemetry.stickModuleHistory2SerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59136), telemetry.stickModuleHistory2DirectionXRoundTripCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59192), telemetry.stickModuleHistory2DirectionXDynamicRangeValue);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(59282), telemetry.stickModuleHistory2DirectionYRoundTripCount);

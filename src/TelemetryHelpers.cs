@@ -1,55 +1,40 @@
-#pragma warning disable CS8981 // the obfuscator's lower-case names
-
 using System;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
-using System.Text;
-using NorraLix;
-using NorraLix.Common;
-using NorraLix.Model;
-using NorraLix.Utils;
 
-// The telemetry classes' helpers: each is one call of the telemetry libraries (TelemetryClientApi,
-// TelemetryModelApi, TelemetryServiceApi), the device library or a member of what it is given.
+// Helpers of the telemetry classes: the event schema the service is given, and a controller's
+// transport, address and serial number as the events carry them.
 
 /// <summary>
 /// The event schemas the service is given, in their plainest form: any event object.
 /// </summary>
-internal static class StaticHolder495
+internal static class EventSchema
 {
-    public static string kud() => "{\"type\":\"object\"}";
+    public static string AnyObject() => "{\"type\":\"object\"}";
 }
 
-internal static class StaticHolder444
+internal static class ControllerTransport
 {
-    public static bool kqf(int path) => Common.GetTransportType(path) == TransportType.Usb;
+    public static bool IsUsb(int path) => Common.GetTransportType(path) == TransportType.Usb;
 
-    public static bool IsDualSense(int path) => kqf(path);
+    public static bool IsBluetooth(int path) => Common.GetTransportType(path) == TransportType.Bluetooth;
 }
 
-internal static class StaticHolder445
-{
-    public static bool kqh(int path) => Common.GetTransportType(path) == TransportType.Bluetooth;
-
-    public static bool IsDualSenseEdge(int path) => kqh(path);
-}
-
-internal static class StaticHolder510
+internal static class ControllerAddress
 {
     /// <summary>
     /// Writes the address of the controller at that path into the buffer that starts at address.
     /// </summary>
-    public static void kvh(int path, ref byte address)
+    public static void Read(int path, ref byte address)
     {
         if (DeviceOperator.OpenController(path) is { } device)
             device.Id.CopyTo(MemoryMarshal.CreateSpan(ref address, device.Id.Length));
     }
 }
 
-internal static class StaticHolder518
+internal static class SerialNumber
 {
     /// <summary>
     /// A serial the device read left unset is sent as the string of no bytes.
     /// </summary>
-    public static string SerialNumberToString(byte[] serial) => Convert.ToHexString(serial ?? []);
+    public static string ToText(byte[] serial) => Convert.ToHexString(serial ?? []);
 }

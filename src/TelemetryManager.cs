@@ -123,9 +123,9 @@ internal class TelemetryManager
         serviceConfig.dispatchThreadCount = (byte)ArrayStore.GetInt(46);
         serviceConfig.logLevel = (sbyte)ArrayStore.GetInt(43);
 
-        string value = StaticHolder495.kud();
+        string value = EventSchema.AnyObject();
         TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, value);
-        value = StaticHolder495.kud();
+        value = EventSchema.AnyObject();
         TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, value);
 
         serviceConfig.useJsProcessor = ArrayStore.GetInt(0) != 0;

@@ -36,18 +36,18 @@ internal class TelemetryTester : TelemetryManager
 
             // If neither check matches, _connectionType keeps its value from the previous run, or
             // the empty string on the first run.
-            if (StaticHolder444.kqf(comport))
+            if (ControllerTransport.IsUsb(comport))
             {
                 _connectionType = StringResources.LookupString(16756);
             }
-            else if (StaticHolder445.kqh(comport))
+            else if (ControllerTransport.IsBluetooth(comport))
             {
                 _connectionType = StringResources.LookupString(16642);
             }
 
             // The address bytes are written in place starting at the buffer's first element, then
             // turned into a string and reformatted by removing one separator.
-            StaticHolder510.kvh(comport, ref _btAddressByte[ArrayStore.GetInt(0)]);
+            ControllerAddress.Read(comport, ref _btAddressByte[ArrayStore.GetInt(0)]);
             _btAddressString = BitConverter.ToString(_btAddressByte);
             _btAddressString = _btAddressString.Replace(StringResources.LookupString(4648), string.Empty).ToLowerInvariant();
 
