@@ -123,10 +123,8 @@ internal class TelemetryManager
         serviceConfig.dispatchThreadCount = (byte)ArrayStore.GetInt(46);
         serviceConfig.logLevel = (sbyte)ArrayStore.GetInt(43);
 
-        string value = EventSchema.AnyObject();
-        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, value);
-        value = EventSchema.AnyObject();
-        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, value);
+        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, EventSchema.AnyObject());
+        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, EventSchema.AnyObject());
 
         serviceConfig.useJsProcessor = ArrayStore.GetInt(0) != 0;
         TelemetryServiceApi.utSetServiceConfig(ServiceHandle, serviceConfig);
