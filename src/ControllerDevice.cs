@@ -136,7 +136,7 @@ internal abstract class ControllerDevice : DeviceBase {
         this.ConnectedCount = ++connections;
         this.device.Id.CopyTo(this.btAddress, 0);
         // The connection record: the device's name, address and connection type.
-        this.profileData.RunDiagnostic(path);
+        this.profileData.SendConnectionRecord(path);
     }
 
     // The names the panels, the firmware updater and the manager use for the values above.

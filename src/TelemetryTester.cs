@@ -22,32 +22,32 @@ internal class TelemetryTester : TelemetryManager
     }
 
     /// <summary>
-    /// Locks on the shared static session object, so diagnostics from different instances never
+    /// Locks on the shared static session object, so records from different instances never
     /// interleave; the constructor must have run first, since a null SessionHandle makes lock
     /// throw.
     /// </summary>
-    public void RunDiagnostic(int comport)
+    public void SendConnectionRecord(int path)
     {
         lock (SessionHandle)
         {
             // The looked-up index must fall within the four entries of _deviceNames, or this
             // throws IndexOutOfRangeException.
-            _deviceName = _deviceNames[Convert.ToInt32(DeviceOperator.CheckController(comport))];
+            _deviceName = _deviceNames[Convert.ToInt32(DeviceOperator.CheckController(path))];
 
             // If neither check matches, _connectionType keeps its value from the previous run, or
             // the empty string on the first run.
-            if (ControllerTransport.IsUsb(comport))
+            if (ControllerTransport.IsUsb(path))
             {
                 _connectionType = StringResources.LookupString(16756);
             }
-            else if (ControllerTransport.IsBluetooth(comport))
+            else if (ControllerTransport.IsBluetooth(path))
             {
                 _connectionType = StringResources.LookupString(16642);
             }
 
             // The address bytes are written in place starting at the buffer's first element, then
             // turned into a string and reformatted by removing one separator.
-            ControllerAddress.Read(comport, ref _btAddressByte[ArrayStore.GetInt(0)]);
+            ControllerAddress.Read(path, ref _btAddressByte[ArrayStore.GetInt(0)]);
             _btAddressString = BitConverter.ToString(_btAddressByte);
             _btAddressString = _btAddressString.Replace(StringResources.LookupString(4648), string.Empty).ToLowerInvariant();
 
