@@ -48,7 +48,7 @@ internal class TelemetryManager
     private NorraLix.Model.TelemetryClientApi.utTransport_t _transport;
     protected static MainViewModel Host;
     protected static AppSettings Settings;
-    private StringBuilder _responseBuffer = new StringBuilder(_bufferCapacity);
+    private StringBuilder _stateBuffer = new StringBuilder(_bufferCapacity);
     // Held for as long as the service may call it back.
     private static readonly UtLogCallbackDelegate _logCallback = OnServiceLogPopulate;
 
@@ -130,15 +130,15 @@ internal class TelemetryManager
         TelemetryServiceApi.utSetServiceConfig(ServiceHandle, serviceConfig);
         TelemetryClientApi.utInitClient(_clientHandle);
         TelemetryServiceApi.utServiceInit(ServiceHandle);
-        // The log callback is registered before the response buffer is read, so messages raised
+        // The log callback is registered before the state buffer is read, so messages raised
         // from here on reach LogMessage's sink.
         TelemetryServiceApi.utServiceSetLogCallback(ServiceHandle, _logCallback);
         // The buffer is read twice, once before and once after the event handle is filled; both
         // reads use the same capacity the buffer was built with.
-        TelemetryServiceApi.utGetServiceState(ServiceHandle, _responseBuffer, ArrayStore.GetInt(56));
+        TelemetryServiceApi.utGetServiceState(ServiceHandle, _stateBuffer, ArrayStore.GetInt(56));
         TelemetryServiceApi.utServiceStart(ServiceHandle);
         TelemetryClientApi.utGetCommonPropertiesObject(_clientHandle, out EventHandle);
-        TelemetryServiceApi.utGetServiceState(ServiceHandle, _responseBuffer, _bufferCapacity);
+        TelemetryServiceApi.utGetServiceState(ServiceHandle, _stateBuffer, _bufferCapacity);
     }
 
     /// <summary>
