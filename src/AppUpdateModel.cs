@@ -33,7 +33,7 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
 
     private string _version = "";
 
-    public SwitchProfileHandler Reporter = ErrorContextFactory.Create();
+    public SwitchProfileHandler Reporter = new SwitchProfileHandler();
 
     public AppUpdateModel(string version)
     {
@@ -113,7 +113,7 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
                                   + e.StatusCode
                                   + StringResources.LookupString(17358);
             Debug.WriteLine(StringResources.LookupString(17308));
-            ReportAppender.Append(Reporter, texts);
+            Reporter.ShowSwitchDialog(texts);
             return;
         }
         catch (Exception ex)
@@ -129,7 +129,7 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
             texts.DialogTitle = StringResources.LookupString(17356);
             texts.DialogMessage = ex.Message;
             Debug.WriteLine(StringResources.LookupString(17418));
-            ReportAppender.Append(Reporter, texts);
+            Reporter.ShowSwitchDialog(texts);
             return;
         }
 

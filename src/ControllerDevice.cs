@@ -136,7 +136,7 @@ internal abstract class ControllerDevice : DeviceBase {
         this.ConnectionIndex = ++connections;
         this.device.Id.CopyTo(this.btAddress, 0);
         // The connection record: the device's name, address and connection type.
-        this.connectionTelemetry.RunDiagnostic(path);
+        this.connectionTelemetry.SendConnectionRecord(path);
     }
 
     // The name the panels, the firmware updater and the manager use for the device above.

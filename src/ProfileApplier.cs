@@ -1,3 +1,7 @@
+using System;
+using NorraLix.Model;
+using NorraLix.Utils;
+
 /// <summary>
 /// Builds and sends one telemetry event per applied profile, with session, device and host fields
 /// followed by the profile's settings.
@@ -35,7 +39,7 @@ internal class ProfileApplier : TelemetryManager
     /// </summary>
     private void SetText(int keyId, string value)
     {
-        StaticHolder515.SetString(ClientHandle, Key(keyId), value);
+        TelemetryModelApi.utSetString(EventHandle, Key(keyId), value);
     }
 
     /// <summary>
@@ -43,14 +47,14 @@ internal class ProfileApplier : TelemetryManager
     /// </summary>
     private void SetDisabledFlag(ButtonMask disabled, int keyId, int flagId)
     {
-        StaticHolder516.SetBoolean(ClientHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
+        TelemetryModelApi.utSetBoolean(EventHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
     }
 
     public void Apply(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot) => ApplyProfile(source, setting, profileSlot);
 
     public void ApplyProfile(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot)
     {
-        // The event is built in the shared ClientHandle, so creating, filling and dispatching must
+        // The event is built in the shared EventHandle, so creating, filling and dispatching must
         // happen under one lock or concurrent calls would write into each other's event.
         lock (SessionHandle)
         {
@@ -60,10 +64,10 @@ internal class ProfileApplier : TelemetryManager
 
             // Common header
             CurrentBundle.Source = _sourceNames[sourceIndex];
-            // The event has to exist before any property is set; every SetText and SetNumber below
+            // The event has to exist before any property is set; every SetText and utSetNumber below
             // writes into the handle this call fills.
-            StaticHolder513.CreateEvent(ref ClientHandle, Key(15929));
-            StaticHolder514.Prepare(ServiceHandle);
+            TelemetryModelApi.utCreateEvent(out EventHandle, Key(15929));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
             SetText(18420, CurrentBundle.ContextId);
             SetText(24044, CurrentBundle.SessionId);
             SetText(15425, CurrentBundle.Source);
@@ -71,68 +75,68 @@ internal class ProfileApplier : TelemetryManager
             SetText(22457, CurrentBundle.Device.Version);
             SetText(15907, CurrentBundle.Host.Name);
             SetText(16020, CurrentBundle.Host.Version);
-            StaticHolder516.SetBoolean(ClientHandle, Key(16086), CurrentBundle.Host.Enabled);
+            TelemetryModelApi.utSetBoolean(EventHandle, Key(16086), CurrentBundle.Host.Enabled);
 
             // Profile
-            SetText(20895, StaticHolder511.Format(setting.uniqueId));
-            StaticHolder519.SetNumber(ClientHandle, Key(18382), setting.profileVersion);
+            SetText(20895, BitConverter.ToString(setting.uniqueId));
+            TelemetryModelApi.utSetNumber(EventHandle, Key(18382), setting.profileVersion);
 
             // Slots 1 to 4 map to their own names; anything else, including 0, uses index 0, which
             // holds an empty string. For example slot 3 logs _slotNames[3], slot 7 logs "".
             int slotIndex = (int)profileSlot >= 1 && (int)profileSlot <= 4 ? (int)profileSlot : 0;
 
             SetText(4161, _slotNames[slotIndex]);
-            SetText(6133, ValueBoxer.ToText(ref setting.vibrationIntensity));
-            SetText(57119, ValueBoxer.ToText(ref setting.triggerEffectIntensity));
+            SetText(6133, setting.vibrationIntensity.ToString());
+            SetText(57119, setting.triggerEffectIntensity.ToString());
 
             // Stick curves
-            StaticHolder519.SetNumber(ClientHandle, Key(41222), setting.stickLeftCurvePresetId);
-            StaticHolder519.SetNumber(ClientHandle, Key(41253), setting.stickRightCurvePresetId);
-            SetText(41411, TimestampFormatter.Format(ref setting.timestamp));
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41222), setting.stickLeftCurvePresetId);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41253), setting.stickRightCurvePresetId);
+            SetText(41411, setting.timestamp.ToString());
 
-            StaticHolder519.SetNumber(ClientHandle, Key(56725), setting.stickSensitivitySetting.left.pointNum);
-            StaticHolder519.SetNumber(ClientHandle, Key(56756), setting.stickSensitivitySetting.left.point1);
-            StaticHolder519.SetNumber(ClientHandle, Key(41557), setting.stickSensitivitySetting.left.point2);
-            StaticHolder519.SetNumber(ClientHandle, Key(4884), setting.stickSensitivitySetting.left.point3);
-            StaticHolder519.SetNumber(ClientHandle, Key(4917), setting.stickSensitivitySetting.left.point4);
-            StaticHolder519.SetNumber(ClientHandle, Key(5078), setting.stickSensitivitySetting.left.gain1);
-            StaticHolder519.SetNumber(ClientHandle, Key(57140), setting.stickSensitivitySetting.left.gain2);
-            StaticHolder519.SetNumber(ClientHandle, Key(57316), setting.stickSensitivitySetting.left.gain3);
-            StaticHolder519.SetNumber(ClientHandle, Key(57222), setting.stickSensitivitySetting.left.gain4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56725), setting.stickSensitivitySetting.left.pointNum);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56756), setting.stickSensitivitySetting.left.point1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41557), setting.stickSensitivitySetting.left.point2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(4884), setting.stickSensitivitySetting.left.point3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(4917), setting.stickSensitivitySetting.left.point4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(5078), setting.stickSensitivitySetting.left.gain1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(57140), setting.stickSensitivitySetting.left.gain2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(57316), setting.stickSensitivitySetting.left.gain3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(57222), setting.stickSensitivitySetting.left.gain4);
 
-            StaticHolder519.SetNumber(ClientHandle, Key(41172), setting.stickSensitivitySetting.right.pointNum);
-            StaticHolder519.SetNumber(ClientHandle, Key(41202), setting.stickSensitivitySetting.right.point1);
-            StaticHolder519.SetNumber(ClientHandle, Key(41106), setting.stickSensitivitySetting.right.point2);
-            StaticHolder519.SetNumber(ClientHandle, Key(41079), setting.stickSensitivitySetting.right.point3);
-            StaticHolder519.SetNumber(ClientHandle, Key(40983), setting.stickSensitivitySetting.right.point4);
-            StaticHolder519.SetNumber(ClientHandle, Key(41011), setting.stickSensitivitySetting.right.gain1);
-            StaticHolder519.SetNumber(ClientHandle, Key(41935), setting.stickSensitivitySetting.right.gain2);
-            StaticHolder519.SetNumber(ClientHandle, Key(41952), setting.stickSensitivitySetting.right.gain3);
-            StaticHolder519.SetNumber(ClientHandle, Key(41857), setting.stickSensitivitySetting.right.gain4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41172), setting.stickSensitivitySetting.right.pointNum);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41202), setting.stickSensitivitySetting.right.point1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41106), setting.stickSensitivitySetting.right.point2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41079), setting.stickSensitivitySetting.right.point3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(40983), setting.stickSensitivitySetting.right.point4);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41011), setting.stickSensitivitySetting.right.gain1);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41935), setting.stickSensitivitySetting.right.gain2);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41952), setting.stickSensitivitySetting.right.gain3);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(41857), setting.stickSensitivitySetting.right.gain4);
 
             // Trigger deadband
-            StaticHolder519.SetNumber(ClientHandle, Key(56656), setting.triggerDeadband.left.releaseDeadband);
-            StaticHolder519.SetNumber(ClientHandle, Key(56698), setting.triggerDeadband.left.fullStrokeDeadband);
-            StaticHolder519.SetNumber(ClientHandle, Key(56609), setting.triggerDeadband.right.releaseDeadband);
-            StaticHolder519.SetNumber(ClientHandle, Key(56377), setting.triggerDeadband.right.fullStrokeDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56656), setting.triggerDeadband.left.releaseDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56698), setting.triggerDeadband.left.fullStrokeDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56609), setting.triggerDeadband.right.releaseDeadband);
+            TelemetryModelApi.utSetNumber(EventHandle, Key(56377), setting.triggerDeadband.right.fullStrokeDeadband);
 
             // Button assignment
-            SetText(56455, ValueBoxer.ToText(ref setting.buttonMap.up));
-            SetText(56646, ValueBoxer.ToText(ref setting.buttonMap.left));
-            SetText(56778, ValueBoxer.ToText(ref setting.buttonMap.down));
-            SetText(56804, ValueBoxer.ToText(ref setting.buttonMap.right));
-            SetText(56829, ValueBoxer.ToText(ref setting.buttonMap.circle));
-            SetText(41590, ValueBoxer.ToText(ref setting.buttonMap.cross));
-            SetText(41487, ValueBoxer.ToText(ref setting.buttonMap.square));
-            SetText(41511, ValueBoxer.ToText(ref setting.buttonMap.triangle));
-            SetText(4944, ValueBoxer.ToText(ref setting.buttonMap.r1));
-            SetText(4972, ValueBoxer.ToText(ref setting.buttonMap.r2));
-            SetText(4984, ValueBoxer.ToText(ref setting.buttonMap.r3));
-            SetText(15443, ValueBoxer.ToText(ref setting.buttonMap.l1));
-            SetText(4776, ValueBoxer.ToText(ref setting.buttonMap.l2));
-            SetText(4932, ValueBoxer.ToText(ref setting.buttonMap.l3));
-            SetText(41603, ValueBoxer.ToText(ref setting.buttonMap.rearLeft));
-            SetText(41625, ValueBoxer.ToText(ref setting.buttonMap.rearRight));
+            SetText(56455, setting.buttonMap.up.ToString());
+            SetText(56646, setting.buttonMap.left.ToString());
+            SetText(56778, setting.buttonMap.down.ToString());
+            SetText(56804, setting.buttonMap.right.ToString());
+            SetText(56829, setting.buttonMap.circle.ToString());
+            SetText(41590, setting.buttonMap.cross.ToString());
+            SetText(41487, setting.buttonMap.square.ToString());
+            SetText(41511, setting.buttonMap.triangle.ToString());
+            SetText(4944, setting.buttonMap.r1.ToString());
+            SetText(4972, setting.buttonMap.r2.ToString());
+            SetText(4984, setting.buttonMap.r3.ToString());
+            SetText(15443, setting.buttonMap.l1.ToString());
+            SetText(4776, setting.buttonMap.l2.ToString());
+            SetText(4932, setting.buttonMap.l3.ToString());
+            SetText(41603, setting.buttonMap.rearLeft.ToString());
+            SetText(41625, setting.buttonMap.rearRight.ToString());
 
             // Disabled buttons
             ButtonMask disabled = (ButtonMask)setting.disableButtons;
@@ -162,11 +166,11 @@ internal class ProfileApplier : TelemetryManager
             SetDisabledFlag(disabled, 56416, 158);
 
             SetText(56330, ServiceName);
-            StaticHolder410.Log(Key(56347));
+            DebugLog.OutLog(Key(56347));
 
             // Dispatch comes last so the event carries every property set above, including the
             // service name.
-            StaticHolder517.Dispatch(this);
+            DispatchEvent();
         }
     }
 }

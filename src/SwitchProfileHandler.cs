@@ -1,3 +1,6 @@
+using NorraLix.Model;
+using NorraLix.Utils;
+
 /// <summary>
 /// Sends one telemetry event describing a profile switch dialog, its titles and both profile names.
 /// </summary>
@@ -14,7 +17,7 @@ internal class SwitchProfileHandler : TelemetryManager
     public SwitchProfileHandler()
     {
         // Logged once when the handler is created.
-        StaticHolder410.Log(Key(17751));
+        DebugLog.OutLog(Key(17751));
     }
 
     private static string Key(int id)
@@ -24,7 +27,7 @@ internal class SwitchProfileHandler : TelemetryManager
 
     private void SetText(int keyId, string value)
     {
-        StaticHolder515.SetString(ClientHandle, Key(keyId), value);
+        TelemetryModelApi.utSetString(EventHandle, Key(keyId), value);
     }
 
     /// <summary>
@@ -33,18 +36,18 @@ internal class SwitchProfileHandler : TelemetryManager
     /// </summary>
     public void ShowSwitchDialog(SwitchProfileTexts texts)
     {
-        StaticHolder410.Log(MessageFormatter.Format(Key(17790), texts.ProfileNameFrom));
-        StaticHolder410.Log(MessageFormatter.Format(Key(17863), texts.ProfileNameTo));
-        StaticHolder410.Log(MessageFormatter.Format(Key(17677), texts.DialogTitle));
-        StaticHolder410.Log(MessageFormatter.Format(Key(17696), texts.DialogMessage));
+        DebugLog.OutLog(string.Format(Key(17790), texts.ProfileNameFrom));
+        DebugLog.OutLog(string.Format(Key(17863), texts.ProfileNameTo));
+        DebugLog.OutLog(string.Format(Key(17677), texts.DialogTitle));
+        DebugLog.OutLog(string.Format(Key(17696), texts.DialogMessage));
 
-        // Same shared ClientHandle as other event builders; the lock keeps this event from mixing
+        // Same shared EventHandle as other event builders; the lock keeps this event from mixing
         // with theirs.
         lock (SessionHandle)
         {
-            StaticHolder513.CreateEvent(ref ClientHandle, Key(17798));
-            StaticHolder514.Prepare(ServiceHandle);
-            StaticHolder410.Log(MessageFormatter.Format(Key(17852), CurrentBundle.ContextId));
+            TelemetryModelApi.utCreateEvent(out EventHandle, Key(17798));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
+            DebugLog.OutLog(string.Format(Key(17852), CurrentBundle.ContextId));
 
             SetText(17865, CurrentBundle.ContextId);
             SetText(21444, CurrentBundle.SessionId);
@@ -52,17 +55,17 @@ internal class SwitchProfileHandler : TelemetryManager
             SetText(8826, CurrentBundle.Device.Version);
             SetText(21460, CurrentBundle.Host.Name);
             SetText(8793, CurrentBundle.Host.Version);
-            StaticHolder516.SetBoolean(ClientHandle, Key(21665), CurrentBundle.Host.Enabled);
+            TelemetryModelApi.utSetBoolean(EventHandle, Key(21665), CurrentBundle.Host.Enabled);
 
             // The source profile name is sent wrapped in a format string, while the target name is
             // sent as it is.
-            SetText(17884, MessageFormatter.Format(Key(17913), texts.ProfileNameFrom));
+            SetText(17884, string.Format(Key(17913), texts.ProfileNameFrom));
             SetText(21824, texts.ProfileNameTo);
             SetText(22613, texts.DialogTitle);
             SetText(17820, texts.DialogMessage);
 
-            StaticHolder410.Log(Key(21713));
-            StaticHolder517.Dispatch(this);
+            DebugLog.OutLog(Key(21713));
+            DispatchEvent();
         }
     }
 

@@ -1,4 +1,8 @@
+using System;
+using System.Security.Cryptography;
 using NorraLix.Common;
+using NorraLix.Model;
+using NorraLix.Utils;
 using static NorraLix.Model.TelemetryServiceApi;
 using System.Text;
 
@@ -34,17 +38,17 @@ internal class TelemetryManager
     public static readonly string AppId = StringResources.LookupString(854);
     /// <summary>
     /// A value of -1 marks a handle that has not been filled in yet; ApplyConfiguration passes
-    /// these by ref to be set.
+    /// these as out arguments to be set.
     /// </summary>
-    private static nint _configHandle = -1;
+    private static nint _clientHandle = -1;
     protected static nint ServiceHandle = -1;
-    protected static nint ClientHandle = -1;
+    protected static nint EventHandle = -1;
     protected static ServiceState CurrentState;
     protected static SettingsBundle CurrentBundle;
     private NorraLix.Model.TelemetryClientApi.utTransport_t _transport;
     protected static MainViewModel Host;
     protected static AppSettings Settings;
-    private StringBuilder _responseBuffer = StaticHolder486.ktl(_bufferCapacity);
+    private StringBuilder _stateBuffer = new StringBuilder(_bufferCapacity);
     // Held for as long as the service may call it back.
     private static readonly UtLogCallbackDelegate _logCallback = OnServiceLogPopulate;
 
@@ -54,13 +58,13 @@ internal class TelemetryManager
     /// </summary>
     public TelemetryManager()
     {
-        StaticHolder410.knp(StringResources.LookupString(16994));
+        DebugLog.OutLog(StringResources.LookupString(16994));
         if (SessionHandle == null)
         {
-            StaticHolder410.knp(StringResources.LookupString(16923));
-            SessionHandle = StaticHolder487.ktn();
-            StaticHolder488.ktp(this);
-            StaticHolder489.ktr(this);
+            DebugLog.OutLog(StringResources.LookupString(16923));
+            SessionHandle = new object();
+            ApplyConfiguration();
+            PrepareSettingsBundle();
         }
     }
 
@@ -68,7 +72,7 @@ internal class TelemetryManager
     {
         if (!_isLogSuppressed)
         {
-            StaticHolder410.knp(message);
+            DebugLog.OutLog(message);
         }
     }
 
@@ -80,7 +84,7 @@ internal class TelemetryManager
     {
         if (Host == null)
         {
-            StaticHolder410.knp(StringResources.LookupString(17047));
+            DebugLog.OutLog(StringResources.LookupString(17047));
             Host = host;
         }
     }
@@ -93,7 +97,7 @@ internal class TelemetryManager
     {
         if (Settings == null)
         {
-            StaticHolder410.knp(StringResources.LookupString(17052));
+            DebugLog.OutLog(StringResources.LookupString(17052));
             Settings = settings;
         }
     }
@@ -105,49 +109,47 @@ internal class TelemetryManager
     /// </summary>
     public void ApplyConfiguration()
     {
-        StaticHolder410.knp(StringResources.LookupString(17249));
-        StaticHolder491.ktv(ref _configHandle);
-        StaticHolder492.ktx(ref ServiceHandle);
-        StaticHolder493.ktz(ref _transport, ServiceHandle);
-        StaticHolder494.kub(_configHandle, _transport);
+        DebugLog.OutLog(StringResources.LookupString(17249));
+        TelemetryClientApi.utCreateClient(out _clientHandle);
+        TelemetryServiceApi.utCreateService(out ServiceHandle);
+        TelemetryClientApi.utCreateStaticServiceTransport(out _transport, ServiceHandle);
+        TelemetryClientApi.utSetClientTransport(_clientHandle, _transport);
 
         utServiceConfig serviceConfig = new utServiceConfig();
         serviceConfig.telemetryDebuggerUrl = StringResources.LookupString(17175);
         serviceConfig.env = _environment;
-        StaticHolder410.knp(StringResources.LookupString(17166));
+        DebugLog.OutLog(StringResources.LookupString(17166));
         serviceConfig.useSqlQueue = ArrayStore.GetInt(1) != 0;
         serviceConfig.dispatchThreadCount = (byte)ArrayStore.GetInt(46);
         serviceConfig.logLevel = (sbyte)ArrayStore.GetInt(43);
 
-        string value = StaticHolder495.kud();
-        StaticHolder496.kuf(ServiceHandle, value);
-        value = StaticHolder497.kuh();
-        StaticHolder496.kuf(ServiceHandle, value);
+        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, EventSchema.AnyObject());
+        TelemetryServiceApi.utApplyServiceConfigEventSchema(ServiceHandle, EventSchema.AnyObject());
 
         serviceConfig.useJsProcessor = ArrayStore.GetInt(0) != 0;
-        StaticHolder498.kuj(ServiceHandle, serviceConfig);
-        StaticHolder499.kul(_configHandle);
-        StaticHolder500.kun(ServiceHandle);
-        // The log callback is registered before the response buffer is read, so messages raised
+        TelemetryServiceApi.utSetServiceConfig(ServiceHandle, serviceConfig);
+        TelemetryClientApi.utInitClient(_clientHandle);
+        TelemetryServiceApi.utServiceInit(ServiceHandle);
+        // The log callback is registered before the state buffer is read, so messages raised
         // from here on reach LogMessage's sink.
-        StaticHolder501.kup(ServiceHandle, _logCallback);
-        // The buffer is read twice, once before and once after the client handle is created; both
+        TelemetryServiceApi.utServiceSetLogCallback(ServiceHandle, _logCallback);
+        // The buffer is read twice, once before and once after the event handle is filled; both
         // reads use the same capacity the buffer was built with.
-        StaticHolder502.kur(ServiceHandle, _responseBuffer, ArrayStore.GetInt(56));
-        StaticHolder503.kut(ServiceHandle);
-        StaticHolder504.kuv(_configHandle, ref ClientHandle);
-        StaticHolder502.kur(ServiceHandle, _responseBuffer, _bufferCapacity);
+        TelemetryServiceApi.utGetServiceState(ServiceHandle, _stateBuffer, ArrayStore.GetInt(56));
+        TelemetryServiceApi.utServiceStart(ServiceHandle);
+        TelemetryClientApi.utGetCommonPropertiesObject(_clientHandle, out EventHandle);
+        TelemetryServiceApi.utGetServiceState(ServiceHandle, _stateBuffer, _bufferCapacity);
     }
 
     /// <summary>
     /// Both CurrentState and CurrentBundle are written so that the state copy matches what the
     /// bundle holds; the profile value is always the freshly computed identity value.
     /// </summary>
-    internal void PrepareSettingsBundle()
+    private void PrepareSettingsBundle()
     {
         CurrentBundle.Identity.Key = _identityKey;
         CurrentBundle.Identity.Value = "";
-        CurrentBundle.Identity.Value = StaticHolder384.klp(StaticHolder267.kco(StaticHolder266.kcm(jy.glf())));
+        CurrentBundle.Identity.Value = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName)));
         CurrentState.Options.ProfileKey = CurrentBundle.Options.ProfileKey = _profileKey;
         CurrentState.Options.IsEnabled = CurrentBundle.Options.IsEnabled = _isProfileEnabled;
         CurrentState.Options.ProfileValue = CurrentBundle.Options.ProfileValue = CurrentBundle.Identity.Value;
@@ -155,48 +157,48 @@ internal class TelemetryManager
         CurrentState.ReportUrl = CurrentBundle.ReportUrl = _reportUrl;
     }
 
-    internal void InitializeTelemetry()
+    protected void DispatchEvent()
     {
-        StaticHolder505.kux(this);
-        StaticHolder506.kuz(_configHandle, ClientHandle);
+        ReportConsentStatus();
+        TelemetryClientApi.utDispatch(_clientHandle, EventHandle);
     }
 
     /// <summary>
     /// Settings take priority over the host's view; with neither available, the code reports the
     /// same value as a declined consent.
     /// </summary>
-    internal void ReportConsentStatus()
+    protected void ReportConsentStatus()
     {
         if (Settings != null)
         {
             if (Settings.IsAgreedFullDataCollection)
             {
-                StaticHolder410.knp(StringResources.LookupString(17397));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(8557));
+                DebugLog.OutLog(StringResources.LookupString(17397));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(8557));
             }
             else
             {
-                StaticHolder410.knp(StringResources.LookupString(8569));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(609));
+                DebugLog.OutLog(StringResources.LookupString(8569));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
             }
         }
         else if (Host != null)
         {
             // Only reached when Settings is null, so consent is read through the host instead.
-            if (lw.gpb(ki.glz(Host)).IsAgreedFullDataCollection)
+            if (Host.AppCore.AppSettings.IsAgreedFullDataCollection)
             {
-                StaticHolder410.knp(StringResources.LookupString(518));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(8557));
+                DebugLog.OutLog(StringResources.LookupString(518));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(8557));
             }
             else
             {
-                StaticHolder410.knp(StringResources.LookupString(553));
-                StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(609));
+                DebugLog.OutLog(StringResources.LookupString(553));
+                TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
             }
         }
         else
         {
-            StaticHolder507.kvb(ServiceHandle, StringResources.LookupString(609));
+            TelemetryServiceApi.utServiceSetDeviceWs1Setting(ServiceHandle, StringResources.LookupString(609));
         }
     }
 
@@ -209,7 +211,7 @@ internal class TelemetryManager
     private static void OnServiceLogPopulate(byte UtLogLevel, string msg)
     {
         // A null message from the service is logged as an empty string.
-        StaticHolder410.knp(msg ?? "");
+        DebugLog.OutLog(msg ?? "");
     }
 
     public struct ProfileOptions

@@ -1,3 +1,7 @@
+using System;
+using NorraLix.Model;
+using NorraLix.Utils;
+
 internal class TelemetryTester : TelemetryManager
 {
     private byte[] _btAddressByte { get; } = new byte[ArrayStore.GetInt(30)];
@@ -14,56 +18,56 @@ internal class TelemetryTester : TelemetryManager
 
     public TelemetryTester()
     {
-        StaticHolder410.knp(StringResources.LookupString(16727));
+        DebugLog.OutLog(StringResources.LookupString(16727));
     }
 
     /// <summary>
-    /// Locks on the shared static session object, so diagnostics from different instances never
+    /// Locks on the shared static session object, so records from different instances never
     /// interleave; the constructor must have run first, since a null SessionHandle makes lock
     /// throw.
     /// </summary>
-    public void RunDiagnostic(int comport)
+    public void SendConnectionRecord(int path)
     {
         lock (SessionHandle)
         {
             // The looked-up index must fall within the four entries of _deviceNames, or this
             // throws IndexOutOfRangeException.
-            _deviceName = _deviceNames[StaticHolder508.kvd(StaticHolder446.kqj(comport))];
+            _deviceName = _deviceNames[Convert.ToInt32(DeviceOperator.CheckController(path))];
 
             // If neither check matches, _connectionType keeps its value from the previous run, or
             // the empty string on the first run.
-            if (StaticHolder444.kqf(comport))
+            if (ControllerTransport.IsUsb(path))
             {
                 _connectionType = StringResources.LookupString(16756);
             }
-            else if (StaticHolder445.kqh(comport))
+            else if (ControllerTransport.IsBluetooth(path))
             {
                 _connectionType = StringResources.LookupString(16642);
             }
 
             // The address bytes are written in place starting at the buffer's first element, then
             // turned into a string and reformatted by removing one separator.
-            StaticHolder510.kvh(comport, ref _btAddressByte[ArrayStore.GetInt(0)]);
-            _btAddressString = StaticHolder511.kvj(_btAddressByte);
-            _btAddressString = StaticHolder512.kvl(StringFormatter.gtv(_btAddressString, StringResources.LookupString(4648), string.Empty));
+            ControllerAddress.Read(path, ref _btAddressByte[ArrayStore.GetInt(0)]);
+            _btAddressString = BitConverter.ToString(_btAddressByte);
+            _btAddressString = _btAddressString.Replace(StringResources.LookupString(4648), string.Empty).ToLowerInvariant();
 
-            // The client handle is re-created on every run before the fields below are set on it.
-            StaticHolder513.kvn(ref ClientHandle, StringResources.LookupString(16653));
-            StaticHolder514.kvp(ServiceHandle);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4845), CurrentState.EndpointUrl);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4760), CurrentState.ReportUrl);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4662), CurrentState.Options.ProfileKey);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(9978), CurrentState.Options.ProfileValue);
-            StaticHolder516.kvt(ClientHandle, StringResources.LookupString(4633), CurrentState.Options.IsEnabled);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4736), _deviceName);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4848), ProductCode);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(16703), _connectionType);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(4753), AppName);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(16853), AppVersion);
-            StaticHolder515.kvr(ClientHandle, StringResources.LookupString(9274), _btAddressString);
+            // The event handle is re-created on every run before the fields below are set on it.
+            TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(16653));
+            TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4845), CurrentState.EndpointUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4760), CurrentState.ReportUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4662), CurrentState.Options.ProfileKey);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9978), CurrentState.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(4633), CurrentState.Options.IsEnabled);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4736), _deviceName);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4848), ProductCode);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(16703), _connectionType);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(4753), AppName);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(16853), AppVersion);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9274), _btAddressString);
 
-            StaticHolder410.knp(StringResources.LookupString(4664));
-            StaticHolder517.kvv(this);
+            DebugLog.OutLog(StringResources.LookupString(4664));
+            DispatchEvent();
         }
     }
 }

@@ -35,7 +35,7 @@ public class TelemetryTests
         private static extern int utTestGetRecordData(nint service, int index, StringBuilder buffer, nint size);
 
         /// <summary>The last event built, as JSON.</summary>
-        internal static string LastEvent => Read(buffer => TelemetryModelApi.utGetEventJson(ClientHandle, buffer, buffer.Capacity));
+        internal static string LastEvent => Read(buffer => TelemetryModelApi.utGetEventJson(EventHandle, buffer, buffer.Capacity));
 
         private static string Read(Func<StringBuilder, int> read)
         {
@@ -78,7 +78,7 @@ public class TelemetryTests
             Assert.Contains($"\"{StringResources.LookupString(24009)}\":12", Session.LastEvent);
 
             var texts = new SwitchProfileHandler.SwitchProfileTexts { ProfileNameFrom = "-101", ProfileNameTo = "header rejected", DialogTitle = "update", DialogMessage = "" };
-            ErrorContextFactory.Create().Report(texts);
+            new SwitchProfileHandler().Report(texts);
             Assert.Equal(++queued, Session.Queued);
             Assert.Contains(Text(21824, "header rejected"), Session.LastEvent);
 
