@@ -79,18 +79,18 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     /// the image is built from the profile's Before icon. The resource key must exist in
     /// Application.Current.Resources, or the indexer throws.
     /// </summary>
-    public BitmapImage ImageL2 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L2) ? (BitmapImage)Application.Current.Resources["Controller_L2.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeL2);
-    public BitmapImage ImageL1 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L1) ? (BitmapImage)Application.Current.Resources["Controller_L1.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeL1);
+    public BitmapImage ImageL2 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L2) ? (BitmapImage)Application.Current.Resources["Controller_L2.png"] : this.Profile.BeforeL2.BitmapImage;
+    public BitmapImage ImageL1 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L1) ? (BitmapImage)Application.Current.Resources["Controller_L1.png"] : this.Profile.BeforeL1.BitmapImage;
     /// <summary>
     /// Unlike the mapped buttons, these take both images from resources and never read a Before
     /// icon, so they depend only on the flag.
     /// </summary>
     public BitmapImage ImageOptions => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Options) ? (BitmapImage)Application.Current.Resources["Controller_Miscellaneous.png"] : (BitmapImage)Application.Current.Resources["Controller_Menu.png"];
-    public BitmapImage ImageUp => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Up) ? (BitmapImage)Application.Current.Resources["CrossKey_Up.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeUp);
-    public BitmapImage ImageLeft => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Left) ? (BitmapImage)Application.Current.Resources["CrossKey_Left.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeLeft);
-    public BitmapImage ImageDown => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Down) ? (BitmapImage)Application.Current.Resources["CrossKey_Down.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeDown);
-    public BitmapImage ImageRight => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Right) ? (BitmapImage)Application.Current.Resources["CrossKey_Right.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeRight);
-    public BitmapImage ImageL3 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L3) ? (BitmapImage)Application.Current.Resources["Controller_L3.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeLStick);
+    public BitmapImage ImageUp => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Up) ? (BitmapImage)Application.Current.Resources["CrossKey_Up.png"] : this.Profile.BeforeUp.BitmapImage;
+    public BitmapImage ImageLeft => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Left) ? (BitmapImage)Application.Current.Resources["CrossKey_Left.png"] : this.Profile.BeforeLeft.BitmapImage;
+    public BitmapImage ImageDown => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Down) ? (BitmapImage)Application.Current.Resources["CrossKey_Down.png"] : this.Profile.BeforeDown.BitmapImage;
+    public BitmapImage ImageRight => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Right) ? (BitmapImage)Application.Current.Resources["CrossKey_Right.png"] : this.Profile.BeforeRight.BitmapImage;
+    public BitmapImage ImageL3 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L3) ? (BitmapImage)Application.Current.Resources["Controller_L3.png"] : this.Profile.BeforeLStick.BitmapImage;
     /// <summary>
     /// Precedence is fixed. A null profile shows the plain stick, a mapped LStick wins over
     /// sensitivity adjustment, and adjustment wins over the plain image. Reordering the checks
@@ -104,21 +104,21 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     public BitmapImage ImageTouch => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Touch) ? (BitmapImage)Application.Current.Resources["Controller_TouchPad.png"] : (BitmapImage)Application.Current.Resources["Controller_TouchPad_2.png"];
     public BitmapImage ImageTouchButton => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.TouchButton) ? (BitmapImage)Application.Current.Resources["Controller_TouchPad_Button.png"] : (BitmapImage)Application.Current.Resources["Controller_TouchPad_Button_2.png"];
     public BitmapImage ImagePs => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.ProfileSwitch) ? (BitmapImage)Application.Current.Resources["Controller_PS.png"] : (BitmapImage)Application.Current.Resources["Controller_PS_2.png"];
-    public BitmapImage ImageR2 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R2) ? (BitmapImage)Application.Current.Resources["Controller_R2.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeR2);
-    public BitmapImage ImageR1 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R1) ? (BitmapImage)Application.Current.Resources["Controller_R1.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeR1);
+    public BitmapImage ImageR2 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R2) ? (BitmapImage)Application.Current.Resources["Controller_R2.png"] : this.Profile.BeforeR2.BitmapImage;
+    public BitmapImage ImageR1 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R1) ? (BitmapImage)Application.Current.Resources["Controller_R1.png"] : this.Profile.BeforeR1.BitmapImage;
     public BitmapImage ImageCreate => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Create) ? (BitmapImage)Application.Current.Resources["Controller_Create.png"] : (BitmapImage)Application.Current.Resources["Controller_Create_2.png"];
-    public BitmapImage ImageTriangle => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Triangle) ? (BitmapImage)Application.Current.Resources["ABXY_Triangle.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeTriangle);
-    public BitmapImage ImageCircle => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Circle) ? (BitmapImage)Application.Current.Resources["ABXY_Circle.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeCircle);
-    public BitmapImage ImageCross => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Cross) ? (BitmapImage)Application.Current.Resources["ABXY_Cross.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeCross);
-    public BitmapImage ImageSquare => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Square) ? (BitmapImage)Application.Current.Resources["ABXY_Square.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeSquare);
-    public BitmapImage ImageR3 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R3) ? (BitmapImage)Application.Current.Resources["Controller_R3.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeRStick);
+    public BitmapImage ImageTriangle => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Triangle) ? (BitmapImage)Application.Current.Resources["ABXY_Triangle.png"] : this.Profile.BeforeTriangle.BitmapImage;
+    public BitmapImage ImageCircle => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Circle) ? (BitmapImage)Application.Current.Resources["ABXY_Circle.png"] : this.Profile.BeforeCircle.BitmapImage;
+    public BitmapImage ImageCross => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Cross) ? (BitmapImage)Application.Current.Resources["ABXY_Cross.png"] : this.Profile.BeforeCross.BitmapImage;
+    public BitmapImage ImageSquare => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Square) ? (BitmapImage)Application.Current.Resources["ABXY_Square.png"] : this.Profile.BeforeSquare.BitmapImage;
+    public BitmapImage ImageR3 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R3) ? (BitmapImage)Application.Current.Resources["Controller_R3.png"] : this.Profile.BeforeRStick.BitmapImage;
     /// <summary>
     /// This uses the same precedence as ImageLStick: null, then a mapped RStick, then sensitivity
     /// adjustment, then the plain image.
     /// </summary>
     public BitmapImage ImageRStick => this.Profile is null ? (BitmapImage)Application.Current.Resources["Controller_RStick.png"] : this.Profile.InputProfile.HasFlag(ButtonMask.RStick) ? (BitmapImage)Application.Current.Resources["Controller_RStick_R3.png"] : this.Profile.StickSensitivityAdjustmentEnable ? (BitmapImage)Application.Current.Resources["RStick_SensitivityCurveSetting_R3.png"] : (BitmapImage)Application.Current.Resources["Controller_RStick.png"];
-    public BitmapImage ImageRearLeft => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearLeft) ? (BitmapImage)Application.Current.Resources["Controller_RearLeft.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeRearLeft);
-    public BitmapImage ImageRearRight => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearRight) ? (BitmapImage)Application.Current.Resources["Controller_RearRight.png"] : ConnectorHelper.ToBitmapImage(this.Profile.BeforeRearRight);
+    public BitmapImage ImageRearLeft => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearLeft) ? (BitmapImage)Application.Current.Resources["Controller_RearLeft.png"] : this.Profile.BeforeRearLeft.BitmapImage;
+    public BitmapImage ImageRearRight => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearRight) ? (BitmapImage)Application.Current.Resources["Controller_RearRight.png"] : this.Profile.BeforeRearRight.BitmapImage;
 
     /// <summary>
     /// The trigger range label dims only for the full default range of 0 to ArrayStore.GetInt(37).

@@ -19,19 +19,19 @@ internal class DualSenseEdgeItem : ControllerFwItem
 
     public string ProfileNameTriangle => DualSenseEdge.ProfileName[0] is null
         ? "Profile 1".Loc()
-        : DualSenseEdge.ProfileName[0]!.Escaped();
+        : DualSenseEdge.ProfileName[0]!.TrimEnd('\0');
 
     public string ProfileNameCircle => DualSenseEdge.ProfileName[3] is null
         ? "Profile 2".Loc()
-        : DualSenseEdge.ProfileName[3]!.Escaped();
+        : DualSenseEdge.ProfileName[3]!.TrimEnd('\0');
 
     public string ProfileNameCross => DualSenseEdge.ProfileName[2] is null
         ? "Profile 3".Loc()
-        : DualSenseEdge.ProfileName[2]!.Escaped();
+        : DualSenseEdge.ProfileName[2]!.TrimEnd('\0');
 
     public string ProfileNameSquare => DualSenseEdge.ProfileName[1] is null
         ? "Profile 4".Loc()
-        : DualSenseEdge.ProfileName[1]!.Escaped();
+        : DualSenseEdge.ProfileName[1]!.TrimEnd('\0');
             
     #endregion
 

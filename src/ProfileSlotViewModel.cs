@@ -24,7 +24,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	/// </summary>
 	public double OpacityNone => ((SelectedIndex == 0 || SelectedIndex == 1 || SelectedIndex == 2) ? 0 : 1);
 
-	public string ProfileNameTarget => Device.GetModeName(TargetProfile);
+	public string ProfileNameTarget => TargetProfile.CreatedProfileName;
 
 	public int SelectedIndex
 	{

@@ -1,3 +1,4 @@
+using System.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 
@@ -25,36 +26,36 @@ namespace NorraLix.View.EdgeCustomProfiles
             string text = textBox.Text;
             // An empty name closes the hint and disables saving without touching the stored name
             // or the caret.
-            if (StringChecker.IsEmpty(text))
+            if (string.IsNullOrEmpty(text))
             {
                 _currentProfileInfoBar.IsOpen = false;
-                WindowActivator.Apply(ParentLookup.GetDataContext(this) as CreateProfileViewModel, false);
+                (this.DataContext as CreateProfileViewModel).IsNextButtonEnabled = false;
                 return;
             }
 
             // Text made only of blank space opens the hint but still falls through, so the stored
             // name is updated and truncated.
-            if (EmptyChecker.IsBlank(text))
+            if (string.IsNullOrWhiteSpace(text))
             {
                 _currentProfileInfoBar.IsOpen = true;
-                WindowActivator.Apply(ParentLookup.GetDataContext(this) as CreateProfileViewModel, false);
+                (this.DataContext as CreateProfileViewModel).IsNextButtonEnabled = false;
             }
             else
             {
                 _currentProfileInfoBar.IsOpen = false;
-                WindowActivator.Apply(ParentLookup.GetDataContext(this) as CreateProfileViewModel, true);
+                (this.DataContext as CreateProfileViewModel).IsNextButtonEnabled = true;
             }
 
             // Length is checked in encoded bytes, not characters, so multi-byte text reaches the
             // limit sooner.
-            int byteCount = ProfileIndexer.GetByteCount(EncodingProvider.GetEncoding(), text);
+            int byteCount = Encoding.UTF8.GetByteCount(text);
             int maxBytes = ArrayStore.GetInt(112);
 
             // Caret position is read before the text is replaced, because writing Text moves the
             // caret.
             int selectionStart = textBox.SelectionStart;
-            ProfileSetter.SetName(ParentLookup.GetDataContext(this) as CreateProfileViewModel, ProfileNameBuilder.Truncate(text, maxBytes));
-            textBox.Text = ProfileProvider.GetName(ParentLookup.GetDataContext(this) as CreateProfileViewModel);
+            (this.DataContext as CreateProfileViewModel).ProfileName = ProfileNameBuilder.Truncate(text, maxBytes);
+            textBox.Text = (this.DataContext as CreateProfileViewModel).ProfileName;
 
             // Within the limit, the caret stays where the edit left it.
             if (maxBytes >= byteCount)
@@ -85,9 +86,9 @@ namespace NorraLix.View.EdgeCustomProfiles
                 return;
             }
 
-            textBox.Text = ProfileProvider.GetName(ParentLookup.GetDataContext(this) as CreateProfileViewModel);
+            textBox.Text = (this.DataContext as CreateProfileViewModel).ProfileName;
             textBox.SelectionStart = 0;
-            TextSetter.Apply(textBox, textBox.Text.Length);
+            textBox.SelectionLength = textBox.Text.Length;
         }
     }
 }
