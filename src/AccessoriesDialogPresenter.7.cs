@@ -1,3 +1,5 @@
+using System;
+
 internal partial class AccessoriesDialogPresenter : CustomProfileBase
 {
     internal sealed partial class DialogActions
@@ -55,7 +57,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
                 var texts = default(SwitchProfileHandler.SwitchProfileTexts);
                 // The failing result code is formatted into the text shown as the source name.
-                texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(28703));
+                texts.ProfileNameFrom = result.ToString(StringResources.LookupString(28703));
                 texts.ProfileNameTo = LocalizedStrings.Localize(StringResources.LookupString(29689));
                 texts.DialogTitle = StringResources.LookupString(29501);
                 // The message is left empty on purpose; the error dialog takes its text from the
@@ -66,9 +68,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 // This assumes ErrorDictionary has an entry for every nonzero code ProfileWriter
                 // can return.
                 NorraLix.View.CommonErrorDialog dialog = ErrorDialogFactory.Create(DictionaryLookup.Lookup(NorraLix.Model.Error.ErrorDictionary, result), texts.ProfileNameTo);
-                DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(DialogOptions.Create())));
-                DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.Localize(StringResources.LookupString(28701)));
-                ActionScheduler.Schedule(DialogContentBuilder.Build(dialog));
+                dialog.XamlRoot = DialogOptions.Create().Content.XamlRoot;
+                dialog.CloseButtonText = LocalizedStrings.Localize(StringResources.LookupString(28701));
+                ActionScheduler.Schedule(dialog.ShowAsync().AsTask());
             }
 
             // The view is refreshed on both paths, after success and after failure.

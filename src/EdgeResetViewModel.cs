@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using NorraLix.View.ControllerSettings;
@@ -88,7 +89,7 @@ internal class EdgeResetViewModel : ContentViewModel
     int result = StaticHolder265.ResetToDefaults(this.TargetController);
     // The delay runs whether or not the reset failed, so the confirmation dialog stays up for the
     // same time in both cases.
-    await DelayTaskFactory.Delay(ArrayStore.GetInt(204));
+    await Task.Delay(ArrayStore.GetInt(204));
     // The confirmation dialog is closed before the result dialog is shown. It is null if Reset
     // runs without ResetDualSenseEdge having opened it first.
     ResetDualSenseEdgeDialog dualSenseEdgeDialog = this.resetDualSenseEdgeDialog;
@@ -97,16 +98,16 @@ internal class EdgeResetViewModel : ContentViewModel
     if (result < 0)
     {
       ContentDialog contentDialog = ContentDialogFactory.Create();
-      DialogPrimaryButtonSetter.SetTitle(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29751)));
-      DialogSecondaryButtonSetter.SetCloseButtonText(contentDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
-      DialogTitleSetter.SetXamlRoot(contentDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
-      DialogStyleSetter.SetStyle(contentDialog, (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285)));
+      contentDialog.Title = LocalizedStrings.GetLocalized(StringResources.LookupString(29751));
+      contentDialog.CloseButtonText = LocalizedStrings.GetLocalized(StringResources.LookupString(29827));
+      contentDialog.XamlRoot = DialogOptions.GetWindow().Content.XamlRoot;
+      contentDialog.Style = (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285));
       // The failure dialog is shown without being awaited, so the error report below is appended
       // straight away.
-      ActionScheduler.Run(DialogContentBuilder.Show(contentDialog));
+      ActionScheduler.Run(contentDialog.ShowAsync().AsTask());
       SwitchProfileTexts texts = default;
       // The raw negative result code is formatted into the report so the failing value is kept.
-      texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(11382));
+      texts.ProfileNameFrom = result.ToString(StringResources.LookupString(11382));
       texts.DialogTitle = StringResources.LookupString(12631);
       texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(29751));
       texts.DialogMessage = "";
@@ -116,10 +117,10 @@ internal class EdgeResetViewModel : ContentViewModel
       return;
     }
     ContentDialog successDialog = ContentDialogFactory.Create();
-    DialogPrimaryButtonSetter.SetTitle(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(12664)));
-    DialogSecondaryButtonSetter.SetCloseButtonText(successDialog, LocalizedStrings.GetLocalized(StringResources.LookupString(29827)));
-    DialogTitleSetter.SetXamlRoot(successDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
-    DialogStyleSetter.SetStyle(successDialog, (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285)));
+    successDialog.Title = LocalizedStrings.GetLocalized(StringResources.LookupString(12664));
+    successDialog.CloseButtonText = LocalizedStrings.GetLocalized(StringResources.LookupString(29827));
+    successDialog.XamlRoot = DialogOptions.GetWindow().Content.XamlRoot;
+    successDialog.Style = (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285));
     // After a successful reset, the indicator, haptic and brightness values may have changed on
     // the controller. Change notifications let bound views read them again through the getters.
     TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12585));
@@ -127,8 +128,8 @@ internal class EdgeResetViewModel : ContentViewModel
     TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12772));
     // Navigation back happens before the success dialog is awaited, so the dialog is shown while
     // the previous screen is active.
-    CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
-    await DialogContentBuilder.Show(successDialog);
+    StaticHolder262.GetBackCommand(this).Execute(null);
+    await successDialog.ShowAsync().AsTask();
   }
 
   /// <summary>
@@ -141,7 +142,7 @@ internal class EdgeResetViewModel : ContentViewModel
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
-    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(31598));
+    texts.ProfileNameFrom = result.ToString(StringResources.LookupString(31598));
     texts.DialogTitle = StringResources.LookupString(31613);
     texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(31528));
     texts.DialogMessage = "";
@@ -160,7 +161,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(31619);
     texts.DialogMessage = "";
     texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16460));
-    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(16689));
+    texts.ProfileNameFrom = result.ToString(StringResources.LookupString(16689));
     ReportAppender.Show(this.dialogs, texts);
   }
 
@@ -176,7 +177,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16775));
     texts.DialogTitle = StringResources.LookupString(21843);
     texts.DialogMessage = "";
-    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(21812));
+    texts.ProfileNameFrom = result.ToString(StringResources.LookupString(21812));
     ReportAppender.Show(this.dialogs, texts);
   }
 
@@ -185,14 +186,14 @@ internal class EdgeResetViewModel : ContentViewModel
     // Cleared each time the dialog opens, so a view left in progress state by an earlier reset
     // starts fresh.
     this.IsResetInProgress = false;
-    ResetDualSenseEdgeDialog dialog = ResetDialogProvider.Create();
-    DialogTitleSetter.SetXamlRoot(dialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(DialogOptions.GetWindow())));
+    ResetDualSenseEdgeDialog dialog = new ResetDualSenseEdgeDialog();
+    dialog.XamlRoot = DialogOptions.GetWindow().Content.XamlRoot;
     DataContextSetter.SetDataContext(dialog, this);
     // Kept so that Reset and CloseDialog can hide this dialog instance later. Each click replaces
     // the reference held here.
     this.resetDualSenseEdgeDialog = dialog;
     // Shown without being awaited, so the command returns while the dialog is still open.
-    ActionScheduler.Run(DialogContentBuilder.Show(this.resetDualSenseEdgeDialog));
+    ActionScheduler.Run(this.resetDualSenseEdgeDialog.ShowAsync().AsTask());
   }
 
   private void CloseDialog_Clicked()
@@ -214,7 +215,7 @@ internal class EdgeResetViewModel : ContentViewModel
     {
       // The user is told about the lost connection before navigating back.
       ConnectionLossNotifier.Notify();
-      CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
+      StaticHolder262.GetBackCommand(this).Execute(null);
     }
   }
 }

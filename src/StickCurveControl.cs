@@ -688,7 +688,7 @@ internal class StickCurveControl : CustomProfileBase
             // zone to AxisMax, plus the high curve's X times the adjustment. Y is the low Y plus
             // the high Y times the adjustment. Both are rounded half away from zero and cast to
             // byte, and the cast does not clamp, so each sum must stay within 0 to 255.
-            points[i * 2] = (byte)Math.Round(MathHelper.Map(curve.gainCurveLow[i].X, AxisMin, AxisMax, deadzone, AxisMax) + curve.gainCurveHigh[i].X * adjustment, MidpointRounding.AwayFromZero);
+            points[i * 2] = (byte)Math.Round(curve.gainCurveLow[i].X.Remap(AxisMin, AxisMax, deadzone, AxisMax) + curve.gainCurveHigh[i].X * adjustment, MidpointRounding.AwayFromZero);
             points[i * 2 + 1] = (byte)Math.Round(curve.gainCurveLow[i].Y + curve.gainCurveHigh[i].Y * adjustment, MidpointRounding.AwayFromZero);
         }
 
@@ -728,7 +728,7 @@ internal class StickCurveControl : CustomProfileBase
     /// </summary>
     private double ToGraphX(double value)
     {
-        return MathHelper.Map(value, AxisMin, AxisMax, AxisMin, StickRectangleWidth);
+        return value.Remap(AxisMin, AxisMax, AxisMin, StickRectangleWidth);
     }
 
     /// <summary>
@@ -738,7 +738,7 @@ internal class StickCurveControl : CustomProfileBase
     {
         // The mapped value is negated so that higher output is drawn higher on a canvas whose Y
         // grows downward.
-        return -MathHelper.Map(value, AxisMin, AxisMax, AxisMin, StickRectangleHeight);
+        return -value.Remap(AxisMin, AxisMax, AxisMin, StickRectangleHeight);
     }
 
     /// <summary>
@@ -978,7 +978,7 @@ internal class StickCurveControl : CustomProfileBase
 
         // The radius is at most CapRange after ScaleToCapRange, the top of the source range of
         // this map.
-        double radius = MathHelper.Map(Math.Sqrt(x * x + y * y), AxisMin, CapRange, AxisMin, StickRectangleWidth);
+        double radius = Math.Sqrt(x * x + y * y).Remap(AxisMin, CapRange, AxisMin, StickRectangleWidth);
         UpdateInputGraph(GraphLinesLeft, GraphLinesInputLeft, radius);
 
         // Shifting by CapRange moves the origin to the circle's center at (CapRange, CapRange),
@@ -1016,7 +1016,7 @@ internal class StickCurveControl : CustomProfileBase
         double y = Controller.RightStickY;
         ScaleToCapRange(ref x, ref y);
 
-        double radius = MathHelper.Map(Math.Sqrt(x * x + y * y), AxisMin, CapRange, AxisMin, StickRectangleWidth);
+        double radius = Math.Sqrt(x * x + y * y).Remap(AxisMin, CapRange, AxisMin, StickRectangleWidth);
         UpdateInputGraph(GraphLinesRight, GraphLinesInputRight, radius);
 
         x += CapRange;

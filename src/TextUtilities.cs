@@ -26,7 +26,7 @@ internal static class TextUtilities
     {
         // Starts from the comparison with entry 0, so the default result depends on that entry.
         bool result = ArrayStore.GetInt(0) != 0;
-        if (TextIndexer.GetLength(text) == 0)
+        if (text.Length == 0)
         {
             return result;
         }
@@ -101,7 +101,7 @@ internal static class TextUtilities
     public static string TruncateToWidth(string text, int maxWidth)
     {
         StringBuilder builder = new StringBuilder();
-        if (TextIndexer.GetLength(text) != 0)
+        if (text.Length != 0)
         {
             TextElementEnumerator enumerator;
             try
@@ -118,7 +118,7 @@ internal static class TextUtilities
             while (enumerator.MoveNext())
             {
                 string element = enumerator.GetTextElement();
-                width += TextIndexer.GetLength(element) * ArrayStore.GetInt(2);
+                width += element.Length * ArrayStore.GetInt(2);
                 // Keeps looping after the limit instead of breaking; width only grows, so nothing
                 // later is appended.
                 if (width > maxWidth)
