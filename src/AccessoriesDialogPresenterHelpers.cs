@@ -198,5 +198,5 @@ internal static class DictionaryLookup { public static string Lookup(Dictionary<
 // The page's state.
 internal static class ProfileApplyHelper { public static bool CanApply(AccessoriesDialogPresenter presenter) => presenter.IsCustomedFromDevice; }
 internal static class StickSwapReader { public static bool Read(AccessoriesDialogPresenter presenter) => presenter.IsEnabledStickLeftRightSwapping; }
-internal static class ProfileModificationTracker { public static void MarkModified(AccessoriesDialogPresenter presenter) => presenter.IsDirty = true; }
+internal static class ProfileModificationTracker { public static void MarkModified(AccessoriesDialogPresenter presenter) => presenter.IsSelected = true; }
 internal static class AssignmentResetter { public static void Reset(AccessoriesDialogPresenter presenter) => presenter.ShowDisabledButtonMessage(); }

@@ -24,7 +24,7 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
         // Leaving asks first, as the exit dialog below does; going on takes the name to the slot
         // page.
         _back = new RelayCommand(NextAction);
-        _next = new RelayCommand(() => rootEdgeProfileTopViewModel.ShowMessageDialog(ProfileName));
+        _next = new RelayCommand(() => rootEdgeProfileTopViewModel.ShowSlotAssignment(ProfileName));
     }
 
     /// <summary>

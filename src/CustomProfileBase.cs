@@ -20,11 +20,6 @@ abstract internal partial class CustomProfileBase : ProfileTopViewModelBase
     public abstract void Reload();
 
     /// <summary>
-    /// The hub marks the page it opens as the one being edited, which is IsSelected.
-    /// </summary>
-    public bool IsDirty { get => IsSelected; set => IsSelected = value; }
-
-    /// <summary>
     /// コントローラのコントロール
     /// </summary>
     public BluetoothController Controller { get; } = null!;

@@ -1,8 +1,6 @@
-// The hub (ProfileSlotEditor) and the page converter name three pages after other jobs; these are
+// The hub (ProfileSlotEditor) and the page converter name two pages after other jobs; these are
 // the classes that those pages show.
-global using DeleteProfileViewModel = DeadzoneDialogViewModel;
 global using EditorTopConnectedDevice = DeadzoneDialogViewModel;
-global using ImportProfileViewModel = GenericDeviceModel;
 global using VibrationTriggerIntensityConnectedDevice = GenericDeviceModel;
 
 using System.Text;

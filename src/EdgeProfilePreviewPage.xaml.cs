@@ -38,12 +38,12 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
             ReleaseProfile(editor);
             NavigateToPage();
         });
-        _testYourController = new RelayCommand(editor.ShowAboutDialog);
-        // The edit menu is the page the hub names its delete confirmation.
-        _edit = new RelayCommand(editor.ShowDeleteConfirmation);
+        _testYourController = new RelayCommand(editor.ShowTestController);
+        // Edit opens the editor's top page, the menu of the edit pages.
+        _edit = new RelayCommand(editor.ShowEditorTop);
         _rename = new RelayCommand(() => RenameAsync(editor));
         _delete = new RelayCommand(() => DeleteAsync(editor));
-        _copy = new RelayCommand(editor.ShowExportDialog);
+        _copy = new RelayCommand(editor.ShowCopy);
         Repository = new SwitchProfileHandler();
     }
 

@@ -261,7 +261,7 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
         this.InitializeShapes();
         // The command only forwards to the editor. This view model holds no dialog state of its
         // own.
-        this.back = CommandFactory.Create(new Action(editor.ShowSwitchDialog));
+        this.back = CommandFactory.Create(new Action(editor.ShowProfileMenu));
         // Each input is watched separately. Both axis handlers of one stick call the same update,
         // which rereads X and Y together.
         BindingHelpers.WhenChanged(editor.Controller, c => c.DigitalButtons, new Action<BluetoothController>(this.OnDigitalButtonsChanged));

@@ -18,5 +18,5 @@ public sealed partial class MainWindow : Window
     /// Returns from a profile editor page to the profile hub's menu, in the hub the main window
     /// shows.
     /// </summary>
-    public void ProfilesNavigation() => ((ProfileSlotEditor)mainViewModel.MainContentViewModel).ShowSwitchDialog();
+    public void ProfilesNavigation() => ((ProfileSlotEditor)mainViewModel.MainContentViewModel).ShowProfileMenu();
 }

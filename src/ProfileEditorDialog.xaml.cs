@@ -212,7 +212,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     {
         ProfileDialogActions actions = new ProfileDialogActions { Owner = this, Profile = editor };
         hbOK = new RelayCommand(actions.ShowDialogAsync);
-        hbCancel = new RelayCommand(editor.ShowSwitchDialog);
+        hbCancel = new RelayCommand(editor.ShowProfileMenu);
         Host = new SwitchProfileHandler();
         BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(actions.ValidateProfile));
     }

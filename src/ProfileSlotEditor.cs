@@ -17,19 +17,19 @@ internal class ProfileSlotEditor : ContentViewModel
 
     private ProfileSlotViewModel profileSlotViewModel;
 
-    private EdgeProfileMenuViewModel switchProfileViewModel;
+    private EdgeProfileMenuViewModel profileMenuViewModel;
 
-    private DeleteProfileViewModel deleteProfileViewModel;
+    private EditorTopConnectedDevice editorTopViewModel;
 
-    private AccessoriesDialogPresenter applyChangesPresenter;
+    private AccessoriesDialogPresenter buttonAssignmentsPresenter;
 
-    private StickCurveControl editControl;
+    private StickCurveControl stickSensitivityDeadzone;
 
-    private DeviceItemView renameView;
+    private DeviceItemView triggerDeadzone;
 
-    private ImportProfileViewModel importProfileViewModel;
+    private VibrationTriggerIntensityConnectedDevice vibrationTriggerIntensity;
 
-    private ControllerDiagramViewModel aboutViewModel;
+    private ControllerDiagramViewModel testControllerViewModel;
 
     private readonly bool isCreatedNew;
 
@@ -156,20 +156,20 @@ internal class ProfileSlotEditor : ContentViewModel
     public ProfileSlotEditor(BluetoothController controller)
     {
         this.controller = controller;
-        InitializeDialogs();
-        // Slot is set after InitializeDialogs, so the dialog view models are built while Slot
+        InitializePages();
+        // Slot is set after InitializePages, so the page view models are built while Slot
         // still holds its default value.
         Slot = Slot.Slot4;
         isCreatedNew = true;
         SubscribeToController();
-        ShowPrimaryDialog();
+        ShowCreatePage();
     }
 
     public ProfileSlotEditor(BluetoothController controller, Slot slot)
     {
         this.controller = controller;
         Slot = slot;
-        InitializeDialogs();
+        InitializePages();
 
         // Profiles is read with (int)slot - 1, so the Slot values start at 1; a value below 1 or
         // above the array length throws.
@@ -179,7 +179,7 @@ internal class ProfileSlotEditor : ContentViewModel
             // create page, and is treated as a new profile.
             isCreatedNew = true;
             SubscribeToController();
-            ShowPrimaryDialog();
+            ShowCreatePage();
             return;
         }
 
@@ -198,23 +198,23 @@ internal class ProfileSlotEditor : ContentViewModel
         BindingHelpers.Observe(Controller, c => c.IsConnected, OnControllerConnectionChanged);
     }
 
-    private void InitializeDialogs()
+    private void InitializePages()
     {
         // The slot is empty now, so the hub is left.
         DeletedCommand = new RelayCommand(() => NavigationService.GoBack(Owner));
-        switchProfileViewModel = new EdgeProfileMenuViewModel(this);
-        editControl = new StickCurveControl(this);
-        deleteProfileViewModel = new DeleteProfileViewModel(this);
-        renameView = new DeviceItemView(this);
-        applyChangesPresenter = new AccessoriesDialogPresenter(this);
-        importProfileViewModel = new ImportProfileViewModel(this);
-        aboutViewModel = new ControllerDiagramViewModel(this);
+        profileMenuViewModel = new EdgeProfileMenuViewModel(this);
+        stickSensitivityDeadzone = new StickCurveControl(this);
+        editorTopViewModel = new EditorTopConnectedDevice(this);
+        triggerDeadzone = new DeviceItemView(this);
+        buttonAssignmentsPresenter = new AccessoriesDialogPresenter(this);
+        vibrationTriggerIntensity = new VibrationTriggerIntensityConnectedDevice(this);
+        testControllerViewModel = new ControllerDiagramViewModel(this);
     }
 
     public int ActivateSlot(Slot slot)
     {
         Slot = slot;
-        // The name stored by ShowMessageDialog is passed on here, so that dialog should run before
+        // The name stored by ShowSlotAssignment is passed on here, so that page should run before
         // a slot is activated for a new profile.
         int index = Controller.SetActiveSlot(Slot, CreatedProfileName);
         // Profile is read again after SetActiveSlot so that it matches what the controller now
@@ -224,78 +224,78 @@ internal class ProfileSlotEditor : ContentViewModel
         return index;
     }
 
-    public void ShowPrimaryDialog()
+    public void ShowCreatePage()
     {
-        // The create and message dialogs are built on first use. The other dialogs are built once
-        // in InitializeDialogs.
+        // The create and slot-assignment pages are built on first use. The other pages are built once
+        // in InitializePages.
         if (createProfileViewModel == null)
         {
             createProfileViewModel = new CreateProfileViewModel(this);
         }
-        ShowDialog(createProfileViewModel);
+        ShowPage(createProfileViewModel);
     }
 
-    public void ShowMessageDialog(string name)
+    public void ShowSlotAssignment(string name)
     {
         if (profileSlotViewModel == null)
         {
             profileSlotViewModel = new ProfileSlotViewModel(this);
         }
         CreatedProfileName = name;
-        ShowDialog(profileSlotViewModel);
+        ShowPage(profileSlotViewModel);
     }
 
-    public void ShowDeleteConfirmation()
+    public void ShowEditorTop()
     {
-        ShowDialog(deleteProfileViewModel);
+        ShowPage(editorTopViewModel);
     }
 
-    public void ApplyProfileChanges()
+    public void ShowButtonAssignments()
     {
-        ShowDialog(applyChangesPresenter);
+        ShowPage(buttonAssignmentsPresenter);
         ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
     }
 
-    public void ShowEditDialog()
+    public void ShowStickSensitivityDeadzone()
     {
         // Every content refresh below casts EdgeProfileContentViewModel to CustomProfileBase with
         // "as"; if it is null or of another type, the next member access throws
         // NullReferenceException.
-        ShowDialog(editControl);
+        ShowPage(stickSensitivityDeadzone);
         ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
     }
 
-    public void ShowRenameDialog()
+    public void ShowTriggerDeadzone()
     {
-        // Unlike the other dialogs, IsDirty is set here before Reload rather than after it.
-        ShowDialog(renameView);
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+        // Unlike the other pages, IsSelected is set here before Reload rather than after it.
+        ShowPage(triggerDeadzone);
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
         ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
     }
 
-    public void ShowImportDialog()
+    public void ShowVibrationTriggerIntensity()
     {
-        ShowDialog(importProfileViewModel);
+        ShowPage(vibrationTriggerIntensity);
         ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsDirty = true;
+        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
     }
 
-    public void ShowSwitchDialog()
+    public void ShowProfileMenu()
     {
-        ShowDialog(switchProfileViewModel);
+        ShowPage(profileMenuViewModel);
     }
 
-    public void ShowExportDialog()
+    public void ShowCopy()
     {
-        // A new export dialog is built on every call instead of being reused.
-        ShowDialog(CreateExportDialog());
+        // A new copy page is built on every call instead of being reused.
+        ShowPage(CreateCopyViewModel());
     }
 
-    public void ShowAboutDialog()
+    public void ShowTestController()
     {
-        ShowDialog(aboutViewModel);
+        ShowPage(testControllerViewModel);
     }
 
     /// <summary>
@@ -316,7 +316,7 @@ internal class ProfileSlotEditor : ContentViewModel
     {
         Profile = Controller.Profiles[(int)Slot - 1];
         UpdateContent();
-        ShowDeleteConfirmation();
+        ShowEditorTop();
     }
 
     /// <summary>
@@ -327,24 +327,24 @@ internal class ProfileSlotEditor : ContentViewModel
         Controller.StopStickPreview();
     }
 
-    private ProfileDialogViewModel CreateExportDialog()
+    private ProfileDialogViewModel CreateCopyViewModel()
     {
         return new ProfileDialogViewModel(this);
     }
 
-    private void ShowDialog(ProfileTopViewModelBase dialog)
+    private void ShowPage(ProfileTopViewModelBase viewModel)
     {
         // An edit page works on the slot's profile, which it reads in its Reload.
-        if (dialog is CustomProfileBase page)
+        if (viewModel is CustomProfileBase page)
         {
             page.Profile = Profile;
         }
-        EdgeProfileContentViewModel = dialog;
+        EdgeProfileContentViewModel = viewModel;
     }
 
     private void InitializeContent()
     {
-        ShowDialog(switchProfileViewModel);
+        ShowPage(profileMenuViewModel);
     }
 
     /// <summary>

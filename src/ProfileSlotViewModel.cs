@@ -119,7 +119,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		: base(editor)
 	{
 		CompletionContext completion = new CompletionContext { owner = this, targetProfile = editor };
-		Back = new RelayCommand(editor.ShowPrimaryDialog);
+		Back = new RelayCommand(editor.ShowCreatePage);
 		Create = new RelayCommand(completion.RunCompletionAsync);
 		messageSink = new SwitchProfileHandler();
 		BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(completion.ResetSelection));

@@ -95,11 +95,11 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
     {
         strTriggerDeadzoneDesc = LocalizedStrings.GetString(nameof(TextBlock_TriggerDeadzoneDesc));
         strEditYourProfile = LocalizedStrings.GetString(nameof(TextBlock_EditYourProfile));
-        hbCustomizeButtonAssignment = new RelayCommand(editor.ApplyProfileChanges);
-        hbStrickSensitivityDeadzone = new RelayCommand(editor.ShowEditDialog);
-        hbTriggerDeadzone = new RelayCommand(editor.ShowRenameDialog);
-        hbVibrationTriggerEffectIntensity = new RelayCommand(editor.ShowImportDialog);
-        hbBack = new RelayCommand(editor.ShowSwitchDialog);
+        hbCustomizeButtonAssignment = new RelayCommand(editor.ShowButtonAssignments);
+        hbStrickSensitivityDeadzone = new RelayCommand(editor.ShowStickSensitivityDeadzone);
+        hbTriggerDeadzone = new RelayCommand(editor.ShowTriggerDeadzone);
+        hbVibrationTriggerEffectIntensity = new RelayCommand(editor.ShowVibrationTriggerIntensity);
+        hbBack = new RelayCommand(editor.ShowProfileMenu);
         // Done applies the profile as the controller holds it, then the profile's menu shows again.
         hbDone = new RelayCommand(() =>
         {
