@@ -253,8 +253,8 @@ internal class ProfileSlotEditor : ContentViewModel
     public void ShowButtonAssignments()
     {
         ShowPage(buttonAssignmentsPresenter);
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
+        (EdgeProfileContentViewModel as CustomProfileBase).Reload();
+        (EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
     }
 
     public void ShowStickSensitivityDeadzone()
@@ -263,23 +263,23 @@ internal class ProfileSlotEditor : ContentViewModel
         // "as"; if it is null or of another type, the next member access throws
         // NullReferenceException.
         ShowPage(stickSensitivityDeadzone);
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
+        (EdgeProfileContentViewModel as CustomProfileBase).Reload();
+        (EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
     }
 
     public void ShowTriggerDeadzone()
     {
         // Unlike the other pages, IsSelected is set here before Reload rather than after it.
         ShowPage(triggerDeadzone);
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
+        (EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
+        (EdgeProfileContentViewModel as CustomProfileBase).Reload();
     }
 
     public void ShowVibrationTriggerIntensity()
     {
         ShowPage(vibrationTriggerIntensity);
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).Reload();
-        ((object)EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
+        (EdgeProfileContentViewModel as CustomProfileBase).Reload();
+        (EdgeProfileContentViewModel as CustomProfileBase).IsSelected = true;
     }
 
     public void ShowProfileMenu()
