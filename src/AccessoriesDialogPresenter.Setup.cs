@@ -66,7 +66,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public override void Reload()
     {
-        ControllerProfile profile = Profile ?? new ControllerProfile(string.Empty, RootEdgeProfileTopViewModel.Slot);
+        ControllerProfile profile = Profile ?? new ControllerProfile(string.Empty, Editor.Slot);
         buttonMapUp = profile.ButtonMapUp;
         buttonMapLeft = profile.ButtonMapLeft;
         buttonMapDown = profile.ButtonMapDown;

@@ -178,7 +178,7 @@ internal static class StaticHolder068 { public static ProfileData Read(Controlle
 internal static class SettingsTargetReader { public static ControllerProfile Read(AccessoriesDialogPresenter presenter) => presenter.Profile; }
 internal static class CurrentProfileWriter { public static void Write(AccessoriesDialogPresenter presenter, ControllerProfile profile) => presenter.Profile = profile; }
 internal static class ProfileStoreReader { public static BluetoothController Read(AccessoriesDialogPresenter presenter) => presenter.Controller; }
-internal static class SelectedSlotReader { public static ProfileSlotEditor Read(AccessoriesDialogPresenter presenter) => presenter.RootEdgeProfileTopViewModel; }
+internal static class SelectedSlotReader { public static ProfileSlotEditor Read(AccessoriesDialogPresenter presenter) => presenter.Editor; }
 internal static class ProfileWriter { public static int Write(BluetoothController controller, ProfileData data) => controller.WriteProfile(data); }
 internal static class ProfileArrayReader { public static ControllerProfile[] GetProfiles(BluetoothController controller) => controller.Profiles; }
 internal static class ProfileCopier { public static ProfileData Copy(ControllerProfile profile) => profile.Data; }

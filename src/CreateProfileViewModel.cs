@@ -18,13 +18,13 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
     /// </summary>
     public bool IsNextButtonEnabled { get => isNextButtonEnabled; set => SetField(ref isNextButtonEnabled, value); }
 
-    public CreateProfileViewModel(ProfileSlotEditor rootEdgeProfileTopViewModel)
-        : base(rootEdgeProfileTopViewModel)
+    public CreateProfileViewModel(ProfileSlotEditor editor)
+        : base(editor)
     {
         // Leaving asks first, as the exit dialog below does; going on takes the name to the slot
         // page.
         _back = new RelayCommand(NextAction);
-        _next = new RelayCommand(() => rootEdgeProfileTopViewModel.ShowSlotAssignment(ProfileName));
+        _next = new RelayCommand(() => editor.ShowSlotAssignment(ProfileName));
     }
 
     /// <summary>

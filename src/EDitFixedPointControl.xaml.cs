@@ -608,7 +608,7 @@ internal partial class DeviceItemView : CustomProfileBase
             {
                 // On failure the edited profile is replaced with the slot's profile from the
                 // controller, so the unsaved edits are dropped.
-                owner.Profile = owner.Controller.Profiles[(int)owner.SlotEditor.Slot - 1];
+                owner.Profile = owner.Controller.Profiles[(int)owner.Editor.Slot - 1];
 
                 SwitchProfileHandler.SwitchProfileTexts texts = default;
                 texts.DialogTitle = StringResources.LookupString(30245);

@@ -21,7 +21,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
     public SwitchProfileHandler Repository;
 
     public ControllerButtonViewModel EdgeProfilePreviewViewModel => _edgeProfilePreviewViewModel;
-    public string ProfileName => SlotEditor.Summary.Name;
+    public string ProfileName => Editor.Summary.Name;
     public RelayCommand Back => _back;
     public RelayCommand TestYourController => _testYourController;
     public RelayCommand Edit => _edit;

@@ -34,15 +34,15 @@ internal class GenericDeviceModel : CustomProfileBase
         if (result == 0)
         {
             IsSavedInfoBarOpen = true;
-            if (!RootEdgeProfileTopViewModel.IsDefault)
+            if (!Editor.IsDefault)
             {
-                Applier!.Apply(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1].Data, RootEdgeProfileTopViewModel.Slot);
+                Applier!.Apply(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)Editor.Slot - 1].Data, Editor.Slot);
             }
             return;
         }
 
         // On failure the slot's stored profile replaces the edited one.
-        Profile = Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1];
+        Profile = Controller.Profiles[(int)Editor.Slot - 1];
         SwitchProfileHandler.SwitchProfileTexts texts = default;
         texts.ProfileNameFrom = result.ToString();
         texts.ProfileNameTo = LocalizedStrings.GetString("Error_CTAEdgeProfileWriteFailed");

@@ -24,7 +24,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	/// </summary>
 	public double OpacityNone => ((SelectedIndex == 0 || SelectedIndex == 1 || SelectedIndex == 2) ? 0 : 1);
 
-	public string ProfileNameTarget => TargetProfile.CreatedProfileName;
+	public string ProfileNameTarget => Editor.CreatedProfileName;
 
 	public int SelectedIndex
 	{
@@ -50,11 +50,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		get
 		{
 			// Entry 3 of the profile list backs the Circle slot; null means the slot is empty.
-			if (TargetProfile.Controller.EdgeCustomProfilesList[3] == null)
+			if (Editor.Controller.EdgeCustomProfilesList[3] == null)
 			{
 				return Utils.GetResourceText("CreateProfileChoiceDialog_Slot_Empty");
 			}
-			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[3]);
+			return Utils.GetModeName(Editor.Controller.EdgeCustomProfilesList[3]);
 		}
 	}
 
@@ -62,11 +62,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		get
 		{
-			if (TargetProfile.Controller.EdgeCustomProfilesList[2] == null)
+			if (Editor.Controller.EdgeCustomProfilesList[2] == null)
 			{
 				return Utils.GetResourceText(StringResources.LookupString(30059));
 			}
-			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[2]);
+			return Utils.GetModeName(Editor.Controller.EdgeCustomProfilesList[2]);
 		}
 	}
 
@@ -74,11 +74,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		get
 		{
-			if (TargetProfile.Controller.EdgeCustomProfilesList[1] == null)
+			if (Editor.Controller.EdgeCustomProfilesList[1] == null)
 			{
 				return Utils.GetResourceText(StringResources.LookupString(30072));
 			}
-			return Utils.GetModeName(TargetProfile.Controller.EdgeCustomProfilesList[1]);
+			return Utils.GetModeName(Editor.Controller.EdgeCustomProfilesList[1]);
 		}
 	}
 
@@ -95,15 +95,15 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			}
 			// Each slot is blocked while the controller is in the mode that slot corresponds to,
 			// so the active profile is never overwritten from here.
-			if (SelectedIndex == 0 && TargetProfile.Controller.ActiveSlot == Slot.Circle)
+			if (SelectedIndex == 0 && Editor.Controller.ActiveSlot == Slot.Circle)
 			{
 				return false;
 			}
-			if (SelectedIndex == 1 && TargetProfile.Controller.ActiveSlot == Slot.Cross)
+			if (SelectedIndex == 1 && Editor.Controller.ActiveSlot == Slot.Cross)
 			{
 				return false;
 			}
-			if (SelectedIndex == 2 && TargetProfile.Controller.ActiveSlot == Slot.Square)
+			if (SelectedIndex == 2 && Editor.Controller.ActiveSlot == Slot.Square)
 			{
 				return false;
 			}
@@ -118,7 +118,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	public ProfileSlotViewModel(ProfileSlotEditor editor)
 		: base(editor)
 	{
-		CompletionContext completion = new CompletionContext { owner = this, targetProfile = editor };
+		CompletionContext completion = new CompletionContext { owner = this, editor = editor };
 		Back = new RelayCommand(editor.ShowCreatePage);
 		Create = new RelayCommand(completion.RunCompletionAsync);
 		messageSink = new SwitchProfileHandler();
@@ -129,7 +129,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		public ProfileSlotViewModel owner;
 
-		public ProfileSlotEditor targetProfile;
+		public ProfileSlotEditor editor;
 
 		/// <summary>
 		/// async void, so exceptions from ActivateSlot, Load or the dialogs are not observed by any
@@ -142,12 +142,12 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			// other index to Square and entry 1.
 			if (owner.SelectedIndex == 0)
 			{
-				if (targetProfile.Controller.EdgeCustomProfilesList[3] != null)
+				if (editor.Controller.EdgeCustomProfilesList[3] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.EdgeCustomProfilesList[3],
+						DataContext = editor.Controller.EdgeCustomProfilesList[3],
 						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
 						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
 					};
@@ -158,16 +158,16 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.ActivateSlot(Slot.Circle);
+				num = editor.ActivateSlot(Slot.Circle);
 			}
 			else if (owner.SelectedIndex == 1)
 			{
-				if (targetProfile.Controller.EdgeCustomProfilesList[2] != null)
+				if (editor.Controller.EdgeCustomProfilesList[2] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile2 = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.EdgeCustomProfilesList[2],
+						DataContext = editor.Controller.EdgeCustomProfilesList[2],
 						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
 						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
 					};
@@ -176,16 +176,16 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.ActivateSlot(Slot.Cross);
+				num = editor.ActivateSlot(Slot.Cross);
 			}
 			else
 			{
-				if (targetProfile.Controller.EdgeCustomProfilesList[1] != null)
+				if (editor.Controller.EdgeCustomProfilesList[1] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile3 = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.EdgeCustomProfilesList[1],
+						DataContext = editor.Controller.EdgeCustomProfilesList[1],
 						PrimaryButtonText = Utils.GetResourceText("HubDialog_PrimaryButton"),
 						SecondaryButtonText = Utils.GetResourceText("HubDialog_SecondaryButton")
 					};
@@ -194,14 +194,14 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.ActivateSlot(Slot.Square);
+				num = editor.ActivateSlot(Slot.Square);
 			}
 			// An ActivateSlot result of zero means success; any other value is treated as an error code.
 			if (num == 0)
 			{
 				// Reloads the profile so the slot lists reflect what was just written before the
 				// completion dialog appears.
-				targetProfile.Load();
+				editor.Load();
 				// The completion dialog is shown without awaiting, so this method returns while it
 				// is still open.
 				_ = new ContentDialog

@@ -4,17 +4,11 @@
 /// </summary>
 internal abstract class ProfileTopViewModelBase : NotifyPropertyChangedBase
 {
-    private readonly ProfileSlotEditor rootEdgeProfileTopViewModel;
-    public ProfileSlotEditor RootEdgeProfileTopViewModel { get => rootEdgeProfileTopViewModel; }
+    private readonly ProfileSlotEditor editor;
+    public ProfileSlotEditor Editor { get => editor; }
 
-    // The same editor under the names the pages use.
-    public ProfileSlotEditor Editor => rootEdgeProfileTopViewModel;
-    public ProfileSlotEditor SlotEditor => rootEdgeProfileTopViewModel;
-    public ProfileSlotEditor ParentSlot => rootEdgeProfileTopViewModel;
-    public ProfileSlotEditor TargetProfile => rootEdgeProfileTopViewModel;
-
-    public ProfileTopViewModelBase(ProfileSlotEditor rootEdgeProfileTopViewModel)
+    public ProfileTopViewModelBase(ProfileSlotEditor editor)
     {
-        this.rootEdgeProfileTopViewModel = rootEdgeProfileTopViewModel;
+        this.editor = editor;
     }
 }

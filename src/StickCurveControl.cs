@@ -1318,7 +1318,7 @@ internal class StickCurveControl : CustomProfileBase
             {
                 // On failure the profile is replaced with the controller's stored one for the
                 // parent slot. This drops the edits copied in above.
-                Item.Profile = Item.Controller.Profiles[(int)Item.ParentSlot.Slot - 1];
+                Item.Profile = Item.Controller.Profiles[(int)Item.Editor.Slot - 1];
 
                 SwitchProfileHandler.SwitchProfileTexts texts = default(SwitchProfileHandler.SwitchProfileTexts);
                 texts.ProfileNameFrom = result.ToString(StringResources.LookupString(28832));
