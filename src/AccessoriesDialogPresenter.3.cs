@@ -4,31 +4,31 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// Each command property returns its slot field as it stands when read, so a binding that reads
     /// before a slot is assigned gets whatever that field held at that moment.
     /// </summary>
-    public RelayCommand SetRight => settingSlot07;
-    public RelayCommand SetL3 => settingSlot08;
-    public RelayCommand SetR2 => settingSlot09;
-    public RelayCommand SetR1 => settingSlot10;
-    public RelayCommand SetTriangle => settingSlot11;
-    public RelayCommand SetCircle => settingSlot12;
-    public RelayCommand SetCross => settingSlot13;
-    public RelayCommand SetSquare => settingSlot14;
-    public RelayCommand SetR3 => settingSlot15;
+    public RelayCommand SetRight => setRightCommand;
+    public RelayCommand SetL3 => setL3Command;
+    public RelayCommand SetR2 => setR2Command;
+    public RelayCommand SetR1 => setR1Command;
+    public RelayCommand SetTriangle => setTriangleCommand;
+    public RelayCommand SetCircle => setCircleCommand;
+    public RelayCommand SetCross => setCrossCommand;
+    public RelayCommand SetSquare => setSquareCommand;
+    public RelayCommand SetR3 => setR3Command;
     /// <summary>
     /// Create, touch, touch button, PS and options each have an Enabled/Disabled pair backed by
     /// separate slots, so each state can carry its own command.
     /// </summary>
-    public RelayCommand SetCreateEnabled => settingSlot16;
-    public RelayCommand SetCreateDisabled => settingSlot17;
-    public RelayCommand SetTouchEnabled => settingSlot18;
-    public RelayCommand SetTouchDisabled => settingSlot19;
-    public RelayCommand SetTouchButtonEnabled => settingSlot20;
-    public RelayCommand SetTouchButtonDisabled => settingSlot21;
-    public RelayCommand SetPsEnabled => settingSlot22;
-    public RelayCommand SetPsDisabled => settingSlot23;
-    public RelayCommand SetOptionsEnabled => settingSlot24;
-    public RelayCommand SetOptionsDisabled => settingSlot25;
-    public RelayCommand SetRearLeft => settingSlot26;
-    public RelayCommand SetRearRight => settingSlot27;
+    public RelayCommand SetCreateEnabled => setCreateEnabledCommand;
+    public RelayCommand SetCreateDisabled => setCreateDisabledCommand;
+    public RelayCommand SetTouchEnabled => setTouchEnabledCommand;
+    public RelayCommand SetTouchDisabled => setTouchDisabledCommand;
+    public RelayCommand SetTouchButtonEnabled => setTouchButtonEnabledCommand;
+    public RelayCommand SetTouchButtonDisabled => setTouchButtonDisabledCommand;
+    public RelayCommand SetPsEnabled => setPsEnabledCommand;
+    public RelayCommand SetPsDisabled => setPsDisabledCommand;
+    public RelayCommand SetOptionsEnabled => setOptionsEnabledCommand;
+    public RelayCommand SetOptionsDisabled => setOptionsDisabledCommand;
+    public RelayCommand SetRearLeft => setRearLeftCommand;
+    public RelayCommand SetRearRight => setRearRightCommand;
 
     #region Overlay Condition Will Go Dark
 
