@@ -43,7 +43,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     // The index is the profile number minus an offset from ArrayStore. A profile
                     // number below that offset gives an out-of-range index.
                     ProfileApplyInvoker.Invoke(
-                        Owner.ProfileSettingsValue,
+                        Owner.ProfileTelemetry,
                         (ProfileApplier.ProfileSource)ArrayStore.GetInt(0),
                         ProfileCopier.Copy(ProfileArrayReader.GetProfiles(SlotEditorProfilesReader.Read(State))[(int)ProfileNumberReader.Read(State) - ArrayStore.GetInt(1)]),
                         ProfileNumberReader.Read(State));
@@ -63,7 +63,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 // The message is left empty on purpose; the error dialog takes its text from the
                 // error dictionary entry instead.
                 texts.DialogMessage = "";
-                ReportAppender.Append(Owner.ControllerSettingsValue, texts);
+                ReportAppender.Append(Owner.ErrorDialogTelemetry, texts);
 
                 // This assumes ErrorDictionary has an entry for every nonzero code ProfileWriter
                 // can return.

@@ -61,8 +61,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     private readonly RelayCommand setRearLeftCommand;
     private readonly RelayCommand setRearRightCommand;
 
-    public ProfileApplier ProfileSettingsValue = new();
-    public SwitchProfileHandler ControllerSettingsValue = new();
+    public ProfileApplier ProfileTelemetry = new();
+    public SwitchProfileHandler ErrorDialogTelemetry = new();
 
     private bool isSelected;
     /// <summary>

@@ -18,7 +18,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
     private readonly RelayCommand _delete;
     private readonly RelayCommand _copy;
 
-    public SwitchProfileHandler Repository;
+    public SwitchProfileHandler ErrorDialogTelemetry;
 
     public ControllerButtonViewModel EdgeProfilePreviewViewModel => _edgeProfilePreviewViewModel;
     public string ProfileName => Editor.Summary.Name;
@@ -44,7 +44,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         _rename = new RelayCommand(() => RenameAsync(editor));
         _delete = new RelayCommand(() => DeleteAsync(editor));
         _copy = new RelayCommand(editor.ShowCopy);
-        Repository = new SwitchProfileHandler();
+        ErrorDialogTelemetry = new SwitchProfileHandler();
     }
 
     private static void NavigateToPage()
@@ -93,9 +93,9 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
             ProfileNameTo = App.DialogResourceLoader.GetString("Error_CTAEdgeProfileWriteFailed"),
             DialogMessage = ""
         };
-        // Repository must be assigned before a save can fail; this call dereferences it without a
-        // check.
-        Repository.Report(texts);
+        // ErrorDialogTelemetry must be assigned before a save can fail; this call dereferences it
+        // without a check.
+        ErrorDialogTelemetry.Report(texts);
         var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
             ErrorDictionary[(int)writeProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
@@ -134,7 +134,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
             ProfileNameTo = App.DialogResourceLoader.GetString("Error_CTAEdgeProfileDeleteFailed"),
             DialogMessage = ""
         };
-        Repository.Report(texts);
+        ErrorDialogTelemetry.Report(texts);
         var commonErrorDialog = CommonErrorDialog.ShowErrorDialog(
             ErrorDictionary[(int)deleteProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;

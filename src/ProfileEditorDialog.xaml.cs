@@ -180,7 +180,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// <summary>
     /// プロファイル切り替えの通知先です。
     /// </summary>
-    public SwitchProfileHandler Host;
+    public SwitchProfileHandler ErrorDialogTelemetry;
 
     /// <summary>
     /// 保存ボタンのコマンドです。
@@ -213,7 +213,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         ProfileDialogActions actions = new ProfileDialogActions { Owner = this, Profile = editor };
         hbOK = new RelayCommand(actions.ShowDialogAsync);
         hbCancel = new RelayCommand(editor.ShowProfileMenu);
-        Host = new SwitchProfileHandler();
+        ErrorDialogTelemetry = new SwitchProfileHandler();
         BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(actions.ValidateProfile));
     }
 
@@ -307,7 +307,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
                 DialogTitle = "ProfileEditor"
             };
 
-            Owner.Host.Report(texts);
+            Owner.ErrorDialogTelemetry.Report(texts);
 
             // Error.ErrorDictionary is indexed directly, so a code absent from it throws
             // KeyNotFoundException.

@@ -11,7 +11,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 {
 	private int _selectedIndex;
 
-	public SwitchProfileHandler messageSink;
+	public SwitchProfileHandler ErrorDialogTelemetry;
 
 	public double OpacityCircle => ((SelectedIndex != 0) ? 0 : 1);
 
@@ -121,7 +121,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		CompletionContext completion = new CompletionContext { owner = this, editor = editor };
 		Back = new RelayCommand(editor.ShowCreatePage);
 		Create = new RelayCommand(completion.RunCompletionAsync);
-		messageSink = new SwitchProfileHandler();
+		ErrorDialogTelemetry = new SwitchProfileHandler();
 		BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(completion.ResetSelection));
 	}
 
@@ -215,12 +215,12 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 				return;
 			}
 			SwitchProfileHandler.SwitchProfileTexts texts = default(SwitchProfileHandler.SwitchProfileTexts);
-			// The numeric error code is formatted into the text that goes to the message sink.
+			// The numeric error code is formatted into the text that goes to the error telemetry.
 			texts.ProfileNameFrom = num.ToString(StringResources.LookupString(18193));
 			texts.ProfileNameTo = Utils.GetResourceText(StringResources.LookupString(18341));
 			texts.DialogTitle = StringResources.LookupString(18207);
 			texts.DialogMessage = "";
-			owner.messageSink.Append(texts);
+			owner.ErrorDialogTelemetry.Append(texts);
 			// The error code is looked up in the error dictionary; an unknown code yields the
 			// dictionary's default value.
 			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(num), texts.ProfileNameTo)
