@@ -598,7 +598,7 @@ internal partial class DeviceItemView : CustomProfileBase
                 // store.
                 if (!currentProfile.IsDefault)
                 {
-                    owner.profileStore.Apply(
+                    owner.profileStore.ApplyProfile(
                         ProfileApplier.ProfileSource.Device,
                         currentProfile.Controller.Profiles[(int)currentProfile.Slot - 1].Data,
                         currentProfile.Slot);

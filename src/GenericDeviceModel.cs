@@ -36,7 +36,7 @@ internal class GenericDeviceModel : CustomProfileBase
             IsSavedInfoBarOpen = true;
             if (!Editor.IsDefault)
             {
-                Applier!.Apply(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)Editor.Slot - 1].Data, Editor.Slot);
+                Applier!.ApplyProfile(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)Editor.Slot - 1].Data, Editor.Slot);
             }
             return;
         }

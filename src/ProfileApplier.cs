@@ -46,8 +46,6 @@ internal class ProfileApplier : TelemetryManager
         StaticHolder516.SetBoolean(ClientHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
     }
 
-    public void Apply(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot) => ApplyProfile(source, setting, profileSlot);
-
     public void ApplyProfile(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot)
     {
         // The event is built in the shared ClientHandle, so creating, filling and dispatching must

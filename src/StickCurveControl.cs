@@ -1311,7 +1311,7 @@ internal class StickCurveControl : CustomProfileBase
                 if (!ProfileRef.IsDefault)
                 {
                     // Slots are 1-based, hence the -1 index. The default slot is not re-applied.
-                    Item.profileType.Apply(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
+                    Item.profileType.ApplyProfile(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
                 }
             }
             else

@@ -83,7 +83,7 @@ public class TelemetryTests
             Assert.Contains(Text(21824, "header rejected"), Session.LastEvent);
 
             var profile = new ProfileData { uniqueId = Guid.NewGuid().ToByteArray(), profileVersion = 3 };
-            new ProfileApplier().Apply(ProfileApplier.ProfileSource.Saved, profile, Slot.Cross);
+            new ProfileApplier().ApplyProfile(ProfileApplier.ProfileSource.Saved, profile, Slot.Cross);
             Assert.Equal(++queued, Session.Queued);
             Assert.Contains(Text(15425, StringResources.LookupString(41345)), Session.LastEvent);
             Assert.Contains(Text(20895, BitConverter.ToString(profile.uniqueId)), Session.LastEvent);
