@@ -196,7 +196,7 @@ internal class BluetoothController : ControllerDevice
 
     public bool IsPlayerIndicatorFrontToBack => SavedSetting.notifyPlayerIndicator != 0;
     public bool IsHapticFrontToBack => SavedSetting.notifyHapticFeedback != 0;
-    public ProfileInfo LedBrightness => (ProfileInfo)SavedSetting.ledBaseBrightness;
+    public LedBrightness LedBrightness => (LedBrightness)SavedSetting.ledBaseBrightness;
 
     public int SetPlayerIndicatorPosition(bool frontToBack)
     {
@@ -212,7 +212,7 @@ internal class BluetoothController : ControllerDevice
         return LibDualSenseEdgeProfile.SetSavedSetting(Handle, ToBytes(setting));
     }
 
-    public int SetLedBrightness(ProfileInfo brightness)
+    public int SetLedBrightness(LedBrightness brightness)
     {
         SavedSettingInfo setting = SavedSetting;
         setting.ledBaseBrightness = (byte)brightness;

@@ -3,14 +3,14 @@
 /// </summary>
 internal class BrightnessOption
 {
-    private readonly ProfileInfo ledBaseBrightness;
+    private readonly LedBrightness ledBaseBrightness;
     private readonly string label;
 
-    public ProfileInfo LedBaseBrightness => ledBaseBrightness;
+    public LedBrightness LedBaseBrightness => ledBaseBrightness;
 
     public string Label => label;
 
-    public BrightnessOption(ProfileInfo ledBaseBrightness, string label)
+    public BrightnessOption(LedBrightness ledBaseBrightness, string label)
     {
         this.ledBaseBrightness = ledBaseBrightness;
         this.label = label;

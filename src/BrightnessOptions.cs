@@ -11,7 +11,7 @@ internal static class BrightnessOptions
     /// Values matching neither entry 2 nor entry 1 fall back to TertiaryOption, so unknown
     /// brightness values never return null.
     /// </summary>
-    public static BrightnessOption GetOption(ProfileInfo brightness)
+    public static BrightnessOption GetOption(LedBrightness brightness)
     {
         if ((int)brightness == ArrayStore.GetInt(2))
         {
@@ -28,9 +28,9 @@ internal static class BrightnessOptions
     {
         // Labels are looked up once, when the class is first used, so a later language change does
         // not update them.
-        PrimaryOption = new BrightnessOption((ProfileInfo)ArrayStore.GetInt(2), LocalizedStrings.GetString(StringResources.LookupString(23142)));
-        SecondaryOption = new BrightnessOption((ProfileInfo)ArrayStore.GetInt(1), LocalizedStrings.GetString(StringResources.LookupString(23255)));
-        TertiaryOption = new BrightnessOption((ProfileInfo)ArrayStore.GetInt(0), LocalizedStrings.GetString(StringResources.LookupString(23095)));
+        PrimaryOption = new BrightnessOption((LedBrightness)ArrayStore.GetInt(2), LocalizedStrings.GetString(StringResources.LookupString(23142)));
+        SecondaryOption = new BrightnessOption((LedBrightness)ArrayStore.GetInt(1), LocalizedStrings.GetString(StringResources.LookupString(23255)));
+        TertiaryOption = new BrightnessOption((LedBrightness)ArrayStore.GetInt(0), LocalizedStrings.GetString(StringResources.LookupString(23095)));
         // List order sets display order: primary, secondary, tertiary.
         List<BrightnessOption> options = new List<BrightnessOption>();
         options.Add(PrimaryOption);

@@ -168,7 +168,7 @@ internal class EdgeResetViewModel : ContentViewModel
   /// <summary>
   /// Applies a profile and reports only negative results, in the same way as the position setters.
   /// </summary>
-  internal void ApplyProfile(ProfileInfo profile)
+  internal void ApplyProfile(LedBrightness profile)
   {
     int result = StaticHolder259.ApplyProfile(this.TargetController, profile);
     if (result >= 0)
@@ -234,22 +234,22 @@ internal static class StaticHolder250
 
 internal static class StaticHolder252
 {
-  public static ProfileInfo GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
+  public static LedBrightness GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
 }
 
 internal static class StaticHolder253
 {
-  public static BrightnessOption ToBrightnessOption(ProfileInfo brightness) => BrightnessOptions.GetOption(brightness);
+  public static BrightnessOption ToBrightnessOption(LedBrightness brightness) => BrightnessOptions.GetOption(brightness);
 }
 
 internal static class StaticHolder254
 {
-  public static ProfileInfo FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
+  public static LedBrightness FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
 }
 
 internal static class StaticHolder255
 {
-  public static void ApplyLedBrightness(EdgeResetViewModel viewModel, ProfileInfo brightness) => viewModel.ApplyProfile(brightness);
+  public static void ApplyLedBrightness(EdgeResetViewModel viewModel, LedBrightness brightness) => viewModel.ApplyProfile(brightness);
 }
 
 internal static class StaticHolder257
@@ -264,7 +264,7 @@ internal static class StaticHolder258
 
 internal static class StaticHolder259
 {
-  public static int ApplyProfile(BluetoothController controller, ProfileInfo brightness) => controller.SetLedBrightness(brightness);
+  public static int ApplyProfile(BluetoothController controller, LedBrightness brightness) => controller.SetLedBrightness(brightness);
 }
 
 internal static class StaticHolder262

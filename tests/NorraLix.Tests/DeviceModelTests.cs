@@ -204,12 +204,12 @@ public class DeviceModelTests
         var settings = new BluetoothController(controller.Path, 1).Settings;
         settings.SwitchProfilePlayerIndicatorFB = true;
         settings.SwitchProfileHapticFB = true;
-        settings.LedBrightness = new BrightnessOption((ProfileInfo)ArrayStore.GetInt(2), null);
+        settings.LedBrightness = new BrightnessOption((LedBrightness)ArrayStore.GetInt(2), null);
 
         var edge = new BluetoothController(controller.Path, 1);
         Assert.True(edge.IsPlayerIndicatorFrontToBack);
         Assert.True(edge.IsHapticFrontToBack);
-        Assert.Equal((ProfileInfo)ArrayStore.GetInt(2), edge.LedBrightness);
+        Assert.Equal((LedBrightness)ArrayStore.GetInt(2), edge.LedBrightness);
     }
 
     [Fact]

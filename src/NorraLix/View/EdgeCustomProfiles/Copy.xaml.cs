@@ -27,7 +27,7 @@ namespace NorraLix.View.EdgeCustomProfiles
 
         private void OnProfileNameChanged(object sender, TextChangedEventArgs e)
         {
-            ((ProfileDialogViewModel)DataContext).IsSupportedProfileName = REIPROFILE.IsNameValid(((TextBox)sender).Text);
+            ((ProfileDialogViewModel)DataContext).IsSupportedProfileName = ProfileNameValidator.IsNameValid(((TextBox)sender).Text);
         }
     }
 }

@@ -40,7 +40,7 @@ public sealed partial class RenameDialog : ContentDialog
         }
 
         //! Detects whether the text entered is invalid (existing profile and invalid characters)
-        if (!REIPROFILE.IsNameValid(text))
+        if (!ProfileNameValidator.IsNameValid(text))
         {
             TeachingTip.IsOpen = true;
             IsPrimaryButtonEnabled = false;
