@@ -30,132 +30,132 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     /// before Profile is dereferenced. ReferenceEquals compares the icon with the shared
     /// DeviceIcons instance, so an equal but separate object counts as changed.
     /// </summary>
-    public double OpacityFocusTriangle => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Triangle) && ReferenceEquals(this.Profile.BeforeTriangle, DeviceIcons.Icon7) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusCircle => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Circle) && ReferenceEquals(this.Profile.BeforeCircle, DeviceIcons.Icon4) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusCross => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Cross) && ReferenceEquals(this.Profile.BeforeCross, DeviceIcons.Icon5) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusSquare => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Square) && ReferenceEquals(this.Profile.BeforeSquare, DeviceIcons.Icon6) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusUp => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Up) && ReferenceEquals(this.Profile.BeforeUp, DeviceIcons.Icon0) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusDown => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Down) && ReferenceEquals(this.Profile.BeforeDown, DeviceIcons.Icon2) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusLeft => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Left) && ReferenceEquals(this.Profile.BeforeLeft, DeviceIcons.Icon1) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusRight => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Right) && ReferenceEquals(this.Profile.BeforeRight, DeviceIcons.Icon3) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusL1 => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.L1) && ReferenceEquals(this.Profile.BeforeL1, DeviceIcons.Icon11) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusTriangle => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Triangle) && ReferenceEquals(this.Profile.ButtonMapTriangle, DeviceIcons.Icon7) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCircle => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Circle) && ReferenceEquals(this.Profile.ButtonMapCircle, DeviceIcons.Icon4) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCross => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Cross) && ReferenceEquals(this.Profile.ButtonMapCross, DeviceIcons.Icon5) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusSquare => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Square) && ReferenceEquals(this.Profile.ButtonMapSquare, DeviceIcons.Icon6) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusUp => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Up) && ReferenceEquals(this.Profile.ButtonMapUp, DeviceIcons.Icon0) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusDown => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Down) && ReferenceEquals(this.Profile.ButtonMapDown, DeviceIcons.Icon2) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusLeft => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Left) && ReferenceEquals(this.Profile.ButtonMapLeft, DeviceIcons.Icon1) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRight => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Right) && ReferenceEquals(this.Profile.ButtonMapRight, DeviceIcons.Icon3) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL1 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L1) && ReferenceEquals(this.Profile.ButtonMapL1, DeviceIcons.Icon11) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// The trigger counts as untouched only when it is unmapped, still shows its default icon and
     /// keeps the full input range from 0 up to ArrayStore.GetInt(37). Narrowing either end of the
     /// range lights the trigger even if its mapping is unchanged.
     /// </summary>
-    public double OpacityFocusL2 => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.L2) && ReferenceEquals(this.Profile.BeforeL2, DeviceIcons.Icon12) && this.Profile.InputRangeStartL2 == 0 && this.Profile.InputRangeEndL2 == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusR1 => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.R1) && ReferenceEquals(this.Profile.BeforeR1, DeviceIcons.Icon8) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusR2 => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.R2) && ReferenceEquals(this.Profile.BeforeR2, DeviceIcons.Icon9) && this.Profile.InputRangeStartR2 == 0 && this.Profile.InputRangeEndR2 == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL2 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L2) && ReferenceEquals(this.Profile.ButtonMapL2, DeviceIcons.Icon12) && this.Profile.TriggerReleaseDeadbandLeft == 0 && this.Profile.TriggerFullStrokeDeadbandLeft == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR1 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R1) && ReferenceEquals(this.Profile.ButtonMapR1, DeviceIcons.Icon8) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR2 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R2) && ReferenceEquals(this.Profile.ButtonMapR2, DeviceIcons.Icon9) && this.Profile.TriggerReleaseDeadbandRight == 0 && this.Profile.TriggerFullStrokeDeadbandRight == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// Here the stick area counts as untouched only if the click (L3) and the stick motion (LStick)
     /// are both unmapped, the icon is the default, sensitivity adjustment is off, the curve is
     /// StickProfiles.DefaultProfile and the deadzone is 0. Any one difference selects
     /// ArrayStore.GetDouble(2).
     /// </summary>
-    public double OpacityFocusLStick => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.BeforeLStick, DeviceIcons.Icon13) && !this.Profile.InputProfile.HasFlag(ButtonMask.LStick) && !this.Profile.StickSensitivityAdjustmentEnable && ReferenceEquals(this.Profile.StickSensitivityCurveTypeLeft, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneLeft == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusLStick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.Icon13) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping && ReferenceEquals(this.Profile.StickSensitivityPresetCurveLeft, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneLeft == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// This is like OpacityFocusLStick but ignores the curve type and deadzone. It reflects only
     /// mapping and the adjustment switch, so a curve or deadzone change alone leaves this value
     /// unchanged.
     /// </summary>
-    public double OpacityL3Stick => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.BeforeLStick, DeviceIcons.Icon13) && !this.Profile.InputProfile.HasFlag(ButtonMask.LStick) && !this.Profile.StickSensitivityAdjustmentEnable ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityL3Stick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.Icon13) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// This mirrors OpacityFocusLStick for the right stick, using R3, RStick, the right curve and
-    /// the right deadzone. StickSensitivityAdjustmentEnable is the same flag that the left-stick
+    /// the right deadzone. IsEnabledStickLeftRightSwapping is the same flag that the left-stick
     /// checks read.
     /// </summary>
-    public double OpacityFocusRStick => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.BeforeRStick, DeviceIcons.Icon10) && !this.Profile.InputProfile.HasFlag(ButtonMask.RStick) && !this.Profile.StickSensitivityAdjustmentEnable && ReferenceEquals(this.Profile.StickSensitivityCurveTypeRight, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneRight == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityR3Stick => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.BeforeRStick, DeviceIcons.Icon10) && !this.Profile.InputProfile.HasFlag(ButtonMask.RStick) && !this.Profile.StickSensitivityAdjustmentEnable ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusTouchPad => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Touch) && !this.Profile.InputProfile.HasFlag(ButtonMask.TouchButton) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusOptions => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Options) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusCreate => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Create) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusPs => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.ProfileSwitch) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusRearLeft => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearLeft) || ReferenceEquals(this.Profile.BeforeRearLeft, DeviceIcons.Icon14) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusRearRight => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearRight) || ReferenceEquals(this.Profile.BeforeRearRight, DeviceIcons.Icon15) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRStick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.ButtonMapR3, DeviceIcons.Icon10) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) && !this.Profile.IsEnabledStickLeftRightSwapping && ReferenceEquals(this.Profile.StickSensitivityPresetCurveRight, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneRight == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityR3Stick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.ButtonMapR3, DeviceIcons.Icon10) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) && !this.Profile.IsEnabledStickLeftRightSwapping ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusTouchPad => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Touch) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.TouchButton) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusOptions => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Options) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCreate => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Create) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusPs => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.ProfileSwitch) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRearLeft => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearLeft) || ReferenceEquals(this.Profile.ButtonMapRearLeft, DeviceIcons.Icon14) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRearRight => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearRight) || ReferenceEquals(this.Profile.ButtonMapRearRight, DeviceIcons.Icon15) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
     /// <summary>
     /// When the button is mapped, or there is no profile, the fixed resource image shows. Otherwise
     /// the image is built from the profile's Before icon. The resource key must exist in
     /// Application.Current.Resources, or the indexer throws.
     /// </summary>
-    public BitmapImage ImageL2 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L2) ? (BitmapImage)Application.Current.Resources["Controller_L2.png"] : this.Profile.BeforeL2.BitmapImage;
-    public BitmapImage ImageL1 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L1) ? (BitmapImage)Application.Current.Resources["Controller_L1.png"] : this.Profile.BeforeL1.BitmapImage;
+    public BitmapImage ImageL2 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.L2) ? (BitmapImage)Application.Current.Resources["Controller_L2.png"] : this.Profile.ButtonMapL2.BitmapImage;
+    public BitmapImage ImageL1 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.L1) ? (BitmapImage)Application.Current.Resources["Controller_L1.png"] : this.Profile.ButtonMapL1.BitmapImage;
     /// <summary>
     /// Unlike the mapped buttons, these take both images from resources and never read a Before
     /// icon, so they depend only on the flag.
     /// </summary>
-    public BitmapImage ImageOptions => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Options) ? (BitmapImage)Application.Current.Resources["Controller_Miscellaneous.png"] : (BitmapImage)Application.Current.Resources["Controller_Menu.png"];
-    public BitmapImage ImageUp => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Up) ? (BitmapImage)Application.Current.Resources["CrossKey_Up.png"] : this.Profile.BeforeUp.BitmapImage;
-    public BitmapImage ImageLeft => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Left) ? (BitmapImage)Application.Current.Resources["CrossKey_Left.png"] : this.Profile.BeforeLeft.BitmapImage;
-    public BitmapImage ImageDown => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Down) ? (BitmapImage)Application.Current.Resources["CrossKey_Down.png"] : this.Profile.BeforeDown.BitmapImage;
-    public BitmapImage ImageRight => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Right) ? (BitmapImage)Application.Current.Resources["CrossKey_Right.png"] : this.Profile.BeforeRight.BitmapImage;
-    public BitmapImage ImageL3 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.L3) ? (BitmapImage)Application.Current.Resources["Controller_L3.png"] : this.Profile.BeforeLStick.BitmapImage;
+    public BitmapImage ImageOptions => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Options) ? (BitmapImage)Application.Current.Resources["Controller_Miscellaneous.png"] : (BitmapImage)Application.Current.Resources["Controller_Menu.png"];
+    public BitmapImage ImageUp => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Up) ? (BitmapImage)Application.Current.Resources["CrossKey_Up.png"] : this.Profile.ButtonMapUp.BitmapImage;
+    public BitmapImage ImageLeft => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Left) ? (BitmapImage)Application.Current.Resources["CrossKey_Left.png"] : this.Profile.ButtonMapLeft.BitmapImage;
+    public BitmapImage ImageDown => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Down) ? (BitmapImage)Application.Current.Resources["CrossKey_Down.png"] : this.Profile.ButtonMapDown.BitmapImage;
+    public BitmapImage ImageRight => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Right) ? (BitmapImage)Application.Current.Resources["CrossKey_Right.png"] : this.Profile.ButtonMapRight.BitmapImage;
+    public BitmapImage ImageL3 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) ? (BitmapImage)Application.Current.Resources["Controller_L3.png"] : this.Profile.ButtonMapL3.BitmapImage;
     /// <summary>
     /// Precedence is fixed. A null profile shows the plain stick, a mapped LStick wins over
     /// sensitivity adjustment, and adjustment wins over the plain image. Reordering the checks
     /// changes which image shows when both are set.
     /// </summary>
-    public BitmapImage ImageLStick => this.Profile is null ? (BitmapImage)Application.Current.Resources["Controller_LStick.png"] : this.Profile.InputProfile.HasFlag(ButtonMask.LStick) ? (BitmapImage)Application.Current.Resources["Controller_LStick_L3.png"] : this.Profile.StickSensitivityAdjustmentEnable ? (BitmapImage)Application.Current.Resources["LStick_SensitivityCurveSetting_L3.png"] : (BitmapImage)Application.Current.Resources["Controller_LStick.png"];
+    public BitmapImage ImageLStick => this.Profile is null ? (BitmapImage)Application.Current.Resources["Controller_LStick.png"] : this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) ? (BitmapImage)Application.Current.Resources["Controller_LStick_L3.png"] : this.Profile.IsEnabledStickLeftRightSwapping ? (BitmapImage)Application.Current.Resources["LStick_SensitivityCurveSetting_L3.png"] : (BitmapImage)Application.Current.Resources["Controller_LStick.png"];
     /// <summary>
     /// The condition is negated here: an unset flag or a null profile picks the plain image, and
     /// the "_2" variant shows only when the flag is set.
     /// </summary>
-    public BitmapImage ImageTouch => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Touch) ? (BitmapImage)Application.Current.Resources["Controller_TouchPad.png"] : (BitmapImage)Application.Current.Resources["Controller_TouchPad_2.png"];
-    public BitmapImage ImageTouchButton => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.TouchButton) ? (BitmapImage)Application.Current.Resources["Controller_TouchPad_Button.png"] : (BitmapImage)Application.Current.Resources["Controller_TouchPad_Button_2.png"];
-    public BitmapImage ImagePs => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.ProfileSwitch) ? (BitmapImage)Application.Current.Resources["Controller_PS.png"] : (BitmapImage)Application.Current.Resources["Controller_PS_2.png"];
-    public BitmapImage ImageR2 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R2) ? (BitmapImage)Application.Current.Resources["Controller_R2.png"] : this.Profile.BeforeR2.BitmapImage;
-    public BitmapImage ImageR1 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R1) ? (BitmapImage)Application.Current.Resources["Controller_R1.png"] : this.Profile.BeforeR1.BitmapImage;
-    public BitmapImage ImageCreate => this.Profile is null || !this.Profile.InputProfile.HasFlag(ButtonMask.Create) ? (BitmapImage)Application.Current.Resources["Controller_Create.png"] : (BitmapImage)Application.Current.Resources["Controller_Create_2.png"];
-    public BitmapImage ImageTriangle => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Triangle) ? (BitmapImage)Application.Current.Resources["ABXY_Triangle.png"] : this.Profile.BeforeTriangle.BitmapImage;
-    public BitmapImage ImageCircle => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Circle) ? (BitmapImage)Application.Current.Resources["ABXY_Circle.png"] : this.Profile.BeforeCircle.BitmapImage;
-    public BitmapImage ImageCross => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Cross) ? (BitmapImage)Application.Current.Resources["ABXY_Cross.png"] : this.Profile.BeforeCross.BitmapImage;
-    public BitmapImage ImageSquare => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.Square) ? (BitmapImage)Application.Current.Resources["ABXY_Square.png"] : this.Profile.BeforeSquare.BitmapImage;
-    public BitmapImage ImageR3 => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.R3) ? (BitmapImage)Application.Current.Resources["Controller_R3.png"] : this.Profile.BeforeRStick.BitmapImage;
+    public BitmapImage ImageTouch => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Touch) ? (BitmapImage)Application.Current.Resources["Controller_TouchPad.png"] : (BitmapImage)Application.Current.Resources["Controller_TouchPad_2.png"];
+    public BitmapImage ImageTouchButton => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.TouchButton) ? (BitmapImage)Application.Current.Resources["Controller_TouchPad_Button.png"] : (BitmapImage)Application.Current.Resources["Controller_TouchPad_Button_2.png"];
+    public BitmapImage ImagePs => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.ProfileSwitch) ? (BitmapImage)Application.Current.Resources["Controller_PS.png"] : (BitmapImage)Application.Current.Resources["Controller_PS_2.png"];
+    public BitmapImage ImageR2 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.R2) ? (BitmapImage)Application.Current.Resources["Controller_R2.png"] : this.Profile.ButtonMapR2.BitmapImage;
+    public BitmapImage ImageR1 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.R1) ? (BitmapImage)Application.Current.Resources["Controller_R1.png"] : this.Profile.ButtonMapR1.BitmapImage;
+    public BitmapImage ImageCreate => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Create) ? (BitmapImage)Application.Current.Resources["Controller_Create.png"] : (BitmapImage)Application.Current.Resources["Controller_Create_2.png"];
+    public BitmapImage ImageTriangle => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Triangle) ? (BitmapImage)Application.Current.Resources["ABXY_Triangle.png"] : this.Profile.ButtonMapTriangle.BitmapImage;
+    public BitmapImage ImageCircle => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Circle) ? (BitmapImage)Application.Current.Resources["ABXY_Circle.png"] : this.Profile.ButtonMapCircle.BitmapImage;
+    public BitmapImage ImageCross => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Cross) ? (BitmapImage)Application.Current.Resources["ABXY_Cross.png"] : this.Profile.ButtonMapCross.BitmapImage;
+    public BitmapImage ImageSquare => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Square) ? (BitmapImage)Application.Current.Resources["ABXY_Square.png"] : this.Profile.ButtonMapSquare.BitmapImage;
+    public BitmapImage ImageR3 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) ? (BitmapImage)Application.Current.Resources["Controller_R3.png"] : this.Profile.ButtonMapR3.BitmapImage;
     /// <summary>
     /// This uses the same precedence as ImageLStick: null, then a mapped RStick, then sensitivity
     /// adjustment, then the plain image.
     /// </summary>
-    public BitmapImage ImageRStick => this.Profile is null ? (BitmapImage)Application.Current.Resources["Controller_RStick.png"] : this.Profile.InputProfile.HasFlag(ButtonMask.RStick) ? (BitmapImage)Application.Current.Resources["Controller_RStick_R3.png"] : this.Profile.StickSensitivityAdjustmentEnable ? (BitmapImage)Application.Current.Resources["RStick_SensitivityCurveSetting_R3.png"] : (BitmapImage)Application.Current.Resources["Controller_RStick.png"];
-    public BitmapImage ImageRearLeft => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearLeft) ? (BitmapImage)Application.Current.Resources["Controller_RearLeft.png"] : this.Profile.BeforeRearLeft.BitmapImage;
-    public BitmapImage ImageRearRight => this.Profile is null || this.Profile.InputProfile.HasFlag(ButtonMask.RearRight) ? (BitmapImage)Application.Current.Resources["Controller_RearRight.png"] : this.Profile.BeforeRearRight.BitmapImage;
+    public BitmapImage ImageRStick => this.Profile is null ? (BitmapImage)Application.Current.Resources["Controller_RStick.png"] : this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) ? (BitmapImage)Application.Current.Resources["Controller_RStick_R3.png"] : this.Profile.IsEnabledStickLeftRightSwapping ? (BitmapImage)Application.Current.Resources["RStick_SensitivityCurveSetting_R3.png"] : (BitmapImage)Application.Current.Resources["Controller_RStick.png"];
+    public BitmapImage ImageRearLeft => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearLeft) ? (BitmapImage)Application.Current.Resources["Controller_RearLeft.png"] : this.Profile.ButtonMapRearLeft.BitmapImage;
+    public BitmapImage ImageRearRight => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearRight) ? (BitmapImage)Application.Current.Resources["Controller_RearRight.png"] : this.Profile.ButtonMapRearRight.BitmapImage;
 
     /// <summary>
     /// The trigger range label dims only for the full default range of 0 to ArrayStore.GetInt(37).
     /// Both bounds must match, so a changed start alone is enough to highlight it.
     /// </summary>
-    public double OpacityInputRangeLeft => this.Profile is null || this.Profile.InputRangeStartL2 == 0 && this.Profile.InputRangeEndL2 == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityInputRangeLeft => this.Profile is null || this.Profile.TriggerReleaseDeadbandLeft == 0 && this.Profile.TriggerFullStrokeDeadbandLeft == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// A null profile gives an empty string rather than null, so a bound text element just shows
     /// nothing. The end value is written before the start value, with a looked-up separator between
     /// them.
     /// </summary>
-    public string InputRangeTextLeft => this.Profile is null ? "" : $"{this.Profile.InputRangeEndL2}{StringResources.LookupString(62832)}{this.Profile.InputRangeStartL2}";
-    public double OpacityInputRangeRight => this.Profile is null || this.Profile.InputRangeStartR2 == 0 && this.Profile.InputRangeEndR2 == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public string InputRangeTextRight => this.Profile is null ? "" : $"{this.Profile.InputRangeEndR2}{StringResources.LookupString(41015)}{this.Profile.InputRangeStartR2}";
+    public string InputRangeTextLeft => this.Profile is null ? "" : $"{this.Profile.TriggerFullStrokeDeadbandLeft}{StringResources.LookupString(62832)}{this.Profile.TriggerReleaseDeadbandLeft}";
+    public double OpacityInputRangeRight => this.Profile is null || this.Profile.TriggerReleaseDeadbandRight == 0 && this.Profile.TriggerFullStrokeDeadbandRight == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public string InputRangeTextRight => this.Profile is null ? "" : $"{this.Profile.TriggerFullStrokeDeadbandRight}{StringResources.LookupString(41015)}{this.Profile.TriggerReleaseDeadbandRight}";
 
     /// <summary>
     /// The curve indicator shows only when the left curve is a different instance from
     /// StickProfiles.DefaultProfile. A null profile hides it.
     /// </summary>
-    public Visibility VisibilityStickSensitivityCurveLeft => this.Profile is null || ReferenceEquals(this.Profile.StickSensitivityCurveTypeLeft, StickProfiles.DefaultProfile) ? Visibility.Collapsed : Visibility.Visible;
+    public Visibility VisibilityStickSensitivityCurveLeft => this.Profile is null || ReferenceEquals(this.Profile.StickSensitivityPresetCurveLeft, StickProfiles.DefaultProfile) ? Visibility.Collapsed : Visibility.Visible;
     /// <summary>
     /// The sign picks the format. A positive level gets a prefix and suffix, a negative level
     /// carries its own minus sign after two looked-up strings, and exactly 0 gives an empty string,
     /// so no label appears for the neutral level.
     /// </summary>
-    public string StickSensitivityAdjustmentLevelLeft => this.Profile is null ? "" : 0 < this.Profile.StickSensitivityAdjustmentLevelLeft ? $"{StringResources.LookupString(41429)}{this.Profile.StickSensitivityAdjustmentLevelLeft}{StringResources.LookupString(41425)}" : this.Profile.StickSensitivityAdjustmentLevelLeft < 0 ? $"{StringResources.LookupString(41425)}{StringResources.LookupString(41439)}{this.Profile.StickSensitivityAdjustmentLevelLeft}" : "";
+    public string StickSensitivityAdjustmentLevelLeft => this.Profile is null ? "" : 0 < this.Profile.StickSensitivityCurveAdjustmentLeft ? $"{StringResources.LookupString(41429)}{this.Profile.StickSensitivityCurveAdjustmentLeft}{StringResources.LookupString(41425)}" : this.Profile.StickSensitivityCurveAdjustmentLeft < 0 ? $"{StringResources.LookupString(41425)}{StringResources.LookupString(41439)}{this.Profile.StickSensitivityCurveAdjustmentLeft}" : "";
     /// <summary>
     /// The deadzone highlights for any non-zero value, including a negative one.
     /// </summary>
     public double OpacityStickDeadzoneLeft => this.Profile is null || this.Profile.StickDeadzoneLeft == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public Visibility VisibilityStickSensitivityCurveRight => this.Profile is null || ReferenceEquals(this.Profile.StickSensitivityCurveTypeRight, StickProfiles.DefaultProfile) ? Visibility.Collapsed : Visibility.Visible;
+    public Visibility VisibilityStickSensitivityCurveRight => this.Profile is null || ReferenceEquals(this.Profile.StickSensitivityPresetCurveRight, StickProfiles.DefaultProfile) ? Visibility.Collapsed : Visibility.Visible;
     /// <summary>
     /// The right label is built from different lookup strings than the left and puts the number
     /// first when it is positive. As on the left, a level of 0 or a null profile gives an empty
     /// string.
     /// </summary>
-    public string StickSensitivityAdjustmentLevelRight => this.Profile is null ? "" : 0 < this.Profile.StickSensitivityAdjustmentLevelRight ? $"{this.Profile.StickSensitivityAdjustmentLevelRight}{StringResources.LookupString(41436)}{StringResources.LookupString(41432)}" : this.Profile.StickSensitivityAdjustmentLevelRight < 0 ? $"{StringResources.LookupString(41432)}{StringResources.LookupString(41446)}{this.Profile.StickSensitivityAdjustmentLevelRight}" : "";
+    public string StickSensitivityAdjustmentLevelRight => this.Profile is null ? "" : 0 < this.Profile.StickSensitivityCurveAdjustmentRight ? $"{this.Profile.StickSensitivityCurveAdjustmentRight}{StringResources.LookupString(41436)}{StringResources.LookupString(41432)}" : this.Profile.StickSensitivityCurveAdjustmentRight < 0 ? $"{StringResources.LookupString(41432)}{StringResources.LookupString(41446)}{this.Profile.StickSensitivityCurveAdjustmentRight}" : "";
     public double OpacityStickDeadzoneRight => this.Profile is null || this.Profile.StickDeadzoneRight == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
     /// <summary>

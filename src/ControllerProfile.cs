@@ -80,43 +80,16 @@ internal class ControllerProfile
     public string Name => this.ProfileName;
     public DualSenseEdgeProfile.ProfileData Data => this.ToProfileData();
     public DualSenseEdgeProfile.ProfileData Settings => this.ToProfileData();
-    public DeviceIcon BeforeUp => this.ButtonMapUp;
-    public DeviceIcon BeforeLeft => this.ButtonMapLeft;
-    public DeviceIcon BeforeDown => this.ButtonMapDown;
-    public DeviceIcon BeforeRight => this.ButtonMapRight;
-    public DeviceIcon BeforeCircle => this.ButtonMapCircle;
-    public DeviceIcon BeforeCross => this.ButtonMapCross;
-    public DeviceIcon BeforeSquare => this.ButtonMapSquare;
-    public DeviceIcon BeforeTriangle => this.ButtonMapTriangle;
-    public DeviceIcon BeforeL1 => this.ButtonMapL1;
-    public DeviceIcon BeforeL2 => this.ButtonMapL2;
-    public DeviceIcon BeforeLStick => this.ButtonMapL3;
-    public DeviceIcon BeforeR1 => this.ButtonMapR1;
-    public DeviceIcon BeforeR2 => this.ButtonMapR2;
-    public DeviceIcon BeforeRStick => this.ButtonMapR3;
-    public DeviceIcon BeforeRearLeft => this.ButtonMapRearLeft;
-    public DeviceIcon BeforeRearRight => this.ButtonMapRearRight;
-    public ButtonMask InputProfile => this.DisabledButtons;
-    public bool StickSensitivityAdjustmentEnable => this.IsEnabledStickLeftRightSwapping;
-    public StickProfile StickSensitivityCurveTypeLeft => this.StickSensitivityPresetCurveLeft;
-    public StickProfile StickSensitivityCurveTypeRight => this.StickSensitivityPresetCurveRight;
-    public int StickSensitivityAdjustmentLevelLeft => this.StickSensitivityCurveAdjustmentLeft;
-    public int StickSensitivityAdjustmentLevelRight => this.StickSensitivityCurveAdjustmentRight;
     public StickProfile CurveLeft { get => this.StickSensitivityPresetCurveLeft; set => this.StickSensitivityPresetCurveLeft = value; }
     public StickProfile CurveRight { get => this.StickSensitivityPresetCurveRight; set => this.StickSensitivityPresetCurveRight = value; }
     public int CurveAdjustmentLeft { get => this.StickSensitivityCurveAdjustmentLeft; set => this.StickSensitivityCurveAdjustmentLeft = value; }
     public int CurveAdjustmentRight { get => this.StickSensitivityCurveAdjustmentRight; set => this.StickSensitivityCurveAdjustmentRight = value; }
     public int DeadzoneLeft { get => this.StickDeadzoneLeft; set => this.StickDeadzoneLeft = value; }
     public int DeadzoneRight { get => this.StickDeadzoneRight; set => this.StickDeadzoneRight = value; }
-    public int InputRangeStartL2 => this.TriggerReleaseDeadbandLeft;
-    public int InputRangeEndL2 => this.TriggerFullStrokeDeadbandLeft;
-    public int InputRangeStartR2 => this.TriggerReleaseDeadbandRight;
-    public int InputRangeEndR2 => this.TriggerFullStrokeDeadbandRight;
     public int LeftTriggerReleaseLevel { get => this.TriggerReleaseDeadbandLeft; set => this.TriggerReleaseDeadbandLeft = value; }
     public int LeftTriggerFullStrokeLevel { get => this.TriggerFullStrokeDeadbandLeft; set => this.TriggerFullStrokeDeadbandLeft = value; }
     public int RightTriggerReleaseLevel { get => this.TriggerReleaseDeadbandRight; set => this.TriggerReleaseDeadbandRight = value; }
     public int RightTriggerFullStrokeLevel { get => this.TriggerFullStrokeDeadbandRight; set => this.TriggerFullStrokeDeadbandRight = value; }
-    public bool ApplySameSetting_LeftRight { get => this.IsTriggerDeadbandSetSameSetting; set => this.IsTriggerDeadbandSetSameSetting = value; }
     public ValueLabelEntry TriggerIntensity => this.TriggerEffectIntensity;
 
     public ControllerProfile(string presetName, Slot slot)

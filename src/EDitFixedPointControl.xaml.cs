@@ -81,7 +81,7 @@ internal partial class DeviceItemView : CustomProfileBase
         LeftFullStroke = Profile?.LeftTriggerFullStrokeLevel ?? 37;
         RightRelease = Profile?.RightTriggerReleaseLevel ?? 0;
         RightFullStroke = Profile?.RightTriggerFullStrokeLevel ?? 37;
-        IsApplySameSetting = Profile?.ApplySameSetting_LeftRight ?? false;
+        IsApplySameSetting = Profile?.IsTriggerDeadbandSetSameSetting ?? false;
         IsProfileApplied = false;
     }
 
@@ -120,7 +120,7 @@ internal partial class DeviceItemView : CustomProfileBase
             {
                 return true;
             }
-            if (IsApplySameSetting != Profile?.ApplySameSetting_LeftRight)
+            if (IsApplySameSetting != Profile?.IsTriggerDeadbandSetSameSetting)
             {
                 return true;
             }
@@ -586,7 +586,7 @@ internal partial class DeviceItemView : CustomProfileBase
             owner.Profile.LeftTriggerReleaseLevel = owner.LeftRelease;
             owner.Profile.RightTriggerFullStrokeLevel = owner.RightFullStroke;
             owner.Profile.RightTriggerReleaseLevel = owner.RightRelease;
-            owner.Profile.ApplySameSetting_LeftRight = owner.IsApplySameSetting;
+            owner.Profile.IsTriggerDeadbandSetSameSetting = owner.IsApplySameSetting;
             int result = owner.Controller.WriteProfile(owner.Profile.Data);
 
             // A result of 0 means success. Any other value is used as a key into
