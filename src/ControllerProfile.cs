@@ -80,17 +80,6 @@ internal class ControllerProfile
     public string Name => this.ProfileName;
     public DualSenseEdgeProfile.ProfileData Data => this.ToProfileData();
     public DualSenseEdgeProfile.ProfileData Settings => this.ToProfileData();
-    public StickProfile CurveLeft { get => this.StickSensitivityPresetCurveLeft; set => this.StickSensitivityPresetCurveLeft = value; }
-    public StickProfile CurveRight { get => this.StickSensitivityPresetCurveRight; set => this.StickSensitivityPresetCurveRight = value; }
-    public int CurveAdjustmentLeft { get => this.StickSensitivityCurveAdjustmentLeft; set => this.StickSensitivityCurveAdjustmentLeft = value; }
-    public int CurveAdjustmentRight { get => this.StickSensitivityCurveAdjustmentRight; set => this.StickSensitivityCurveAdjustmentRight = value; }
-    public int DeadzoneLeft { get => this.StickDeadzoneLeft; set => this.StickDeadzoneLeft = value; }
-    public int DeadzoneRight { get => this.StickDeadzoneRight; set => this.StickDeadzoneRight = value; }
-    public int LeftTriggerReleaseLevel { get => this.TriggerReleaseDeadbandLeft; set => this.TriggerReleaseDeadbandLeft = value; }
-    public int LeftTriggerFullStrokeLevel { get => this.TriggerFullStrokeDeadbandLeft; set => this.TriggerFullStrokeDeadbandLeft = value; }
-    public int RightTriggerReleaseLevel { get => this.TriggerReleaseDeadbandRight; set => this.TriggerReleaseDeadbandRight = value; }
-    public int RightTriggerFullStrokeLevel { get => this.TriggerFullStrokeDeadbandRight; set => this.TriggerFullStrokeDeadbandRight = value; }
-    public ValueLabelEntry TriggerIntensity => this.TriggerEffectIntensity;
 
     public ControllerProfile(string presetName, Slot slot)
     {

@@ -77,10 +77,10 @@ internal partial class DeviceItemView : CustomProfileBase
         _fullStrokeL = 37;
         _releaseR = 0;
         _fullStrokeR = 37;
-        LeftRelease = Profile?.LeftTriggerReleaseLevel ?? 0;
-        LeftFullStroke = Profile?.LeftTriggerFullStrokeLevel ?? 37;
-        RightRelease = Profile?.RightTriggerReleaseLevel ?? 0;
-        RightFullStroke = Profile?.RightTriggerFullStrokeLevel ?? 37;
+        LeftRelease = Profile?.TriggerReleaseDeadbandLeft ?? 0;
+        LeftFullStroke = Profile?.TriggerFullStrokeDeadbandLeft ?? 37;
+        RightRelease = Profile?.TriggerReleaseDeadbandRight ?? 0;
+        RightFullStroke = Profile?.TriggerFullStrokeDeadbandRight ?? 37;
         IsApplySameSetting = Profile?.IsTriggerDeadbandSetSameSetting ?? false;
         IsProfileApplied = false;
     }
@@ -104,19 +104,19 @@ internal partial class DeviceItemView : CustomProfileBase
     {
         get
         {
-            if (RightFullStroke != Profile?.RightTriggerFullStrokeLevel)
+            if (RightFullStroke != Profile?.TriggerFullStrokeDeadbandRight)
             {
                 return true;
             }
-            if (RightRelease != Profile?.RightTriggerReleaseLevel)
+            if (RightRelease != Profile?.TriggerReleaseDeadbandRight)
             {
                 return true;
             }
-            if (LeftFullStroke != Profile?.LeftTriggerFullStrokeLevel)
+            if (LeftFullStroke != Profile?.TriggerFullStrokeDeadbandLeft)
             {
                 return true;
             }
-            if (LeftRelease != Profile?.LeftTriggerReleaseLevel)
+            if (LeftRelease != Profile?.TriggerReleaseDeadbandLeft)
             {
                 return true;
             }
@@ -582,10 +582,10 @@ internal partial class DeviceItemView : CustomProfileBase
         /// </summary>
         internal void ApplyProfileSelection()
         {
-            owner.Profile.LeftTriggerFullStrokeLevel = owner.LeftFullStroke;
-            owner.Profile.LeftTriggerReleaseLevel = owner.LeftRelease;
-            owner.Profile.RightTriggerFullStrokeLevel = owner.RightFullStroke;
-            owner.Profile.RightTriggerReleaseLevel = owner.RightRelease;
+            owner.Profile.TriggerFullStrokeDeadbandLeft = owner.LeftFullStroke;
+            owner.Profile.TriggerReleaseDeadbandLeft = owner.LeftRelease;
+            owner.Profile.TriggerFullStrokeDeadbandRight = owner.RightFullStroke;
+            owner.Profile.TriggerReleaseDeadbandRight = owner.RightRelease;
             owner.Profile.IsTriggerDeadbandSetSameSetting = owner.IsApplySameSetting;
             int result = owner.Controller.WriteProfile(owner.Profile.Data);
 

@@ -159,7 +159,7 @@ internal class GenericDeviceModel : CustomProfileBase
             }
 
             // トリガー設定が違う場合はカスタマイズされていると判定
-            if ((object?)triggerIntensity != (object?)FromDevice?.TriggerIntensity)
+            if ((object?)triggerIntensity != (object?)FromDevice?.TriggerEffectIntensity)
             {
                 return true;
             }
@@ -186,7 +186,7 @@ internal class GenericDeviceModel : CustomProfileBase
         // Setting both properties through their setters raises the image and customised
         // notifications.
         VibrationIntensity = FromDevice?.VibrationIntensity;
-        TriggerIntensity = FromDevice?.TriggerIntensity;
+        TriggerIntensity = FromDevice?.TriggerEffectIntensity;
         // As on the stick and trigger pages, the saved notice of an earlier write is closed once
         // the values are read again.
         IsSavedInfoBarOpen = false;

@@ -82,12 +82,12 @@ internal class StickCurveControl : CustomProfileBase
             // Curves are compared by reference, so an equal but separate StickProfile instance
             // counts as changed. With no Profile every operand is compared against null, so the
             // result is true whenever a curve is set.
-            return !ReferenceEquals(CurveLeft, Profile?.CurveLeft) ||
-                !ReferenceEquals(CurveRight, Profile?.CurveRight) ||
-                CurveAdjustmentLeft != Profile?.CurveAdjustmentLeft ||
-                CurveAdjustmentRight != Profile?.CurveAdjustmentRight ||
-                DeadzoneLeft != Profile?.DeadzoneLeft ||
-                DeadzoneRight != Profile?.DeadzoneRight;
+            return !ReferenceEquals(CurveLeft, Profile?.StickSensitivityPresetCurveLeft) ||
+                !ReferenceEquals(CurveRight, Profile?.StickSensitivityPresetCurveRight) ||
+                CurveAdjustmentLeft != Profile?.StickSensitivityCurveAdjustmentLeft ||
+                CurveAdjustmentRight != Profile?.StickSensitivityCurveAdjustmentRight ||
+                DeadzoneLeft != Profile?.StickDeadzoneLeft ||
+                DeadzoneRight != Profile?.StickDeadzoneRight;
         }
     }
 
@@ -621,17 +621,17 @@ internal class StickCurveControl : CustomProfileBase
     /// <inheritdoc/>
     public override void Reload()
     {
-        CurveLeft = Profile == null ? StickProfiles.DefaultProfile : Profile.CurveLeft;
+        CurveLeft = Profile == null ? StickProfiles.DefaultProfile : Profile.StickSensitivityPresetCurveLeft;
         // The adjustment must be loaded after the curve, because setting the curve resets the
         // adjustment to 0. In the other order the loaded adjustment would be lost.
-        CurveAdjustmentLeft = Profile == null ? 0 : Profile.CurveAdjustmentLeft;
-        DeadzoneLeft = Profile == null ? 0 : Profile.DeadzoneLeft;
+        CurveAdjustmentLeft = Profile == null ? 0 : Profile.StickSensitivityCurveAdjustmentLeft;
+        DeadzoneLeft = Profile == null ? 0 : Profile.StickDeadzoneLeft;
 
         // Every left setter above switches editing to the left stick and every right setter here
         // switches it to the right. After a reload the right stick is the one being edited.
-        CurveRight = Profile == null ? StickProfiles.DefaultProfile : Profile.CurveRight;
-        CurveAdjustmentRight = Profile == null ? 0 : Profile.CurveAdjustmentRight;
-        DeadzoneRight = Profile == null ? 0 : Profile.DeadzoneRight;
+        CurveRight = Profile == null ? StickProfiles.DefaultProfile : Profile.StickSensitivityPresetCurveRight;
+        CurveAdjustmentRight = Profile == null ? 0 : Profile.StickSensitivityCurveAdjustmentRight;
+        DeadzoneRight = Profile == null ? 0 : Profile.StickDeadzoneRight;
 
         IsApplied = false;
     }
@@ -1294,12 +1294,12 @@ internal class StickCurveControl : CustomProfileBase
         {
             // The edited values must be copied into Profile before its Data is written. Otherwise
             // the controller gets the old settings.
-            Item.Profile.CurveLeft = Item.CurveLeft;
-            Item.Profile.CurveAdjustmentLeft = Item.CurveAdjustmentLeft;
-            Item.Profile.DeadzoneLeft = Item.DeadzoneLeft;
-            Item.Profile.CurveRight = Item.CurveRight;
-            Item.Profile.CurveAdjustmentRight = Item.CurveAdjustmentRight;
-            Item.Profile.DeadzoneRight = Item.DeadzoneRight;
+            Item.Profile.StickSensitivityPresetCurveLeft = Item.CurveLeft;
+            Item.Profile.StickSensitivityCurveAdjustmentLeft = Item.CurveAdjustmentLeft;
+            Item.Profile.StickDeadzoneLeft = Item.DeadzoneLeft;
+            Item.Profile.StickSensitivityPresetCurveRight = Item.CurveRight;
+            Item.Profile.StickSensitivityCurveAdjustmentRight = Item.CurveAdjustmentRight;
+            Item.Profile.StickDeadzoneRight = Item.DeadzoneRight;
 
             int result = Item.Controller.WriteProfile(Item.Profile.Data);
 

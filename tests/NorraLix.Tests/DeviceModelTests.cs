@@ -87,7 +87,7 @@ public class DeviceModelTests
 
         // Edited and written again, the profile goes back to the slot that holds its id.
         ControllerProfile race = edge.Profiles[(int)Slot.Cross - 1];
-        race.DeadzoneLeft = 12;
+        race.StickDeadzoneLeft = 12;
         Assert.Equal(0, edge.WriteProfile(race.Data));
         Assert.Equal(0, edge.SaveProfile(Slot.Cross, Slot.Circle, "Copy"));
 
@@ -96,9 +96,9 @@ public class DeviceModelTests
         again.Refresh();
         Assert.Equal(Slot.Cross, again.ActiveSlot);
         Assert.Equal("Race", again.EdgeCustomProfilesList[(int)Slot.Cross - 1].Name);
-        Assert.Equal(12, again.CurrentProfile.DeadzoneLeft);
+        Assert.Equal(12, again.CurrentProfile.StickDeadzoneLeft);
         Assert.Equal("Copy", again.Profiles[(int)Slot.Circle - 1].Name);
-        Assert.Equal(12, again.Profiles[(int)Slot.Circle - 1].DeadzoneLeft);
+        Assert.Equal(12, again.Profiles[(int)Slot.Circle - 1].StickDeadzoneLeft);
         Assert.NotEqual(race.UniqueId, again.Profiles[(int)Slot.Circle - 1].UniqueId);
         Assert.Equal(new[] { null, null, "Race", "Copy" }, again.ProfileName);
         Assert.True(again.IsCrossSlotLocked);

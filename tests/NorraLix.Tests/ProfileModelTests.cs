@@ -16,16 +16,16 @@ public class ProfileModelTests
             ButtonMapSquare = DeviceIcons.Icon18,
             DisabledButtons = ButtonMask.Square | ButtonMask.Options,
             IsEnabledStickLeftRightSwapping = true,
-            CurveLeft = StickProfiles.FirstProfile,
-            CurveAdjustmentLeft = 2,
-            DeadzoneLeft = 10,
-            CurveRight = StickProfiles.ThirdProfile,
-            CurveAdjustmentRight = 1,
-            DeadzoneRight = 5,
-            LeftTriggerReleaseLevel = 3,
-            LeftTriggerFullStrokeLevel = 30,
-            RightTriggerReleaseLevel = 7,
-            RightTriggerFullStrokeLevel = 20,
+            StickSensitivityPresetCurveLeft = StickProfiles.FirstProfile,
+            StickSensitivityCurveAdjustmentLeft = 2,
+            StickDeadzoneLeft = 10,
+            StickSensitivityPresetCurveRight = StickProfiles.ThirdProfile,
+            StickSensitivityCurveAdjustmentRight = 1,
+            StickDeadzoneRight = 5,
+            TriggerReleaseDeadbandLeft = 3,
+            TriggerFullStrokeDeadbandLeft = 30,
+            TriggerReleaseDeadbandRight = 7,
+            TriggerFullStrokeDeadbandRight = 20,
             VibrationIntensity = ButtonLabels.TertiaryLabel,
             TriggerEffectIntensity = ButtonLabels.SecondShortLabel,
         };
@@ -42,13 +42,13 @@ public class ProfileModelTests
         Assert.Same(DeviceIcons.Icon15, read.ButtonMapRearRight);
         Assert.Equal(ButtonMask.Square | ButtonMask.Options | ButtonMask.StickLeftRightSwap, read.DisabledButtons);
         Assert.True(read.IsEnabledStickLeftRightSwapping);
-        Assert.Same(StickProfiles.FirstProfile, read.CurveLeft);
-        Assert.Equal(2, read.CurveAdjustmentLeft);
-        Assert.Equal(10, read.DeadzoneLeft);
-        Assert.Same(StickProfiles.ThirdProfile, read.CurveRight);
-        Assert.Equal(1, read.CurveAdjustmentRight);
-        Assert.Equal(5, read.DeadzoneRight);
-        Assert.Equal((3, 30, 7, 20), (read.LeftTriggerReleaseLevel, read.LeftTriggerFullStrokeLevel, read.RightTriggerReleaseLevel, read.RightTriggerFullStrokeLevel));
+        Assert.Same(StickProfiles.FirstProfile, read.StickSensitivityPresetCurveLeft);
+        Assert.Equal(2, read.StickSensitivityCurveAdjustmentLeft);
+        Assert.Equal(10, read.StickDeadzoneLeft);
+        Assert.Same(StickProfiles.ThirdProfile, read.StickSensitivityPresetCurveRight);
+        Assert.Equal(1, read.StickSensitivityCurveAdjustmentRight);
+        Assert.Equal(5, read.StickDeadzoneRight);
+        Assert.Equal((3, 30, 7, 20), (read.TriggerReleaseDeadbandLeft, read.TriggerFullStrokeDeadbandLeft, read.TriggerReleaseDeadbandRight, read.TriggerFullStrokeDeadbandRight));
         Assert.Same(ButtonLabels.TertiaryLabel, read.VibrationIntensity);
         Assert.Same(ButtonLabels.SecondShortLabel, read.TriggerEffectIntensity);
 
