@@ -20,7 +20,7 @@ internal class DialogOptions
     /// </summary>
     public void Update(ControllerProfile profile, Slot slot)
     {
-        new ProfileApplier().ApplyProfile(ProfileApplier.ProfileSource.Saved, profile.Settings, slot);
+        new ProfileApplier().ApplyProfile(ProfileApplier.ProfileSource.Saved, profile.Data, slot);
         SwitchingProfilesDialog dialog = new(slot)
         {
             XamlRoot = GetWindow().Content.XamlRoot,

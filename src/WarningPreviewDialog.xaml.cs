@@ -134,7 +134,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
             Owner.Editor.Preview.Profile = null;
             // Profiles is indexed by slot minus one; this assumes the source slot holds a profile,
             // since a null entry would throw here.
-            Owner.View.ApplyProfile(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Settings, Profile.Slot);
+            Owner.View.ApplyProfile(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Data, Profile.Slot);
 
             // The switching dialog is shown only when the editor reports a switch is required, and
             // it is not awaited.
