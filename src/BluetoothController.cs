@@ -34,7 +34,7 @@ internal class BluetoothController : ControllerDevice
     public ControllerProfile[] Profiles => profiles;
     public ControllerProfile[] EdgeCustomProfilesList => Profiles;
     public ControllerProfile CurrentProfile => Profiles[(int)ActiveSlot - 1];
-    public string[] ProfileName => Profiles.Select(profile => profile?.Name).ToArray();
+    public string[] ProfileName => Profiles.Select(profile => profile?.ProfileName).ToArray();
     /// <summary>
     /// The newest profile format among the stored profiles (0 when there are none).
     /// </summary>

@@ -77,7 +77,6 @@ internal class ControllerProfile
     }
 
     // The names the views and editors use for the settings above.
-    public string Name => this.ProfileName;
     public DualSenseEdgeProfile.ProfileData Data => this.ToProfileData();
 
     public ControllerProfile(string presetName, Slot slot)

@@ -72,17 +72,17 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// <summary>
     /// 保存元プロファイルのCircle スロットに該当するプロファイル名を取得します。
     /// </summary>
-    public string ProfileNameCircle { get { return (Editor.Controller.Profiles[(int)Slot.Circle - 1] != null) ? Editor.Controller.Profiles[(int)Slot.Circle - 1].Name : StringTable.EmptyProfile; } }
+    public string ProfileNameCircle { get { return (Editor.Controller.Profiles[(int)Slot.Circle - 1] != null) ? Editor.Controller.Profiles[(int)Slot.Circle - 1].ProfileName : StringTable.EmptyProfile; } }
 
     /// <summary>
     /// 保存元プロファイルのCross スロットに該当するプロファイル名を取得します。
     /// </summary>
-    public string ProfileNameCross { get { return (Editor.Controller.Profiles[(int)Slot.Cross - 1] != null) ? Editor.Controller.Profiles[(int)Slot.Cross - 1].Name : StringTable.EmptyProfile; } }
+    public string ProfileNameCross { get { return (Editor.Controller.Profiles[(int)Slot.Cross - 1] != null) ? Editor.Controller.Profiles[(int)Slot.Cross - 1].ProfileName : StringTable.EmptyProfile; } }
 
     /// <summary>
     /// 保存元プロファイルのSquare スロットに該当するプロファイル名を取得します。
     /// </summary>
-    public string ProfileNameSquare { get { return (Editor.Controller.Profiles[(int)Slot.Square - 1] != null) ? Editor.Controller.Profiles[(int)Slot.Square - 1].Name : StringTable.EmptyProfile; }}
+    public string ProfileNameSquare { get { return (Editor.Controller.Profiles[(int)Slot.Square - 1] != null) ? Editor.Controller.Profiles[(int)Slot.Square - 1].ProfileName : StringTable.EmptyProfile; }}
 
     /// <summary>
     /// 保存先スロットの選択インデックスを取得、設定します。

@@ -352,7 +352,7 @@ internal class ProfileSlotEditor : ContentViewModel
     /// </summary>
     private void UpdateContent()
     {
-        Summary.Name = Profile?.Name;
+        Summary.Name = Profile?.ProfileName;
         Preview.Profile = Profile;
         Preview.Initialize();
     }

@@ -95,9 +95,9 @@ public class DeviceModelTests
         var again = new BluetoothController(controller.Path, 1);
         again.Refresh();
         Assert.Equal(Slot.Cross, again.ActiveSlot);
-        Assert.Equal("Race", again.EdgeCustomProfilesList[(int)Slot.Cross - 1].Name);
+        Assert.Equal("Race", again.EdgeCustomProfilesList[(int)Slot.Cross - 1].ProfileName);
         Assert.Equal(12, again.CurrentProfile.StickDeadzoneLeft);
-        Assert.Equal("Copy", again.Profiles[(int)Slot.Circle - 1].Name);
+        Assert.Equal("Copy", again.Profiles[(int)Slot.Circle - 1].ProfileName);
         Assert.Equal(12, again.Profiles[(int)Slot.Circle - 1].StickDeadzoneLeft);
         Assert.NotEqual(race.UniqueId, again.Profiles[(int)Slot.Circle - 1].UniqueId);
         Assert.Equal(new[] { null, null, "Race", "Copy" }, again.ProfileName);
@@ -155,7 +155,7 @@ public class DeviceModelTests
         // The home panel's names follow at the next refresh.
         edge.Refresh();
         string name = new string('r', 0x27);
-        Assert.Equal(name, edge.Profiles[(int)Slot.Cross - 1].Name);
+        Assert.Equal(name, edge.Profiles[(int)Slot.Cross - 1].ProfileName);
         Assert.Contains(nameof(BluetoothController.ProfileName), changed);
         string folder = Path.Combine(Path.GetDirectoryName(AppPaths.ProfilesPath), "EdgeProfiles", deviceId.ToString(), ((int)Slot.Cross).ToString());
         byte[] json = File.ReadAllBytes(Path.Combine(folder, "Summary.json"));

@@ -32,7 +32,7 @@ public class ProfileModelTests
 
         var read = new ControllerProfile(profile.Data, Slot.Square);
 
-        Assert.Equal("Race", read.Name);
+        Assert.Equal("Race", read.ProfileName);
         Assert.Equal(profile.UniqueId, read.UniqueId);
         Assert.Equal(profile.TimeStamp, read.TimeStamp);
         Assert.Same(DeviceIcons.Icon5, read.ButtonMapUp);

@@ -4,6 +4,6 @@ namespace NorraLix.Connection
     {
         public static string GetResourceText(string key) => LocalizedStrings.GetString(key);
 
-        public static string GetModeName(ControllerProfile profile) => profile.Name;
+        public static string GetModeName(ControllerProfile profile) => profile.ProfileName;
     }
 }
