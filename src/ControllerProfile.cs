@@ -76,7 +76,7 @@ internal class ControllerProfile
         private set => _UniqueId = value;
     }
 
-    // The names the views and editors use for the settings above.
+    // The profile as raw data, as the views and editors read it.
     public DualSenseEdgeProfile.ProfileData Data => this.ToProfileData();
 
     public ControllerProfile(string presetName, Slot slot)
