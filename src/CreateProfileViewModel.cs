@@ -23,7 +23,7 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
     {
         // Leaving asks first, as the exit dialog below does; going on takes the name to the slot
         // page.
-        _back = new RelayCommand(NextAction);
+        _back = new RelayCommand(ConfirmExitAction);
         _next = new RelayCommand(() => editor.ShowSlotAssignment(ProfileName));
     }
 
@@ -44,7 +44,7 @@ internal class CreateProfileViewModel : ProfileTopViewModelBase
     /// Stored as an Action, so callers do not wait for the dialog or for the navigation that
     /// follows it.
     /// </summary>
-    private readonly Action NextAction = async () =>
+    private readonly Action ConfirmExitAction = async () =>
     {
         ContentDialog welcomePageExitDialog = new ContentDialog();
         welcomePageExitDialog.Content = LocalizedStrings.GetLocalizations(Context.Localization_WelcomeFlow_Dialog_ExitWelcomeDialog_Info);

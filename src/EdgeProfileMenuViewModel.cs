@@ -36,7 +36,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         _back = new RelayCommand(() =>
         {
             ReleaseProfile(editor);
-            NavigateToPage();
+            NavigateBack();
         });
         _testYourController = new RelayCommand(editor.ShowTestController);
         // Edit opens the editor's top page, the menu of the edit pages.
@@ -47,22 +47,22 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         ErrorDialogTelemetry = new SwitchProfileHandler();
     }
 
-    private static void NavigateToPage()
+    private static void NavigateBack()
     {
         (Application.Current.Resources["MainViewModel"] as MainViewModel).GoBack();
     }
 
-    private static void ReleaseProfile(ProfileSlotEditor profile)
+    private static void ReleaseProfile(ProfileSlotEditor editor)
     {
-        profile.Release();
+        editor.Release();
     }
 
     /// <summary>
     /// async void: exceptions thrown after the first await are not observable by the caller.
     /// </summary>
-    private async void RenameAsync(ProfileSlotEditor profile)
+    private async void RenameAsync(ProfileSlotEditor editor)
     {
-        RenameDialog renameDialog = new(profile.Summary.Name);
+        RenameDialog renameDialog = new(editor.Summary.Name);
         renameDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
         renameDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
         renameDialog.SecondaryButtonText = App.DialogResourceLoader.GetString("ButtonChange");
@@ -72,12 +72,12 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         {
             return;
         }
-        string previousName = profile.Summary.Name;
-        profile.Summary.Name = renameDialog.ProfileName;
+        string previousName = editor.Summary.Name;
+        editor.Summary.Name = renameDialog.ProfileName;
 
         // Summary.Name is changed before this write; if the write fails it goes back to the name
         // the controller still holds.
-        CommonResult writeProfileResult = ProfileFileTransferHelper.WriteSummaryProfileJsonFileAndChecksumFile(profile.DeviceId, profile.SlotIndex);
+        CommonResult writeProfileResult = ProfileFileTransferHelper.WriteSummaryProfileJsonFileAndChecksumFile(editor.DeviceId, editor.SlotIndex);
         if (writeProfileResult == CommonResult.Successful)
         {
             // The name notification fires only on a successful write, so bindings to ProfileName
@@ -85,7 +85,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
             OnPropertyChanged(nameof(ProfileName));
             return;
         }
-        profile.Summary.Name = previousName;
+        editor.Summary.Name = previousName;
         SwitchProfileHandler.SwitchProfileTexts texts = new()
         {
             DialogTitle = "RenameProfileFailed",
@@ -105,11 +105,11 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         _ = commonErrorDialog.ShowAsync();
     }
 
-    private async void DeleteAsync(ProfileSlotEditor profile)
+    private async void DeleteAsync(ProfileSlotEditor editor)
     {
         DeleteDialog deleteDialog = new();
         deleteDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
-        deleteDialog.DataContext = profile.Summary;
+        deleteDialog.DataContext = editor.Summary;
         deleteDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
         deleteDialog.SecondaryButtonText = App.DialogResourceLoader.GetString("ButtonDelete");
         // Delete runs only on Secondary ("Delete"); Primary is Cancel, and any other result
@@ -119,12 +119,12 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
             return;
         }
         CommonResult deleteProfileResult = ProfileFileTransferHelper
-            .DeleteProfileFolderAndRelatedFilesAndInitializeSlots(profile.DeviceId, profile.SlotIndex);
+            .DeleteProfileFolderAndRelatedFilesAndInitializeSlots(editor.DeviceId, editor.SlotIndex);
         if (deleteProfileResult == CommonResult.Successful)
         {
             // DeletedCommand is raised only after the device-side delete succeeds, so listeners
             // never drop a profile that still exists on the controller.
-            profile.DeletedCommand.Execute(null);
+            editor.DeletedCommand.Execute(null);
             return;
         }
         SwitchProfileHandler.SwitchProfileTexts texts = new()

@@ -16,10 +16,10 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// </summary>
     public string ProfileName
     {
-        get { return objProfileName; }
+        get { return profileName; }
         set
         {
-            SetField(ref objProfileName, value, nameof(ProfileName));
+            SetField(ref profileName, value, nameof(ProfileName));
             // The save button's state is re-raised because it depends on the name being non-empty.
             OnPropertyChanged(nameof(IsOKButtonEnabled));
         }
@@ -30,10 +30,10 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// </summary>
     public bool IsSupportedProfileName
     {
-        get { return objIsSupportedProfileName; }
+        get { return isSupportedProfileName; }
         set
         {
-            SetField(ref objIsSupportedProfileName, value, nameof(IsSupportedProfileName));
+            SetField(ref isSupportedProfileName, value, nameof(IsSupportedProfileName));
             // The save button's state is re-raised because it depends on this flag.
             OnPropertyChanged(nameof(IsOKButtonEnabled));
         }
@@ -89,12 +89,12 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// </summary>
     public int SelectedIndex
     {
-        get { return objSelectedIndex; }
+        get { return selectedIndex; }
         set
         {
             // The save button's state and the opacity values for every slot button are re-raised,
             // since selecting one slot dims the others and NONE.
-            SetField(ref objSelectedIndex, value, nameof(SelectedIndex));
+            SetField(ref selectedIndex, value, nameof(SelectedIndex));
             OnPropertyChanged(nameof(IsOKButtonEnabled));
             OnPropertyChanged(nameof(OpacityNone));
             OnPropertyChanged(nameof(OpacityCircle));
@@ -170,12 +170,12 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// <summary>
     /// 保存ボタンのコマンドを取得します。
     /// </summary>
-    public RelayCommand OK { get { return hbOK; } }
+    public RelayCommand OK { get { return ok; } }
 
     /// <summary>
     /// キャンセルボタンのコマンドを取得します。
     /// </summary>
-    public RelayCommand Cancel { get { return hbCancel; } }
+    public RelayCommand Cancel { get { return cancel; } }
 
     /// <summary>
     /// プロファイル切り替えの通知先です。
@@ -185,34 +185,34 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
     /// <summary>
     /// 保存ボタンのコマンドです。
     /// </summary>
-    private readonly RelayCommand hbOK;
+    private readonly RelayCommand ok;
 
     /// <summary>
     /// キャンセルボタンのコマンドです。
     /// </summary>
-    private readonly RelayCommand hbCancel;
+    private readonly RelayCommand cancel;
 
     /// <summary>
     /// プロファイル名です。
     /// </summary>
-    private string objProfileName = "";
+    private string profileName = "";
 
     /// <summary>
     /// 入力されたプロファイル名がサポートされているかどうかです。
     /// </summary>
-    private bool objIsSupportedProfileName = false;
+    private bool isSupportedProfileName = false;
 
     /// <summary>
     /// 保存先のプロファイル名の選択インデックスです。
     /// </summary>
-    private int objSelectedIndex = -1;
+    private int selectedIndex = -1;
 
     public ProfileDialogViewModel(ProfileSlotEditor editor)
         : base(editor)
     {
-        ProfileDialogActions actions = new ProfileDialogActions { Owner = this, Profile = editor };
-        hbOK = new RelayCommand(actions.ShowDialogAsync);
-        hbCancel = new RelayCommand(editor.ShowProfileMenu);
+        ProfileDialogActions actions = new ProfileDialogActions { Owner = this, Editor = editor };
+        ok = new RelayCommand(actions.ShowDialogAsync);
+        cancel = new RelayCommand(editor.ShowProfileMenu);
         ErrorDialogTelemetry = new SwitchProfileHandler();
         BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(actions.ValidateProfile));
     }
@@ -230,7 +230,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         /// <summary>
         /// 保存元のプロファイルです。
         /// </summary>
-        public ProfileSlotEditor Profile;
+        public ProfileSlotEditor Editor;
 
         /// <summary>
         /// 選択されたスロットにプロファイルを保存し、結果のダイアログを表示します。
@@ -251,12 +251,12 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
 
             // Profiles is indexed by slot minus one, so Circle maps to element 0; a non-null entry
             // means the slot is occupied and needs confirmation.
-            if (Profile.Controller.Profiles[(int)slot - 1] != null)
+            if (Editor.Controller.Profiles[(int)slot - 1] != null)
             {
                 ConfirmOverwriteProfile ConfirmOverwriteProfileDialog = new()
                 {
                     XamlRoot = App.MainWindow.Content.XamlRoot,
-                    DataContext = Profile.Controller.Profiles[(int)slot - 1],
+                    DataContext = Editor.Controller.Profiles[(int)slot - 1],
                     PrimaryButtonText = StringTable.Save,
                     CloseButtonText = StringTable.Cancel
                 };
@@ -272,14 +272,14 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
 
             // A return of 0 means success; any other value is an error code looked up in
             // Error.ErrorDictionary below.
-            int Condition = Profile.Controller.SaveProfile(Profile.Slot, slot, Owner.ProfileName);
+            int saveResult = Editor.Controller.SaveProfile(Editor.Slot, slot, Owner.ProfileName);
 
-            if (Condition == 0)
+            if (saveResult == 0)
             {
                 // A fresh editor is created and loaded for the target slot so the main view shows
                 // the saved data, not the source editor.
                 MainViewModel mainViewModel = Application.Current.Resources["MainViewModel"] as MainViewModel;
-                ProfileSlotEditor savedProfile = Profile.Controller.CreateProfileEditor(slot);
+                ProfileSlotEditor savedProfile = Editor.Controller.CreateProfileEditor(slot);
                 savedProfile.Load();
                 mainViewModel.ShowProfile(savedProfile);
 
@@ -301,7 +301,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
             // result.
             SwitchProfileHandler.SwitchProfileTexts texts = new()
             {
-                ProfileNameFrom = Condition.ToString(),
+                ProfileNameFrom = saveResult.ToString(),
                 DialogMessage = "",
                 ProfileNameTo = StringTable.FailedToCreateProfile,
                 DialogTitle = "ProfileEditor"
@@ -311,7 +311,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
 
             // Error.ErrorDictionary is indexed directly, so a code absent from it throws
             // KeyNotFoundException.
-            CommonErrorDialog ErrorDialog = new(Error.ErrorDictionary[Condition], texts.ProfileNameTo)
+            CommonErrorDialog ErrorDialog = new(Error.ErrorDictionary[saveResult], texts.ProfileNameTo)
             {
                 XamlRoot = App.MainWindow.Content.XamlRoot,
                 PrimaryButtonText = StringTable.OK

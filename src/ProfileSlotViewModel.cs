@@ -137,7 +137,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		/// </summary>
 		internal async void RunCompletionAsync()
 		{
-			int num;
+			int result;
 			// SelectedIndex 0 maps to Circle and list entry 3, 1 to Cross and entry 2, and any
 			// other index to Square and entry 1.
 			if (owner.SelectedIndex == 0)
@@ -158,7 +158,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = editor.ActivateSlot(Slot.Circle);
+				result = editor.ActivateSlot(Slot.Circle);
 			}
 			else if (owner.SelectedIndex == 1)
 			{
@@ -176,7 +176,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = editor.ActivateSlot(Slot.Cross);
+				result = editor.ActivateSlot(Slot.Cross);
 			}
 			else
 			{
@@ -194,10 +194,10 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = editor.ActivateSlot(Slot.Square);
+				result = editor.ActivateSlot(Slot.Square);
 			}
 			// An ActivateSlot result of zero means success; any other value is treated as an error code.
-			if (num == 0)
+			if (result == 0)
 			{
 				// Reloads the profile so the slot lists reflect what was just written before the
 				// completion dialog appears.
@@ -216,14 +216,14 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			}
 			SwitchProfileHandler.SwitchProfileTexts texts = default(SwitchProfileHandler.SwitchProfileTexts);
 			// The numeric error code is formatted into the text that goes to the error telemetry.
-			texts.ProfileNameFrom = num.ToString(StringResources.LookupString(18193));
+			texts.ProfileNameFrom = result.ToString(StringResources.LookupString(18193));
 			texts.ProfileNameTo = Utils.GetResourceText(StringResources.LookupString(18341));
 			texts.DialogTitle = StringResources.LookupString(18207);
 			texts.DialogMessage = "";
 			owner.ErrorDialogTelemetry.Append(texts);
 			// The error code is looked up in the error dictionary; an unknown code yields the
 			// dictionary's default value.
-			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(num), texts.ProfileNameTo)
+			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(result), texts.ProfileNameTo)
 			{
 				XamlRoot = App.MainWindow.Content.XamlRoot,
 				PrimaryButtonText = Utils.GetResourceText(StringResources.LookupString(18250))
