@@ -127,8 +127,8 @@ internal class ControllerProfile
         // so it also still carries the swap bit.
         this.IsEnabledStickLeftRightSwapping = ((ButtonMask)profileData.disableButtons).HasFlag(ButtonMask.StickLeftRightSwap);
         // The same-deadband flag shares the left stick's preset id word with the preset number.
-        // Here it is read from the bits above the preset id, and 102 and 103 mask those bits off
-        // before the id is used. ToProfileData sets the flag again through mask_SameDeadband, so
+        // Here it is read from the bits above the preset id, and the left stick lines above mask
+        // those bits off before the id is used. ToProfileData sets the flag again through mask_SameDeadband, so
         // both sides must change together.
         this.IsTriggerDeadbandSetSameSetting = ((profileData.stickLeftCurvePresetId >> ArrayStore.GetInt(51)) == 1);
 
@@ -198,8 +198,8 @@ internal class ControllerProfile
         this.StickDeadzoneLeft = StickProfiles.GetDeadzone(profileData.stickSensitivitySetting.left);
         this.StickDeadzoneRight = StickProfiles.GetDeadzone(profileData.stickSensitivitySetting.right);
         this.IsEnabledStickLeftRightSwapping = ((ButtonMask)profileData.disableButtons).HasFlag(ButtonMask.StickLeftRightSwap);
-        // The same-deadband flag is read from the left preset id word, not from its own field. 159
-        // and 160 mask it off before the preset lookup.
+        // The same-deadband flag is read from the left preset id word, not from its own field. The
+        // left stick lines above mask it off before the preset lookup.
         this.IsTriggerDeadbandSetSameSetting = ((profileData.stickLeftCurvePresetId >> ArrayStore.GetInt(51)) == 1);
         // TriggerDeadband
         this.TriggerReleaseDeadbandLeft = Misc_CommonLib.GetPS5Utility(profileData.triggerDeadband.left.releaseDeadband);

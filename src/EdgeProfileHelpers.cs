@@ -1,5 +1,5 @@
-// The hub (ProfileSlotEditor) and the page converter name two pages after other jobs; these are
-// the classes that those pages show.
+// The hub (ProfileSlotEditor) and the page converter name two view models after the pages that
+// show them; these are their classes.
 global using EditorTopConnectedDevice = DeadzoneDialogViewModel;
 global using VibrationTriggerIntensityConnectedDevice = GenericDeviceModel;
 
