@@ -13,16 +13,16 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 
 	public SwitchProfileHandler ErrorDialogTelemetry;
 
-	public double OpacityCircle => ((SelectedIndex != 0) ? 0 : 1);
+	public double OpacityCircle => ((SelectedIndex != 0) ? OpacityUI.Low : OpacityUI.Full);
 
-	public double OpacityCross => ((SelectedIndex == 1) ? 1 : 0);
+	public double OpacityCross => ((SelectedIndex == 1) ? OpacityUI.Full : OpacityUI.Low);
 
-	public double OpacitySquare => ((SelectedIndex == 2) ? 1 : 0);
+	public double OpacitySquare => ((SelectedIndex == 2) ? OpacityUI.Full : OpacityUI.Low);
 
 	/// <summary>
 	/// Shows the placeholder only when no slot from 0 to 2 is selected, for example -1.
 	/// </summary>
-	public double OpacityNone => ((SelectedIndex == 0 || SelectedIndex == 1 || SelectedIndex == 2) ? 0 : 1);
+	public double OpacityNone => ((SelectedIndex == 0 || SelectedIndex == 1 || SelectedIndex == 2) ? OpacityUI.Low : OpacityUI.Full);
 
 	public string ProfileNameTarget => Editor.CreatedProfileName;
 
