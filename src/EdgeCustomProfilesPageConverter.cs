@@ -10,7 +10,7 @@ using System.Collections.Generic;
 /// </summary>
 internal class EdgeCustomProfilesPageConverter : IValueConverter
 {
-    private static readonly Dictionary<Type, Type> _dictionary = new Dictionary<Type, Type>()
+    private static readonly Dictionary<Type, Type> _pageTypes = new Dictionary<Type, Type>()
     {
         { typeof(CreateProfileViewModel), typeof(NorraLix.View.EdgeCustomProfiles.Create) },
         { typeof(ProfileSlotViewModel), typeof(NorraLix.View.EdgeCustomProfiles.SlotAssignment) },
@@ -29,7 +29,7 @@ internal class EdgeCustomProfilesPageConverter : IValueConverter
         // A type missing from the table leaves type null, so CreateInstance throws; a null value
         // fails already at GetType. Each conversion creates a fresh page, so page state is not
         // kept across rebinding.
-        _dictionary.TryGetValue(value.GetType(), out var type);
+        _pageTypes.TryGetValue(value.GetType(), out var type);
         var page = (Page)Activator.CreateInstance(type);
         DataContextSetter.SetData(page, value);
         return page;
