@@ -163,9 +163,9 @@ internal class ControllerProfile
         _Slot = slot;
 
         // The common slot always gets the localized common name and ignores the stored name. Other
-        // slots convert the stored name through the reserved-name mapping, which
-        // ProfileNameUtility.GetNameFromReservedOne reverses in ToProfileData.
-        this.ProfileName = (this.Slot == Slot.SlotCommon) ? LocalizedStrings.GetString($"{ReservedProfileNames.s_Common}/{ReservedProfileNames.s_Custom}") : ProfileNameUtility.GetReservedOneFromName(profileData.profileName);
+        // slots read the stored name from its fixed block, which ProfileNameUtility.ToNameBlock
+        // builds again in ToProfileData.
+        this.ProfileName = (this.Slot == Slot.SlotCommon) ? LocalizedStrings.GetString($"{ReservedProfileNames.s_Common}/{ReservedProfileNames.s_Custom}") : ProfileNameUtility.FromNameBlock(profileData.profileName);
         this.ProfileVersion = profileData.profileVersion;
         // The stored id is kept, so a profile read from the controller keeps its identity. The
         // Guid(byte[]) constructor throws unless the array is exactly 16 bytes long.
@@ -235,7 +235,7 @@ internal class ControllerProfile
         // constructors read it back from there, so the left preset id must never use these bits.
         ushort mask_SameDeadband = (ushort)(this.IsTriggerDeadbandSetSameSetting ? ArrayStore.GetInt(179) : 0);
 
-        profileData.profileName = ProfileNameUtility.GetNameFromReservedOne(this.ProfileName);
+        profileData.profileName = ProfileNameUtility.ToNameBlock(this.ProfileName);
         profileData.profileVersion = this.ProfileVersion;
         profileData.uniqueId = this.UniqueId.ToByteArray();
         // The stick swap setting has no field of its own in the raw format. It travels as the

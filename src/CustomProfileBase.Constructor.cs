@@ -59,7 +59,7 @@ abstract internal partial class CustomProfileBase
             // the page go without prompting again.
             IsSelected = false;
             App.ProvideMainWindow().ProfilesNavigation();
-            editor.ApplyProfile();
+            editor.ReturnToEditorTop();
         });
     }
 }

@@ -9,7 +9,7 @@ internal static class ProfileNameUtility
     /// <summary>
     /// A name longer than the block is cut to it, keeping a surrogate pair whole.
     /// </summary>
-    public static ushort[] GetNameFromReservedOne(string name)
+    public static ushort[] ToNameBlock(string name)
     {
         ushort[] block = new ushort[0x28];
         name = name.Length > block.Length ? name[..(char.IsHighSurrogate(name[block.Length - 1]) ? block.Length - 1 : block.Length)] : name;
@@ -20,7 +20,7 @@ internal static class ProfileNameUtility
     /// <summary>
     /// The text ends at the first NUL.
     /// </summary>
-    public static string GetReservedOneFromName(ushort[] block)
+    public static string FromNameBlock(ushort[] block)
     {
         string name = new(Array.ConvertAll(block, c => (char)c));
         int end = name.IndexOf('\0');

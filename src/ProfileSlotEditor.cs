@@ -312,7 +312,7 @@ internal class ProfileSlotEditor : ContentViewModel
     /// Back from an edit page: the profile is read as the controller holds it and the edit menu
     /// shows again.
     /// </summary>
-    public void ApplyProfile()
+    public void ReturnToEditorTop()
     {
         Profile = Controller.Profiles[(int)Slot - 1];
         UpdateContent();

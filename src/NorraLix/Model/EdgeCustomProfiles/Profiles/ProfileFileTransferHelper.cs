@@ -61,9 +61,9 @@ namespace NorraLix.Model.EdgeCustomProfiles.Profiles
             int result = LibDualSenseEdgeProfile.GetEdgeProfile(deviceId, slotIndex, out byte[] profileData);
             if (result == 0)
             {
-                ushort[] name = ProfileNameUtility.GetNameFromReservedOne(summary.Name);
+                ushort[] name = ProfileNameUtility.ToNameBlock(summary.Name);
                 // The summary keeps the name as the controller holds it, cut to the block.
-                summary.Name = ProfileNameUtility.GetReservedOneFromName(name);
+                summary.Name = ProfileNameUtility.FromNameBlock(name);
                 Buffer.BlockCopy(name, 0, profileData, Marshal.OffsetOf<ProfileData>(nameof(ProfileData.profileName)).ToInt32(), name.Length * sizeof(ushort));
                 result = LibDualSenseEdgeProfile.SetEdgeProfile(deviceId, slotIndex, profileData);
             }
