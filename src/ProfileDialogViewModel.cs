@@ -130,7 +130,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
                 return false;
             }
             // Index 0, 1 and 2 map to Circle, Cross and Square, matching the mapping in
-            // ShowDialogAsync.
+            // SaveToSelectedSlotAsync.
             if (SelectedIndex == 0 && Editor.Controller.ActiveSlot == Slot.Circle)
             {
                 return false;
@@ -211,10 +211,10 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         : base(editor)
     {
         ProfileDialogActions actions = new ProfileDialogActions { Owner = this, Editor = editor };
-        ok = new RelayCommand(actions.ShowDialogAsync);
+        ok = new RelayCommand(actions.SaveToSelectedSlotAsync);
         cancel = new RelayCommand(editor.ShowProfileMenu);
         ErrorDialogTelemetry = new SwitchProfileHandler();
-        BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(actions.ValidateProfile));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(actions.ValidateSelection));
     }
 
     /// <summary>
@@ -235,7 +235,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         /// <summary>
         /// 選択されたスロットにプロファイルを保存し、結果のダイアログを表示します。
         /// </summary>
-        internal async void ShowDialogAsync()
+        internal async void SaveToSelectedSlotAsync()
         {
             // Any index other than 1 or 2, including -1, falls back to Circle, so callers must
             // ensure a valid selection first.
@@ -324,7 +324,7 @@ internal class ProfileDialogViewModel : ProfileTopViewModelBase
         /// コントローラーの状態に合わせて保存先の選択を検証します。
         /// </summary>
         /// <param name="controller">コントローラーです。</param>
-        internal void ValidateProfile(BluetoothController controller)
+        internal void ValidateSelection(BluetoothController controller)
         {
             // Enabled states are re-raised first so the checks below and the view see the
             // controller's current lock state.

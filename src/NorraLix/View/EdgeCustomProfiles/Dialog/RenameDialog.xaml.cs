@@ -14,7 +14,7 @@ public sealed partial class RenameDialog : ContentDialog
         InitializeComponent();
     }
 
-    private void OnProfileNameChanged(object sender, RoutedEventArgs e)
+    private void OnProfileNameLoaded(object sender, RoutedEventArgs e)
     {
         if (sender is not TextBox t)
             return;
