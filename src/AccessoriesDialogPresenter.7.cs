@@ -1,3 +1,5 @@
+using System;
+
 internal partial class AccessoriesDialogPresenter : CustomProfileBase
 {
     internal sealed partial class DialogActions
@@ -41,7 +43,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     // The index is the profile number minus an offset from ArrayStore. A profile
                     // number below that offset gives an out-of-range index.
                     ProfileApplyInvoker.Invoke(
-                        Owner.ProfileSettingsValue,
+                        Owner.ProfileTelemetry,
                         (ProfileApplier.ProfileSource)ArrayStore.GetInt(0),
                         ProfileCopier.Copy(ProfileArrayReader.GetProfiles(SlotEditorProfilesReader.Read(State))[(int)ProfileNumberReader.Read(State) - ArrayStore.GetInt(1)]),
                         ProfileNumberReader.Read(State));
@@ -55,20 +57,20 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
                 var texts = default(SwitchProfileHandler.SwitchProfileTexts);
                 // The failing result code is formatted into the text shown as the source name.
-                texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(28703));
+                texts.ProfileNameFrom = result.ToString(StringResources.LookupString(28703));
                 texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29689));
                 texts.DialogTitle = StringResources.LookupString(29501);
                 // The message is left empty on purpose; the error dialog takes its text from the
                 // error dictionary entry instead.
                 texts.DialogMessage = "";
-                Owner.ControllerSettingsValue.ShowSwitchDialog(texts);
+                Owner.ErrorDialogTelemetry.ShowSwitchDialog(texts);
 
                 // This assumes ErrorDictionary has an entry for every nonzero code ProfileWriter
                 // can return.
                 NorraLix.View.CommonErrorDialog dialog = ErrorDialogFactory.Create(DictionaryLookup.Lookup(NorraLix.Model.Error.ErrorDictionary, result), texts.ProfileNameTo);
-                DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(App.MainWindow)));
-                DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.GetString(StringResources.LookupString(28701)));
-                _ = DialogContentBuilder.Build(dialog);
+                dialog.XamlRoot = App.MainWindow.Content.XamlRoot;
+                dialog.CloseButtonText = LocalizedStrings.GetString(StringResources.LookupString(28701));
+                _ = dialog.ShowAsync().AsTask();
             }
 
             // The view is refreshed on both paths, after success and after failure.

@@ -17,27 +17,27 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         setUpCommand = new RelayCommand(actions.OnThirdOptionChanged);
         setLeftCommand = new RelayCommand(actions.OnFourthOptionChanged);
         setDownCommand = new RelayCommand(actions.OnFifthOptionChanged);
-        settingSlot07 = new RelayCommand(actions.OnSixthOptionChanged);
-        settingSlot08 = new RelayCommand(actions.ApplyProfileItem);
-        settingSlot09 = new RelayCommand(actions.ApplyProfileChoice);
-        settingSlot10 = new RelayCommand(actions.ApplyProfileOption);
-        settingSlot11 = new RelayCommand(actions.ApplyProfileCheck);
-        settingSlot12 = new RelayCommand(value => actions.OnOptionChanged(value, 162, icon => ButtonMapCircle = icon, isOpen => IsFlyoutOpenCircle = isOpen));
-        settingSlot13 = new RelayCommand(value => actions.OnOptionChanged(value, 163, icon => ButtonMapCross = icon, isOpen => IsFlyoutOpenCross = isOpen));
-        settingSlot14 = new RelayCommand(value => actions.OnOptionChanged(value, 96, icon => ButtonMapSquare = icon, isOpen => IsFlyoutOpenSquare = isOpen));
-        settingSlot15 = new RelayCommand(value => actions.OnOptionChanged(value, 170, icon => ButtonMapR3 = icon, isOpen => IsFlyoutOpenR3Stick = isOpen));
-        settingSlot16 = new RelayCommand(actions.OnPrimaryCommand);
-        settingSlot17 = new RelayCommand(actions.OnSecondaryCommand);
-        settingSlot18 = new RelayCommand(actions.ClearFlagAndPrompt);
-        settingSlot19 = new RelayCommand(actions.SetFlagAndPrompt);
-        settingSlot20 = new RelayCommand(actions.ClearFlagAndShowSwitchDialog);
-        settingSlot21 = new RelayCommand(actions.SetFlagAndShowAbout);
-        settingSlot22 = new RelayCommand(actions.ClearFlagAndShowSwitching);
-        settingSlot23 = new RelayCommand(actions.SetFlagAndReport);
-        settingSlot24 = new RelayCommand(actions.ClearFlagAndConfirm);
-        settingSlot25 = new RelayCommand(actions.SetFlagAndSelectProfile);
-        settingSlot26 = new RelayCommand(value => actions.OnOptionChanged(value, 175, icon => ButtonMapRearLeft = icon, isOpen => IsFlyoutOpenRearLeft = isOpen));
-        settingSlot27 = new RelayCommand(value => actions.OnOptionChanged(value, 176, icon => ButtonMapRearRight = icon, isOpen => IsFlyoutOpenRearRight = isOpen));
+        setRightCommand = new RelayCommand(actions.OnSixthOptionChanged);
+        setL3Command = new RelayCommand(actions.ApplyProfileItem);
+        setR2Command = new RelayCommand(actions.ApplyProfileChoice);
+        setR1Command = new RelayCommand(actions.ApplyProfileOption);
+        setTriangleCommand = new RelayCommand(actions.ApplyProfileCheck);
+        setCircleCommand = new RelayCommand(value => actions.OnOptionChanged(value, 162, icon => ButtonMapCircle = icon, isOpen => IsFlyoutOpenCircle = isOpen));
+        setCrossCommand = new RelayCommand(value => actions.OnOptionChanged(value, 163, icon => ButtonMapCross = icon, isOpen => IsFlyoutOpenCross = isOpen));
+        setSquareCommand = new RelayCommand(value => actions.OnOptionChanged(value, 96, icon => ButtonMapSquare = icon, isOpen => IsFlyoutOpenSquare = isOpen));
+        setR3Command = new RelayCommand(value => actions.OnOptionChanged(value, 170, icon => ButtonMapR3 = icon, isOpen => IsFlyoutOpenR3Stick = isOpen));
+        setCreateEnabledCommand = new RelayCommand(actions.OnPrimaryCommand);
+        setCreateDisabledCommand = new RelayCommand(actions.OnSecondaryCommand);
+        setTouchEnabledCommand = new RelayCommand(actions.ClearFlagAndPrompt);
+        setTouchDisabledCommand = new RelayCommand(actions.SetFlagAndPrompt);
+        setTouchButtonEnabledCommand = new RelayCommand(actions.ClearFlagAndShowSwitchDialog);
+        setTouchButtonDisabledCommand = new RelayCommand(actions.SetFlagAndShowAbout);
+        setPsEnabledCommand = new RelayCommand(actions.ClearFlagAndShowSwitching);
+        setPsDisabledCommand = new RelayCommand(actions.SetFlagAndReport);
+        setOptionsEnabledCommand = new RelayCommand(actions.ClearFlagAndConfirm);
+        setOptionsDisabledCommand = new RelayCommand(actions.SetFlagAndSelectProfile);
+        setRearLeftCommand = new RelayCommand(value => actions.OnOptionChanged(value, 175, icon => ButtonMapRearLeft = icon, isOpen => IsFlyoutOpenRearLeft = isOpen));
+        setRearRightCommand = new RelayCommand(value => actions.OnOptionChanged(value, 176, icon => ButtonMapRearRight = icon, isOpen => IsFlyoutOpenRearRight = isOpen));
         Apply = new RelayCommand(actions.ApplyDialogState);
     }
 
@@ -66,7 +66,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public override void Reload()
     {
-        ControllerProfile profile = Profile ?? new ControllerProfile(string.Empty, RootEdgeProfileTopViewModel.Slot);
+        ControllerProfile profile = Profile ?? new ControllerProfile(string.Empty, Editor.Slot);
         buttonMapUp = profile.ButtonMapUp;
         buttonMapLeft = profile.ButtonMapLeft;
         buttonMapDown = profile.ButtonMapDown;

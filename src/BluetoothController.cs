@@ -33,7 +33,7 @@ internal class BluetoothController : ControllerDevice
 
     public ControllerProfile[] Profiles => profiles;
     public ControllerProfile CurrentProfile => Profiles[(int)ActiveSlot - 1];
-    public string[] ProfileName => Profiles.Select(profile => profile?.Name).ToArray();
+    public string[] ProfileName => Profiles.Select(profile => profile?.ProfileName).ToArray();
     /// <summary>
     /// The newest profile format among the stored profiles (0 when there are none).
     /// </summary>
@@ -188,7 +188,7 @@ internal class BluetoothController : ControllerDevice
 
     public bool IsPlayerIndicatorFrontToBack => SavedSetting.notifyPlayerIndicator != 0;
     public bool IsHapticFrontToBack => SavedSetting.notifyHapticFeedback != 0;
-    public ProfileInfo LedBrightness => (ProfileInfo)SavedSetting.ledBaseBrightness;
+    public LedBrightness LedBrightness => (LedBrightness)SavedSetting.ledBaseBrightness;
 
     public int SetPlayerIndicatorPosition(bool frontToBack)
     {
@@ -204,7 +204,7 @@ internal class BluetoothController : ControllerDevice
         return LibDualSenseEdgeProfile.SetSavedSetting(Handle, ToBytes(setting));
     }
 
-    public int SetLedBrightness(ProfileInfo brightness)
+    public int SetLedBrightness(LedBrightness brightness)
     {
         SavedSettingInfo setting = SavedSetting;
         setting.ledBaseBrightness = (byte)brightness;

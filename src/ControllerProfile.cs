@@ -76,48 +76,8 @@ internal class ControllerProfile
         private set => _UniqueId = value;
     }
 
-    // The names the views and editors use for the settings above.
-    public string Name => this.ProfileName;
+    // The profile as raw data, as the views and editors read it.
     public DualSenseEdgeProfile.ProfileData Data => this.ToProfileData();
-    public DualSenseEdgeProfile.ProfileData Settings => this.ToProfileData();
-    public DeviceIcon BeforeUp => this.ButtonMapUp;
-    public DeviceIcon BeforeLeft => this.ButtonMapLeft;
-    public DeviceIcon BeforeDown => this.ButtonMapDown;
-    public DeviceIcon BeforeRight => this.ButtonMapRight;
-    public DeviceIcon BeforeCircle => this.ButtonMapCircle;
-    public DeviceIcon BeforeCross => this.ButtonMapCross;
-    public DeviceIcon BeforeSquare => this.ButtonMapSquare;
-    public DeviceIcon BeforeTriangle => this.ButtonMapTriangle;
-    public DeviceIcon BeforeL1 => this.ButtonMapL1;
-    public DeviceIcon BeforeL2 => this.ButtonMapL2;
-    public DeviceIcon BeforeLStick => this.ButtonMapL3;
-    public DeviceIcon BeforeR1 => this.ButtonMapR1;
-    public DeviceIcon BeforeR2 => this.ButtonMapR2;
-    public DeviceIcon BeforeRStick => this.ButtonMapR3;
-    public DeviceIcon BeforeRearLeft => this.ButtonMapRearLeft;
-    public DeviceIcon BeforeRearRight => this.ButtonMapRearRight;
-    public ButtonMask InputProfile => this.DisabledButtons;
-    public bool StickSensitivityAdjustmentEnable => this.IsEnabledStickLeftRightSwapping;
-    public StickProfile StickSensitivityCurveTypeLeft => this.StickSensitivityPresetCurveLeft;
-    public StickProfile StickSensitivityCurveTypeRight => this.StickSensitivityPresetCurveRight;
-    public int StickSensitivityAdjustmentLevelLeft => this.StickSensitivityCurveAdjustmentLeft;
-    public int StickSensitivityAdjustmentLevelRight => this.StickSensitivityCurveAdjustmentRight;
-    public StickProfile CurveLeft { get => this.StickSensitivityPresetCurveLeft; set => this.StickSensitivityPresetCurveLeft = value; }
-    public StickProfile CurveRight { get => this.StickSensitivityPresetCurveRight; set => this.StickSensitivityPresetCurveRight = value; }
-    public int CurveAdjustmentLeft { get => this.StickSensitivityCurveAdjustmentLeft; set => this.StickSensitivityCurveAdjustmentLeft = value; }
-    public int CurveAdjustmentRight { get => this.StickSensitivityCurveAdjustmentRight; set => this.StickSensitivityCurveAdjustmentRight = value; }
-    public int DeadzoneLeft { get => this.StickDeadzoneLeft; set => this.StickDeadzoneLeft = value; }
-    public int DeadzoneRight { get => this.StickDeadzoneRight; set => this.StickDeadzoneRight = value; }
-    public int InputRangeStartL2 => this.TriggerReleaseDeadbandLeft;
-    public int InputRangeEndL2 => this.TriggerFullStrokeDeadbandLeft;
-    public int InputRangeStartR2 => this.TriggerReleaseDeadbandRight;
-    public int InputRangeEndR2 => this.TriggerFullStrokeDeadbandRight;
-    public int LeftTriggerReleaseLevel { get => this.TriggerReleaseDeadbandLeft; set => this.TriggerReleaseDeadbandLeft = value; }
-    public int LeftTriggerFullStrokeLevel { get => this.TriggerFullStrokeDeadbandLeft; set => this.TriggerFullStrokeDeadbandLeft = value; }
-    public int RightTriggerReleaseLevel { get => this.TriggerReleaseDeadbandRight; set => this.TriggerReleaseDeadbandRight = value; }
-    public int RightTriggerFullStrokeLevel { get => this.TriggerFullStrokeDeadbandRight; set => this.TriggerFullStrokeDeadbandRight = value; }
-    public bool ApplySameSetting_LeftRight { get => this.IsTriggerDeadbandSetSameSetting; set => this.IsTriggerDeadbandSetSameSetting = value; }
-    public ValueLabelEntry TriggerIntensity => this.TriggerEffectIntensity;
 
     public ControllerProfile(string presetName, Slot slot)
     {
@@ -167,8 +127,8 @@ internal class ControllerProfile
         // so it also still carries the swap bit.
         this.IsEnabledStickLeftRightSwapping = ((ButtonMask)profileData.disableButtons).HasFlag(ButtonMask.StickLeftRightSwap);
         // The same-deadband flag shares the left stick's preset id word with the preset number.
-        // Here it is read from the bits above the preset id, and 102 and 103 mask those bits off
-        // before the id is used. ToProfileData sets the flag again through mask_SameDeadband, so
+        // Here it is read from the bits above the preset id, and the left stick lines above mask
+        // those bits off before the id is used. ToProfileData sets the flag again through mask_SameDeadband, so
         // both sides must change together.
         this.IsTriggerDeadbandSetSameSetting = ((profileData.stickLeftCurvePresetId >> ArrayStore.GetInt(51)) == 1);
 
@@ -203,9 +163,9 @@ internal class ControllerProfile
         _Slot = slot;
 
         // The common slot always gets the localized common name and ignores the stored name. Other
-        // slots convert the stored name through the reserved-name mapping, which
-        // ProfileNameUtility.GetNameFromReservedOne reverses in ToProfileData.
-        this.ProfileName = (this.Slot == Slot.SlotCommon) ? LocalizedStrings.GetString($"{ReservedProfileNames.s_Common}/{ReservedProfileNames.s_Custom}") : ProfileNameUtility.GetReservedOneFromName(profileData.profileName);
+        // slots read the stored name from its fixed block, which ProfileNameUtility.ToNameBlock
+        // builds again in ToProfileData.
+        this.ProfileName = (this.Slot == Slot.SlotCommon) ? LocalizedStrings.GetString($"{ReservedProfileNames.s_Common}/{ReservedProfileNames.s_Custom}") : ProfileNameUtility.FromNameBlock(profileData.profileName);
         this.ProfileVersion = profileData.profileVersion;
         // The stored id is kept, so a profile read from the controller keeps its identity. The
         // Guid(byte[]) constructor throws unless the array is exactly 16 bytes long.
@@ -238,8 +198,8 @@ internal class ControllerProfile
         this.StickDeadzoneLeft = StickProfiles.GetDeadzone(profileData.stickSensitivitySetting.left);
         this.StickDeadzoneRight = StickProfiles.GetDeadzone(profileData.stickSensitivitySetting.right);
         this.IsEnabledStickLeftRightSwapping = ((ButtonMask)profileData.disableButtons).HasFlag(ButtonMask.StickLeftRightSwap);
-        // The same-deadband flag is read from the left preset id word, not from its own field. 159
-        // and 160 mask it off before the preset lookup.
+        // The same-deadband flag is read from the left preset id word, not from its own field. The
+        // left stick lines above mask it off before the preset lookup.
         this.IsTriggerDeadbandSetSameSetting = ((profileData.stickLeftCurvePresetId >> ArrayStore.GetInt(51)) == 1);
         // TriggerDeadband
         this.TriggerReleaseDeadbandLeft = Misc_CommonLib.GetPS5Utility(profileData.triggerDeadband.left.releaseDeadband);
@@ -275,7 +235,7 @@ internal class ControllerProfile
         // constructors read it back from there, so the left preset id must never use these bits.
         ushort mask_SameDeadband = (ushort)(this.IsTriggerDeadbandSetSameSetting ? ArrayStore.GetInt(179) : 0);
 
-        profileData.profileName = ProfileNameUtility.GetNameFromReservedOne(this.ProfileName);
+        profileData.profileName = ProfileNameUtility.ToNameBlock(this.ProfileName);
         profileData.profileVersion = this.ProfileVersion;
         profileData.uniqueId = this.UniqueId.ToByteArray();
         // The stick swap setting has no field of its own in the raw format. It travels as the

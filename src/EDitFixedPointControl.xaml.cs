@@ -77,11 +77,11 @@ internal partial class DeviceItemView : CustomProfileBase
         _fullStrokeL = 37;
         _releaseR = 0;
         _fullStrokeR = 37;
-        LeftRelease = Profile?.LeftTriggerReleaseLevel ?? 0;
-        LeftFullStroke = Profile?.LeftTriggerFullStrokeLevel ?? 37;
-        RightRelease = Profile?.RightTriggerReleaseLevel ?? 0;
-        RightFullStroke = Profile?.RightTriggerFullStrokeLevel ?? 37;
-        IsApplySameSetting = Profile?.ApplySameSetting_LeftRight ?? false;
+        LeftRelease = Profile?.TriggerReleaseDeadbandLeft ?? 0;
+        LeftFullStroke = Profile?.TriggerFullStrokeDeadbandLeft ?? 37;
+        RightRelease = Profile?.TriggerReleaseDeadbandRight ?? 0;
+        RightFullStroke = Profile?.TriggerFullStrokeDeadbandRight ?? 37;
+        IsApplySameSetting = Profile?.IsTriggerDeadbandSetSameSetting ?? false;
         IsProfileApplied = false;
     }
 
@@ -104,23 +104,23 @@ internal partial class DeviceItemView : CustomProfileBase
     {
         get
         {
-            if (RightFullStroke != Profile?.RightTriggerFullStrokeLevel)
+            if (RightFullStroke != Profile?.TriggerFullStrokeDeadbandRight)
             {
                 return true;
             }
-            if (RightRelease != Profile?.RightTriggerReleaseLevel)
+            if (RightRelease != Profile?.TriggerReleaseDeadbandRight)
             {
                 return true;
             }
-            if (LeftFullStroke != Profile?.LeftTriggerFullStrokeLevel)
+            if (LeftFullStroke != Profile?.TriggerFullStrokeDeadbandLeft)
             {
                 return true;
             }
-            if (LeftRelease != Profile?.LeftTriggerReleaseLevel)
+            if (LeftRelease != Profile?.TriggerReleaseDeadbandLeft)
             {
                 return true;
             }
-            if (IsApplySameSetting != Profile?.ApplySameSetting_LeftRight)
+            if (IsApplySameSetting != Profile?.IsTriggerDeadbandSetSameSetting)
             {
                 return true;
             }
@@ -478,7 +478,7 @@ internal partial class DeviceItemView : CustomProfileBase
     private void UpdateLines()
     {
         // The raw position is converted to a tick index so that it can be compared with i.
-        int leftPosition = TriggerScale.ToStep(Controller.LeftTriggerPosition);
+        int leftPosition = Misc_CommonLib.GetPS5Utility((byte)Controller.LeftTriggerPosition);
         for (int i = 0; i < LinesL.Length; i++)
         {
             double innerRadius = i < leftPosition ? _pressedInnerRadius : _innerRadius;
@@ -504,7 +504,7 @@ internal partial class DeviceItemView : CustomProfileBase
         }
 
         // The right side is handled the same way, using the right trigger position.
-        int rightPosition = TriggerScale.ToStep(Controller.RightTriggerPosition);
+        int rightPosition = Misc_CommonLib.GetPS5Utility((byte)Controller.RightTriggerPosition);
         for (int i = 0; i < LinesR.Length; i++)
         {
             double innerRadius = i < rightPosition ? _pressedInnerRadius : _innerRadius;
@@ -582,11 +582,11 @@ internal partial class DeviceItemView : CustomProfileBase
         /// </summary>
         internal void ApplyProfileSelection()
         {
-            owner.Profile.LeftTriggerFullStrokeLevel = owner.LeftFullStroke;
-            owner.Profile.LeftTriggerReleaseLevel = owner.LeftRelease;
-            owner.Profile.RightTriggerFullStrokeLevel = owner.RightFullStroke;
-            owner.Profile.RightTriggerReleaseLevel = owner.RightRelease;
-            owner.Profile.ApplySameSetting_LeftRight = owner.IsApplySameSetting;
+            owner.Profile.TriggerFullStrokeDeadbandLeft = owner.LeftFullStroke;
+            owner.Profile.TriggerReleaseDeadbandLeft = owner.LeftRelease;
+            owner.Profile.TriggerFullStrokeDeadbandRight = owner.RightFullStroke;
+            owner.Profile.TriggerReleaseDeadbandRight = owner.RightRelease;
+            owner.Profile.IsTriggerDeadbandSetSameSetting = owner.IsApplySameSetting;
             int result = owner.Controller.WriteProfile(owner.Profile.Data);
 
             // A result of 0 means success. Any other value is used as a key into
@@ -598,7 +598,7 @@ internal partial class DeviceItemView : CustomProfileBase
                 // store.
                 if (!currentProfile.IsDefault)
                 {
-                    owner.profileStore.Apply(
+                    owner.profileStore.ApplyProfile(
                         ProfileApplier.ProfileSource.Device,
                         currentProfile.Controller.Profiles[(int)currentProfile.Slot - 1].Data,
                         currentProfile.Slot);
@@ -608,7 +608,7 @@ internal partial class DeviceItemView : CustomProfileBase
             {
                 // On failure the edited profile is replaced with the slot's profile from the
                 // controller, so the unsaved edits are dropped.
-                owner.Profile = owner.Controller.Profiles[(int)owner.SlotEditor.Slot - 1];
+                owner.Profile = owner.Controller.Profiles[(int)owner.Editor.Slot - 1];
 
                 SwitchProfileHandler.SwitchProfileTexts texts = default;
                 texts.DialogTitle = StringResources.LookupString(30245);

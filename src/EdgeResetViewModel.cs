@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using NorraLix.View.ControllerSettings;
@@ -88,7 +89,7 @@ internal class EdgeResetViewModel : ContentViewModel
     int result = StaticHolder265.ResetToDefaults(this.TargetController);
     // The delay runs whether or not the reset failed, so the confirmation dialog stays up for the
     // same time in both cases.
-    await DelayTaskFactory.Delay(ArrayStore.GetInt(204));
+    await Task.Delay(ArrayStore.GetInt(204));
     // The confirmation dialog is closed before the result dialog is shown. It is null if Reset
     // runs without ResetDualSenseEdge having opened it first.
     ResetDualSenseEdgeDialog dualSenseEdgeDialog = this.resetDualSenseEdgeDialog;
@@ -97,16 +98,16 @@ internal class EdgeResetViewModel : ContentViewModel
     if (result < 0)
     {
       ContentDialog contentDialog = new ContentDialog();
-      DialogPrimaryButtonSetter.SetTitle(contentDialog, LocalizedStrings.GetString(StringResources.LookupString(29751)));
-      DialogSecondaryButtonSetter.SetCloseButtonText(contentDialog, LocalizedStrings.GetString(StringResources.LookupString(29827)));
-      DialogTitleSetter.SetXamlRoot(contentDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
-      DialogStyleSetter.SetStyle(contentDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
+      contentDialog.Title = LocalizedStrings.GetString(StringResources.LookupString(29751));
+      contentDialog.CloseButtonText = LocalizedStrings.GetString(StringResources.LookupString(29827));
+      contentDialog.XamlRoot = App.MainWindow.Content.XamlRoot;
+      contentDialog.Style = (Style) Application.Current.Resources[StringResources.LookupString(21285)];
       // The failure dialog is shown without being awaited, so the error report below is appended
       // straight away.
-      _ = DialogContentBuilder.Show(contentDialog);
+      _ = contentDialog.ShowAsync().AsTask();
       SwitchProfileTexts texts = default;
       // The raw negative result code is formatted into the report so the failing value is kept.
-      texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(11382));
+      texts.ProfileNameFrom = result.ToString(StringResources.LookupString(11382));
       texts.DialogTitle = StringResources.LookupString(12631);
       texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29751));
       texts.DialogMessage = "";
@@ -116,10 +117,10 @@ internal class EdgeResetViewModel : ContentViewModel
       return;
     }
     ContentDialog successDialog = new ContentDialog();
-    DialogPrimaryButtonSetter.SetTitle(successDialog, LocalizedStrings.GetString(StringResources.LookupString(12664)));
-    DialogSecondaryButtonSetter.SetCloseButtonText(successDialog, LocalizedStrings.GetString(StringResources.LookupString(29827)));
-    DialogTitleSetter.SetXamlRoot(successDialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
-    DialogStyleSetter.SetStyle(successDialog, (Style) Application.Current.Resources[StringResources.LookupString(21285)]);
+    successDialog.Title = LocalizedStrings.GetString(StringResources.LookupString(12664));
+    successDialog.CloseButtonText = LocalizedStrings.GetString(StringResources.LookupString(29827));
+    successDialog.XamlRoot = App.MainWindow.Content.XamlRoot;
+    successDialog.Style = (Style) Application.Current.Resources[StringResources.LookupString(21285)];
     // After a successful reset, the indicator, haptic and brightness values may have changed on
     // the controller. Change notifications let bound views read them again through the getters.
     TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12585));
@@ -127,8 +128,8 @@ internal class EdgeResetViewModel : ContentViewModel
     TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12772));
     // Navigation back happens before the success dialog is awaited, so the dialog is shown while
     // the previous screen is active.
-    CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
-    await DialogContentBuilder.Show(successDialog);
+    StaticHolder262.GetBackCommand(this).Execute(null);
+    await successDialog.ShowAsync().AsTask();
   }
 
   /// <summary>
@@ -141,7 +142,7 @@ internal class EdgeResetViewModel : ContentViewModel
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
-    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(31598));
+    texts.ProfileNameFrom = result.ToString(StringResources.LookupString(31598));
     texts.DialogTitle = StringResources.LookupString(31613);
     texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(31528));
     texts.DialogMessage = "";
@@ -160,14 +161,14 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(31619);
     texts.DialogMessage = "";
     texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(16460));
-    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(16689));
+    texts.ProfileNameFrom = result.ToString(StringResources.LookupString(16689));
     this.dialogs.ShowSwitchDialog(texts);
   }
 
   /// <summary>
   /// Applies a profile and reports only negative results, in the same way as the position setters.
   /// </summary>
-  internal void ApplyProfile(ProfileInfo profile)
+  internal void ApplyProfile(LedBrightness profile)
   {
     int result = StaticHolder259.ApplyProfile(this.TargetController, profile);
     if (result >= 0)
@@ -176,7 +177,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(16775));
     texts.DialogTitle = StringResources.LookupString(21843);
     texts.DialogMessage = "";
-    texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(21812));
+    texts.ProfileNameFrom = result.ToString(StringResources.LookupString(21812));
     this.dialogs.ShowSwitchDialog(texts);
   }
 
@@ -185,14 +186,14 @@ internal class EdgeResetViewModel : ContentViewModel
     // Cleared each time the dialog opens, so a view left in progress state by an earlier reset
     // starts fresh.
     this.IsResetInProgress = false;
-    ResetDualSenseEdgeDialog dialog = ResetDialogProvider.Create();
-    DialogTitleSetter.SetXamlRoot(dialog, DialogResultText.GetXamlRoot(DialogResultFactory.GetContent(App.MainWindow)));
+    ResetDualSenseEdgeDialog dialog = new ResetDualSenseEdgeDialog();
+    dialog.XamlRoot = App.MainWindow.Content.XamlRoot;
     dialog.DataContext = this;
     // Kept so that Reset and CloseDialog can hide this dialog instance later. Each click replaces
     // the reference held here.
     this.resetDualSenseEdgeDialog = dialog;
     // Shown without being awaited, so the command returns while the dialog is still open.
-    _ = DialogContentBuilder.Show(this.resetDualSenseEdgeDialog);
+    _ = this.resetDualSenseEdgeDialog.ShowAsync().AsTask();
   }
 
   private void CloseDialog_Clicked()
@@ -214,7 +215,7 @@ internal class EdgeResetViewModel : ContentViewModel
     {
       // The user is told about the lost connection before navigating back.
       DialogManager.CloseAll();
-      CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
+      StaticHolder262.GetBackCommand(this).Execute(null);
     }
   }
 }
@@ -233,22 +234,22 @@ internal static class StaticHolder250
 
 internal static class StaticHolder252
 {
-  public static ProfileInfo GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
+  public static LedBrightness GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
 }
 
 internal static class StaticHolder253
 {
-  public static BrightnessOption ToBrightnessOption(ProfileInfo brightness) => BrightnessOptions.GetOption(brightness);
+  public static BrightnessOption ToBrightnessOption(LedBrightness brightness) => BrightnessOptions.GetOption(brightness);
 }
 
 internal static class StaticHolder254
 {
-  public static ProfileInfo FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
+  public static LedBrightness FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
 }
 
 internal static class StaticHolder255
 {
-  public static void ApplyLedBrightness(EdgeResetViewModel viewModel, ProfileInfo brightness) => viewModel.ApplyProfile(brightness);
+  public static void ApplyLedBrightness(EdgeResetViewModel viewModel, LedBrightness brightness) => viewModel.ApplyProfile(brightness);
 }
 
 internal static class StaticHolder257
@@ -263,7 +264,7 @@ internal static class StaticHolder258
 
 internal static class StaticHolder259
 {
-  public static int ApplyProfile(BluetoothController controller, ProfileInfo brightness) => controller.SetLedBrightness(brightness);
+  public static int ApplyProfile(BluetoothController controller, LedBrightness brightness) => controller.SetLedBrightness(brightness);
 }
 
 internal static class StaticHolder262

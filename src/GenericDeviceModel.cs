@@ -34,15 +34,15 @@ internal class GenericDeviceModel : CustomProfileBase
         if (result == 0)
         {
             IsSavedInfoBarOpen = true;
-            if (!RootEdgeProfileTopViewModel.IsDefault)
+            if (!Editor.IsDefault)
             {
-                Applier!.Apply(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1].Data, RootEdgeProfileTopViewModel.Slot);
+                Applier!.ApplyProfile(ProfileApplier.ProfileSource.Device, Controller.Profiles[(int)Editor.Slot - 1].Data, Editor.Slot);
             }
             return;
         }
 
         // On failure the slot's stored profile replaces the edited one.
-        Profile = Controller.Profiles[(int)RootEdgeProfileTopViewModel.Slot - 1];
+        Profile = Controller.Profiles[(int)Editor.Slot - 1];
         SwitchProfileHandler.SwitchProfileTexts texts = default;
         texts.ProfileNameFrom = result.ToString();
         texts.ProfileNameTo = LocalizedStrings.GetString("Error_CTAEdgeProfileWriteFailed");
@@ -159,7 +159,7 @@ internal class GenericDeviceModel : CustomProfileBase
             }
 
             // トリガー設定が違う場合はカスタマイズされていると判定
-            if ((object?)triggerIntensity != (object?)FromDevice?.TriggerIntensity)
+            if ((object?)triggerIntensity != (object?)FromDevice?.TriggerEffectIntensity)
             {
                 return true;
             }
@@ -186,7 +186,7 @@ internal class GenericDeviceModel : CustomProfileBase
         // Setting both properties through their setters raises the image and customised
         // notifications.
         VibrationIntensity = FromDevice?.VibrationIntensity;
-        TriggerIntensity = FromDevice?.TriggerIntensity;
+        TriggerIntensity = FromDevice?.TriggerEffectIntensity;
         // As on the stick and trigger pages, the saved notice of an earlier write is closed once
         // the values are read again.
         IsSavedInfoBarOpen = false;

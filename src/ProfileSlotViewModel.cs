@@ -10,20 +10,20 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 {
 	private int _selectedIndex;
 
-	public SwitchProfileHandler messageSink;
+	public SwitchProfileHandler ErrorDialogTelemetry;
 
-	public double OpacityCircle => ((SelectedIndex != 0) ? 0 : 1);
+	public double OpacityCircle => ((SelectedIndex != 0) ? OpacityUI.Low : OpacityUI.Full);
 
-	public double OpacityCross => ((SelectedIndex == 1) ? 1 : 0);
+	public double OpacityCross => ((SelectedIndex == 1) ? OpacityUI.Full : OpacityUI.Low);
 
-	public double OpacitySquare => ((SelectedIndex == 2) ? 1 : 0);
+	public double OpacitySquare => ((SelectedIndex == 2) ? OpacityUI.Full : OpacityUI.Low);
 
 	/// <summary>
 	/// Shows the placeholder only when no slot from 0 to 2 is selected, for example -1.
 	/// </summary>
-	public double OpacityNone => ((SelectedIndex == 0 || SelectedIndex == 1 || SelectedIndex == 2) ? 0 : 1);
+	public double OpacityNone => ((SelectedIndex == 0 || SelectedIndex == 1 || SelectedIndex == 2) ? OpacityUI.Low : OpacityUI.Full);
 
-	public string ProfileNameTarget => Device.GetModeName(TargetProfile);
+	public string ProfileNameTarget => Editor.CreatedProfileName;
 
 	public int SelectedIndex
 	{
@@ -49,11 +49,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		get
 		{
 			// Entry 3 of the profile list backs the Circle slot; null means the slot is empty.
-			if (TargetProfile.Controller.Profiles[3] == null)
+			if (Editor.Controller.Profiles[3] == null)
 			{
 				return LocalizedStrings.GetString("CreateProfileChoiceDialog_Slot_Empty");
 			}
-			return TargetProfile.Controller.Profiles[3].Name;
+			return Editor.Controller.Profiles[3].ProfileName;
 		}
 	}
 
@@ -61,11 +61,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		get
 		{
-			if (TargetProfile.Controller.Profiles[2] == null)
+			if (Editor.Controller.Profiles[2] == null)
 			{
 				return LocalizedStrings.GetString(StringResources.LookupString(30059));
 			}
-			return TargetProfile.Controller.Profiles[2].Name;
+			return Editor.Controller.Profiles[2].ProfileName;
 		}
 	}
 
@@ -73,11 +73,11 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		get
 		{
-			if (TargetProfile.Controller.Profiles[1] == null)
+			if (Editor.Controller.Profiles[1] == null)
 			{
 				return LocalizedStrings.GetString(StringResources.LookupString(30072));
 			}
-			return TargetProfile.Controller.Profiles[1].Name;
+			return Editor.Controller.Profiles[1].ProfileName;
 		}
 	}
 
@@ -94,15 +94,15 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			}
 			// Each slot is blocked while the controller is in the mode that slot corresponds to,
 			// so the active profile is never overwritten from here.
-			if (SelectedIndex == 0 && TargetProfile.Controller.ActiveSlot == Slot.Circle)
+			if (SelectedIndex == 0 && Editor.Controller.ActiveSlot == Slot.Circle)
 			{
 				return false;
 			}
-			if (SelectedIndex == 1 && TargetProfile.Controller.ActiveSlot == Slot.Cross)
+			if (SelectedIndex == 1 && Editor.Controller.ActiveSlot == Slot.Cross)
 			{
 				return false;
 			}
-			if (SelectedIndex == 2 && TargetProfile.Controller.ActiveSlot == Slot.Square)
+			if (SelectedIndex == 2 && Editor.Controller.ActiveSlot == Slot.Square)
 			{
 				return false;
 			}
@@ -117,10 +117,10 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	public ProfileSlotViewModel(ProfileSlotEditor editor)
 		: base(editor)
 	{
-		CompletionContext completion = new CompletionContext { owner = this, targetProfile = editor };
-		Back = new RelayCommand(editor.ShowPrimaryDialog);
+		CompletionContext completion = new CompletionContext { owner = this, editor = editor };
+		Back = new RelayCommand(editor.ShowCreatePage);
 		Create = new RelayCommand(completion.RunCompletionAsync);
-		messageSink = new SwitchProfileHandler();
+		ErrorDialogTelemetry = new SwitchProfileHandler();
 		BindingHelpers.WhenChanged(editor.Controller, c => c.ActiveSlot, new Action<BluetoothController>(completion.ResetSelection));
 	}
 
@@ -128,7 +128,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 	{
 		public ProfileSlotViewModel owner;
 
-		public ProfileSlotEditor targetProfile;
+		public ProfileSlotEditor editor;
 
 		/// <summary>
 		/// async void, so exceptions from ActivateSlot, Load or the dialogs are not observed by any
@@ -136,17 +136,17 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 		/// </summary>
 		internal async void RunCompletionAsync()
 		{
-			int num;
+			int result;
 			// SelectedIndex 0 maps to Circle and list entry 3, 1 to Cross and entry 2, and any
 			// other index to Square and entry 1.
 			if (owner.SelectedIndex == 0)
 			{
-				if (targetProfile.Controller.Profiles[3] != null)
+				if (editor.Controller.Profiles[3] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.Profiles[3],
+						DataContext = editor.Controller.Profiles[3],
 						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
 						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
@@ -157,16 +157,16 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.ActivateSlot(Slot.Circle);
+				result = editor.ActivateSlot(Slot.Circle);
 			}
 			else if (owner.SelectedIndex == 1)
 			{
-				if (targetProfile.Controller.Profiles[2] != null)
+				if (editor.Controller.Profiles[2] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile2 = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.Profiles[2],
+						DataContext = editor.Controller.Profiles[2],
 						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
 						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
@@ -175,16 +175,16 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.ActivateSlot(Slot.Cross);
+				result = editor.ActivateSlot(Slot.Cross);
 			}
 			else
 			{
-				if (targetProfile.Controller.Profiles[1] != null)
+				if (editor.Controller.Profiles[1] != null)
 				{
 					ConfirmOverwriteProfile confirmOverwriteProfile3 = new ConfirmOverwriteProfile
 					{
 						XamlRoot = App.MainWindow.Content.XamlRoot,
-						DataContext = targetProfile.Controller.Profiles[1],
+						DataContext = editor.Controller.Profiles[1],
 						PrimaryButtonText = LocalizedStrings.GetString("HubDialog_PrimaryButton"),
 						SecondaryButtonText = LocalizedStrings.GetString("HubDialog_SecondaryButton")
 					};
@@ -193,14 +193,14 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 						return;
 					}
 				}
-				num = targetProfile.ActivateSlot(Slot.Square);
+				result = editor.ActivateSlot(Slot.Square);
 			}
 			// An ActivateSlot result of zero means success; any other value is treated as an error code.
-			if (num == 0)
+			if (result == 0)
 			{
 				// Reloads the profile so the slot lists reflect what was just written before the
 				// completion dialog appears.
-				targetProfile.Load();
+				editor.Load();
 				// The completion dialog is shown without awaiting, so this method returns while it
 				// is still open.
 				_ = new ContentDialog
@@ -214,15 +214,15 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 				return;
 			}
 			SwitchProfileHandler.SwitchProfileTexts texts = default(SwitchProfileHandler.SwitchProfileTexts);
-			// The numeric error code is formatted into the text that goes to the message sink.
-			texts.ProfileNameFrom = num.ToString(StringResources.LookupString(18193));
+			// The numeric error code is formatted into the text that goes to the error telemetry.
+			texts.ProfileNameFrom = result.ToString(StringResources.LookupString(18193));
 			texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(18341));
 			texts.DialogTitle = StringResources.LookupString(18207);
 			texts.DialogMessage = "";
-			owner.messageSink.Append(texts);
+			owner.ErrorDialogTelemetry.Append(texts);
 			// The error code is looked up in the error dictionary; an unknown code yields the
 			// dictionary's default value.
-			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(num), texts.ProfileNameTo)
+			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(result), texts.ProfileNameTo)
 			{
 				XamlRoot = App.MainWindow.Content.XamlRoot,
 				PrimaryButtonText = LocalizedStrings.GetString(StringResources.LookupString(18250))

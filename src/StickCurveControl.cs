@@ -82,12 +82,12 @@ internal class StickCurveControl : CustomProfileBase
             // Curves are compared by reference, so an equal but separate StickProfile instance
             // counts as changed. With no Profile every operand is compared against null, so the
             // result is true whenever a curve is set.
-            return !ReferenceEquals(CurveLeft, Profile?.CurveLeft) ||
-                !ReferenceEquals(CurveRight, Profile?.CurveRight) ||
-                CurveAdjustmentLeft != Profile?.CurveAdjustmentLeft ||
-                CurveAdjustmentRight != Profile?.CurveAdjustmentRight ||
-                DeadzoneLeft != Profile?.DeadzoneLeft ||
-                DeadzoneRight != Profile?.DeadzoneRight;
+            return !ReferenceEquals(CurveLeft, Profile?.StickSensitivityPresetCurveLeft) ||
+                !ReferenceEquals(CurveRight, Profile?.StickSensitivityPresetCurveRight) ||
+                CurveAdjustmentLeft != Profile?.StickSensitivityCurveAdjustmentLeft ||
+                CurveAdjustmentRight != Profile?.StickSensitivityCurveAdjustmentRight ||
+                DeadzoneLeft != Profile?.StickDeadzoneLeft ||
+                DeadzoneRight != Profile?.StickDeadzoneRight;
         }
     }
 
@@ -621,17 +621,17 @@ internal class StickCurveControl : CustomProfileBase
     /// <inheritdoc/>
     public override void Reload()
     {
-        CurveLeft = Profile == null ? StickProfiles.DefaultProfile : Profile.CurveLeft;
+        CurveLeft = Profile == null ? StickProfiles.DefaultProfile : Profile.StickSensitivityPresetCurveLeft;
         // The adjustment must be loaded after the curve, because setting the curve resets the
         // adjustment to 0. In the other order the loaded adjustment would be lost.
-        CurveAdjustmentLeft = Profile == null ? 0 : Profile.CurveAdjustmentLeft;
-        DeadzoneLeft = Profile == null ? 0 : Profile.DeadzoneLeft;
+        CurveAdjustmentLeft = Profile == null ? 0 : Profile.StickSensitivityCurveAdjustmentLeft;
+        DeadzoneLeft = Profile == null ? 0 : Profile.StickDeadzoneLeft;
 
         // Every left setter above switches editing to the left stick and every right setter here
         // switches it to the right. After a reload the right stick is the one being edited.
-        CurveRight = Profile == null ? StickProfiles.DefaultProfile : Profile.CurveRight;
-        CurveAdjustmentRight = Profile == null ? 0 : Profile.CurveAdjustmentRight;
-        DeadzoneRight = Profile == null ? 0 : Profile.DeadzoneRight;
+        CurveRight = Profile == null ? StickProfiles.DefaultProfile : Profile.StickSensitivityPresetCurveRight;
+        CurveAdjustmentRight = Profile == null ? 0 : Profile.StickSensitivityCurveAdjustmentRight;
+        DeadzoneRight = Profile == null ? 0 : Profile.StickDeadzoneRight;
 
         IsApplied = false;
     }
@@ -688,7 +688,7 @@ internal class StickCurveControl : CustomProfileBase
             // zone to AxisMax, plus the high curve's X times the adjustment. Y is the low Y plus
             // the high Y times the adjustment. Both are rounded half away from zero and cast to
             // byte, and the cast does not clamp, so each sum must stay within 0 to 255.
-            points[i * 2] = (byte)Math.Round(MathHelper.Map(curve.gainCurveLow[i].X, AxisMin, AxisMax, deadzone, AxisMax) + curve.gainCurveHigh[i].X * adjustment, MidpointRounding.AwayFromZero);
+            points[i * 2] = (byte)Math.Round(curve.gainCurveLow[i].X.Remap(AxisMin, AxisMax, deadzone, AxisMax) + curve.gainCurveHigh[i].X * adjustment, MidpointRounding.AwayFromZero);
             points[i * 2 + 1] = (byte)Math.Round(curve.gainCurveLow[i].Y + curve.gainCurveHigh[i].Y * adjustment, MidpointRounding.AwayFromZero);
         }
 
@@ -728,7 +728,7 @@ internal class StickCurveControl : CustomProfileBase
     /// </summary>
     private double ToGraphX(double value)
     {
-        return MathHelper.Map(value, AxisMin, AxisMax, AxisMin, StickRectangleWidth);
+        return value.Remap(AxisMin, AxisMax, AxisMin, StickRectangleWidth);
     }
 
     /// <summary>
@@ -738,7 +738,7 @@ internal class StickCurveControl : CustomProfileBase
     {
         // The mapped value is negated so that higher output is drawn higher on a canvas whose Y
         // grows downward.
-        return -MathHelper.Map(value, AxisMin, AxisMax, AxisMin, StickRectangleHeight);
+        return -value.Remap(AxisMin, AxisMax, AxisMin, StickRectangleHeight);
     }
 
     /// <summary>
@@ -978,7 +978,7 @@ internal class StickCurveControl : CustomProfileBase
 
         // The radius is at most CapRange after ScaleToCapRange, the top of the source range of
         // this map.
-        double radius = MathHelper.Map(Math.Sqrt(x * x + y * y), AxisMin, CapRange, AxisMin, StickRectangleWidth);
+        double radius = Math.Sqrt(x * x + y * y).Remap(AxisMin, CapRange, AxisMin, StickRectangleWidth);
         UpdateInputGraph(GraphLinesLeft, GraphLinesInputLeft, radius);
 
         // Shifting by CapRange moves the origin to the circle's center at (CapRange, CapRange),
@@ -1016,7 +1016,7 @@ internal class StickCurveControl : CustomProfileBase
         double y = Controller.RightStickY;
         ScaleToCapRange(ref x, ref y);
 
-        double radius = MathHelper.Map(Math.Sqrt(x * x + y * y), AxisMin, CapRange, AxisMin, StickRectangleWidth);
+        double radius = Math.Sqrt(x * x + y * y).Remap(AxisMin, CapRange, AxisMin, StickRectangleWidth);
         UpdateInputGraph(GraphLinesRight, GraphLinesInputRight, radius);
 
         x += CapRange;
@@ -1294,12 +1294,12 @@ internal class StickCurveControl : CustomProfileBase
         {
             // The edited values must be copied into Profile before its Data is written. Otherwise
             // the controller gets the old settings.
-            Item.Profile.CurveLeft = Item.CurveLeft;
-            Item.Profile.CurveAdjustmentLeft = Item.CurveAdjustmentLeft;
-            Item.Profile.DeadzoneLeft = Item.DeadzoneLeft;
-            Item.Profile.CurveRight = Item.CurveRight;
-            Item.Profile.CurveAdjustmentRight = Item.CurveAdjustmentRight;
-            Item.Profile.DeadzoneRight = Item.DeadzoneRight;
+            Item.Profile.StickSensitivityPresetCurveLeft = Item.CurveLeft;
+            Item.Profile.StickSensitivityCurveAdjustmentLeft = Item.CurveAdjustmentLeft;
+            Item.Profile.StickDeadzoneLeft = Item.DeadzoneLeft;
+            Item.Profile.StickSensitivityPresetCurveRight = Item.CurveRight;
+            Item.Profile.StickSensitivityCurveAdjustmentRight = Item.CurveAdjustmentRight;
+            Item.Profile.StickDeadzoneRight = Item.DeadzoneRight;
 
             int result = Item.Controller.WriteProfile(Item.Profile.Data);
 
@@ -1311,14 +1311,14 @@ internal class StickCurveControl : CustomProfileBase
                 if (!ProfileRef.IsDefault)
                 {
                     // Slots are 1-based, hence the -1 index. The default slot is not re-applied.
-                    Item.profileType.Apply(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
+                    Item.profileType.ApplyProfile(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
                 }
             }
             else
             {
                 // On failure the profile is replaced with the controller's stored one for the
                 // parent slot. This drops the edits copied in above.
-                Item.Profile = Item.Controller.Profiles[(int)Item.ParentSlot.Slot - 1];
+                Item.Profile = Item.Controller.Profiles[(int)Item.Editor.Slot - 1];
 
                 SwitchProfileHandler.SwitchProfileTexts texts = default(SwitchProfileHandler.SwitchProfileTexts);
                 texts.ProfileNameFrom = result.ToString(StringResources.LookupString(28832));

@@ -95,11 +95,11 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
     {
         strTriggerDeadzoneDesc = LocalizedStrings.GetString(nameof(TextBlock_TriggerDeadzoneDesc));
         strEditYourProfile = LocalizedStrings.GetString(nameof(TextBlock_EditYourProfile));
-        hbCustomizeButtonAssignment = new RelayCommand(editor.ApplyProfileChanges);
-        hbStrickSensitivityDeadzone = new RelayCommand(editor.ShowEditDialog);
-        hbTriggerDeadzone = new RelayCommand(editor.ShowRenameDialog);
-        hbVibrationTriggerEffectIntensity = new RelayCommand(editor.ShowImportDialog);
-        hbBack = new RelayCommand(editor.ShowSwitchDialog);
+        hbCustomizeButtonAssignment = new RelayCommand(editor.ShowButtonAssignments);
+        hbStrickSensitivityDeadzone = new RelayCommand(editor.ShowStickSensitivityDeadzone);
+        hbTriggerDeadzone = new RelayCommand(editor.ShowTriggerDeadzone);
+        hbVibrationTriggerEffectIntensity = new RelayCommand(editor.ShowVibrationTriggerIntensity);
+        hbBack = new RelayCommand(editor.ShowProfileMenu);
         // Done applies the profile as the controller holds it, then the profile's menu shows again.
         hbDone = new RelayCommand(() =>
         {
@@ -134,7 +134,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
             Owner.Editor.Preview.Profile = null;
             // Profiles is indexed by slot minus one; this assumes the source slot holds a profile,
             // since a null entry would throw here.
-            Owner.View.Apply(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Settings, Profile.Slot);
+            Owner.View.ApplyProfile(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Data, Profile.Slot);
 
             // The switching dialog is shown only when the editor reports a switch is required, and
             // it is not awaited.

@@ -87,7 +87,7 @@ public class DeviceModelTests
 
         // Edited and written again, the profile goes back to the slot that holds its id.
         ControllerProfile race = edge.Profiles[(int)Slot.Cross - 1];
-        race.DeadzoneLeft = 12;
+        race.StickDeadzoneLeft = 12;
         Assert.Equal(0, edge.WriteProfile(race.Data));
         Assert.Equal(0, edge.SaveProfile(Slot.Cross, Slot.Circle, "Copy"));
 
@@ -95,10 +95,10 @@ public class DeviceModelTests
         var again = new BluetoothController(controller.Path, 1);
         again.Refresh();
         Assert.Equal(Slot.Cross, again.ActiveSlot);
-        Assert.Equal("Race", again.Profiles[(int)Slot.Cross - 1].Name);
-        Assert.Equal(12, again.CurrentProfile.DeadzoneLeft);
-        Assert.Equal("Copy", again.Profiles[(int)Slot.Circle - 1].Name);
-        Assert.Equal(12, again.Profiles[(int)Slot.Circle - 1].DeadzoneLeft);
+        Assert.Equal("Race", again.Profiles[(int)Slot.Cross - 1].ProfileName);
+        Assert.Equal(12, again.CurrentProfile.StickDeadzoneLeft);
+        Assert.Equal("Copy", again.Profiles[(int)Slot.Circle - 1].ProfileName);
+        Assert.Equal(12, again.Profiles[(int)Slot.Circle - 1].StickDeadzoneLeft);
         Assert.NotEqual(race.UniqueId, again.Profiles[(int)Slot.Circle - 1].UniqueId);
         Assert.Equal(new[] { null, null, "Race", "Copy" }, again.ProfileName);
         Assert.True(again.IsCrossSlotLocked);
@@ -155,7 +155,7 @@ public class DeviceModelTests
         // The home panel's names follow at the next refresh.
         edge.Refresh();
         string name = new string('r', 0x27);
-        Assert.Equal(name, edge.Profiles[(int)Slot.Cross - 1].Name);
+        Assert.Equal(name, edge.Profiles[(int)Slot.Cross - 1].ProfileName);
         Assert.Contains(nameof(BluetoothController.ProfileName), changed);
         string folder = Path.Combine(Path.GetDirectoryName(AppPaths.ProfilesPath), "EdgeProfiles", deviceId.ToString(), ((int)Slot.Cross).ToString());
         byte[] json = File.ReadAllBytes(Path.Combine(folder, "Summary.json"));
@@ -204,12 +204,12 @@ public class DeviceModelTests
         var settings = new BluetoothController(controller.Path, 1).Settings;
         settings.SwitchProfilePlayerIndicatorFB = true;
         settings.SwitchProfileHapticFB = true;
-        settings.LedBrightness = new BrightnessOption((ProfileInfo)ArrayStore.GetInt(2), null);
+        settings.LedBrightness = new BrightnessOption((LedBrightness)ArrayStore.GetInt(2), null);
 
         var edge = new BluetoothController(controller.Path, 1);
         Assert.True(edge.IsPlayerIndicatorFrontToBack);
         Assert.True(edge.IsHapticFrontToBack);
-        Assert.Equal((ProfileInfo)ArrayStore.GetInt(2), edge.LedBrightness);
+        Assert.Equal((LedBrightness)ArrayStore.GetInt(2), edge.LedBrightness);
     }
 
     [Fact]

@@ -14,7 +14,7 @@ public sealed partial class RenameDialog : ContentDialog
         InitializeComponent();
     }
 
-    private void OnProfileNameChanged(object sender, RoutedEventArgs e)
+    private void OnProfileNameLoaded(object sender, RoutedEventArgs e)
     {
         if (sender is not TextBox t)
             return;
@@ -40,7 +40,7 @@ public sealed partial class RenameDialog : ContentDialog
         }
 
         //! Detects whether the text entered is invalid (existing profile and invalid characters)
-        if (!REIPROFILE.IsNameValid(text))
+        if (!ProfileNameValidator.IsNameValid(text))
         {
             TeachingTip.IsOpen = true;
             IsPrimaryButtonEnabled = false;
