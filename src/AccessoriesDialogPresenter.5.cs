@@ -9,7 +9,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         get {
             // PS has no mapper. Its disabled state is taken from this dialog's flags, and it
             // counts as disabled only when they contain the mask read from ArrayStore slot 174.
-            if (!EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(174)))
+            if (!DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(174)))
             {
                 // Flag absent gives the same value a mapper check gets when it is not the current
                 // assignment. The PS check therefore uses the same two-value scheme as the button
@@ -414,7 +414,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         get {
             // The mask bit being present (Options disabled) takes the slot 4 branch, so exactly
             // one of this check and the Disabled check below is highlighted.
-            if (EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(67)))
+            if (DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(67)))
             {
                 return ArrayStore.GetDouble(4);
 
@@ -425,7 +425,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckOptionsDisabled {
         get {
-            if (!EnumBoxer.HasFlag(FlagReader.GetFlags(this), (ButtonMask)ArrayStore.GetInt(67)))
+            if (!DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(67)))
             {
                 return ArrayStore.GetDouble(4);
 

@@ -26,7 +26,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             StaticHolder063.Apply(SettingsTargetReader.Read(Owner), R3StateResolver.Resolve(Owner));
             StaticHolder064.Apply(SettingsTargetReader.Read(Owner), RearLeftStateResolver.Resolve(Owner));
             StaticHolder065.Apply(SettingsTargetReader.Read(Owner), RearRightStateResolver.Resolve(Owner));
-            StaticHolder066.Apply(SettingsTargetReader.Read(Owner), FlagReader.Read(Owner));
+            StaticHolder066.Apply(SettingsTargetReader.Read(Owner), Owner.DisabledButtons);
             StaticHolder067.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver1.Resolve(Owner));
 
             // A result of 0 means the save succeeded. Any other value is an error code, used below
@@ -87,11 +87,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     // OR sets this option's bits in the flag word. The AND mask in the else branch
                     // clears them for this option only, so the two masks belong together.
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(165)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(165));
                 }
                 else
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(184)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(184));
                 }
                 // Flags are written before the icon, text and refresh steps, so those steps see
                 // the updated assignment.
@@ -112,11 +112,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(164)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(164));
                 }
                 else
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(185)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(185));
                 }
                 StaticHolder071.Apply(Owner, icon);
                 TextResourceHelper.SetText(Owner, StringResources.LookupString(28846));
@@ -132,7 +132,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// </summary>
         internal void OnPrimaryCommand()
         {
-            FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(186)));
+            Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(186));
             TextResourceHelper.SetText(Owner, StringResources.LookupString(29065));
             TextResourceHelper.SetText(Owner, StringResources.LookupString(30299));
             StaticHolder032.Run(Owner);
@@ -142,7 +142,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void OnSecondaryCommand()
         {
-            FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(52)));
+            Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(52));
             TextResourceHelper.SetText(Owner, StringResources.LookupString(30330));
             TextResourceHelper.SetText(Owner, StringResources.LookupString(30430));
             StaticHolder032.Run(Owner);
@@ -160,11 +160,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(1)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(1));
                 }
                 else
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(5)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(5));
                 }
                 StaticHolder074.Apply(Owner, icon);
                 TextResourceHelper.SetText(Owner, StringResources.LookupString(30560));
@@ -180,11 +180,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(2)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(2));
                 }
                 else
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(187)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(187));
                 }
                 StaticHolder076.Apply(Owner, icon);
                 TextResourceHelper.SetText(Owner, StringResources.LookupString(30624));
@@ -200,11 +200,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(4)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(4));
                 }
                 else
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(188)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(188));
                 }
                 StaticHolder078.Apply(Owner, icon);
                 TextResourceHelper.SetText(Owner, StringResources.LookupString(29814));
@@ -220,11 +220,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) | (uint)ArrayStore.GetInt(44)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(44));
                 }
                 else
                 {
-                    FlagWriter.Write(Owner, (ButtonMask)((uint)FlagReader.Read(Owner) & (uint)ArrayStore.GetInt(189)));
+                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(189));
                 }
                 StaticHolder080.Apply(Owner, icon);
                 TextResourceHelper.SetText(Owner, StringResources.LookupString(29887));

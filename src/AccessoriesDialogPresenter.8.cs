@@ -22,14 +22,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     // The bit is written to the mask before the icon is stored. Anything that
                     // reacts to the later notifications therefore sees the mask and the stored
                     // item already consistent.
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(168)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(168));
                 }
                 else
                 {
                     // Clearing relies on the value from ArrayStore.GetInt(190) being the
                     // complement of a single bit. If it is not, this AND wipes other buttons in
                     // the mask as well.
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(190)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(190));
                 }
                 StaticHolder082.joi(this.Owner, icon);
                 StaticHolder037.jkw(this.Owner);
@@ -47,7 +47,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// </summary>
         internal void ClearFlagAndPrompt()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(180)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(180));
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(30104));
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(30125));
             aua.jfa(this.Owner);
@@ -55,7 +55,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetFlagAndPrompt()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(172)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(172));
             aua.jfa(this.Owner);
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(31316));
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(31356));
@@ -63,7 +63,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void ClearFlagAndShowSwitchDialog()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(191)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(191));
             StaticHolder038.jky(this.Owner);
             aua.jfa(this.Owner);
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(31250));
@@ -73,7 +73,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetFlagAndShowAbout()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(173)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(173));
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(31420));
             StaticHolder038.jky(this.Owner);
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(31563));
@@ -83,7 +83,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void ClearFlagAndShowSwitching()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(192)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(192));
             StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
             StaticHolder039.jla(this.Owner);
             aua.jfa(this.Owner);
@@ -93,7 +93,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetFlagAndReport()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(174)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(174));
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(31717));
             StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
             aua.jfa(this.Owner);
@@ -111,11 +111,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(167)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(167));
                 }
                 else
                 {
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(193)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(193));
                 }
                 StaticHolder086.joq(this.Owner, icon);
                 aua.jfa(this.Owner);
@@ -135,11 +135,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(166)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(166));
                 }
                 else
                 {
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(194)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(194));
                 }
                 StaticHolder088.jou(this.Owner, icon);
                 StaticHolder041.jle(this.Owner);
@@ -151,7 +151,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void ClearFlagAndConfirm()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(195)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(195));
             aua.jfa(this.Owner);
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(18264));
             TextResourceHelper.isu(this.Owner, StringResources.LookupString(17442));
@@ -161,7 +161,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetFlagAndSelectProfile()
         {
-            FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(67)));
+            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(67));
             StaticHolder042.jlg(this.Owner);
             aua.jfa(this.Owner);
             StaticHolder090.joy(this.Owner, ArrayStore.GetInt(0) != 0);
@@ -179,11 +179,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) | ArrayStore.GetInt(161)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(161));
                 }
                 else
                 {
-                    FlagWriter.jey(this.Owner, (ButtonMask)((int)FlagReader.jew(this.Owner) & ArrayStore.GetInt(196)));
+                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(196));
                 }
                 StaticHolder091.jpa(this.Owner, icon);
                 TextResourceHelper.isu(this.Owner, StringResources.LookupString(17656));

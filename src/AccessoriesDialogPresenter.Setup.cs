@@ -100,7 +100,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (value is DeviceIcon icon)
             {
                 ButtonMask flag = (ButtonMask)ArrayStore.GetInt(flagIndex);
-                FlagWriter.Write(Owner, ReferenceEquals(icon, DeviceIcons.Icon18) ? FlagReader.Read(Owner) | flag : FlagReader.Read(Owner) & ~flag);
+                Owner.DisabledButtons = ReferenceEquals(icon, DeviceIcons.Icon18) ? Owner.DisabledButtons | flag : Owner.DisabledButtons & ~flag;
                 assign(icon);
                 PresenterRefresher.Refresh(Owner);
                 setFlyoutOpen(false);

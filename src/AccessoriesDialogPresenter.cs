@@ -18,7 +18,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                     // The mask is read, OR-ed and written back, so bits already set for other
                     // buttons are kept. Setting the mapping again to a different icon does not
                     // clear the bit here.
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(163));
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(163);
                 }
             }
         }
@@ -32,7 +32,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 TextResourceHelper.Notify(this, StringResources.LookupString(16673));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(96));
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(96);
                 }
             }
         }
@@ -48,7 +48,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 TextResourceHelper.Notify(this, StringResources.LookupString(21762));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(170));
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(170);
                 }
             }
         }
@@ -62,7 +62,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 TextResourceHelper.Notify(this, StringResources.LookupString(21810));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(175));
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(175);
                 }
             }
         }
@@ -76,7 +76,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 TextResourceHelper.Notify(this, StringResources.LookupString(21900));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(176));
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(176);
                 }
             }
         }
@@ -108,9 +108,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 // value at index 172. For the two branches to undo each other, the AND value has
                 // to clear exactly the bit the OR sets. The same pairing applies to 181/169 and
                 // 182/171 below.
-                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(180));
+                DisabledButtons = DisabledButtons & (ButtonMask)ArrayStore.GetInt(180);
             } else {
-                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(172));
+                DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(172);
             }
 
             // Notifications and the image refresh are raised on every set, even when the mask does
@@ -140,9 +140,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         get => (HasDisabledFlag(169) ? 1 : 0) == ArrayStore.GetInt(0);
         set {
             if (value) {
-                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(181));
+                DisabledButtons = DisabledButtons & (ButtonMask)ArrayStore.GetInt(181);
             } else {
-                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(169));
+                DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(169);
             }
 
             TextResourceHelper.Notify(this, StringResources.LookupString(10129));
@@ -155,9 +155,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         get => (HasDisabledFlag(171) ? 1 : 0) == ArrayStore.GetInt(0);
         set {
             if (value) {
-                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(182));
+                DisabledButtons = DisabledButtons & (ButtonMask)ArrayStore.GetInt(182);
             } else {
-                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(171));
+                DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(171);
             }
 
             TextResourceHelper.Notify(this, StringResources.LookupString(9306));
@@ -232,11 +232,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     public double OpacityFocusR2 => !HasDisabledFlag(167) && R2StateResolver.Resolve(this) == DeviceIcons.Icon9 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
     /// <summary>
-    /// Every flag check reads the current mask through FlagReader, so the result always matches the
+    /// Every flag check reads the current mask through DisabledButtons, so the result always matches the
     /// latest write and is never cached.
     /// </summary>
     private bool HasDisabledFlag(int flagIndex) =>
-        EnumBoxer.HasFlag(FlagReader.Read(this), (ButtonMask)ArrayStore.GetInt(flagIndex));
+        DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(flagIndex));
 
     /// <summary>
     /// The key is turned into a resource name and looked up in the application's resources. The

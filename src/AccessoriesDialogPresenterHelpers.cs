@@ -7,27 +7,6 @@ using NorraLix.View;
 // member of the object it is given (AccessoriesDialogPresenter, the profile it edits, its editor,
 // the controller). Where several names stand for one member, the others point at the first.
 
-internal static class EnumBoxer
-{
-    public static bool HasFlag(ButtonMask value, ButtonMask flag) => value.HasFlag(flag);
-}
-
-internal static class FlagReader
-{
-    public static ButtonMask Read(AccessoriesDialogPresenter presenter) => presenter.DisabledButtons;
-    public static ButtonMask ReadFlags(AccessoriesDialogPresenter presenter) => Read(presenter);
-    public static ButtonMask GetFlags(AccessoriesDialogPresenter presenter) => Read(presenter);
-    public static ButtonMask GetDisabledButtons(AccessoriesDialogPresenter presenter) => Read(presenter);
-    public static ButtonMask jew(AccessoriesDialogPresenter presenter) => Read(presenter);
-}
-
-internal static class FlagWriter
-{
-    public static void Write(AccessoriesDialogPresenter presenter, ButtonMask value) => presenter.DisabledButtons = value;
-    public static void SetDisabledButtons(AccessoriesDialogPresenter presenter, ButtonMask value) => Write(presenter, value);
-    public static void jey(AccessoriesDialogPresenter presenter, ButtonMask value) => Write(presenter, value);
-}
-
 internal static class TextResourceHelper
 {
     public static void Notify(NotifyPropertyChangedBase source, string propertyName) => source.OnPropertyChanged(propertyName);

@@ -2,7 +2,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 {
     /// <summary>
     /// Holds the disabled-button bits for this profile; the setters below only add to it through
-    /// FlagReader/FlagWriter, so no shown setter ever clears a bit.
+    /// DisabledButtons, so no shown setter ever clears a bit.
     /// </summary>
     private ButtonMask disabledButtons;
     private bool isAssignmentActive;
@@ -99,7 +99,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // ORed in, and the result is written back. If the mask holds 0b0100 and the bit is
             // 0b0001, the result is 0b0101. Bits already set stay set, so mapping the same button
             // to the disabled icon twice leaves the mask unchanged.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(165)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(165));
         }
     }
 
@@ -117,7 +117,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Same pattern as L2; only the ArrayStore index that supplies the button's bit
             // differs.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(164)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(164));
         }
     }
 
@@ -135,7 +135,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Each button reads its bit from a different ArrayStore index. Reusing another
             // button's index would disable the wrong button.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(1)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(1));
         }
     }
 
@@ -151,7 +151,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32320));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(2)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(2));
         }
     }
 
@@ -167,7 +167,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(31900));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(4)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(4));
         }
     }
 
@@ -183,7 +183,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32023));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(44)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(44));
         }
     }
 
@@ -201,7 +201,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Moving the icon away from Icon18 later does not clear this bit; it stays set until
             // the mask is written elsewhere.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(168)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(168));
         }
     }
 
@@ -217,7 +217,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17027));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(167)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(167));
         }
     }
 
@@ -233,7 +233,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17067));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(166)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(166));
         }
     }
 
@@ -249,7 +249,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17266));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(161)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(161));
         }
     }
 
@@ -265,7 +265,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17196));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(162)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(162));
         }
     }
 }

@@ -43,7 +43,7 @@ internal class ProfileApplier : TelemetryManager
     /// </summary>
     private void SetDisabledFlag(ButtonMask disabled, int keyId, int flagId)
     {
-        StaticHolder516.SetBoolean(ClientHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
+        StaticHolder516.SetBoolean(ClientHandle, Key(keyId), disabled.HasFlag((ButtonMask)ArrayStore.GetInt(flagId)));
     }
 
     public void Apply(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot) => ApplyProfile(source, setting, profileSlot);

@@ -18,8 +18,8 @@ namespace NorraLix.Model
             Common.Side.Down => Of(owner.ButtonMapDown),
             Common.Side.Right => Of(owner.ButtonMapRight),
             Common.Side.L3 => Of(owner.ButtonMapL3),
-            Common.Side.TouchButton => EnumBoxer.HasFlag(owner.DisabledButtons, (ButtonMask)ArrayStore.GetInt(173)) ? ButtonCut.Disabled : ButtonCut.TouchButton,
-            _ => EnumBoxer.HasFlag(owner.DisabledButtons, (ButtonMask)ArrayStore.GetInt(174)) ? ButtonCut.Disabled : ButtonCut.Ps,
+            Common.Side.TouchButton => owner.DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(173)) ? ButtonCut.Disabled : ButtonCut.TouchButton,
+            _ => owner.DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(174)) ? ButtonCut.Disabled : ButtonCut.Ps,
         };
 
         private static ButtonCut Of(DeviceIcon icon) => (ButtonCut)DeviceIcons.AllIcons.IndexOf(icon);
