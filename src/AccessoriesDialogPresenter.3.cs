@@ -93,8 +93,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     internal void LoadStrings()
     {
         // The two lookups apply their text to this presenter one after the other, in this order.
-        TextResourceHelper.ApplyText(this, StringResources.LookupString(71891));
-        TextResourceHelper.ApplyText(this, StringResources.LookupString(71914));
+        OnPropertyChanged(StringResources.LookupString(71891));
+        OnPropertyChanged(StringResources.LookupString(71914));
     }
 
     #region Up Button

@@ -404,8 +404,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         // The two calls are paired with the two touch-pad options. If a touch-pad option is added,
         // another call of the same form is needed, or its view stays stale.
-        TextResourceHelper.isu(this, StringResources.LookupString(128017));
-        TextResourceHelper.isu(this, StringResources.LookupString(128062));
+        OnPropertyChanged(StringResources.LookupString(128017));
+        OnPropertyChanged(StringResources.LookupString(128062));
     }
 
     /// <summary>

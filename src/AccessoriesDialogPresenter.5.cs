@@ -27,8 +27,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     internal void ApplyPsDisabledLabels()
     {
-        TextResourceHelper.ApplyText(this, StringResources.LookupString(128222));
-        TextResourceHelper.ApplyText(this, StringResources.LookupString(128237));
+        OnPropertyChanged(StringResources.LookupString(128222));
+        OnPropertyChanged(StringResources.LookupString(128237));
     }
     /// <summary>
     /// R2按鈕顯示方式
@@ -438,8 +438,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     internal void ApplyOptionsLabels()
     {
-        TextResourceHelper.ApplyText(this, StringResources.LookupString(120729));
-        TextResourceHelper.ApplyText(this, StringResources.LookupString(119997));
+        OnPropertyChanged(StringResources.LookupString(120729));
+        OnPropertyChanged(StringResources.LookupString(119997));
     }
     /// <summary>
     /// 三角按鈕顯示方式

@@ -72,7 +72,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             }
 
             // The view is refreshed on both paths, after success and after failure.
-            PresenterRefresher.Refresh(Owner);
+            Owner.OnPropertyChanged(string.Empty);
         }
 
         /// <summary>
@@ -96,9 +96,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 // Flags are written before the icon, text and refresh steps, so those steps see
                 // the updated assignment.
                 StaticHolder069.Apply(Owner, icon);
-                TextResourceHelper.SetText(Owner, StringResources.LookupString(28921));
-                StaticHolder030.Run(Owner);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(StringResources.LookupString(28921));
+                Owner.OnPropertyChanged(string.Empty);
+                Owner.OnPropertyChanged(string.Empty);
                 StaticHolder070.Apply(Owner, ArrayStore.GetInt(0) != 0);
             }
         }
@@ -119,34 +119,34 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(185));
                 }
                 StaticHolder071.Apply(Owner, icon);
-                TextResourceHelper.SetText(Owner, StringResources.LookupString(28846));
-                StaticHolder031.Run(Owner);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(StringResources.LookupString(28846));
+                Owner.OnPropertyChanged(string.Empty);
+                Owner.OnPropertyChanged(string.Empty);
                 StaticHolder072.Apply(Owner, ArrayStore.GetInt(0) != 0);
             }
         }
 
         /// <summary>
         /// Clears bits with one AND mask. The secondary command sets bits with OR instead, and both
-        /// then run the same follow-up through StaticHolder032 and StaticHolder073.
+        /// then run the same follow-up through LoadStrings and IsFlyoutOpenCreate.
         /// </summary>
         internal void OnPrimaryCommand()
         {
             Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(186));
-            TextResourceHelper.SetText(Owner, StringResources.LookupString(29065));
-            TextResourceHelper.SetText(Owner, StringResources.LookupString(30299));
-            StaticHolder032.Run(Owner);
-            PresenterRefresher.Refresh(Owner);
+            Owner.OnPropertyChanged(StringResources.LookupString(29065));
+            Owner.OnPropertyChanged(StringResources.LookupString(30299));
+            Owner.LoadStrings();
+            Owner.OnPropertyChanged(string.Empty);
             StaticHolder073.Apply(Owner, ArrayStore.GetInt(0) != 0);
         }
 
         internal void OnSecondaryCommand()
         {
             Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(52));
-            TextResourceHelper.SetText(Owner, StringResources.LookupString(30330));
-            TextResourceHelper.SetText(Owner, StringResources.LookupString(30430));
-            StaticHolder032.Run(Owner);
-            PresenterRefresher.Refresh(Owner);
+            Owner.OnPropertyChanged(StringResources.LookupString(30330));
+            Owner.OnPropertyChanged(StringResources.LookupString(30430));
+            Owner.LoadStrings();
+            Owner.OnPropertyChanged(string.Empty);
             StaticHolder073.Apply(Owner, ArrayStore.GetInt(0) != 0);
         }
 
@@ -167,9 +167,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(5));
                 }
                 StaticHolder074.Apply(Owner, icon);
-                TextResourceHelper.SetText(Owner, StringResources.LookupString(30560));
-                StaticHolder033.Run(Owner);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(StringResources.LookupString(30560));
+                Owner.OnPropertyChanged(string.Empty);
+                Owner.OnPropertyChanged(string.Empty);
                 StaticHolder075.Apply(Owner, ArrayStore.GetInt(0) != 0);
             }
         }
@@ -187,9 +187,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(187));
                 }
                 StaticHolder076.Apply(Owner, icon);
-                TextResourceHelper.SetText(Owner, StringResources.LookupString(30624));
-                StaticHolder034.Run(Owner);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(StringResources.LookupString(30624));
+                Owner.OnPropertyChanged(string.Empty);
+                Owner.OnPropertyChanged(string.Empty);
                 StaticHolder077.Apply(Owner, ArrayStore.GetInt(0) != 0);
             }
         }
@@ -207,9 +207,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(188));
                 }
                 StaticHolder078.Apply(Owner, icon);
-                TextResourceHelper.SetText(Owner, StringResources.LookupString(29814));
-                StaticHolder035.Run(Owner);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(StringResources.LookupString(29814));
+                Owner.OnPropertyChanged(string.Empty);
+                Owner.OnPropertyChanged(string.Empty);
                 StaticHolder079.Apply(Owner, ArrayStore.GetInt(0) != 0);
             }
         }
@@ -227,9 +227,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(189));
                 }
                 StaticHolder080.Apply(Owner, icon);
-                TextResourceHelper.SetText(Owner, StringResources.LookupString(29887));
-                StaticHolder036.Run(Owner);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(StringResources.LookupString(29887));
+                Owner.OnPropertyChanged(string.Empty);
+                Owner.OnPropertyChanged(string.Empty);
                 StaticHolder081.Apply(Owner, ArrayStore.GetInt(0) != 0);
             }
         }

@@ -32,9 +32,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(190));
                 }
                 StaticHolder082.joi(this.Owner, icon);
-                StaticHolder037.jkw(this.Owner);
-                aua.jfa(this.Owner);
-                TextResourceHelper.isu(this.Owner, StringResources.LookupString(29973));
+                this.Owner.OnPropertyChanged(string.Empty);
+                this.Owner.OnPropertyChanged(string.Empty);
+                this.Owner.OnPropertyChanged(StringResources.LookupString(29973));
                 // ArrayStore.GetInt(0) != 0 turns a stored integer into a bool, so this passes
                 // false only when that entry is zero.
                 StaticHolder083.jok(this.Owner, ArrayStore.GetInt(0) != 0);
@@ -48,57 +48,57 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         internal void ClearFlagAndPrompt()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(180));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(30104));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(30125));
-            aua.jfa(this.Owner);
+            this.Owner.OnPropertyChanged(StringResources.LookupString(30104));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(30125));
+            this.Owner.OnPropertyChanged(string.Empty);
         }
 
         internal void SetFlagAndPrompt()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(172));
-            aua.jfa(this.Owner);
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31316));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31356));
+            this.Owner.OnPropertyChanged(string.Empty);
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31316));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31356));
         }
 
         internal void ClearFlagAndShowSwitchDialog()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(191));
-            StaticHolder038.jky(this.Owner);
-            aua.jfa(this.Owner);
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31250));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31363));
+            this.Owner.RaiseTouchButtonOpacityChanged();
+            this.Owner.OnPropertyChanged(string.Empty);
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31250));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31363));
             StaticHolder084.jom(this.Owner, ArrayStore.GetInt(0) != 0);
         }
 
         internal void SetFlagAndShowAbout()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(173));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31420));
-            StaticHolder038.jky(this.Owner);
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31563));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31420));
+            this.Owner.RaiseTouchButtonOpacityChanged();
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31563));
             StaticHolder084.jom(this.Owner, ArrayStore.GetInt(0) != 0);
-            aua.jfa(this.Owner);
+            this.Owner.OnPropertyChanged(string.Empty);
         }
 
         internal void ClearFlagAndShowSwitching()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(192));
             StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
-            StaticHolder039.jla(this.Owner);
-            aua.jfa(this.Owner);
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31590));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31596));
+            this.Owner.ApplyPsDisabledLabels();
+            this.Owner.OnPropertyChanged(string.Empty);
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31590));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31596));
         }
 
         internal void SetFlagAndReport()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(174));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(31717));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(31717));
             StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
-            aua.jfa(this.Owner);
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(30771));
-            StaticHolder039.jla(this.Owner);
+            this.Owner.OnPropertyChanged(string.Empty);
+            this.Owner.OnPropertyChanged(StringResources.LookupString(30771));
+            this.Owner.ApplyPsDisabledLabels();
         }
 
         /// <summary>
@@ -118,9 +118,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(193));
                 }
                 StaticHolder086.joq(this.Owner, icon);
-                aua.jfa(this.Owner);
-                StaticHolder040.jlc(this.Owner);
-                TextResourceHelper.isu(this.Owner, StringResources.LookupString(16836));
+                this.Owner.OnPropertyChanged(string.Empty);
+                this.Owner.OnPropertyChanged(string.Empty);
+                this.Owner.OnPropertyChanged(StringResources.LookupString(16836));
                 StaticHolder087.jos(this.Owner, ArrayStore.GetInt(0) != 0);
             }
         }
@@ -142,9 +142,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(194));
                 }
                 StaticHolder088.jou(this.Owner, icon);
-                StaticHolder041.jle(this.Owner);
-                TextResourceHelper.isu(this.Owner, StringResources.LookupString(18045));
-                aua.jfa(this.Owner);
+                this.Owner.OnPropertyChanged(string.Empty);
+                this.Owner.OnPropertyChanged(StringResources.LookupString(18045));
+                this.Owner.OnPropertyChanged(string.Empty);
                 StaticHolder089.jow(this.Owner, ArrayStore.GetInt(0) != 0);
             }
         }
@@ -152,21 +152,21 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         internal void ClearFlagAndConfirm()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(195));
-            aua.jfa(this.Owner);
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(18264));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(17442));
-            StaticHolder042.jlg(this.Owner);
+            this.Owner.OnPropertyChanged(string.Empty);
+            this.Owner.OnPropertyChanged(StringResources.LookupString(18264));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(17442));
+            this.Owner.ApplyOptionsLabels();
             StaticHolder090.joy(this.Owner, ArrayStore.GetInt(0) != 0);
         }
 
         internal void SetFlagAndSelectProfile()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(67));
-            StaticHolder042.jlg(this.Owner);
-            aua.jfa(this.Owner);
+            this.Owner.ApplyOptionsLabels();
+            this.Owner.OnPropertyChanged(string.Empty);
             StaticHolder090.joy(this.Owner, ArrayStore.GetInt(0) != 0);
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(17470));
-            TextResourceHelper.isu(this.Owner, StringResources.LookupString(17610));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(17470));
+            this.Owner.OnPropertyChanged(StringResources.LookupString(17610));
         }
 
         /// <summary>
@@ -186,9 +186,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(196));
                 }
                 StaticHolder091.jpa(this.Owner, icon);
-                TextResourceHelper.isu(this.Owner, StringResources.LookupString(17656));
-                aua.jfa(this.Owner);
-                StaticHolder043.jli(this.Owner);
+                this.Owner.OnPropertyChanged(StringResources.LookupString(17656));
+                this.Owner.OnPropertyChanged(string.Empty);
+                this.Owner.OnPropertyChanged(string.Empty);
                 StaticHolder092.jpc(this.Owner, ArrayStore.GetInt(0) != 0);
             }
         }

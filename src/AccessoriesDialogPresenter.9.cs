@@ -48,7 +48,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
             // This runs only after every field above is reset, so it sees the full default
             // mapping.
-            StaticHolder029.Invoke(Owner);
+            Owner.OnPropertyChanged(string.Empty);
         }
     }
 

@@ -86,7 +86,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         // The swap has its own switch, so its bit stays out of the mask that Apply writes back.
         disabledButtons = profile.DisabledButtons & ~ButtonMask.StickLeftRightSwap;
         isAssignmentActive = profile.IsEnabledStickLeftRightSwapping;
-        PresenterRefresher.Refresh(this);
+        OnPropertyChanged(string.Empty);
     }
 
     internal sealed partial class DialogActions
@@ -102,7 +102,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 ButtonMask flag = (ButtonMask)ArrayStore.GetInt(flagIndex);
                 Owner.DisabledButtons = ReferenceEquals(icon, DeviceIcons.Icon18) ? Owner.DisabledButtons | flag : Owner.DisabledButtons & ~flag;
                 assign(icon);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(string.Empty);
                 setFlyoutOpen(false);
             }
         }

@@ -12,7 +12,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapCross) {
                 buttonMapCross = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(16710));
+                OnPropertyChanged(StringResources.LookupString(16710));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
                     // The mask is read, OR-ed and written back, so bits already set for other
@@ -29,7 +29,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapSquare) {
                 buttonMapSquare = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(16673));
+                OnPropertyChanged(StringResources.LookupString(16673));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(96);
@@ -45,7 +45,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapOptions) {
                 buttonMapOptions = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21762));
+                OnPropertyChanged(StringResources.LookupString(21762));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(170);
@@ -59,7 +59,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapRearLeft) {
                 buttonMapRearLeft = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21810));
+                OnPropertyChanged(StringResources.LookupString(21810));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(175);
@@ -73,7 +73,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapRearRight) {
                 buttonMapRearRight = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21900));
+                OnPropertyChanged(StringResources.LookupString(21900));
                 if (value == DeviceIcons.Icon18) {
                     AssignmentResetter.Reset(this);
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(176);
@@ -91,9 +91,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != disabledButtons) {
                 disabledButtons = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21948));
+                OnPropertyChanged(StringResources.LookupString(21948));
             }
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -115,9 +115,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
 
             // Notifications and the image refresh are raised on every set, even when the mask does
             // not change.
-            TextResourceHelper.Notify(this, StringResources.LookupString(23147));
-            TextResourceHelper.Notify(this, StringResources.LookupString(23062));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(23147));
+            OnPropertyChanged(StringResources.LookupString(23062));
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -128,11 +128,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
             // the refresh below run on every set, because both stick images depend on the swap
             // state.
             this.SetField(ref isAssignmentActive, value, StringResources.LookupString(23202));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10202));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10189));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10041));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10231));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(10202));
+            OnPropertyChanged(StringResources.LookupString(10189));
+            OnPropertyChanged(StringResources.LookupString(10041));
+            OnPropertyChanged(StringResources.LookupString(10231));
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -145,9 +145,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(169);
             }
 
-            TextResourceHelper.Notify(this, StringResources.LookupString(10129));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10160));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(10129));
+            OnPropertyChanged(StringResources.LookupString(10160));
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -160,9 +160,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(171);
             }
 
-            TextResourceHelper.Notify(this, StringResources.LookupString(9306));
-            TextResourceHelper.Notify(this, StringResources.LookupString(9407));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(9306));
+            OnPropertyChanged(StringResources.LookupString(9407));
+            OnPropertyChanged(string.Empty);
         }
     }
 

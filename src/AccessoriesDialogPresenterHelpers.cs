@@ -7,45 +7,6 @@ using NorraLix.View;
 // member of the object it is given (AccessoriesDialogPresenter, the profile it edits, its editor,
 // the controller). Where several names stand for one member, the others point at the first.
 
-internal static class TextResourceHelper
-{
-    public static void Notify(NotifyPropertyChangedBase source, string propertyName) => source.OnPropertyChanged(propertyName);
-    public static void NotifyPropertyChanged(NotifyPropertyChangedBase source, string propertyName) => Notify(source, propertyName);
-    public static void RaisePropertyChanged(NotifyPropertyChangedBase source, string propertyName) => Notify(source, propertyName);
-    public static void SetText(NotifyPropertyChangedBase source, string propertyName) => Notify(source, propertyName);
-    public static void ApplyText(NotifyPropertyChangedBase source, string propertyName) => Notify(source, propertyName);
-    public static void isu(NotifyPropertyChangedBase source, string propertyName) => Notify(source, propertyName);
-}
-
-/// <summary>
-/// An empty property name tells the bindings that every property of the page may have changed.
-/// </summary>
-internal static class PresenterRefresher
-{
-    public static void Refresh(AccessoriesDialogPresenter presenter) => TextResourceHelper.Notify(presenter, string.Empty);
-}
-
-internal static class aua { public static void jfa(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class ImageRefresher { public static void Refresh(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder029 { public static void Invoke(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-
-// After an option is picked, the option group of that button is redrawn. Create, touch button, PS
-// and Options have their own methods; the other groups are redrawn with the whole page.
-internal static class StaticHolder030 { public static void Run(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder031 { public static void Run(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder032 { public static void Run(AccessoriesDialogPresenter presenter) => presenter.LoadStrings(); }
-internal static class StaticHolder033 { public static void Run(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder034 { public static void Run(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder035 { public static void Run(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder036 { public static void Run(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder037 { public static void jkw(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder038 { public static void jky(AccessoriesDialogPresenter presenter) => presenter.RaiseTouchButtonOpacityChanged(); }
-internal static class StaticHolder039 { public static void jla(AccessoriesDialogPresenter presenter) => presenter.ApplyPsDisabledLabels(); }
-internal static class StaticHolder040 { public static void jlc(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder041 { public static void jle(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-internal static class StaticHolder042 { public static void jlg(AccessoriesDialogPresenter presenter) => presenter.ApplyOptionsLabels(); }
-internal static class StaticHolder043 { public static void jli(AccessoriesDialogPresenter presenter) => PresenterRefresher.Refresh(presenter); }
-
 // The picked icon of a button, and the closing of its flyout.
 internal static class StaticHolder069 { public static void Apply(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapL2 = icon; }
 internal static class StaticHolder070 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenL2 = isOpen; }

@@ -89,7 +89,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapL2 = value;
             // Listeners are notified before the profile is marked modified and before the disabled
             // mask changes, so a handler reacting to this name sees the old mask.
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(29685));
+            OnPropertyChanged(StringResources.LookupString(29685));
             // Any new icon marks the profile modified, disabled or not.
             ProfileModificationTracker.MarkModified(this);
             // Only the Icon18 instance disables a button; the test is by reference, so an equal
@@ -112,7 +112,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapL1)) return;
             buttonMapL1 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(28798));
+            OnPropertyChanged(StringResources.LookupString(28798));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Same pattern as L2; only the ArrayStore index that supplies the button's bit
@@ -130,7 +130,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapUp)) return;
             buttonMapUp = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(28898));
+            OnPropertyChanged(StringResources.LookupString(28898));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Each button reads its bit from a different ArrayStore index. Reusing another
@@ -148,7 +148,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapLeft)) return;
             buttonMapLeft = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32320));
+            OnPropertyChanged(StringResources.LookupString(32320));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(2));
@@ -164,7 +164,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapDown)) return;
             buttonMapDown = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(31900));
+            OnPropertyChanged(StringResources.LookupString(31900));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(4));
@@ -180,7 +180,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapRight)) return;
             buttonMapRight = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32023));
+            OnPropertyChanged(StringResources.LookupString(32023));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(44));
@@ -196,7 +196,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapL3)) return;
             buttonMapL3 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(16919));
+            OnPropertyChanged(StringResources.LookupString(16919));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Moving the icon away from Icon18 later does not clear this bit; it stays set until
@@ -214,7 +214,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapR2)) return;
             buttonMapR2 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17027));
+            OnPropertyChanged(StringResources.LookupString(17027));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(167));
@@ -230,7 +230,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapR1)) return;
             buttonMapR1 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17067));
+            OnPropertyChanged(StringResources.LookupString(17067));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(166));
@@ -246,7 +246,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapTriangle)) return;
             buttonMapTriangle = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17266));
+            OnPropertyChanged(StringResources.LookupString(17266));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(161));
@@ -262,7 +262,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapCircle)) return;
             buttonMapCircle = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17196));
+            OnPropertyChanged(StringResources.LookupString(17196));
             ProfileModificationTracker.MarkModified(this);
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(162));

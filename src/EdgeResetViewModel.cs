@@ -122,9 +122,9 @@ internal class EdgeResetViewModel : ContentViewModel
     DialogStyleSetter.SetStyle(successDialog, (Style) DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(21285)));
     // After a successful reset, the indicator, haptic and brightness values may have changed on
     // the controller. Change notifications let bound views read them again through the getters.
-    TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12585));
-    TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12746));
-    TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12772));
+    this.OnPropertyChanged(StringResources.LookupString(12585));
+    this.OnPropertyChanged(StringResources.LookupString(12746));
+    this.OnPropertyChanged(StringResources.LookupString(12772));
     // Navigation back happens before the success dialog is awaited, so the dialog is shown while
     // the previous screen is active.
     CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
