@@ -95,16 +95,16 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 }
                 // Flags are written before the icon, text and refresh steps, so those steps see
                 // the updated assignment.
-                StaticHolder069.Apply(Owner, icon);
+                Owner.ButtonMapL2 = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(28921));
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
-                StaticHolder070.Apply(Owner, ArrayStore.GetInt(0) != 0);
+                Owner.IsFlyoutOpenL2 = ArrayStore.GetInt(0) != 0;
             }
         }
 
         /// <summary>
-        /// Same pattern as the first option, with its own pair of masks and its own holders.
+        /// Same pattern as the first option, with its own pair of masks and its own button.
         /// </summary>
         internal void OnSecondOptionChanged(object value)
         {
@@ -118,11 +118,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(185));
                 }
-                StaticHolder071.Apply(Owner, icon);
+                Owner.ButtonMapL1 = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(28846));
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
-                StaticHolder072.Apply(Owner, ArrayStore.GetInt(0) != 0);
+                Owner.IsFlyoutOpenL1 = ArrayStore.GetInt(0) != 0;
             }
         }
 
@@ -137,7 +137,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             Owner.OnPropertyChanged(StringResources.LookupString(30299));
             Owner.LoadStrings();
             Owner.OnPropertyChanged(string.Empty);
-            StaticHolder073.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            Owner.IsFlyoutOpenCreate = ArrayStore.GetInt(0) != 0;
         }
 
         internal void OnSecondaryCommand()
@@ -147,7 +147,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             Owner.OnPropertyChanged(StringResources.LookupString(30430));
             Owner.LoadStrings();
             Owner.OnPropertyChanged(string.Empty);
-            StaticHolder073.Apply(Owner, ArrayStore.GetInt(0) != 0);
+            Owner.IsFlyoutOpenCreate = ArrayStore.GetInt(0) != 0;
         }
 
         /// <summary>
@@ -166,11 +166,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(5));
                 }
-                StaticHolder074.Apply(Owner, icon);
+                Owner.ButtonMapUp = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(30560));
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
-                StaticHolder075.Apply(Owner, ArrayStore.GetInt(0) != 0);
+                Owner.IsFlyoutOpenUp = ArrayStore.GetInt(0) != 0;
             }
         }
 
@@ -186,11 +186,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(187));
                 }
-                StaticHolder076.Apply(Owner, icon);
+                Owner.ButtonMapLeft = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(30624));
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
-                StaticHolder077.Apply(Owner, ArrayStore.GetInt(0) != 0);
+                Owner.IsFlyoutOpenLeft = ArrayStore.GetInt(0) != 0;
             }
         }
 
@@ -206,11 +206,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(188));
                 }
-                StaticHolder078.Apply(Owner, icon);
+                Owner.ButtonMapDown = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(29814));
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
-                StaticHolder079.Apply(Owner, ArrayStore.GetInt(0) != 0);
+                Owner.IsFlyoutOpenDown = ArrayStore.GetInt(0) != 0;
             }
         }
 
@@ -226,11 +226,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(189));
                 }
-                StaticHolder080.Apply(Owner, icon);
+                Owner.ButtonMapRight = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(29887));
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
-                StaticHolder081.Apply(Owner, ArrayStore.GetInt(0) != 0);
+                Owner.IsFlyoutOpenRight = ArrayStore.GetInt(0) != 0;
             }
         }
     }

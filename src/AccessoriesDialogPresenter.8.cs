@@ -31,13 +31,13 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     // the mask as well.
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(190));
                 }
-                StaticHolder082.joi(this.Owner, icon);
+                this.Owner.ButtonMapL3 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(StringResources.LookupString(29973));
                 // ArrayStore.GetInt(0) != 0 turns a stored integer into a bool, so this passes
                 // false only when that entry is zero.
-                StaticHolder083.jok(this.Owner, ArrayStore.GetInt(0) != 0);
+                this.Owner.IsFlyoutOpenL3Stick = ArrayStore.GetInt(0) != 0;
             }
         }
 
@@ -68,7 +68,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(31250));
             this.Owner.OnPropertyChanged(StringResources.LookupString(31363));
-            StaticHolder084.jom(this.Owner, ArrayStore.GetInt(0) != 0);
+            this.Owner.IsFlyoutOpenTouchPad = ArrayStore.GetInt(0) != 0;
         }
 
         internal void SetFlagAndShowAbout()
@@ -77,14 +77,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(StringResources.LookupString(31420));
             this.Owner.RaiseTouchButtonOpacityChanged();
             this.Owner.OnPropertyChanged(StringResources.LookupString(31563));
-            StaticHolder084.jom(this.Owner, ArrayStore.GetInt(0) != 0);
+            this.Owner.IsFlyoutOpenTouchPad = ArrayStore.GetInt(0) != 0;
             this.Owner.OnPropertyChanged(string.Empty);
         }
 
         internal void ClearFlagAndShowSwitching()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(192));
-            StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
+            this.Owner.IsFlyoutOpenPs = ArrayStore.GetInt(0) != 0;
             this.Owner.ApplyPsDisabledLabels();
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(31590));
@@ -95,7 +95,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(174));
             this.Owner.OnPropertyChanged(StringResources.LookupString(31717));
-            StaticHolder085.joo(this.Owner, ArrayStore.GetInt(0) != 0);
+            this.Owner.IsFlyoutOpenPs = ArrayStore.GetInt(0) != 0;
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(30771));
             this.Owner.ApplyPsDisabledLabels();
@@ -103,7 +103,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         /// <summary>
         /// This follows the same pattern as ApplyProfileItem, but it uses a different bit pair and
-        /// a different holder for the chosen icon.
+        /// a different button for the chosen icon.
         /// </summary>
         internal void ApplyProfileChoice(object? b)
         {
@@ -117,16 +117,16 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(193));
                 }
-                StaticHolder086.joq(this.Owner, icon);
+                this.Owner.ButtonMapR2 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(StringResources.LookupString(16836));
-                StaticHolder087.jos(this.Owner, ArrayStore.GetInt(0) != 0);
+                this.Owner.IsFlyoutOpenR2 = ArrayStore.GetInt(0) != 0;
             }
         }
 
         /// <summary>
-        /// This follows the same pattern again, with its own bit pair and item holder. Keep the set
+        /// This follows the same pattern again, with its own bit pair and button. Keep the set
         /// and clear indices matched as a pair when you edit them.
         /// </summary>
         internal void ApplyProfileOption(object? b)
@@ -141,11 +141,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(194));
                 }
-                StaticHolder088.jou(this.Owner, icon);
+                this.Owner.ButtonMapR1 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(StringResources.LookupString(18045));
                 this.Owner.OnPropertyChanged(string.Empty);
-                StaticHolder089.jow(this.Owner, ArrayStore.GetInt(0) != 0);
+                this.Owner.IsFlyoutOpenR1 = ArrayStore.GetInt(0) != 0;
             }
         }
 
@@ -156,7 +156,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(StringResources.LookupString(18264));
             this.Owner.OnPropertyChanged(StringResources.LookupString(17442));
             this.Owner.ApplyOptionsLabels();
-            StaticHolder090.joy(this.Owner, ArrayStore.GetInt(0) != 0);
+            this.Owner.IsFlyoutOpenOptions = ArrayStore.GetInt(0) != 0;
         }
 
         internal void SetFlagAndSelectProfile()
@@ -164,7 +164,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(67));
             this.Owner.ApplyOptionsLabels();
             this.Owner.OnPropertyChanged(string.Empty);
-            StaticHolder090.joy(this.Owner, ArrayStore.GetInt(0) != 0);
+            this.Owner.IsFlyoutOpenOptions = ArrayStore.GetInt(0) != 0;
             this.Owner.OnPropertyChanged(StringResources.LookupString(17470));
             this.Owner.OnPropertyChanged(StringResources.LookupString(17610));
         }
@@ -185,11 +185,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(196));
                 }
-                StaticHolder091.jpa(this.Owner, icon);
+                this.Owner.ButtonMapTriangle = icon;
                 this.Owner.OnPropertyChanged(StringResources.LookupString(17656));
                 this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(string.Empty);
-                StaticHolder092.jpc(this.Owner, ArrayStore.GetInt(0) != 0);
+                this.Owner.IsFlyoutOpenTriangle = ArrayStore.GetInt(0) != 0;
             }
         }
     }

@@ -7,31 +7,6 @@ using NorraLix.View;
 // member of the object it is given (AccessoriesDialogPresenter, the profile it edits, its editor,
 // the controller). Where several names stand for one member, the others point at the first.
 
-// The picked icon of a button, and the closing of its flyout.
-internal static class StaticHolder069 { public static void Apply(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapL2 = icon; }
-internal static class StaticHolder070 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenL2 = isOpen; }
-internal static class StaticHolder071 { public static void Apply(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapL1 = icon; }
-internal static class StaticHolder072 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenL1 = isOpen; }
-internal static class StaticHolder073 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenCreate = isOpen; }
-internal static class StaticHolder074 { public static void Apply(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapUp = icon; }
-internal static class StaticHolder075 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenUp = isOpen; }
-internal static class StaticHolder076 { public static void Apply(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapLeft = icon; }
-internal static class StaticHolder077 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenLeft = isOpen; }
-internal static class StaticHolder078 { public static void Apply(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapDown = icon; }
-internal static class StaticHolder079 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenDown = isOpen; }
-internal static class StaticHolder080 { public static void Apply(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapRight = icon; }
-internal static class StaticHolder081 { public static void Apply(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenRight = isOpen; }
-internal static class StaticHolder082 { public static void joi(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapL3 = icon; }
-internal static class StaticHolder083 { public static void jok(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenL3Stick = isOpen; }
-internal static class StaticHolder084 { public static void jom(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenTouchPad = isOpen; }
-internal static class StaticHolder085 { public static void joo(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenPs = isOpen; }
-internal static class StaticHolder086 { public static void joq(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapR2 = icon; }
-internal static class StaticHolder087 { public static void jos(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenR2 = isOpen; }
-internal static class StaticHolder088 { public static void jou(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapR1 = icon; }
-internal static class StaticHolder089 { public static void jow(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenR1 = isOpen; }
-internal static class StaticHolder090 { public static void joy(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenOptions = isOpen; }
-internal static class StaticHolder091 { public static void jpa(AccessoriesDialogPresenter presenter, DeviceIcon icon) => presenter.ButtonMapTriangle = icon; }
-internal static class StaticHolder092 { public static void jpc(AccessoriesDialogPresenter presenter, bool isOpen) => presenter.IsFlyoutOpenTriangle = isOpen; }
 
 // The icon each button is assigned on the page.
 internal static class UpStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapUp; }
