@@ -33,51 +33,51 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     #region Overlay Condition Will Go Dark
 
     /// <summary>
-    /// Matching is by reference, so the selector must return the very DeviceIcons instance and not
-    /// an equal copy. If it returns any other object or null, every property in this group yields
+    /// Matching is by reference, so ButtonMapL2 must hold the very DeviceIcons instance and not
+    /// an equal copy. If it holds any other object or null, every property in this group yields
     /// GetDouble(4).
     /// </summary>
-    public double OpacityCheckL2L2 => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon12) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2L2 => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon12) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// The icon-to-button pairing here, such as Icon11 for L1 and Icon0 for Up, is repeated in the
     /// Up and L1 groups. Change all three tables together or their overlays will disagree.
     /// </summary>
-    public double OpacityCheckL2L1 => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon11) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2L1 => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon11) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Up => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon0) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Up => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon0) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Left => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Left => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Down => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Down => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Right => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Right => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2L3 => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon13) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2L3 => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon13) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2TouchButton => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon17) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2TouchButton => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon17) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2R2 => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon9) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2R2 => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon9) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2R1 => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon8) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2R1 => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon8) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Options => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon16) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Options => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon16) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Triangle => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon7) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Triangle => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon7) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Circle => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon4) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Circle => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon4) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Cross => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon5) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Cross => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon5) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2Square => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon6) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Square => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon6) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL2R3 => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon10) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2R3 => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon10) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// If the DeviceIcons fields are distinct instances, at most one property in this group yields
-    /// GetDouble(2) for a given selector result.
+    /// GetDouble(2) for a given icon.
     /// </summary>
-    public double OpacityCheckL2Disabled => ReferenceEquals(L2IconSelector.GetIcon(this), DeviceIcons.Icon18) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL2Disabled => ReferenceEquals(ButtonMapL2, DeviceIcons.Icon18) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     #endregion
 
     #region Create Button
@@ -99,81 +99,81 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
     #region Up Button
     /// <summary>
-    /// This is the same table as the L2 group, but it reads UpIconSelector. Every property
-    /// re-evaluates the selector on each read and caches nothing.
+    /// This is the same table as the L2 group, but it reads ButtonMapUp. Every property
+    /// re-reads it on each read and caches nothing.
     /// </summary>
-    public double OpacityCheckUpL2 => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon12) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpL2 => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon12) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpL1 => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon11) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpL1 => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon11) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpUp => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon0) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpUp => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon0) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpLeft => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpLeft => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpDown => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpDown => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpRight => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpRight => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpL3 => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon13) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpL3 => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon13) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpTouchButton => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon17) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpTouchButton => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon17) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpR2 => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon9) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpR2 => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon9) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpR1 => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon8) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpR1 => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon8) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpOptions => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon16) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpOptions => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon16) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpTriangle => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon7) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpTriangle => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon7) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpCircle => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon4) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpCircle => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon4) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpCross => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon5) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpCross => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon5) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpSquare => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon6) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpSquare => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon6) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpR3 => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon10) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpR3 => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon10) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckUpDisabled => ReferenceEquals(UpIconSelector.GetIcon(this), DeviceIcons.Icon18) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckUpDisabled => ReferenceEquals(ButtonMapUp, DeviceIcons.Icon18) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     #endregion
 
     #region L1 Button
     /// <summary>
-    /// This is the same table again, read through L1IconSelector. A new icon must be added to all
+    /// This is the same table again, read from ButtonMapL1. A new icon must be added to all
     /// three groups to be marked on every overlay.
     /// </summary>
-    public double OpacityCheckL1L2 => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon12) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1L2 => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon12) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1L1 => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon11) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1L1 => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon11) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Up => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon0) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Up => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon0) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Left => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Left => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Down => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Down => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Right => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Right => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1L3 => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon13) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1L3 => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon13) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1TouchButton => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon17) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1TouchButton => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon17) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1R2 => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon9) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1R2 => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon9) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1R1 => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon8) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1R1 => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon8) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Options => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon16) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Options => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon16) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Triangle => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon7) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Triangle => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon7) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Circle => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon4) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Circle => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon4) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Cross => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon5) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Cross => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon5) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Square => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon6) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Square => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon6) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1R3 => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon10) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1R3 => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon10) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
-    public double OpacityCheckL1Disabled => ReferenceEquals(L1IconSelector.GetIcon(this), DeviceIcons.Icon18) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckL1Disabled => ReferenceEquals(ButtonMapL1, DeviceIcons.Icon18) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     #endregion
 }

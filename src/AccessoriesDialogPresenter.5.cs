@@ -7,11 +7,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         // Computed on every read and never cached, so the value follows the flags as they stand
         // when the binding reads it.
         get {
-            // PS has no mapper. Its disabled state is taken from this dialog's flags, and it
+            // PS has no ButtonMap. Its disabled state is taken from this dialog's flags, and it
             // counts as disabled only when they contain the mask read from ArrayStore slot 174.
             if (!DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(174)))
             {
-                // Flag absent gives the same value a mapper check gets when it is not the current
+                // Flag absent gives the same value a ButtonMap check gets when it is not the current
                 // assignment. The PS check therefore uses the same two-value scheme as the button
                 // getters below.
                 return ArrayStore.GetDouble(4);
@@ -34,7 +34,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// R2按鈕顯示方式
     /// </summary>
     public double OpacityCheckR2L2 {
-        // Every mapper getter pairs each target with the same icon: Up Icon0, Left Icon1, Down
+        // Every ButtonMap getter pairs each target with the same icon: Up Icon0, Left Icon1, Down
         // Icon2, Right Icon3, Circle Icon4, Cross Icon5, Square Icon6, Triangle Icon7, R1 Icon8,
         // R2 Icon9, R3 Icon10, L1 Icon11, L2 Icon12, L3 Icon13, Options Icon16, TouchButton
         // Icon17, Disabled Icon18. Adding or renumbering a target means changing this pairing in
@@ -43,9 +43,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // Shared rule: the target equal to the button's current mapping returns
             // ArrayStore.GetDouble(2), and every other target returns GetDouble(4). A mapping
             // holds one value, so at most one check per button is highlighted.
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            if (ButtonMapR2 != DeviceIcons.Icon12)
             {
-                // Icon14 and Icon15 have no getter. If a mapper returns either of them, or any
+                // Icon14 and Icon15 have no getter. If a ButtonMap holds either of them, or any
                 // value outside the pairing, every check of that button returns slot 4 and none is
                 // highlighted.
                 return ArrayStore.GetDouble(4);
@@ -58,7 +58,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2L1 {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            if (ButtonMapR2 != DeviceIcons.Icon11)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -68,7 +68,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Up {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            if (ButtonMapR2 != DeviceIcons.Icon0)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -78,7 +78,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Left {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            if (ButtonMapR2 != DeviceIcons.Icon1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -88,7 +88,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Down {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            if (ButtonMapR2 != DeviceIcons.Icon2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -98,7 +98,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Right {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            if (ButtonMapR2 != DeviceIcons.Icon3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -108,7 +108,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2L3 {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            if (ButtonMapR2 != DeviceIcons.Icon13)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -118,7 +118,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2TouchButton {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            if (ButtonMapR2 != DeviceIcons.Icon17)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -132,7 +132,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckR2R2 {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            if (ButtonMapR2 != DeviceIcons.Icon9)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -142,7 +142,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2R1 {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            if (ButtonMapR2 != DeviceIcons.Icon8)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -152,7 +152,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Options {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            if (ButtonMapR2 != DeviceIcons.Icon16)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -162,7 +162,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Triangle {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            if (ButtonMapR2 != DeviceIcons.Icon7)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -172,7 +172,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Circle {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            if (ButtonMapR2 != DeviceIcons.Icon4)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -182,7 +182,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Cross {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            if (ButtonMapR2 != DeviceIcons.Icon5)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -192,7 +192,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Square {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            if (ButtonMapR2 != DeviceIcons.Icon6)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -202,7 +202,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2R3 {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            if (ButtonMapR2 != DeviceIcons.Icon10)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -216,7 +216,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckR2Disabled {
         get {
-            if (R2ButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            if (ButtonMapR2 != DeviceIcons.Icon18)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -228,10 +228,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// R1按鈕顯示方式
     /// </summary>
     public double OpacityCheckR1L2 {
-        // R1 reads R1ButtonMapper instead of R2ButtonMapper. Apart from that, each target uses the
+        // R1 reads ButtonMapR1 instead of ButtonMapR2. Apart from that, each target uses the
         // same icon as in the R2 group, so the two groups must change together.
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            if (ButtonMapR1 != DeviceIcons.Icon12)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -241,7 +241,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1L1 {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            if (ButtonMapR1 != DeviceIcons.Icon11)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -251,7 +251,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Up {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            if (ButtonMapR1 != DeviceIcons.Icon0)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -261,7 +261,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Left {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            if (ButtonMapR1 != DeviceIcons.Icon1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -271,7 +271,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Down {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            if (ButtonMapR1 != DeviceIcons.Icon2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -281,7 +281,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Right {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            if (ButtonMapR1 != DeviceIcons.Icon3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -291,7 +291,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1L3 {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            if (ButtonMapR1 != DeviceIcons.Icon13)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -301,7 +301,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1TouchButton {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            if (ButtonMapR1 != DeviceIcons.Icon17)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -311,7 +311,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1R2 {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            if (ButtonMapR1 != DeviceIcons.Icon9)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -324,7 +324,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckR1R1 {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            if (ButtonMapR1 != DeviceIcons.Icon8)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -334,7 +334,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Options {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            if (ButtonMapR1 != DeviceIcons.Icon16)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -344,7 +344,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Triangle {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            if (ButtonMapR1 != DeviceIcons.Icon7)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -354,7 +354,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Circle {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            if (ButtonMapR1 != DeviceIcons.Icon4)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -364,7 +364,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Cross {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            if (ButtonMapR1 != DeviceIcons.Icon5)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -374,7 +374,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Square {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            if (ButtonMapR1 != DeviceIcons.Icon6)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -384,7 +384,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1R3 {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            if (ButtonMapR1 != DeviceIcons.Icon10)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -397,7 +397,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckR1Disabled {
         get {
-            if (R1ButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            if (ButtonMapR1 != DeviceIcons.Icon18)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -409,7 +409,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// Options按鈕顯示方式
     /// </summary>
     public double OpacityCheckOptionsOptions {
-        // Options has no mapper. Like PS, it is driven by a bit in this dialog's flags, here the
+        // Options has no ButtonMap. Like PS, it is driven by a bit in this dialog's flags, here the
         // mask from ArrayStore slot 67, so it has two checks rather than seventeen.
         get {
             // The mask bit being present (Options disabled) takes the slot 4 branch, so exactly
@@ -445,10 +445,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// 三角按鈕顯示方式
     /// </summary>
     public double OpacityCheckTriangleL2 {
-        // Triangle reads TriangleButtonMapper. The icon for each target matches the R2 and R1
+        // Triangle reads ButtonMapTriangle. The icon for each target matches the R2 and R1
         // groups.
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            if (ButtonMapTriangle != DeviceIcons.Icon12)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -458,7 +458,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleL1 {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            if (ButtonMapTriangle != DeviceIcons.Icon11)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -468,7 +468,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleUp {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            if (ButtonMapTriangle != DeviceIcons.Icon0)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -478,7 +478,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleLeft {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            if (ButtonMapTriangle != DeviceIcons.Icon1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -488,7 +488,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleDown {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            if (ButtonMapTriangle != DeviceIcons.Icon2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -498,7 +498,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleRight {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            if (ButtonMapTriangle != DeviceIcons.Icon3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -508,7 +508,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleL3 {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            if (ButtonMapTriangle != DeviceIcons.Icon13)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -518,7 +518,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleTouchButton {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            if (ButtonMapTriangle != DeviceIcons.Icon17)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -528,7 +528,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleR2 {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            if (ButtonMapTriangle != DeviceIcons.Icon9)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -538,7 +538,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleR1 {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            if (ButtonMapTriangle != DeviceIcons.Icon8)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -548,7 +548,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleOptions {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            if (ButtonMapTriangle != DeviceIcons.Icon16)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -561,7 +561,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckTriangleTriangle {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            if (ButtonMapTriangle != DeviceIcons.Icon7)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -571,7 +571,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleCircle {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            if (ButtonMapTriangle != DeviceIcons.Icon4)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -581,7 +581,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleCross {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            if (ButtonMapTriangle != DeviceIcons.Icon5)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -591,7 +591,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleSquare {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            if (ButtonMapTriangle != DeviceIcons.Icon6)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -601,7 +601,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleR3 {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            if (ButtonMapTriangle != DeviceIcons.Icon10)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -615,7 +615,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckTriangleDisabled {
         get {
-            if (TriangleButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            if (ButtonMapTriangle != DeviceIcons.Icon18)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -627,9 +627,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// 圈圈按鈕顯示方式
     /// </summary>
     public double OpacityCheckCircleL2 {
-        // Circle reads CircleButtonMapper, with the same icon for each target as the groups above.
+        // Circle reads ButtonMapCircle, with the same icon for each target as the groups above.
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            if (ButtonMapCircle != DeviceIcons.Icon12)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -639,7 +639,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleL1 {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            if (ButtonMapCircle != DeviceIcons.Icon11)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -649,7 +649,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleUp {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            if (ButtonMapCircle != DeviceIcons.Icon0)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -659,7 +659,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleLeft {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            if (ButtonMapCircle != DeviceIcons.Icon1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -669,7 +669,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleDown {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            if (ButtonMapCircle != DeviceIcons.Icon2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -679,7 +679,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleRight {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            if (ButtonMapCircle != DeviceIcons.Icon3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -689,7 +689,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleL3 {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            if (ButtonMapCircle != DeviceIcons.Icon13)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -699,7 +699,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleTouchButton {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            if (ButtonMapCircle != DeviceIcons.Icon17)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -709,7 +709,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleR2 {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            if (ButtonMapCircle != DeviceIcons.Icon9)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -719,7 +719,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleR1 {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            if (ButtonMapCircle != DeviceIcons.Icon8)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -729,7 +729,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleOptions {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            if (ButtonMapCircle != DeviceIcons.Icon16)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -739,7 +739,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleTriangle {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            if (ButtonMapCircle != DeviceIcons.Icon7)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -752,7 +752,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckCircleCircle {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            if (ButtonMapCircle != DeviceIcons.Icon4)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -762,7 +762,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleCross {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            if (ButtonMapCircle != DeviceIcons.Icon5)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -772,7 +772,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleSquare {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            if (ButtonMapCircle != DeviceIcons.Icon6)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -782,7 +782,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleR3 {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            if (ButtonMapCircle != DeviceIcons.Icon10)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -792,7 +792,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleDisabled {
         get {
-            if (CircleButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            if (ButtonMapCircle != DeviceIcons.Icon18)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -804,9 +804,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// 叉叉按鈕顯示方式
     /// </summary>
     public double OpacityCheckCrossL2 {
-        // Cross reads CrossButtonMapper, with the same icon for each target as the groups above.
+        // Cross reads ButtonMapCross, with the same icon for each target as the groups above.
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon12)
+            if (ButtonMapCross != DeviceIcons.Icon12)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -816,7 +816,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossL1 {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon11)
+            if (ButtonMapCross != DeviceIcons.Icon11)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -826,7 +826,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossUp {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon0)
+            if (ButtonMapCross != DeviceIcons.Icon0)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -836,7 +836,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossLeft {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon1)
+            if (ButtonMapCross != DeviceIcons.Icon1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -846,7 +846,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossDown {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon2)
+            if (ButtonMapCross != DeviceIcons.Icon2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -856,7 +856,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossRight {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon3)
+            if (ButtonMapCross != DeviceIcons.Icon3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -866,7 +866,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossL3 {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon13)
+            if (ButtonMapCross != DeviceIcons.Icon13)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -876,7 +876,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossTouchButton {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon17)
+            if (ButtonMapCross != DeviceIcons.Icon17)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -886,7 +886,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossR2 {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon9)
+            if (ButtonMapCross != DeviceIcons.Icon9)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -896,7 +896,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossR1 {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon8)
+            if (ButtonMapCross != DeviceIcons.Icon8)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -906,7 +906,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossOptions {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon16)
+            if (ButtonMapCross != DeviceIcons.Icon16)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -916,7 +916,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossTriangle {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon7)
+            if (ButtonMapCross != DeviceIcons.Icon7)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -926,7 +926,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossCircle {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon4)
+            if (ButtonMapCross != DeviceIcons.Icon4)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -939,7 +939,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckCrossCross {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon5)
+            if (ButtonMapCross != DeviceIcons.Icon5)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -949,7 +949,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossSquare {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon6)
+            if (ButtonMapCross != DeviceIcons.Icon6)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -959,7 +959,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossR3 {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon10)
+            if (ButtonMapCross != DeviceIcons.Icon10)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -973,7 +973,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckCrossDisabled {
         get {
-            if (CrossButtonMapper.GetMapping(this) != DeviceIcons.Icon18)
+            if (ButtonMapCross != DeviceIcons.Icon18)
             {
                 return ArrayStore.GetDouble(4);
 

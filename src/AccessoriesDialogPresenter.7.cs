@@ -10,24 +10,24 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // Each line re-reads the settings target from Owner and writes one button's resolved
             // state into it. All of these must run before line 33, which reads the same target
             // back for saving.
-            StaticHolder050.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver5.Resolve(Owner));
-            StaticHolder051.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver7.Resolve(Owner));
-            StaticHolder052.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver6.Resolve(Owner));
-            StaticHolder053.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver8.Resolve(Owner));
-            StaticHolder054.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver2.Resolve(Owner));
-            StaticHolder055.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver3.Resolve(Owner));
-            StaticHolder056.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver4.Resolve(Owner));
-            StaticHolder057.Apply(SettingsTargetReader.Read(Owner), SquareStateResolver.Resolve(Owner));
-            StaticHolder058.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver9.Resolve(Owner));
-            StaticHolder059.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver10.Resolve(Owner));
-            StaticHolder060.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver13.Resolve(Owner));
-            StaticHolder061.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver11.Resolve(Owner));
-            StaticHolder062.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver12.Resolve(Owner));
-            StaticHolder063.Apply(SettingsTargetReader.Read(Owner), R3StateResolver.Resolve(Owner));
-            StaticHolder064.Apply(SettingsTargetReader.Read(Owner), RearLeftStateResolver.Resolve(Owner));
-            StaticHolder065.Apply(SettingsTargetReader.Read(Owner), RearRightStateResolver.Resolve(Owner));
+            StaticHolder050.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapUp);
+            StaticHolder051.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapLeft);
+            StaticHolder052.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapDown);
+            StaticHolder053.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapRight);
+            StaticHolder054.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapCircle);
+            StaticHolder055.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapCross);
+            StaticHolder056.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapTriangle);
+            StaticHolder057.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapSquare);
+            StaticHolder058.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapL1);
+            StaticHolder059.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapL2);
+            StaticHolder060.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapL3);
+            StaticHolder061.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapR1);
+            StaticHolder062.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapR2);
+            StaticHolder063.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapR3);
+            StaticHolder064.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapRearLeft);
+            StaticHolder065.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapRearRight);
             StaticHolder066.Apply(SettingsTargetReader.Read(Owner), Owner.DisabledButtons);
-            StaticHolder067.Apply(SettingsTargetReader.Read(Owner), ButtonStateResolver1.Resolve(Owner));
+            StaticHolder067.Apply(SettingsTargetReader.Read(Owner), Owner.IsEnabledStickLeftRightSwapping);
 
             // A result of 0 means the save succeeded. Any other value is an error code, used below
             // as the key into ErrorDictionary.

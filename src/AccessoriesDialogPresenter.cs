@@ -204,32 +204,32 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
 
     /// <summary>
     /// The focus highlight takes the opacity at index 4 only when the button is not disabled and
-    /// its resolver returns the button's own default icon. Any remap or disable falls back to the
+    /// its ButtonMap holds the button's own default icon. Any remap or disable falls back to the
     /// opacity at index 2.
     /// </summary>
-    public double OpacityFocusTriangle => !HasDisabledFlag(161) && TriangleStateResolver.Resolve(this) == DeviceIcons.Icon7 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusTriangle => !HasDisabledFlag(161) && ButtonMapTriangle == DeviceIcons.Icon7 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusCircle => !HasDisabledFlag(162) && CircleStateResolver.Resolve(this) == DeviceIcons.Icon4 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCircle => !HasDisabledFlag(162) && ButtonMapCircle == DeviceIcons.Icon4 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusCross => !HasDisabledFlag(163) && CrossStateResolver.Resolve(this) == DeviceIcons.Icon5 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCross => !HasDisabledFlag(163) && ButtonMapCross == DeviceIcons.Icon5 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusSquare => !HasDisabledFlag(96) && SquareStateResolver.Resolve(this) == DeviceIcons.Icon6 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusSquare => !HasDisabledFlag(96) && ButtonMapSquare == DeviceIcons.Icon6 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusUp => !HasDisabledFlag(1) && UpStateResolver.Resolve(this) == DeviceIcons.Icon0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusUp => !HasDisabledFlag(1) && ButtonMapUp == DeviceIcons.Icon0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusDown => !HasDisabledFlag(4) && DownStateResolver.Resolve(this) == DeviceIcons.Icon2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusDown => !HasDisabledFlag(4) && ButtonMapDown == DeviceIcons.Icon2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusLeft => !HasDisabledFlag(2) && LeftStateResolver.Resolve(this) == DeviceIcons.Icon1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusLeft => !HasDisabledFlag(2) && ButtonMapLeft == DeviceIcons.Icon1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusRight => !HasDisabledFlag(44) && RightStateResolver.Resolve(this) == DeviceIcons.Icon3 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRight => !HasDisabledFlag(44) && ButtonMapRight == DeviceIcons.Icon3 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusL1 => !HasDisabledFlag(164) && L1StateResolver.Resolve(this) == DeviceIcons.Icon11 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL1 => !HasDisabledFlag(164) && ButtonMapL1 == DeviceIcons.Icon11 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusL2 => !HasDisabledFlag(165) && L2StateResolver.Resolve(this) == DeviceIcons.Icon12 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL2 => !HasDisabledFlag(165) && ButtonMapL2 == DeviceIcons.Icon12 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusR1 => !HasDisabledFlag(166) && R1StateResolver.Resolve(this) == DeviceIcons.Icon8 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR1 => !HasDisabledFlag(166) && ButtonMapR1 == DeviceIcons.Icon8 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusR2 => !HasDisabledFlag(167) && R2StateResolver.Resolve(this) == DeviceIcons.Icon9 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR2 => !HasDisabledFlag(167) && ButtonMapR2 == DeviceIcons.Icon9 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
     /// <summary>
     /// Every flag check reads the current mask through DisabledButtons, so the result always matches the

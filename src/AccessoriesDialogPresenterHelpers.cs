@@ -8,66 +8,13 @@ using NorraLix.View;
 // the controller). Where several names stand for one member, the others point at the first.
 
 
-// The icon each button is assigned on the page.
-internal static class UpStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapUp; }
-internal static class DownStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapDown; }
-internal static class LeftStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapLeft; }
-internal static class RightStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapRight; }
-internal static class CircleStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapCircle; }
-internal static class CrossStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapCross; }
-internal static class TriangleStateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapTriangle; }
-internal static class L1StateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapL1; }
-internal static class L2StateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapL2; }
-internal static class R1StateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapR1; }
-internal static class R2StateResolver { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapR2; }
 
-internal static class SquareStateResolver
-{
-    public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapSquare;
-    public static DeviceIcon GetState(AccessoriesDialogPresenter presenter) => Resolve(presenter);
-}
 
-internal static class R3StateResolver
-{
-    public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapR3;
-    public static DeviceIcon GetState(AccessoriesDialogPresenter presenter) => Resolve(presenter);
-}
 
-internal static class RearLeftStateResolver
-{
-    public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapRearLeft;
-    public static DeviceIcon GetState(AccessoriesDialogPresenter presenter) => Resolve(presenter);
-}
 
-internal static class RearRightStateResolver
-{
-    public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapRearRight;
-    public static DeviceIcon GetState(AccessoriesDialogPresenter presenter) => Resolve(presenter);
-}
 
-internal static class UpIconSelector { public static DeviceIcon GetIcon(AccessoriesDialogPresenter presenter) => presenter.ButtonMapUp; }
-internal static class L1IconSelector { public static DeviceIcon GetIcon(AccessoriesDialogPresenter presenter) => presenter.ButtonMapL1; }
-internal static class L2IconSelector { public static DeviceIcon GetIcon(AccessoriesDialogPresenter presenter) => presenter.ButtonMapL2; }
-internal static class R1ButtonMapper { public static DeviceIcon GetMapping(AccessoriesDialogPresenter presenter) => presenter.ButtonMapR1; }
-internal static class R2ButtonMapper { public static DeviceIcon GetMapping(AccessoriesDialogPresenter presenter) => presenter.ButtonMapR2; }
-internal static class TriangleButtonMapper { public static DeviceIcon GetMapping(AccessoriesDialogPresenter presenter) => presenter.ButtonMapTriangle; }
-internal static class CircleButtonMapper { public static DeviceIcon GetMapping(AccessoriesDialogPresenter presenter) => presenter.ButtonMapCircle; }
-internal static class CrossButtonMapper { public static DeviceIcon GetMapping(AccessoriesDialogPresenter presenter) => presenter.ButtonMapCross; }
 
 // The page's settings in the order ApplyDialogState copies them into the profile.
-internal static class ButtonStateResolver1 { public static bool Resolve(AccessoriesDialogPresenter presenter) => presenter.IsEnabledStickLeftRightSwapping; }
-internal static class ButtonStateResolver2 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapCircle; }
-internal static class ButtonStateResolver3 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapCross; }
-internal static class ButtonStateResolver4 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapTriangle; }
-internal static class ButtonStateResolver5 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapUp; }
-internal static class ButtonStateResolver6 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapDown; }
-internal static class ButtonStateResolver7 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapLeft; }
-internal static class ButtonStateResolver8 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapRight; }
-internal static class ButtonStateResolver9 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapL1; }
-internal static class ButtonStateResolver10 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapL2; }
-internal static class ButtonStateResolver11 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapR1; }
-internal static class ButtonStateResolver12 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapR2; }
-internal static class ButtonStateResolver13 { public static DeviceIcon Resolve(AccessoriesDialogPresenter presenter) => presenter.ButtonMapL3; }
 
 internal static class StaticHolder050 { public static void Apply(ControllerProfile profile, DeviceIcon icon) => profile.ButtonMapUp = icon; }
 internal static class StaticHolder051 { public static void Apply(ControllerProfile profile, DeviceIcon icon) => profile.ButtonMapLeft = icon; }
