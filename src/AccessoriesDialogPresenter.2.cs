@@ -266,9 +266,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (IsApplicableButtonAssignment)
             {
-                // The helper is only consulted once the Cross and Circle rule passes. If that rule
-                // fails, Apply stays disabled whatever CanApply would say.
-                return ProfileApplyHelper.CanApply(this);
+                // IsCustomedFromDevice is only consulted once the Cross and Circle rule passes. If
+                // that rule fails, Apply stays disabled whatever it would say.
+                return IsCustomedFromDevice;
             }
             return false;
         }

@@ -7,51 +7,50 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// </summary>
         internal void ApplyDialogState()
         {
-            // Each line re-reads the settings target from Owner and writes one button's resolved
-            // state into it. All of these must run before line 33, which reads the same target
-            // back for saving.
-            StaticHolder050.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapUp);
-            StaticHolder051.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapLeft);
-            StaticHolder052.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapDown);
-            StaticHolder053.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapRight);
-            StaticHolder054.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapCircle);
-            StaticHolder055.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapCross);
-            StaticHolder056.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapTriangle);
-            StaticHolder057.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapSquare);
-            StaticHolder058.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapL1);
-            StaticHolder059.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapL2);
-            StaticHolder060.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapL3);
-            StaticHolder061.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapR1);
-            StaticHolder062.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapR2);
-            StaticHolder063.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapR3);
-            StaticHolder064.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapRearLeft);
-            StaticHolder065.Apply(SettingsTargetReader.Read(Owner), Owner.ButtonMapRearRight);
-            StaticHolder066.Apply(SettingsTargetReader.Read(Owner), Owner.DisabledButtons);
-            StaticHolder067.Apply(SettingsTargetReader.Read(Owner), Owner.IsEnabledStickLeftRightSwapping);
+            // Each line re-reads the profile from Owner and writes one button's state into it. All
+            // of these must run before WriteProfile below, which reads the same profile back for
+            // saving.
+            Owner.Profile.ButtonMapUp = Owner.ButtonMapUp;
+            Owner.Profile.ButtonMapLeft = Owner.ButtonMapLeft;
+            Owner.Profile.ButtonMapDown = Owner.ButtonMapDown;
+            Owner.Profile.ButtonMapRight = Owner.ButtonMapRight;
+            Owner.Profile.ButtonMapCircle = Owner.ButtonMapCircle;
+            Owner.Profile.ButtonMapCross = Owner.ButtonMapCross;
+            Owner.Profile.ButtonMapTriangle = Owner.ButtonMapTriangle;
+            Owner.Profile.ButtonMapSquare = Owner.ButtonMapSquare;
+            Owner.Profile.ButtonMapL1 = Owner.ButtonMapL1;
+            Owner.Profile.ButtonMapL2 = Owner.ButtonMapL2;
+            Owner.Profile.ButtonMapL3 = Owner.ButtonMapL3;
+            Owner.Profile.ButtonMapR1 = Owner.ButtonMapR1;
+            Owner.Profile.ButtonMapR2 = Owner.ButtonMapR2;
+            Owner.Profile.ButtonMapR3 = Owner.ButtonMapR3;
+            Owner.Profile.ButtonMapRearLeft = Owner.ButtonMapRearLeft;
+            Owner.Profile.ButtonMapRearRight = Owner.ButtonMapRearRight;
+            Owner.Profile.DisabledButtons = Owner.DisabledButtons;
+            Owner.Profile.IsEnabledStickLeftRightSwapping = Owner.IsEnabledStickLeftRightSwapping;
 
             // A result of 0 means the save succeeded. Any other value is an error code, used below
             // as the key into ErrorDictionary.
-            int result = ProfileWriter.Write(ProfileStoreReader.Read(Owner), StaticHolder068.Read(SettingsTargetReader.Read(Owner)));
+            int result = Owner.Controller.WriteProfile(Owner.Profile.Data);
             if (result == 0)
             {
-                ApplyStateWriter.Write(Owner, ArrayStore.GetInt(1) != 0);
+                Owner.IsSavedInfoBarOpen = ArrayStore.GetInt(1) != 0;
                 // The slot editor's profile is passed on only when this flag reads false.
-                if (!SlotEditorFlagReader.Read(State))
+                if (!State.IsDefault)
                 {
                     // The index is the profile number minus an offset from ArrayStore. A profile
                     // number below that offset gives an out-of-range index.
-                    ProfileApplyInvoker.Invoke(
-                        Owner.ProfileSettingsValue,
+                    Owner.ProfileSettingsValue.ApplyProfile(
                         (ProfileApplier.ProfileSource)ArrayStore.GetInt(0),
-                        ProfileCopier.Copy(ProfileArrayReader.GetProfiles(SlotEditorProfilesReader.Read(State))[(int)ProfileNumberReader.Read(State) - ArrayStore.GetInt(1)]),
-                        ProfileNumberReader.Read(State));
+                        State.Controller.Profiles[(int)State.Slot - ArrayStore.GetInt(1)].Data,
+                        State.Slot);
                 }
             }
             else
             {
                 // On failure, the current profile is reset to the stored profile at the selected
                 // slot, so the edits just copied in are dropped from the current profile.
-                CurrentProfileWriter.Write(Owner, ProfileArrayReader.GetProfiles(ProfileStoreReader.Read(Owner))[(int)ProfileNumberReader.Read(SelectedSlotReader.Read(Owner)) - ArrayStore.GetInt(1)]);
+                Owner.Profile = Owner.Controller.Profiles[(int)Owner.RootEdgeProfileTopViewModel.Slot - ArrayStore.GetInt(1)];
 
                 var texts = default(SwitchProfileHandler.SwitchProfileTexts);
                 // The failing result code is formatted into the text shown as the source name.
@@ -63,9 +62,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 texts.DialogMessage = "";
                 ReportAppender.Append(Owner.ControllerSettingsValue, texts);
 
-                // This assumes ErrorDictionary has an entry for every nonzero code ProfileWriter
+                // This assumes ErrorDictionary has an entry for every nonzero code WriteProfile
                 // can return.
-                NorraLix.View.CommonErrorDialog dialog = ErrorDialogFactory.Create(DictionaryLookup.Lookup(NorraLix.Model.Error.ErrorDictionary, result), texts.ProfileNameTo);
+                NorraLix.View.CommonErrorDialog dialog = new(NorraLix.Model.Error.ErrorDictionary[result], texts.ProfileNameTo);
                 DialogTitleSetter.Set(dialog, DialogResultText.GetText(DialogResultFactory.Create(DialogOptions.Create())));
                 DialogSecondaryButtonSetter.Set(dialog, LocalizedStrings.Localize(StringResources.LookupString(28701)));
                 ActionScheduler.Schedule(DialogContentBuilder.Build(dialog));

@@ -3,7 +3,7 @@ using Microsoft.UI.Xaml.Media.Imaging;
 internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     /// <summary>
     /// Each ButtonMap setter raises its change notification only when the value actually changes.
-    /// If the new mapping equals DeviceIcons.Icon18, the stored assignment is reset and this
+    /// If the new mapping equals DeviceIcons.Icon18, the disabled-button notice is shown and this
     /// button's bit is OR-ed into the disabled mask, so mapping to that icon also disables the
     /// button.
     /// </summary>
@@ -14,7 +14,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 buttonMapCross = value;
                 OnPropertyChanged(StringResources.LookupString(16710));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
+                    ShowDisabledButtonMessage();
                     // The mask is read, OR-ed and written back, so bits already set for other
                     // buttons are kept. Setting the mapping again to a different icon does not
                     // clear the bit here.
@@ -31,7 +31,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 buttonMapSquare = value;
                 OnPropertyChanged(StringResources.LookupString(16673));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
+                    ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(96);
                 }
             }
@@ -47,7 +47,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 buttonMapOptions = value;
                 OnPropertyChanged(StringResources.LookupString(21762));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
+                    ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(170);
                 }
             }
@@ -61,7 +61,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 buttonMapRearLeft = value;
                 OnPropertyChanged(StringResources.LookupString(21810));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
+                    ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(175);
                 }
             }
@@ -75,7 +75,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 buttonMapRearRight = value;
                 OnPropertyChanged(StringResources.LookupString(21900));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
+                    ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(176);
                 }
             }
@@ -192,15 +192,15 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
 
     /// <summary>
     /// A disabled stick always shows the disabled image, whatever the swap state. Only an enabled
-    /// stick picks its image from StickSwapReader.
+    /// stick picks its image from IsEnabledStickLeftRightSwapping.
     /// </summary>
     public BitmapImage ImageLStick => HasDisabledFlag(169) ?
         GetResourceImage(58305) :
-        StickSwapReader.Read(this) ? GetResourceImage(58333) : GetResourceImage(58347);
+        IsEnabledStickLeftRightSwapping ? GetResourceImage(58333) : GetResourceImage(58347);
 
     public BitmapImage ImageRStick => HasDisabledFlag(171) ?
         GetResourceImage(58361) :
-        StickSwapReader.Read(this) ? GetResourceImage(58285) : GetResourceImage(57452);
+        IsEnabledStickLeftRightSwapping ? GetResourceImage(58285) : GetResourceImage(57452);
 
     /// <summary>
     /// The focus highlight takes the opacity at index 4 only when the button is not disabled and

@@ -91,7 +91,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // mask changes, so a handler reacting to this name sees the old mask.
             OnPropertyChanged(StringResources.LookupString(29685));
             // Any new icon marks the profile modified, disabled or not.
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             // Only the Icon18 instance disables a button; the test is by reference, so an equal
             // but separate icon object does not count.
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
@@ -113,7 +113,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapL1)) return;
             buttonMapL1 = value;
             OnPropertyChanged(StringResources.LookupString(28798));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Same pattern as L2; only the ArrayStore index that supplies the button's bit
             // differs.
@@ -131,7 +131,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapUp)) return;
             buttonMapUp = value;
             OnPropertyChanged(StringResources.LookupString(28898));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Each button reads its bit from a different ArrayStore index. Reusing another
             // button's index would disable the wrong button.
@@ -149,7 +149,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapLeft)) return;
             buttonMapLeft = value;
             OnPropertyChanged(StringResources.LookupString(32320));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(2));
         }
@@ -165,7 +165,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapDown)) return;
             buttonMapDown = value;
             OnPropertyChanged(StringResources.LookupString(31900));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(4));
         }
@@ -181,7 +181,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapRight)) return;
             buttonMapRight = value;
             OnPropertyChanged(StringResources.LookupString(32023));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(44));
         }
@@ -197,7 +197,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapL3)) return;
             buttonMapL3 = value;
             OnPropertyChanged(StringResources.LookupString(16919));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Moving the icon away from Icon18 later does not clear this bit; it stays set until
             // the mask is written elsewhere.
@@ -215,7 +215,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapR2)) return;
             buttonMapR2 = value;
             OnPropertyChanged(StringResources.LookupString(17027));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(167));
         }
@@ -231,7 +231,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapR1)) return;
             buttonMapR1 = value;
             OnPropertyChanged(StringResources.LookupString(17067));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(166));
         }
@@ -247,7 +247,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapTriangle)) return;
             buttonMapTriangle = value;
             OnPropertyChanged(StringResources.LookupString(17266));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(161));
         }
@@ -263,7 +263,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (ReferenceEquals(value, buttonMapCircle)) return;
             buttonMapCircle = value;
             OnPropertyChanged(StringResources.LookupString(17196));
-            ProfileModificationTracker.MarkModified(this);
+            IsDirty = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(162));
         }
