@@ -78,7 +78,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// Values that are not a DeviceIcon are ignored, and nothing changes. Icon18 is matched by
         /// reference, so a different instance with the same content takes the clearing branch.
         /// </summary>
-        internal void OnFirstOptionChanged(object value)
+        internal void SetL2(object value)
         {
             if (value is DeviceIcon icon)
             {
@@ -103,9 +103,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
 
         /// <summary>
-        /// Same pattern as the first option, with its own pair of masks and its own button.
+        /// Same pattern as SetL2, with its own pair of masks and its own button.
         /// </summary>
-        internal void OnSecondOptionChanged(object value)
+        internal void SetL1(object value)
         {
             if (value is DeviceIcon icon)
             {
@@ -126,10 +126,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
 
         /// <summary>
-        /// Clears bits with one AND mask. The secondary command sets bits with OR instead, and both
+        /// Clears bits with one AND mask. The Disabled command sets bits with OR instead, and both
         /// then run the same follow-up through LoadStrings and IsFlyoutOpenCreate.
         /// </summary>
-        internal void OnPrimaryCommand()
+        internal void SetCreateEnabled()
         {
             Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(186));
             Owner.OnPropertyChanged(StringResources.LookupString(29065));
@@ -139,7 +139,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             Owner.IsFlyoutOpenCreate = ArrayStore.GetInt(0) != 0;
         }
 
-        internal void OnSecondaryCommand()
+        internal void SetCreateDisabled()
         {
             Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(52));
             Owner.OnPropertyChanged(StringResources.LookupString(30330));
@@ -153,7 +153,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// From here on, the remaining option handlers follow the same set-or-clear pattern, each
         /// with its own mask pair.
         /// </summary>
-        internal void OnThirdOptionChanged(object value)
+        internal void SetUp(object value)
         {
             if (value is DeviceIcon icon)
             {
@@ -173,7 +173,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             }
         }
 
-        internal void OnFourthOptionChanged(object value)
+        internal void SetLeft(object value)
         {
             if (value is DeviceIcon icon)
             {
@@ -193,7 +193,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             }
         }
 
-        internal void OnFifthOptionChanged(object value)
+        internal void SetDown(object value)
         {
             if (value is DeviceIcon icon)
             {
@@ -213,7 +213,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             }
         }
 
-        internal void OnSixthOptionChanged(object value)
+        internal void SetRight(object value)
         {
             if (value is DeviceIcon icon)
             {

@@ -5,15 +5,15 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     internal sealed partial class DialogActions
     {
         /// <summary>
-        /// Every Apply* handler follows the same shape. It sets or clears one bit depending on
+        /// Every handler of a picked icon follows the same shape. It sets or clears one bit depending on
         /// whether the chosen icon is Icon18, stores the icon, and then raises the related
         /// notifications.
         /// </summary>
-        internal void ApplyProfileItem(object? b)
+        internal void SetL3(object? value)
         {
             // A null argument or one that is not a DeviceIcon fails this test, and the method
             // returns without touching the mask or raising any notification.
-            if (b is DeviceIcon icon)
+            if (value is DeviceIcon icon)
             {
                 // This compares identity, not equality. Only the exact DeviceIcons.Icon18 instance
                 // sets the bit. An equal but distinct DeviceIcon clears it instead.
@@ -42,10 +42,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
 
         /// <summary>
-        /// Each Clear* method ANDs the mask with a value from ArrayStore, and each Set* method ORs
-        /// it in. Applying either one twice leaves the same mask as applying it once.
+        /// Each Set*Enabled method ANDs the mask with a value from ArrayStore, and each Set*Disabled
+        /// method ORs it in. Applying either one twice leaves the same mask as applying it once.
         /// </summary>
-        internal void ClearFlagAndPrompt()
+        internal void SetTouchEnabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(180));
             this.Owner.OnPropertyChanged(StringResources.LookupString(30104));
@@ -53,7 +53,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(string.Empty);
         }
 
-        internal void SetFlagAndPrompt()
+        internal void SetTouchDisabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(172));
             this.Owner.OnPropertyChanged(string.Empty);
@@ -61,7 +61,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(StringResources.LookupString(31356));
         }
 
-        internal void ClearFlagAndShowSwitchDialog()
+        internal void SetTouchButtonEnabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(191));
             this.Owner.RaiseTouchButtonOpacityChanged();
@@ -71,7 +71,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.IsFlyoutOpenTouchPad = ArrayStore.GetInt(0) != 0;
         }
 
-        internal void SetFlagAndShowAbout()
+        internal void SetTouchButtonDisabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(173));
             this.Owner.OnPropertyChanged(StringResources.LookupString(31420));
@@ -81,7 +81,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(string.Empty);
         }
 
-        internal void ClearFlagAndShowSwitching()
+        internal void SetPsEnabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(192));
             this.Owner.IsFlyoutOpenPs = ArrayStore.GetInt(0) != 0;
@@ -91,7 +91,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(StringResources.LookupString(31596));
         }
 
-        internal void SetFlagAndReport()
+        internal void SetPsDisabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(174));
             this.Owner.OnPropertyChanged(StringResources.LookupString(31717));
@@ -102,12 +102,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
 
         /// <summary>
-        /// This follows the same pattern as ApplyProfileItem, but it uses a different bit pair and
+        /// This follows the same pattern as SetL3, but it uses a different bit pair and
         /// a different button for the chosen icon.
         /// </summary>
-        internal void ApplyProfileChoice(object? b)
+        internal void SetR2(object? value)
         {
-            if (b is DeviceIcon icon)
+            if (value is DeviceIcon icon)
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
@@ -129,9 +129,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// This follows the same pattern again, with its own bit pair and button. Keep the set
         /// and clear indices matched as a pair when you edit them.
         /// </summary>
-        internal void ApplyProfileOption(object? b)
+        internal void SetR1(object? value)
         {
-            if (b is DeviceIcon icon)
+            if (value is DeviceIcon icon)
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
@@ -149,7 +149,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             }
         }
 
-        internal void ClearFlagAndConfirm()
+        internal void SetOptionsEnabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(195));
             this.Owner.OnPropertyChanged(string.Empty);
@@ -159,7 +159,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.IsFlyoutOpenOptions = ArrayStore.GetInt(0) != 0;
         }
 
-        internal void SetFlagAndSelectProfile()
+        internal void SetOptionsDisabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(67));
             this.Owner.ApplyOptionsLabels();
@@ -173,9 +173,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// This follows the same pattern again. The bit taken from index 161 is set only for
         /// Icon18, and the value from index 196 clears it otherwise.
         /// </summary>
-        internal void ApplyProfileCheck(object? b)
+        internal void SetTriangle(object? value)
         {
-            if (b is DeviceIcon icon)
+            if (value is DeviceIcon icon)
             {
                 if (ReferenceEquals(icon, DeviceIcons.Icon18))
                 {
