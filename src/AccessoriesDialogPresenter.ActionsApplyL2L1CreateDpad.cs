@@ -127,14 +127,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         /// <summary>
         /// Clears bits with one AND mask. The Disabled command sets bits with OR instead, and both
-        /// then run the same follow-up through LoadStrings and IsFlyoutOpenCreate.
+        /// then run the same follow-up through RaiseCreateOpacityChanged and IsFlyoutOpenCreate.
         /// </summary>
         internal void SetCreateEnabled()
         {
             Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(186));
             Owner.OnPropertyChanged(StringResources.LookupString(29065));
             Owner.OnPropertyChanged(StringResources.LookupString(30299));
-            Owner.LoadStrings();
+            Owner.RaiseCreateOpacityChanged();
             Owner.OnPropertyChanged(string.Empty);
             Owner.IsFlyoutOpenCreate = ArrayStore.GetInt(0) != 0;
         }
@@ -144,7 +144,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(52));
             Owner.OnPropertyChanged(StringResources.LookupString(30330));
             Owner.OnPropertyChanged(StringResources.LookupString(30430));
-            Owner.LoadStrings();
+            Owner.RaiseCreateOpacityChanged();
             Owner.OnPropertyChanged(string.Empty);
             Owner.IsFlyoutOpenCreate = ArrayStore.GetInt(0) != 0;
         }

@@ -85,7 +85,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(192));
             this.Owner.IsFlyoutOpenPs = ArrayStore.GetInt(0) != 0;
-            this.Owner.ApplyPsDisabledLabels();
+            this.Owner.RaisePsOpacityChanged();
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(31590));
             this.Owner.OnPropertyChanged(StringResources.LookupString(31596));
@@ -98,7 +98,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.IsFlyoutOpenPs = ArrayStore.GetInt(0) != 0;
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(30771));
-            this.Owner.ApplyPsDisabledLabels();
+            this.Owner.RaisePsOpacityChanged();
         }
 
         /// <summary>
@@ -155,14 +155,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(18264));
             this.Owner.OnPropertyChanged(StringResources.LookupString(17442));
-            this.Owner.ApplyOptionsLabels();
+            this.Owner.RaiseOptionsOpacityChanged();
             this.Owner.IsFlyoutOpenOptions = ArrayStore.GetInt(0) != 0;
         }
 
         internal void SetOptionsDisabled()
         {
             this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(67));
-            this.Owner.ApplyOptionsLabels();
+            this.Owner.RaiseOptionsOpacityChanged();
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.IsFlyoutOpenOptions = ArrayStore.GetInt(0) != 0;
             this.Owner.OnPropertyChanged(StringResources.LookupString(17470));

@@ -90,9 +90,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     public double OpacityCheckCreateDisabled => DisabledButtons.HasFlag((ButtonMask)(uint)ArrayStore.GetInt(52)) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     #endregion
 
-    internal void LoadStrings()
+    internal void RaiseCreateOpacityChanged()
     {
-        // The two lookups apply their text to this presenter one after the other, in this order.
+        // The two looked-up property names are raised one after the other, in this order.
         OnPropertyChanged(StringResources.LookupString(71891));
         OnPropertyChanged(StringResources.LookupString(71914));
     }

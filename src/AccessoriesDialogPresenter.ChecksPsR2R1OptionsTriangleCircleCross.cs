@@ -22,10 +22,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Applies two looked-up strings to this dialog, 128222 first and then 128237. Both calls pass
-    /// this, so both act on the same dialog instance.
+    /// Raises the change of two looked-up property names on this dialog, 128222 first and then
+    /// 128237.
     /// </summary>
-    internal void ApplyPsDisabledLabels()
+    internal void RaisePsOpacityChanged()
     {
         OnPropertyChanged(StringResources.LookupString(128222));
         OnPropertyChanged(StringResources.LookupString(128237));
@@ -434,9 +434,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Applies 120729 and then 119997 to this dialog, in the same pattern as the PS labels.
+    /// Raises 120729 and then 119997 on this dialog, in the same pattern as the PS options.
     /// </summary>
-    internal void ApplyOptionsLabels()
+    internal void RaiseOptionsOpacityChanged()
     {
         OnPropertyChanged(StringResources.LookupString(120729));
         OnPropertyChanged(StringResources.LookupString(119997));
