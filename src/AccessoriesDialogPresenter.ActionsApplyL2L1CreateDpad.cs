@@ -36,14 +36,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 Owner.IsSavedInfoBarOpen = ArrayStore.GetInt(1) != 0;
                 // The slot editor's profile is passed on only when this flag reads false.
-                if (!State.IsDefault)
+                if (!Editor.IsDefault)
                 {
                     // The index is the profile number minus an offset from ArrayStore. A profile
                     // number below that offset gives an out-of-range index.
                     Owner.ProfileSettingsValue.ApplyProfile(
                         (ProfileApplier.ProfileSource)ArrayStore.GetInt(0),
-                        State.Controller.Profiles[(int)State.Slot - ArrayStore.GetInt(1)].Data,
-                        State.Slot);
+                        Editor.Controller.Profiles[(int)Editor.Slot - ArrayStore.GetInt(1)].Data,
+                        Editor.Slot);
                 }
             }
             else

@@ -394,15 +394,15 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     internal sealed partial class DialogActions
     {
         /// <summary>
-        /// Owner and State are public fields, and the constructor leaves both unset. They stay null
+        /// Owner and Editor are public fields, and the constructor leaves both unset. They stay null
         /// until a caller assigns them.
         /// </summary>
         public AccessoriesDialogPresenter Owner;
-        public ProfileSlotEditor State;
+        public ProfileSlotEditor Editor;
 
         /// <summary>
         /// The constructor does nothing, so an instance is usable only after a caller fills in
-        /// Owner and State.
+        /// Owner and Editor.
         /// </summary>
         public DialogActions()
         {

@@ -9,7 +9,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public AccessoriesDialogPresenter(ProfileSlotEditor editor) : base(editor)
     {
-        var actions = new DialogActions { Owner = this, State = editor };
+        var actions = new DialogActions { Owner = this, Editor = editor };
         CustomButton = new ButtonCustom(this);
         resetCommand = new RelayCommand(actions.ResetButtonMapping);
         setL2Command = new RelayCommand(actions.SetL2);
