@@ -5,7 +5,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     #region Infomation
     /// <summary>
     /// The left stick gets the focus opacity (index 4) only when the stick and L3 are both enabled,
-    /// L3 keeps its default icon and IsAssignmentActive is false. In every other case it gets the
+    /// L3 keeps its default icon and the sticks are not swapped. In every other case it gets the
     /// dimmed value (index 2).
     /// </summary>
     public double OpacityFocusLStick
@@ -16,7 +16,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (!DisabledButtons.HasFlag(ButtonMask.L3))
                 {
-                    if (!IsAssignmentActive)
+                    if (!IsEnabledStickLeftRightSwapping)
                     {
                         return ArrayStore.GetDouble(4);
                     }
@@ -37,7 +37,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (!DisabledButtons.HasFlag(ButtonMask.R3))
                 {
-                    if (!IsAssignmentActive)
+                    if (!IsEnabledStickLeftRightSwapping)
                     {
                         return ArrayStore.GetDouble(4);
                     }
@@ -158,7 +158,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (RearLeftIcon != DeviceIcons.Icon18) return true;
             if (RearRightIcon != DeviceIcons.Icon18) return true;
             // Swapped sticks count as a change from default, even when every icon matches.
-            if (IsAssignmentActive) return true;
+            if (IsEnabledStickLeftRightSwapping) return true;
             // Any disabled button, whatever its icons, also counts as a change.
             if (DisabledButtons != ButtonMask.None) return true;
             return false;

@@ -59,7 +59,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     public DeviceIcon R3Icon => ButtonMapR3;
     public DeviceIcon RearLeftIcon => ButtonMapRearLeft;
     public DeviceIcon RearRightIcon => ButtonMapRearRight;
-    public bool IsAssignmentActive => IsEnabledStickLeftRightSwapping;
 
     /// <summary>
     /// Shows the assignments of Profile; with no profile yet, those a new profile starts with.
