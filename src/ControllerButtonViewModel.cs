@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media.Imaging;
 
@@ -19,7 +18,7 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
             // are refreshed by calling Initialize after assigning Profile or after mutating it in
             // place.
             this._profile = value;
-            Notify(this);
+            this.RaisePropertyChanged();
         }
     }
 
@@ -165,14 +164,6 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     public ControllerButtonViewModel(ControllerProfile profile)
     {
         this.Profile = profile;
-    }
-
-    /// <summary>
-    /// Announces a change of the calling property of the given model.
-    /// </summary>
-    private static void Notify(ControllerButtonViewModel model, [CallerMemberName] string propertyName = null)
-    {
-        model.RaisePropertyChanged(propertyName);
     }
 
     /// <summary>
