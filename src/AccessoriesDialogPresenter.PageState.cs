@@ -288,28 +288,28 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // The count includes the L2 slot itself. With L2 at its default, one more button
             // holding Icon12 is enough to reach 2.
-            var b = 0;
-            if (UpIcon == DeviceIcons.Icon12) b++;
-            if (LeftIcon == DeviceIcons.Icon12) b++;
-            if (DownIcon == DeviceIcons.Icon12) b++;
-            if (RightIcon == DeviceIcons.Icon12) b++;
-            if (CircleIcon == DeviceIcons.Icon12) b++;
-            if (CrossIcon == DeviceIcons.Icon12) b++;
-            if (SquareIcon == DeviceIcons.Icon12) b++;
-            if (TriangleIcon == DeviceIcons.Icon12) b++;
-            if (L1Icon == DeviceIcons.Icon12) b++;
-            if (L2Icon == DeviceIcons.Icon12) b++;
-            if (L3Icon == DeviceIcons.Icon12) b++;
-            if (R1Icon == DeviceIcons.Icon12) b++;
-            if (R2Icon == DeviceIcons.Icon12) b++;
-            if (R3Icon == DeviceIcons.Icon12) b++;
-            if (RearLeftIcon == DeviceIcons.Icon12) b++;
-            if (RearRightIcon == DeviceIcons.Icon12) b++;
+            var count = 0;
+            if (UpIcon == DeviceIcons.Icon12) count++;
+            if (LeftIcon == DeviceIcons.Icon12) count++;
+            if (DownIcon == DeviceIcons.Icon12) count++;
+            if (RightIcon == DeviceIcons.Icon12) count++;
+            if (CircleIcon == DeviceIcons.Icon12) count++;
+            if (CrossIcon == DeviceIcons.Icon12) count++;
+            if (SquareIcon == DeviceIcons.Icon12) count++;
+            if (TriangleIcon == DeviceIcons.Icon12) count++;
+            if (L1Icon == DeviceIcons.Icon12) count++;
+            if (L2Icon == DeviceIcons.Icon12) count++;
+            if (L3Icon == DeviceIcons.Icon12) count++;
+            if (R1Icon == DeviceIcons.Icon12) count++;
+            if (R2Icon == DeviceIcons.Icon12) count++;
+            if (R3Icon == DeviceIcons.Icon12) count++;
+            if (RearLeftIcon == DeviceIcons.Icon12) count++;
+            if (RearRightIcon == DeviceIcons.Icon12) count++;
 
             // A threshold of 2 means a single assignment anywhere is fine. Zero, meaning L2 was
             // moved away entirely, is not reported here and is handled by the disabled-assigned
             // check instead.
-            return b >= 2;
+            return count >= 2;
         }
     }
 
@@ -321,25 +321,25 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         get
         {
             // Same counting rule as L2, using Icon9, the R2 default.
-            var b = 0;
-            if (UpIcon == DeviceIcons.Icon9) b++;
-            if (LeftIcon == DeviceIcons.Icon9) b++;
-            if (DownIcon == DeviceIcons.Icon9) b++;
-            if (RightIcon == DeviceIcons.Icon9) b++;
-            if (CircleIcon == DeviceIcons.Icon9) b++;
-            if (CrossIcon == DeviceIcons.Icon9) b++;
-            if (SquareIcon == DeviceIcons.Icon9) b++;
-            if (TriangleIcon == DeviceIcons.Icon9) b++;
-            if (L1Icon == DeviceIcons.Icon9) b++;
-            if (L2Icon == DeviceIcons.Icon9) b++;
-            if (L3Icon == DeviceIcons.Icon9) b++;
-            if (R1Icon == DeviceIcons.Icon9) b++;
-            if (R2Icon == DeviceIcons.Icon9) b++;
-            if (R3Icon == DeviceIcons.Icon9) b++;
-            if (RearLeftIcon == DeviceIcons.Icon9) b++;
-            if (RearRightIcon == DeviceIcons.Icon9) b++;
+            var count = 0;
+            if (UpIcon == DeviceIcons.Icon9) count++;
+            if (LeftIcon == DeviceIcons.Icon9) count++;
+            if (DownIcon == DeviceIcons.Icon9) count++;
+            if (RightIcon == DeviceIcons.Icon9) count++;
+            if (CircleIcon == DeviceIcons.Icon9) count++;
+            if (CrossIcon == DeviceIcons.Icon9) count++;
+            if (SquareIcon == DeviceIcons.Icon9) count++;
+            if (TriangleIcon == DeviceIcons.Icon9) count++;
+            if (L1Icon == DeviceIcons.Icon9) count++;
+            if (L2Icon == DeviceIcons.Icon9) count++;
+            if (L3Icon == DeviceIcons.Icon9) count++;
+            if (R1Icon == DeviceIcons.Icon9) count++;
+            if (R2Icon == DeviceIcons.Icon9) count++;
+            if (R3Icon == DeviceIcons.Icon9) count++;
+            if (RearLeftIcon == DeviceIcons.Icon9) count++;
+            if (RearRightIcon == DeviceIcons.Icon9) count++;
 
-            return b >= 2;
+            return count >= 2;
         }
     }
 
