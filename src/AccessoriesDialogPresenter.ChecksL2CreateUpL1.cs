@@ -81,13 +81,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     #endregion
 
     #region Create Button
-    /// <summary>
-    /// The uint step goes through C#'s default unchecked conversion. A negative stored int keeps
-    /// its bits, so -1 becomes 0xFFFFFFFF before the cast to ButtonMask.
-    /// </summary>
-    public double OpacityCheckCreateCreate => DisabledButtons.HasFlag((ButtonMask)(uint)ArrayStore.GetInt(52)) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityCheckCreateCreate => DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(52)) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityCheckCreateDisabled => DisabledButtons.HasFlag((ButtonMask)(uint)ArrayStore.GetInt(52)) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCheckCreateDisabled => DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(52)) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     #endregion
 
     internal void RaiseCreateOpacityChanged()
