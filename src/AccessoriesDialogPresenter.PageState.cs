@@ -12,7 +12,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            if (!DisabledButtons.HasFlag(ButtonMask.LeftStick) && L3Icon == DeviceIcons.Icon13)
+            if (!DisabledButtons.HasFlag(ButtonMask.LeftStick) && ButtonMapL3 == DeviceIcons.Icon13)
             {
                 if (!DisabledButtons.HasFlag(ButtonMask.L3))
                 {
@@ -33,7 +33,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            if (!DisabledButtons.HasFlag(ButtonMask.RightStick) && R3Icon == DeviceIcons.Icon10)
+            if (!DisabledButtons.HasFlag(ButtonMask.RightStick) && ButtonMapR3 == DeviceIcons.Icon10)
             {
                 if (!DisabledButtons.HasFlag(ButtonMask.R3))
                 {
@@ -108,7 +108,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // Unlike the stick and touch pad getters, this one uses OR. A disabled rear-left
             // button or the Icon14 icon each gives the focus value on its own.
             if (DisabledButtons.HasFlag(ButtonMask.RearLeft)
-                || RearLeftIcon == DeviceIcons.Icon14)
+                || ButtonMapRearLeft == DeviceIcons.Icon14)
             {
                 return ArrayStore.GetDouble(4);
             }
@@ -122,7 +122,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // Same OR rule as rear left, with Icon15 as the matching icon.
             if (DisabledButtons.HasFlag(ButtonMask.RearRight)
-                || RearRightIcon == DeviceIcons.Icon15)
+                || ButtonMapRearRight == DeviceIcons.Icon15)
             {
                 return ArrayStore.GetDouble(4);
             }
@@ -139,24 +139,24 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            if (UpIcon != DeviceIcons.Icon0) return true;
-            if (LeftIcon != DeviceIcons.Icon1) return true;
-            if (DownIcon != DeviceIcons.Icon2) return true;
-            if (RightIcon != DeviceIcons.Icon3) return true;
-            if (CircleIcon != DeviceIcons.Icon4) return true;
-            if (CrossIcon != DeviceIcons.Icon5) return true;
-            if (SquareIcon != DeviceIcons.Icon6) return true;
-            if (TriangleIcon != DeviceIcons.Icon7) return true;
-            if (L1Icon != DeviceIcons.Icon11) return true;
-            if (L2Icon != DeviceIcons.Icon12) return true;
-            if (L3Icon != DeviceIcons.Icon13) return true;
-            if (R1Icon != DeviceIcons.Icon8) return true;
-            if (R2Icon != DeviceIcons.Icon9) return true;
-            if (R3Icon != DeviceIcons.Icon10) return true;
+            if (ButtonMapUp != DeviceIcons.Icon0) return true;
+            if (ButtonMapLeft != DeviceIcons.Icon1) return true;
+            if (ButtonMapDown != DeviceIcons.Icon2) return true;
+            if (ButtonMapRight != DeviceIcons.Icon3) return true;
+            if (ButtonMapCircle != DeviceIcons.Icon4) return true;
+            if (ButtonMapCross != DeviceIcons.Icon5) return true;
+            if (ButtonMapSquare != DeviceIcons.Icon6) return true;
+            if (ButtonMapTriangle != DeviceIcons.Icon7) return true;
+            if (ButtonMapL1 != DeviceIcons.Icon11) return true;
+            if (ButtonMapL2 != DeviceIcons.Icon12) return true;
+            if (ButtonMapL3 != DeviceIcons.Icon13) return true;
+            if (ButtonMapR1 != DeviceIcons.Icon8) return true;
+            if (ButtonMapR2 != DeviceIcons.Icon9) return true;
+            if (ButtonMapR3 != DeviceIcons.Icon10) return true;
             // Both rear buttons share the same default icon, Icon18, so their matching each other
             // is not by itself a change.
-            if (RearLeftIcon != DeviceIcons.Icon18) return true;
-            if (RearRightIcon != DeviceIcons.Icon18) return true;
+            if (ButtonMapRearLeft != DeviceIcons.Icon18) return true;
+            if (ButtonMapRearRight != DeviceIcons.Icon18) return true;
             // Swapped sticks count as a change from default, even when every icon matches.
             if (IsEnabledStickLeftRightSwapping) return true;
             // Any disabled button, whatever its icons, also counts as a change.
@@ -172,22 +172,22 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            if (UpIcon != Profile?.ButtonMapUp) return true;
-            if (LeftIcon != Profile?.ButtonMapLeft) return true;
-            if (DownIcon != Profile?.ButtonMapDown) return true;
-            if (RightIcon != Profile?.ButtonMapRight) return true;
-            if (CircleIcon != Profile?.ButtonMapCircle) return true;
-            if (CrossIcon != Profile?.ButtonMapCross) return true;
-            if (SquareIcon != Profile?.ButtonMapSquare) return true;
-            if (TriangleIcon != Profile?.ButtonMapTriangle) return true;
-            if (L1Icon != Profile?.ButtonMapL1) return true;
-            if (L2Icon != Profile?.ButtonMapL2) return true;
-            if (L3Icon != Profile?.ButtonMapL3) return true;
-            if (R1Icon != Profile?.ButtonMapR1) return true;
-            if (R2Icon != Profile?.ButtonMapR2) return true;
-            if (R3Icon != Profile?.ButtonMapR3) return true;
-            if (RearLeftIcon != Profile?.ButtonMapRearLeft) return true;
-            if (RearRightIcon != Profile?.ButtonMapRearRight) return true;
+            if (ButtonMapUp != Profile?.ButtonMapUp) return true;
+            if (ButtonMapLeft != Profile?.ButtonMapLeft) return true;
+            if (ButtonMapDown != Profile?.ButtonMapDown) return true;
+            if (ButtonMapRight != Profile?.ButtonMapRight) return true;
+            if (ButtonMapCircle != Profile?.ButtonMapCircle) return true;
+            if (ButtonMapCross != Profile?.ButtonMapCross) return true;
+            if (ButtonMapSquare != Profile?.ButtonMapSquare) return true;
+            if (ButtonMapTriangle != Profile?.ButtonMapTriangle) return true;
+            if (ButtonMapL1 != Profile?.ButtonMapL1) return true;
+            if (ButtonMapL2 != Profile?.ButtonMapL2) return true;
+            if (ButtonMapL3 != Profile?.ButtonMapL3) return true;
+            if (ButtonMapR1 != Profile?.ButtonMapR1) return true;
+            if (ButtonMapR2 != Profile?.ButtonMapR2) return true;
+            if (ButtonMapR3 != Profile?.ButtonMapR3) return true;
+            if (ButtonMapRearLeft != Profile?.ButtonMapRearLeft) return true;
+            if (ButtonMapRearRight != Profile?.ButtonMapRearRight) return true;
             // These two checks read the backing fields instead of the properties, so any logic
             // inside the property getters is skipped here. The page's mask holds no swap bit (it
             // has its own switch), so the profile's is compared without it.
@@ -210,40 +210,40 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // Every slot is scanned, so Cross may sit on any physical button, including a rear
             // button.
             var isContainsCross = false;
-            if (UpIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (LeftIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (DownIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (RightIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (CircleIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (CrossIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (SquareIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (TriangleIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (L1Icon == DeviceIcons.Icon5) isContainsCross = true;
-            if (L2Icon == DeviceIcons.Icon5) isContainsCross = true;
-            if (L3Icon == DeviceIcons.Icon5) isContainsCross = true;
-            if (R1Icon == DeviceIcons.Icon5) isContainsCross = true;
-            if (R2Icon == DeviceIcons.Icon5) isContainsCross = true;
-            if (R3Icon == DeviceIcons.Icon5) isContainsCross = true;
-            if (RearLeftIcon == DeviceIcons.Icon5) isContainsCross = true;
-            if (RearRightIcon == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapUp == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapLeft == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapDown == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapRight == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapCircle == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapCross == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapSquare == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapTriangle == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapL1 == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapL2 == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapL3 == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapR1 == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapR2 == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapR3 == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapRearLeft == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapRearRight == DeviceIcons.Icon5) isContainsCross = true;
 
             var isContainsCircle = false;
-            if (UpIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (LeftIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (DownIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (RightIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (CircleIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (CrossIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (SquareIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (TriangleIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (L1Icon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (L2Icon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (L3Icon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (R1Icon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (R2Icon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (R3Icon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (RearLeftIcon == DeviceIcons.Icon4) isContainsCircle = true;
-            if (RearRightIcon == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapUp == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapLeft == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapDown == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapRight == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapCircle == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapCross == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapSquare == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapTriangle == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapL1 == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapL2 == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapL3 == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapR1 == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapR2 == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapR3 == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapRearLeft == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapRearRight == DeviceIcons.Icon4) isContainsCircle = true;
 
             // Uses the non-short-circuit AND on two flags that are already computed. Both scans
             // always run, whatever the result.
@@ -289,22 +289,22 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // The count includes the L2 slot itself. With L2 at its default, one more button
             // holding Icon12 is enough to reach 2.
             var count = 0;
-            if (UpIcon == DeviceIcons.Icon12) count++;
-            if (LeftIcon == DeviceIcons.Icon12) count++;
-            if (DownIcon == DeviceIcons.Icon12) count++;
-            if (RightIcon == DeviceIcons.Icon12) count++;
-            if (CircleIcon == DeviceIcons.Icon12) count++;
-            if (CrossIcon == DeviceIcons.Icon12) count++;
-            if (SquareIcon == DeviceIcons.Icon12) count++;
-            if (TriangleIcon == DeviceIcons.Icon12) count++;
-            if (L1Icon == DeviceIcons.Icon12) count++;
-            if (L2Icon == DeviceIcons.Icon12) count++;
-            if (L3Icon == DeviceIcons.Icon12) count++;
-            if (R1Icon == DeviceIcons.Icon12) count++;
-            if (R2Icon == DeviceIcons.Icon12) count++;
-            if (R3Icon == DeviceIcons.Icon12) count++;
-            if (RearLeftIcon == DeviceIcons.Icon12) count++;
-            if (RearRightIcon == DeviceIcons.Icon12) count++;
+            if (ButtonMapUp == DeviceIcons.Icon12) count++;
+            if (ButtonMapLeft == DeviceIcons.Icon12) count++;
+            if (ButtonMapDown == DeviceIcons.Icon12) count++;
+            if (ButtonMapRight == DeviceIcons.Icon12) count++;
+            if (ButtonMapCircle == DeviceIcons.Icon12) count++;
+            if (ButtonMapCross == DeviceIcons.Icon12) count++;
+            if (ButtonMapSquare == DeviceIcons.Icon12) count++;
+            if (ButtonMapTriangle == DeviceIcons.Icon12) count++;
+            if (ButtonMapL1 == DeviceIcons.Icon12) count++;
+            if (ButtonMapL2 == DeviceIcons.Icon12) count++;
+            if (ButtonMapL3 == DeviceIcons.Icon12) count++;
+            if (ButtonMapR1 == DeviceIcons.Icon12) count++;
+            if (ButtonMapR2 == DeviceIcons.Icon12) count++;
+            if (ButtonMapR3 == DeviceIcons.Icon12) count++;
+            if (ButtonMapRearLeft == DeviceIcons.Icon12) count++;
+            if (ButtonMapRearRight == DeviceIcons.Icon12) count++;
 
             // A threshold of 2 means a single assignment anywhere is fine. Zero, meaning L2 was
             // moved away entirely, is not reported here and is handled by the disabled-assigned
@@ -322,22 +322,22 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // Same counting rule as L2, using Icon9, the R2 default.
             var count = 0;
-            if (UpIcon == DeviceIcons.Icon9) count++;
-            if (LeftIcon == DeviceIcons.Icon9) count++;
-            if (DownIcon == DeviceIcons.Icon9) count++;
-            if (RightIcon == DeviceIcons.Icon9) count++;
-            if (CircleIcon == DeviceIcons.Icon9) count++;
-            if (CrossIcon == DeviceIcons.Icon9) count++;
-            if (SquareIcon == DeviceIcons.Icon9) count++;
-            if (TriangleIcon == DeviceIcons.Icon9) count++;
-            if (L1Icon == DeviceIcons.Icon9) count++;
-            if (L2Icon == DeviceIcons.Icon9) count++;
-            if (L3Icon == DeviceIcons.Icon9) count++;
-            if (R1Icon == DeviceIcons.Icon9) count++;
-            if (R2Icon == DeviceIcons.Icon9) count++;
-            if (R3Icon == DeviceIcons.Icon9) count++;
-            if (RearLeftIcon == DeviceIcons.Icon9) count++;
-            if (RearRightIcon == DeviceIcons.Icon9) count++;
+            if (ButtonMapUp == DeviceIcons.Icon9) count++;
+            if (ButtonMapLeft == DeviceIcons.Icon9) count++;
+            if (ButtonMapDown == DeviceIcons.Icon9) count++;
+            if (ButtonMapRight == DeviceIcons.Icon9) count++;
+            if (ButtonMapCircle == DeviceIcons.Icon9) count++;
+            if (ButtonMapCross == DeviceIcons.Icon9) count++;
+            if (ButtonMapSquare == DeviceIcons.Icon9) count++;
+            if (ButtonMapTriangle == DeviceIcons.Icon9) count++;
+            if (ButtonMapL1 == DeviceIcons.Icon9) count++;
+            if (ButtonMapL2 == DeviceIcons.Icon9) count++;
+            if (ButtonMapL3 == DeviceIcons.Icon9) count++;
+            if (ButtonMapR1 == DeviceIcons.Icon9) count++;
+            if (ButtonMapR2 == DeviceIcons.Icon9) count++;
+            if (ButtonMapR3 == DeviceIcons.Icon9) count++;
+            if (ButtonMapRearLeft == DeviceIcons.Icon9) count++;
+            if (ButtonMapRearRight == DeviceIcons.Icon9) count++;
 
             return count >= 2;
         }
@@ -390,8 +390,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // The banner is hidden only when both triggers keep their default icons. Moving either
             // one shows it.
-            if (L2Icon == DeviceIcons.Icon12
-                && R2Icon == DeviceIcons.Icon9)
+            if (ButtonMapL2 == DeviceIcons.Icon12
+                && ButtonMapR2 == DeviceIcons.Icon9)
                 return Visibility.Collapsed;
             return Visibility.Visible;
         }
@@ -406,12 +406,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // As with the multiple-assigned text, the both-moved case comes first so the
             // single-trigger messages do not hide it.
-            if (L2Icon != DeviceIcons.Icon12
-                && R2Icon != DeviceIcons.Icon9)
+            if (ButtonMapL2 != DeviceIcons.Icon12
+                && ButtonMapR2 != DeviceIcons.Icon9)
                 return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST");
-            if (L2Icon != DeviceIcons.Icon12)
+            if (ButtonMapL2 != DeviceIcons.Icon12)
                 return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_L2");
-            if (R2Icon != DeviceIcons.Icon9)
+            if (ButtonMapR2 != DeviceIcons.Icon9)
                 return LocalizedStrings.Get("PS5_BTN_Assign_NG_-_shortcut_REST_R2");
             // Reached only when both triggers are at default, the same condition that collapses
             // this banner.
@@ -428,10 +428,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // Only the four face buttons are checked here. Changes to the D-pad, shoulders or rear
             // buttons do not show this notice.
-            if (CircleIcon != DeviceIcons.Icon4) return Visibility.Visible;
-            if (CrossIcon != DeviceIcons.Icon5) return Visibility.Visible;
-            if (SquareIcon != DeviceIcons.Icon6) return Visibility.Visible;
-            if (TriangleIcon != DeviceIcons.Icon7) return Visibility.Visible;
+            if (ButtonMapCircle != DeviceIcons.Icon4) return Visibility.Visible;
+            if (ButtonMapCross != DeviceIcons.Icon5) return Visibility.Visible;
+            if (ButtonMapSquare != DeviceIcons.Icon6) return Visibility.Visible;
+            if (ButtonMapTriangle != DeviceIcons.Icon7) return Visibility.Visible;
             return Visibility.Collapsed;
         }
     }

@@ -43,23 +43,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
     private ButtonCustom CustomButton { get; }
 
-    public DeviceIcon UpIcon => ButtonMapUp;
-    public DeviceIcon LeftIcon => ButtonMapLeft;
-    public DeviceIcon DownIcon => ButtonMapDown;
-    public DeviceIcon RightIcon => ButtonMapRight;
-    public DeviceIcon CircleIcon => ButtonMapCircle;
-    public DeviceIcon CrossIcon => ButtonMapCross;
-    public DeviceIcon SquareIcon => ButtonMapSquare;
-    public DeviceIcon TriangleIcon => ButtonMapTriangle;
-    public DeviceIcon L1Icon => ButtonMapL1;
-    public DeviceIcon L2Icon => ButtonMapL2;
-    public DeviceIcon L3Icon => ButtonMapL3;
-    public DeviceIcon R1Icon => ButtonMapR1;
-    public DeviceIcon R2Icon => ButtonMapR2;
-    public DeviceIcon R3Icon => ButtonMapR3;
-    public DeviceIcon RearLeftIcon => ButtonMapRearLeft;
-    public DeviceIcon RearRightIcon => ButtonMapRearRight;
-
     /// <summary>
     /// Shows the assignments of Profile; with no profile yet, those a new profile starts with.
     /// </summary>
