@@ -2,7 +2,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 {
     /// <summary>
     /// Holds the disabled-button bits for this profile; the setters below only add to it through
-    /// FlagReader/FlagWriter, so no shown setter ever clears a bit.
+    /// DisabledButtons, so no shown setter ever clears a bit.
     /// </summary>
     private ButtonMask disabledButtons;
     private bool isAssignmentActive;
@@ -89,9 +89,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapL2 = value;
             // Listeners are notified before the profile is marked modified and before the disabled
             // mask changes, so a handler reacting to this name sees the old mask.
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(29685));
+            OnPropertyChanged(StringResources.LookupString(29685));
             // Any new icon marks the profile modified, disabled or not.
-            ProfileModificationTracker.MarkModified(this);
+            IsSelected = true;
             // Only the Icon18 instance disables a button; the test is by reference, so an equal
             // but separate icon object does not count.
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
@@ -99,7 +99,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // ORed in, and the result is written back. If the mask holds 0b0100 and the bit is
             // 0b0001, the result is 0b0101. Bits already set stay set, so mapping the same button
             // to the disabled icon twice leaves the mask unchanged.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(165)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(165));
         }
     }
 
@@ -112,12 +112,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapL1)) return;
             buttonMapL1 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(28798));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(28798));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Same pattern as L2; only the ArrayStore index that supplies the button's bit
             // differs.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(164)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(164));
         }
     }
 
@@ -130,12 +130,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapUp)) return;
             buttonMapUp = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(28898));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(28898));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Each button reads its bit from a different ArrayStore index. Reusing another
             // button's index would disable the wrong button.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(1)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(1));
         }
     }
 
@@ -148,10 +148,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapLeft)) return;
             buttonMapLeft = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32320));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(32320));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(2)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(2));
         }
     }
 
@@ -164,10 +164,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapDown)) return;
             buttonMapDown = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(31900));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(31900));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(4)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(4));
         }
     }
 
@@ -180,10 +180,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapRight)) return;
             buttonMapRight = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(32023));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(32023));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(44)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(44));
         }
     }
 
@@ -196,12 +196,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapL3)) return;
             buttonMapL3 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(16919));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(16919));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
             // Moving the icon away from Icon18 later does not clear this bit; it stays set until
             // the mask is written elsewhere.
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(168)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(168));
         }
     }
 
@@ -214,10 +214,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapR2)) return;
             buttonMapR2 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17027));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(17027));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(167)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(167));
         }
     }
 
@@ -230,10 +230,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapR1)) return;
             buttonMapR1 = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17067));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(17067));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(166)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(166));
         }
     }
 
@@ -246,10 +246,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapTriangle)) return;
             buttonMapTriangle = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17266));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(17266));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(161)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(161));
         }
     }
 
@@ -262,10 +262,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (ReferenceEquals(value, buttonMapCircle)) return;
             buttonMapCircle = value;
-            TextResourceHelper.NotifyPropertyChanged(this, StringResources.LookupString(17196));
-            ProfileModificationTracker.MarkModified(this);
+            OnPropertyChanged(StringResources.LookupString(17196));
+            IsSelected = true;
             if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            FlagWriter.SetDisabledButtons(this, (ButtonMask)((int)FlagReader.GetDisabledButtons(this) | ArrayStore.GetInt(162)));
+            DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(162));
         }
     }
 }

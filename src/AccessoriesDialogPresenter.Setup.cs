@@ -9,57 +9,39 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public AccessoriesDialogPresenter(ProfileSlotEditor editor) : base(editor)
     {
-        var actions = new DialogActions { Owner = this, State = editor };
+        var actions = new DialogActions { Owner = this, Editor = editor };
         CustomButton = new ButtonCustom(this);
         resetCommand = new RelayCommand(actions.ResetButtonMapping);
-        setL2Command = new RelayCommand(actions.OnFirstOptionChanged);
-        setL1Command = new RelayCommand(actions.OnSecondOptionChanged);
-        setUpCommand = new RelayCommand(actions.OnThirdOptionChanged);
-        setLeftCommand = new RelayCommand(actions.OnFourthOptionChanged);
-        setDownCommand = new RelayCommand(actions.OnFifthOptionChanged);
-        setRightCommand = new RelayCommand(actions.OnSixthOptionChanged);
-        setL3Command = new RelayCommand(actions.ApplyProfileItem);
-        setR2Command = new RelayCommand(actions.ApplyProfileChoice);
-        setR1Command = new RelayCommand(actions.ApplyProfileOption);
-        setTriangleCommand = new RelayCommand(actions.ApplyProfileCheck);
+        setL2Command = new RelayCommand(actions.SetL2);
+        setL1Command = new RelayCommand(actions.SetL1);
+        setUpCommand = new RelayCommand(actions.SetUp);
+        setLeftCommand = new RelayCommand(actions.SetLeft);
+        setDownCommand = new RelayCommand(actions.SetDown);
+        setRightCommand = new RelayCommand(actions.SetRight);
+        setL3Command = new RelayCommand(actions.SetL3);
+        setR2Command = new RelayCommand(actions.SetR2);
+        setR1Command = new RelayCommand(actions.SetR1);
+        setTriangleCommand = new RelayCommand(actions.SetTriangle);
         setCircleCommand = new RelayCommand(value => actions.OnOptionChanged(value, 162, icon => ButtonMapCircle = icon, isOpen => IsFlyoutOpenCircle = isOpen));
         setCrossCommand = new RelayCommand(value => actions.OnOptionChanged(value, 163, icon => ButtonMapCross = icon, isOpen => IsFlyoutOpenCross = isOpen));
         setSquareCommand = new RelayCommand(value => actions.OnOptionChanged(value, 96, icon => ButtonMapSquare = icon, isOpen => IsFlyoutOpenSquare = isOpen));
         setR3Command = new RelayCommand(value => actions.OnOptionChanged(value, 170, icon => ButtonMapR3 = icon, isOpen => IsFlyoutOpenR3Stick = isOpen));
-        setCreateEnabledCommand = new RelayCommand(actions.OnPrimaryCommand);
-        setCreateDisabledCommand = new RelayCommand(actions.OnSecondaryCommand);
-        setTouchEnabledCommand = new RelayCommand(actions.ClearFlagAndPrompt);
-        setTouchDisabledCommand = new RelayCommand(actions.SetFlagAndPrompt);
-        setTouchButtonEnabledCommand = new RelayCommand(actions.ClearFlagAndShowSwitchDialog);
-        setTouchButtonDisabledCommand = new RelayCommand(actions.SetFlagAndShowAbout);
-        setPsEnabledCommand = new RelayCommand(actions.ClearFlagAndShowSwitching);
-        setPsDisabledCommand = new RelayCommand(actions.SetFlagAndReport);
-        setOptionsEnabledCommand = new RelayCommand(actions.ClearFlagAndConfirm);
-        setOptionsDisabledCommand = new RelayCommand(actions.SetFlagAndSelectProfile);
+        setCreateEnabledCommand = new RelayCommand(actions.SetCreateEnabled);
+        setCreateDisabledCommand = new RelayCommand(actions.SetCreateDisabled);
+        setTouchEnabledCommand = new RelayCommand(actions.SetTouchEnabled);
+        setTouchDisabledCommand = new RelayCommand(actions.SetTouchDisabled);
+        setTouchButtonEnabledCommand = new RelayCommand(actions.SetTouchButtonEnabled);
+        setTouchButtonDisabledCommand = new RelayCommand(actions.SetTouchButtonDisabled);
+        setPsEnabledCommand = new RelayCommand(actions.SetPsEnabled);
+        setPsDisabledCommand = new RelayCommand(actions.SetPsDisabled);
+        setOptionsEnabledCommand = new RelayCommand(actions.SetOptionsEnabled);
+        setOptionsDisabledCommand = new RelayCommand(actions.SetOptionsDisabled);
         setRearLeftCommand = new RelayCommand(value => actions.OnOptionChanged(value, 175, icon => ButtonMapRearLeft = icon, isOpen => IsFlyoutOpenRearLeft = isOpen));
         setRearRightCommand = new RelayCommand(value => actions.OnOptionChanged(value, 176, icon => ButtonMapRearRight = icon, isOpen => IsFlyoutOpenRearRight = isOpen));
         Apply = new RelayCommand(actions.ApplyDialogState);
     }
 
     private ButtonCustom CustomButton { get; }
-
-    public DeviceIcon UpIcon => ButtonMapUp;
-    public DeviceIcon LeftIcon => ButtonMapLeft;
-    public DeviceIcon DownIcon => ButtonMapDown;
-    public DeviceIcon RightIcon => ButtonMapRight;
-    public DeviceIcon CircleIcon => ButtonMapCircle;
-    public DeviceIcon CrossIcon => ButtonMapCross;
-    public DeviceIcon SquareIcon => ButtonMapSquare;
-    public DeviceIcon TriangleIcon => ButtonMapTriangle;
-    public DeviceIcon L1Icon => ButtonMapL1;
-    public DeviceIcon L2Icon => ButtonMapL2;
-    public DeviceIcon L3Icon => ButtonMapL3;
-    public DeviceIcon R1Icon => ButtonMapR1;
-    public DeviceIcon R2Icon => ButtonMapR2;
-    public DeviceIcon R3Icon => ButtonMapR3;
-    public DeviceIcon RearLeftIcon => ButtonMapRearLeft;
-    public DeviceIcon RearRightIcon => ButtonMapRearRight;
-    public bool IsAssignmentActive => IsEnabledStickLeftRightSwapping;
 
     /// <summary>
     /// Shows the assignments of Profile; with no profile yet, those a new profile starts with.
@@ -86,7 +68,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         // The swap has its own switch, so its bit stays out of the mask that Apply writes back.
         disabledButtons = profile.DisabledButtons & ~ButtonMask.StickLeftRightSwap;
         isAssignmentActive = profile.IsEnabledStickLeftRightSwapping;
-        PresenterRefresher.Refresh(this);
+        OnPropertyChanged(string.Empty);
     }
 
     internal sealed partial class DialogActions
@@ -100,9 +82,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (value is DeviceIcon icon)
             {
                 ButtonMask flag = (ButtonMask)ArrayStore.GetInt(flagIndex);
-                FlagWriter.Write(Owner, ReferenceEquals(icon, DeviceIcons.Icon18) ? FlagReader.Read(Owner) | flag : FlagReader.Read(Owner) & ~flag);
+                Owner.DisabledButtons = ReferenceEquals(icon, DeviceIcons.Icon18) ? Owner.DisabledButtons | flag : Owner.DisabledButtons & ~flag;
                 assign(icon);
-                PresenterRefresher.Refresh(Owner);
+                Owner.OnPropertyChanged(string.Empty);
                 setFlyoutOpen(false);
             }
         }

@@ -4,7 +4,7 @@ using Microsoft.UI.Xaml.Media.Imaging;
 internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     /// <summary>
     /// Each ButtonMap setter raises its change notification only when the value actually changes.
-    /// If the new mapping equals DeviceIcons.Icon18, the stored assignment is reset and this
+    /// If the new mapping equals DeviceIcons.Icon18, the disabled-button notice is shown and this
     /// button's bit is OR-ed into the disabled mask, so mapping to that icon also disables the
     /// button.
     /// </summary>
@@ -13,13 +13,13 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapCross) {
                 buttonMapCross = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(16710));
+                OnPropertyChanged(StringResources.LookupString(16710));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
+                    ShowDisabledButtonMessage();
                     // The mask is read, OR-ed and written back, so bits already set for other
                     // buttons are kept. Setting the mapping again to a different icon does not
                     // clear the bit here.
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(163));
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(163);
                 }
             }
         }
@@ -30,10 +30,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapSquare) {
                 buttonMapSquare = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(16673));
+                OnPropertyChanged(StringResources.LookupString(16673));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(96));
+                    ShowDisabledButtonMessage();
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(96);
                 }
             }
         }
@@ -46,10 +46,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapOptions) {
                 buttonMapOptions = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21762));
+                OnPropertyChanged(StringResources.LookupString(21762));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(170));
+                    ShowDisabledButtonMessage();
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(170);
                 }
             }
         }
@@ -60,10 +60,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapRearLeft) {
                 buttonMapRearLeft = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21810));
+                OnPropertyChanged(StringResources.LookupString(21810));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(175));
+                    ShowDisabledButtonMessage();
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(175);
                 }
             }
         }
@@ -74,10 +74,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != buttonMapRearRight) {
                 buttonMapRearRight = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21900));
+                OnPropertyChanged(StringResources.LookupString(21900));
                 if (value == DeviceIcons.Icon18) {
-                    AssignmentResetter.Reset(this);
-                    FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(176));
+                    ShowDisabledButtonMessage();
+                    DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(176);
                 }
             }
         }
@@ -92,9 +92,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         set {
             if (value != disabledButtons) {
                 disabledButtons = value;
-                TextResourceHelper.Notify(this, StringResources.LookupString(21948));
+                OnPropertyChanged(StringResources.LookupString(21948));
             }
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -109,16 +109,16 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
                 // value at index 172. For the two branches to undo each other, the AND value has
                 // to clear exactly the bit the OR sets. The same pairing applies to 181/169 and
                 // 182/171 below.
-                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(180));
+                DisabledButtons = DisabledButtons & (ButtonMask)ArrayStore.GetInt(180);
             } else {
-                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(172));
+                DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(172);
             }
 
             // Notifications and the image refresh are raised on every set, even when the mask does
             // not change.
-            TextResourceHelper.Notify(this, StringResources.LookupString(23147));
-            TextResourceHelper.Notify(this, StringResources.LookupString(23062));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(23147));
+            OnPropertyChanged(StringResources.LookupString(23062));
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -129,11 +129,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
             // the refresh below run on every set, because both stick images depend on the swap
             // state.
             this.SetField(ref isAssignmentActive, value, StringResources.LookupString(23202));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10202));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10189));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10041));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10231));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(10202));
+            OnPropertyChanged(StringResources.LookupString(10189));
+            OnPropertyChanged(StringResources.LookupString(10041));
+            OnPropertyChanged(StringResources.LookupString(10231));
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -141,14 +141,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         get => (HasDisabledFlag(169) ? 1 : 0) == ArrayStore.GetInt(0);
         set {
             if (value) {
-                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(181));
+                DisabledButtons = DisabledButtons & (ButtonMask)ArrayStore.GetInt(181);
             } else {
-                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(169));
+                DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(169);
             }
 
-            TextResourceHelper.Notify(this, StringResources.LookupString(10129));
-            TextResourceHelper.Notify(this, StringResources.LookupString(10160));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(10129));
+            OnPropertyChanged(StringResources.LookupString(10160));
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -156,14 +156,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
         get => (HasDisabledFlag(171) ? 1 : 0) == ArrayStore.GetInt(0);
         set {
             if (value) {
-                FlagWriter.Write(this, FlagReader.Read(this) & (ButtonMask)ArrayStore.GetInt(182));
+                DisabledButtons = DisabledButtons & (ButtonMask)ArrayStore.GetInt(182);
             } else {
-                FlagWriter.Write(this, FlagReader.Read(this) | (ButtonMask)ArrayStore.GetInt(171));
+                DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(171);
             }
 
-            TextResourceHelper.Notify(this, StringResources.LookupString(9306));
-            TextResourceHelper.Notify(this, StringResources.LookupString(9407));
-            ImageRefresher.Refresh(this);
+            OnPropertyChanged(StringResources.LookupString(9306));
+            OnPropertyChanged(StringResources.LookupString(9407));
+            OnPropertyChanged(string.Empty);
         }
     }
 
@@ -193,51 +193,51 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
 
     /// <summary>
     /// A disabled stick always shows the disabled image, whatever the swap state. Only an enabled
-    /// stick picks its image from StickSwapReader.
+    /// stick picks its image from IsEnabledStickLeftRightSwapping.
     /// </summary>
     public BitmapImage ImageLStick => HasDisabledFlag(169) ?
         GetResourceImage(58305) :
-        StickSwapReader.Read(this) ? GetResourceImage(58333) : GetResourceImage(58347);
+        IsEnabledStickLeftRightSwapping ? GetResourceImage(58333) : GetResourceImage(58347);
 
     public BitmapImage ImageRStick => HasDisabledFlag(171) ?
         GetResourceImage(58361) :
-        StickSwapReader.Read(this) ? GetResourceImage(58285) : GetResourceImage(57452);
+        IsEnabledStickLeftRightSwapping ? GetResourceImage(58285) : GetResourceImage(57452);
 
     /// <summary>
     /// The focus highlight takes the opacity at index 4 only when the button is not disabled and
-    /// its resolver returns the button's own default icon. Any remap or disable falls back to the
+    /// its ButtonMap holds the button's own default icon. Any remap or disable falls back to the
     /// opacity at index 2.
     /// </summary>
-    public double OpacityFocusTriangle => !HasDisabledFlag(161) && TriangleStateResolver.Resolve(this) == DeviceIcons.Icon7 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusTriangle => !HasDisabledFlag(161) && ButtonMapTriangle == DeviceIcons.Icon7 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusCircle => !HasDisabledFlag(162) && CircleStateResolver.Resolve(this) == DeviceIcons.Icon4 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCircle => !HasDisabledFlag(162) && ButtonMapCircle == DeviceIcons.Icon4 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusCross => !HasDisabledFlag(163) && CrossStateResolver.Resolve(this) == DeviceIcons.Icon5 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCross => !HasDisabledFlag(163) && ButtonMapCross == DeviceIcons.Icon5 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusSquare => !HasDisabledFlag(96) && SquareStateResolver.Resolve(this) == DeviceIcons.Icon6 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusSquare => !HasDisabledFlag(96) && ButtonMapSquare == DeviceIcons.Icon6 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusUp => !HasDisabledFlag(1) && UpStateResolver.Resolve(this) == DeviceIcons.Icon0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusUp => !HasDisabledFlag(1) && ButtonMapUp == DeviceIcons.Icon0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusDown => !HasDisabledFlag(4) && DownStateResolver.Resolve(this) == DeviceIcons.Icon2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusDown => !HasDisabledFlag(4) && ButtonMapDown == DeviceIcons.Icon2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusLeft => !HasDisabledFlag(2) && LeftStateResolver.Resolve(this) == DeviceIcons.Icon1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusLeft => !HasDisabledFlag(2) && ButtonMapLeft == DeviceIcons.Icon1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusRight => !HasDisabledFlag(44) && RightStateResolver.Resolve(this) == DeviceIcons.Icon3 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRight => !HasDisabledFlag(44) && ButtonMapRight == DeviceIcons.Icon3 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusL1 => !HasDisabledFlag(164) && L1StateResolver.Resolve(this) == DeviceIcons.Icon11 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL1 => !HasDisabledFlag(164) && ButtonMapL1 == DeviceIcons.Icon11 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusL2 => !HasDisabledFlag(165) && L2StateResolver.Resolve(this) == DeviceIcons.Icon12 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL2 => !HasDisabledFlag(165) && ButtonMapL2 == DeviceIcons.Icon12 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusR1 => !HasDisabledFlag(166) && R1StateResolver.Resolve(this) == DeviceIcons.Icon8 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR1 => !HasDisabledFlag(166) && ButtonMapR1 == DeviceIcons.Icon8 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusR2 => !HasDisabledFlag(167) && R2StateResolver.Resolve(this) == DeviceIcons.Icon9 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR2 => !HasDisabledFlag(167) && ButtonMapR2 == DeviceIcons.Icon9 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
     /// <summary>
-    /// Every flag check reads the current mask through FlagReader, so the result always matches the
+    /// Every flag check reads the current mask through DisabledButtons, so the result always matches the
     /// latest write and is never cached.
     /// </summary>
     private bool HasDisabledFlag(int flagIndex) =>
-        EnumBoxer.HasFlag(FlagReader.Read(this), (ButtonMask)ArrayStore.GetInt(flagIndex));
+        DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(flagIndex));
 
     /// <summary>
     /// The key is turned into a resource name and looked up in the application's resources. The

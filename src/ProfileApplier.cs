@@ -47,7 +47,7 @@ internal class ProfileApplier : TelemetryManager
     /// </summary>
     private void SetDisabledFlag(ButtonMask disabled, int keyId, int flagId)
     {
-        TelemetryModelApi.utSetBoolean(EventHandle, Key(keyId), EnumBoxer.HasFlag(disabled, (ButtonMask)ArrayStore.GetInt(flagId)));
+        TelemetryModelApi.utSetBoolean(EventHandle, Key(keyId), disabled.HasFlag((ButtonMask)ArrayStore.GetInt(flagId)));
     }
 
     public void ApplyProfile(ProfileSource source, NorraLix.DualSenseEdgeProfile.ProfileData setting, NorraLix.Slot profileSlot)
