@@ -34,7 +34,7 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     get
     {
-      return StaticHolder248.IsPlayerIndicatorFrontToBack(this.TargetController);
+      return this.TargetController.IsPlayerIndicatorFrontToBack;
     }
     set => this.SetPlayerIndicatorPosition(value);
   }
@@ -43,7 +43,7 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     get
     {
-      return StaticHolder250.IsHapticFrontToBack(this.TargetController);
+      return this.TargetController.IsHapticFrontToBack;
     }
     set => this.SetHapticPosition(value);
   }
@@ -52,9 +52,9 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     get
     {
-      return StaticHolder253.ToBrightnessOption(StaticHolder252.GetLedBrightness(this.TargetController));
+      return BrightnessOptions.GetOption(this.TargetController.LedBrightness);
     }
-    set => StaticHolder255.ApplyLedBrightness(this, StaticHolder254.FromBrightnessOption(value));
+    set => this.ApplyProfile(value.LedBaseBrightness);
   }
 
   public RelayCommand Back => this.back;
@@ -72,7 +72,7 @@ internal class EdgeResetViewModel : ContentViewModel
     this.dialogs = ErrorContextFactory.Create();
     this.TargetController = targetController;
     this.back = CommandFactory.Create(() => NavigationService.GoBack(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22006)) as MainViewModel));
-    this.takeTheTour = CommandFactory.Create(() => StaticHolder264.StartTour(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22009)) as MainViewModel));
+    this.takeTheTour = CommandFactory.Create(() => (DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22009)) as MainViewModel).ShowWelcome());
     this.resetDualSenseEdge = CommandFactory.Create(new Action(this.ResetDualSenseEdge_Clicked));
     this.reset = CommandFactory.Create(new Action(this.Reset_Clicked));
     this.closeDialog = CommandFactory.Create(new Action(this.CloseDialog_Clicked));
@@ -85,7 +85,7 @@ internal class EdgeResetViewModel : ContentViewModel
     // reset and the delay below run.
     this.IsResetInProgress = true;
     // A negative result means the reset failed; zero or above is treated as success.
-    int result = StaticHolder265.ResetToDefaults(this.TargetController);
+    int result = this.TargetController.ResetToDefaults();
     // The delay runs whether or not the reset failed, so the confirmation dialog stays up for the
     // same time in both cases.
     await DelayTaskFactory.Delay(ArrayStore.GetInt(204));
@@ -127,7 +127,7 @@ internal class EdgeResetViewModel : ContentViewModel
     TextResourceHelper.RaisePropertyChanged(this, StringResources.LookupString(12772));
     // Navigation back happens before the success dialog is awaited, so the dialog is shown while
     // the previous screen is active.
-    CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
+    CommandExecutor.Execute(this.Back, null);
     await DialogContentBuilder.Show(successDialog);
   }
 
@@ -137,7 +137,7 @@ internal class EdgeResetViewModel : ContentViewModel
   /// </summary>
   private void SetPlayerIndicatorPosition(bool frontToBack)
   {
-    int result = StaticHolder257.SetPlayerIndicatorPosition(this.TargetController, frontToBack);
+    int result = this.TargetController.SetPlayerIndicatorPosition(frontToBack);
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
@@ -153,7 +153,7 @@ internal class EdgeResetViewModel : ContentViewModel
   /// </summary>
   private void SetHapticPosition(bool frontToBack)
   {
-    int result = StaticHolder258.SetHapticPosition(this.TargetController, frontToBack);
+    int result = this.TargetController.SetHapticPosition(frontToBack);
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
@@ -169,7 +169,7 @@ internal class EdgeResetViewModel : ContentViewModel
   /// </summary>
   internal void ApplyProfile(ProfileInfo profile)
   {
-    int result = StaticHolder259.ApplyProfile(this.TargetController, profile);
+    int result = this.TargetController.SetLedBrightness(profile);
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
@@ -214,69 +214,7 @@ internal class EdgeResetViewModel : ContentViewModel
     {
       // The user is told about the lost connection before navigating back.
       ConnectionLossNotifier.Notify();
-      CommandExecutor.Execute(StaticHolder262.GetBackCommand(this), null);
+      CommandExecutor.Execute(this.Back, null);
     }
   }
-}
-
-// One-line helpers of this view model, each a read, write or call of one member of what it is
-// given; they build with it.
-internal static class StaticHolder248
-{
-  public static bool IsPlayerIndicatorFrontToBack(BluetoothController controller) => controller.IsPlayerIndicatorFrontToBack;
-}
-
-internal static class StaticHolder250
-{
-  public static bool IsHapticFrontToBack(BluetoothController controller) => controller.IsHapticFrontToBack;
-}
-
-internal static class StaticHolder252
-{
-  public static ProfileInfo GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
-}
-
-internal static class StaticHolder253
-{
-  public static BrightnessOption ToBrightnessOption(ProfileInfo brightness) => BrightnessOptions.GetOption(brightness);
-}
-
-internal static class StaticHolder254
-{
-  public static ProfileInfo FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
-}
-
-internal static class StaticHolder255
-{
-  public static void ApplyLedBrightness(EdgeResetViewModel viewModel, ProfileInfo brightness) => viewModel.ApplyProfile(brightness);
-}
-
-internal static class StaticHolder257
-{
-  public static int SetPlayerIndicatorPosition(BluetoothController controller, bool frontToBack) => controller.SetPlayerIndicatorPosition(frontToBack);
-}
-
-internal static class StaticHolder258
-{
-  public static int SetHapticPosition(BluetoothController controller, bool frontToBack) => controller.SetHapticPosition(frontToBack);
-}
-
-internal static class StaticHolder259
-{
-  public static int ApplyProfile(BluetoothController controller, ProfileInfo brightness) => controller.SetLedBrightness(brightness);
-}
-
-internal static class StaticHolder262
-{
-  public static RelayCommand GetBackCommand(EdgeResetViewModel viewModel) => viewModel.Back;
-}
-
-internal static class StaticHolder264
-{
-  public static void StartTour(MainViewModel mainViewModel) => mainViewModel.ShowWelcome();
-}
-
-internal static class StaticHolder265
-{
-  public static int ResetToDefaults(BluetoothController controller) => controller.ResetToDefaults();
 }
