@@ -54,7 +54,7 @@ internal class EdgeResetViewModel : ContentViewModel
     {
       return BrightnessOptions.GetOption(this.TargetController.LedBrightness);
     }
-    set => this.ApplyProfile(value.LedBaseBrightness);
+    set => this.SetLedBrightness(value.LedBaseBrightness);
   }
 
   public RelayCommand Back => this.back;
@@ -165,11 +165,11 @@ internal class EdgeResetViewModel : ContentViewModel
   }
 
   /// <summary>
-  /// Applies a profile and reports only negative results, in the same way as the position setters.
+  /// Setter for LedBrightness; reports only negative results, in the same way as the position setters.
   /// </summary>
-  internal void ApplyProfile(ProfileInfo profile)
+  internal void SetLedBrightness(ProfileInfo brightness)
   {
-    int result = this.TargetController.SetLedBrightness(profile);
+    int result = this.TargetController.SetLedBrightness(brightness);
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
