@@ -5,7 +5,7 @@ using static NorraLix.Model.Error;
 using NorraLix.View;
 using System;
 
-internal partial class DeviceItemView : CustomProfileBase
+internal partial class TriggerDeadzoneViewModel : CustomProfileBase
 {
     private readonly double _outerRadius;
     private readonly double _innerRadius;
@@ -37,7 +37,7 @@ internal partial class DeviceItemView : CustomProfileBase
     /// One tick per step of the 0..37 scale on each trigger's arc. The live trigger positions redraw
     /// the ticks, and the Apply button writes the levels.
     /// </summary>
-    public DeviceItemView(ProfileSlotEditor editor) : base(editor)
+    public TriggerDeadzoneViewModel(ProfileSlotEditor editor) : base(editor)
     {
         // Sizes of the tick arcs in pixels.
         _outerRadius = 100;
@@ -532,7 +532,7 @@ internal partial class DeviceItemView : CustomProfileBase
 
     internal sealed class SettingsUpdater
     {
-        public DeviceItemView owner;
+        public TriggerDeadzoneViewModel owner;
         public ProfileSlotEditor currentProfile;
 
         /// <summary>

@@ -19,7 +19,7 @@ internal class EdgeCustomProfilesPageConverter : IValueConverter
         { typeof(EditorTopConnectedDevice), typeof(NorraLix.View.EdgeCustomProfiles.Editor.Top) },
         { typeof(AccessoriesDialogPresenter), typeof(NorraLix.View.EdgeCustomProfiles.Editor.ButtonAssignments) },
         { typeof(StickCurveControl), typeof(NorraLix.View.EdgeCustomProfiles.Editor.StickSensitivityDeadzone) },
-        { typeof(DeviceItemView), typeof(NorraLix.View.EdgeCustomProfiles.Editor.TriggerDeadzone) },
+        { typeof(TriggerDeadzoneViewModel), typeof(NorraLix.View.EdgeCustomProfiles.Editor.TriggerDeadzone) },
         { typeof(VibrationTriggerIntensityConnectedDevice), typeof(NorraLix.View.EdgeCustomProfiles.Editor.VibrationTriggerIntensity) },
         { typeof(ControllerDiagramViewModel), typeof(NorraLix.View.EdgeCustomProfiles.TestController) },
     };

@@ -25,7 +25,7 @@ internal class ProfileSlotEditor : ContentViewModel
 
     private StickCurveControl editControl;
 
-    private DeviceItemView renameView;
+    private TriggerDeadzoneViewModel renameView;
 
     private ImportProfileViewModel importProfileViewModel;
 
@@ -205,7 +205,7 @@ internal class ProfileSlotEditor : ContentViewModel
         switchProfileViewModel = new EdgeProfileMenuViewModel(this);
         editControl = new StickCurveControl(this);
         deleteProfileViewModel = new DeleteProfileViewModel(this);
-        renameView = new DeviceItemView(this);
+        renameView = new TriggerDeadzoneViewModel(this);
         applyChangesPresenter = new AccessoriesDialogPresenter(this);
         importProfileViewModel = new ImportProfileViewModel(this);
         aboutViewModel = new ControllerDiagramViewModel(this);
