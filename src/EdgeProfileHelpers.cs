@@ -1,7 +1,7 @@
 // The hub (ProfileSlotEditor) and the page converter name three pages after other jobs; these are
 // the classes that those pages show.
-global using DeleteProfileViewModel = DeadzoneDialogViewModel;
-global using EditorTopConnectedDevice = DeadzoneDialogViewModel;
+global using DeleteProfileViewModel = EditorTopViewModel;
+global using EditorTopConnectedDevice = EditorTopViewModel;
 global using ImportProfileViewModel = GenericDeviceModel;
 global using VibrationTriggerIntensityConnectedDevice = GenericDeviceModel;
 

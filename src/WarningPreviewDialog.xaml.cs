@@ -4,7 +4,7 @@ using NorraLix.View.EdgeCustomProfiles.Dialog;
 /// <summary>
 /// プロファイルの編集項目を選択するダイアログのViewModelです。
 /// </summary>
-internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
+internal class EditorTopViewModel : ProfileTopViewModelBase
 {
     /// <summary>
     /// トリガーのデッドゾーンの説明を取得します。
@@ -90,7 +90,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
     /// </summary>
     private readonly RelayCommand hbDone;
 
-    public DeadzoneDialogViewModel(ProfileSlotEditor editor)
+    public EditorTopViewModel(ProfileSlotEditor editor)
         : base(editor)
     {
         strTriggerDeadzoneDesc = LocalizedStrings.GetString(nameof(TextBlock_TriggerDeadzoneDesc));
@@ -117,7 +117,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
         /// <summary>
         /// 所有するViewModelです。
         /// </summary>
-        public DeadzoneDialogViewModel Owner;
+        public EditorTopViewModel Owner;
 
         /// <summary>
         /// 適用するプロファイルです。
