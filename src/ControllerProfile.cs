@@ -52,8 +52,8 @@ internal class ControllerProfile
     public int TriggerFullStrokeDeadbandLeft { get; set; } = ArrayStore.GetInt(37);
     public int TriggerReleaseDeadbandRight { get; set; } = 0;
     public int TriggerFullStrokeDeadbandRight { get; set; } = ArrayStore.GetInt(37);
-    public ValueLabelPair VibrationIntensity { get; set; } = ButtonLabels.PrimaryLabel;
-    public ValueLabelEntry TriggerEffectIntensity { get; set; } = ButtonLabels.FirstShortLabel;
+    public ValueLabelPair VibrationIntensity { get; set; } = IntensityLabels.PrimaryLabel;
+    public ValueLabelEntry TriggerEffectIntensity { get; set; } = IntensityLabels.FirstShortLabel;
     public ulong TimeStamp { get; set; } = 0;
 
     public Slot Slot

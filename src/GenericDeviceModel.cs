@@ -13,8 +13,8 @@ internal class GenericDeviceModel : CustomProfileBase
 
     public GenericDeviceModel(ProfileSlotEditor editor) : base(editor)
     {
-        VibrationIntensitySettings = ButtonLabels.AllLabels;
-        TriggerIntensitySettings = ButtonLabels.AllShortLabels;
+        VibrationIntensitySettings = IntensityLabels.AllLabels;
+        TriggerIntensitySettings = IntensityLabels.AllShortLabels;
         Applier = new ProfileApplier();
         SwitchHandler = new SwitchProfileHandler();
         Apply = new RelayCommand(ApplyIntensity);
@@ -94,17 +94,17 @@ internal class GenericDeviceModel : CustomProfileBase
     {
         get
         {
-            // Labels are compared with ==, so a pair not taken from ButtonLabels falls through to
+            // Labels are compared with ==, so a pair not taken from IntensityLabels falls through to
             // the default image.
-            if (VibrationIntensity == ButtonLabels.PrimaryLabel)
+            if (VibrationIntensity == IntensityLabels.PrimaryLabel)
             {
                 return (BitmapImage)Application.Current.Resources["VibrationOff"];
             }
-            else if (VibrationIntensity == ButtonLabels.SecondaryLabel)
+            else if (VibrationIntensity == IntensityLabels.SecondaryLabel)
             {
                 return (BitmapImage)Application.Current.Resources["VibrationMiddle"];
             }
-            else if (VibrationIntensity == ButtonLabels.TertiaryLabel)
+            else if (VibrationIntensity == IntensityLabels.TertiaryLabel)
             {
                 return (BitmapImage)Application.Current.Resources["VibrationOn"];
             }
@@ -123,15 +123,15 @@ internal class GenericDeviceModel : CustomProfileBase
     {
         get
         {
-            if (TriggerIntensity == ButtonLabels.FirstShortLabel)
+            if (TriggerIntensity == IntensityLabels.FirstShortLabel)
             {
                 return (BitmapImage)Application.Current.Resources["TriggerWeak"];
             }
-            else if (TriggerIntensity == ButtonLabels.SecondShortLabel)
+            else if (TriggerIntensity == IntensityLabels.SecondShortLabel)
             {
                 return (BitmapImage)Application.Current.Resources["TriggerWeek"];
             }
-            else if (TriggerIntensity == ButtonLabels.ThirdShortLabel)
+            else if (TriggerIntensity == IntensityLabels.ThirdShortLabel)
             {
                 return (BitmapImage)Application.Current.Resources["TriggerHard"];
             }

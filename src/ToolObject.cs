@@ -11,7 +11,7 @@ internal class ValueLabelPair(byte value, string label)
     /// <summary>
     /// A value from the device's intensity table stands for the label that holds it.
     /// </summary>
-    public static implicit operator ValueLabelPair(byte value) => ButtonLabels.FindLabelByValue(value);
+    public static implicit operator ValueLabelPair(byte value) => IntensityLabels.FindLabelByValue(value);
 }
 
 internal class ValueLabelEntry(byte value, string label)
@@ -21,10 +21,10 @@ internal class ValueLabelEntry(byte value, string label)
     // The label is a resource key, read when the label is shown.
     public string Label => LocalizedStrings.GetString(label);
 
-    public static implicit operator ValueLabelEntry(byte value) => ButtonLabels.FindShortLabelByValue(value);
+    public static implicit operator ValueLabelEntry(byte value) => IntensityLabels.FindShortLabelByValue(value);
 }
 
-class ButtonLabels
+class IntensityLabels
 {
     /// <summary>
     /// Labels pair a stored byte with localized display text; lookup is by Value only.

@@ -3,7 +3,7 @@
 // its conversion helpers, and DeviceManager_Global, its tables of the vibration and trigger-effect
 // intensities. Written from those callers: a trigger deadband travels as a raw byte (0-255) and
 // the app shows it in steps of 0-37 (the range TriggerDeadzoneViewModel allows), and an intensity travels as
-// the value of the app's own entry (ButtonLabels in src/ToolObject.cs), which the tables hold.
+// the value of the app's own entry (IntensityLabels in src/ToolObject.cs), which the tables hold.
 using System;
 using System.Collections.Generic;
 
@@ -32,10 +32,10 @@ public class DeviceManager_Global
 {
     public static readonly DeviceManager_Global dm = new();
 
-    /// <summary>Raw vibration intensity to the value of the app's entry (ButtonLabels.AllLabels).</summary>
+    /// <summary>Raw vibration intensity to the value of the app's entry (IntensityLabels.AllLabels).</summary>
     public readonly Dictionary<byte, byte> s_VibrationTriggerIntensityXtoI = Identity(0, 2, 3, (byte)ArrayStore.GetInt(33));
 
-    /// <summary>Raw trigger-effect intensity to the value of the app's entry (ButtonLabels.AllShortLabels).</summary>
+    /// <summary>Raw trigger-effect intensity to the value of the app's entry (IntensityLabels.AllShortLabels).</summary>
     public readonly Dictionary<byte, byte> s_VibrationTriggerIntensityYtoI = Identity(0, 6, (byte)ArrayStore.GetInt(45), (byte)ArrayStore.GetInt(33));
 
     private static Dictionary<byte, byte> Identity(params byte[] values)

@@ -26,8 +26,8 @@ public class ProfileModelTests
             LeftTriggerFullStrokeLevel = 30,
             RightTriggerReleaseLevel = 7,
             RightTriggerFullStrokeLevel = 20,
-            VibrationIntensity = ButtonLabels.TertiaryLabel,
-            TriggerEffectIntensity = ButtonLabels.SecondShortLabel,
+            VibrationIntensity = IntensityLabels.TertiaryLabel,
+            TriggerEffectIntensity = IntensityLabels.SecondShortLabel,
         };
 
         var read = new ControllerProfile(profile.Data, Slot.Square);
@@ -49,8 +49,8 @@ public class ProfileModelTests
         Assert.Equal(1, read.CurveAdjustmentRight);
         Assert.Equal(5, read.DeadzoneRight);
         Assert.Equal((3, 30, 7, 20), (read.LeftTriggerReleaseLevel, read.LeftTriggerFullStrokeLevel, read.RightTriggerReleaseLevel, read.RightTriggerFullStrokeLevel));
-        Assert.Same(ButtonLabels.TertiaryLabel, read.VibrationIntensity);
-        Assert.Same(ButtonLabels.SecondShortLabel, read.TriggerEffectIntensity);
+        Assert.Same(IntensityLabels.TertiaryLabel, read.VibrationIntensity);
+        Assert.Same(IntensityLabels.SecondShortLabel, read.TriggerEffectIntensity);
 
         // Turned off on the loaded profile, the swap is written off.
         read.IsEnabledStickLeftRightSwapping = false;
