@@ -59,14 +59,14 @@ internal class StickCurveControl : CustomProfileBase
         // Each live stick value of the controller is followed by one of the handler's calls; the
         // Apply button writes the edited curves.
         StickCalibrationHandler handler = new StickCalibrationHandler { Item = this, ProfileRef = editor };
-        BindingHelpers.WhenChanged(Controller, c => c.LeftStickX, handler.OnPointerPressed);
-        BindingHelpers.WhenChanged(Controller, c => c.LeftStickY, handler.OnPointerMoved);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickX, handler.OnPointerReleased);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickY, handler.OnPointerExited);
-        BindingHelpers.WhenChanged(Controller, c => c.RightStickX, handler.OnManipulationStarted);
-        BindingHelpers.WhenChanged(Controller, c => c.RightStickY, handler.OnManipulationDelta);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickX, handler.OnFocusLost);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickY, handler.OnCaptureLost);
+        BindingHelpers.WhenChanged(Controller, c => c.LeftStickX, handler.OnLeftStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.LeftStickY, handler.OnLeftStickYChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickX, handler.OnAdjustedLeftStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickY, handler.OnAdjustedLeftStickYChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.RightStickX, handler.OnRightStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.RightStickY, handler.OnRightStickYChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickX, handler.OnAdjustedRightStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickY, handler.OnAdjustedRightStickYChanged);
         Apply = new RelayCommand(handler.ApplyChanges);
     }
 
@@ -1240,7 +1240,7 @@ internal class StickCurveControl : CustomProfileBase
         /// </summary>
         public ProfileSlotEditor ProfileRef;
 
-        internal void OnPointerPressed(BluetoothController controller)
+        internal void OnLeftStickXChanged(BluetoothController controller)
         {
             // The raw position is drawn first, then the move check may switch editing to the left
             // stick.
@@ -1248,41 +1248,41 @@ internal class StickCurveControl : CustomProfileBase
             Item.CheckLeftStickMoved(controller.LeftStickX, controller.LeftStickY);
         }
 
-        internal void OnPointerMoved(BluetoothController controller)
+        internal void OnLeftStickYChanged(BluetoothController controller)
         {
             Item.UpdateRawStickLeft();
             Item.CheckLeftStickMoved(controller.LeftStickX, controller.LeftStickY);
         }
 
-        internal void OnPointerReleased(BluetoothController controller)
+        internal void OnAdjustedLeftStickXChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickLeft();
         }
 
-        internal void OnPointerExited(BluetoothController controller)
+        internal void OnAdjustedLeftStickYChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickLeft();
         }
 
-        internal void OnManipulationStarted(BluetoothController controller)
+        internal void OnRightStickXChanged(BluetoothController controller)
         {
             // The right stick follows the same order as the left: draw first, then the move check.
             Item.UpdateRawStickRight();
             Item.CheckRightStickMoved(controller.RightStickX, controller.RightStickY);
         }
 
-        internal void OnManipulationDelta(BluetoothController controller)
+        internal void OnRightStickYChanged(BluetoothController controller)
         {
             Item.UpdateRawStickRight();
             Item.CheckRightStickMoved(controller.RightStickX, controller.RightStickY);
         }
 
-        internal void OnFocusLost(BluetoothController controller)
+        internal void OnAdjustedRightStickXChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickRight();
         }
 
-        internal void OnCaptureLost(BluetoothController controller)
+        internal void OnAdjustedRightStickYChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickRight();
         }

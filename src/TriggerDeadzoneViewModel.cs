@@ -51,9 +51,9 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         profileStore = new ProfileApplier();
         dialogSink = new SwitchProfileHandler();
         SettingsUpdater updater = new SettingsUpdater { owner = this, currentProfile = editor };
-        BindingHelpers.WhenChanged(Controller, c => c.LeftTriggerPosition, updater.ApplyLeftCount);
-        BindingHelpers.WhenChanged(Controller, c => c.RightTriggerPosition, updater.ApplyRightCount);
-        Apply = new RelayCommand(updater.ApplyProfileSelection);
+        BindingHelpers.WhenChanged(Controller, c => c.LeftTriggerPosition, updater.OnLeftTriggerChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.RightTriggerPosition, updater.OnRightTriggerChanged);
+        Apply = new RelayCommand(updater.ApplyChanges);
     }
 
     /// <summary>
@@ -540,7 +540,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         /// trigger leaves rest (the last value was 0 and the new one is above 0), not on every
         /// report while it stays held.
         /// </summary>
-        internal void ApplyLeftCount(BluetoothController controller)
+        internal void OnLeftTriggerChanged(BluetoothController controller)
         {
             if (owner.IsApplySameSetting
                 && owner._lastLeftTrigger == 0
@@ -559,10 +559,10 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         }
 
         /// <summary>
-        /// Mirror of ApplyLeftCount for the right trigger. A right press from rest clears the image
+        /// Mirror of OnLeftTriggerChanged for the right trigger. A right press from rest clears the image
         /// flag.
         /// </summary>
-        internal void ApplyRightCount(BluetoothController controller)
+        internal void OnRightTriggerChanged(BluetoothController controller)
         {
             if (owner.IsApplySameSetting
                 && owner._lastRightTrigger == 0
@@ -580,7 +580,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         /// Copies the four levels and the link flag into the profile before the write, because
         /// WriteProfile sends owner.Profile.Data.
         /// </summary>
-        internal void ApplyProfileSelection()
+        internal void ApplyChanges()
         {
             owner.Profile.LeftTriggerFullStrokeLevel = owner.LeftFullStroke;
             owner.Profile.LeftTriggerReleaseLevel = owner.LeftRelease;
