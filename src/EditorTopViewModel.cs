@@ -48,7 +48,7 @@ internal class EditorTopViewModel : ProfileTopViewModelBase
     /// <summary>
     /// プロファイルの適用先です。
     /// </summary>
-    public ProfileApplier View;
+    public ProfileApplier Applier;
 
     /// <summary>
     /// トリガーのデッドゾーンの説明です。
@@ -106,7 +106,7 @@ internal class EditorTopViewModel : ProfileTopViewModelBase
             new ApplyProfileActions { Owner = this, Profile = editor }.ApplyCopySource();
             editor.Load();
         });
-        View = new ProfileApplier();
+        Applier = new ProfileApplier();
     }
 
     /// <summary>
@@ -134,7 +134,7 @@ internal class EditorTopViewModel : ProfileTopViewModelBase
             Owner.Editor.Preview.Profile = null;
             // Profiles is indexed by slot minus one; this assumes the source slot holds a profile,
             // since a null entry would throw here.
-            Owner.View.Apply(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Settings, Profile.Slot);
+            Owner.Applier.Apply(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Settings, Profile.Slot);
 
             // The switching dialog is shown only when the editor reports a switch is required, and
             // it is not awaited.

@@ -53,8 +53,8 @@ internal class StickCurveControl : CustomProfileBase
         BrushWarned = new SolidColorBrush(Microsoft.UI.Colors.DodgerBlue);
         InitializeGraphLines();
 
-        profileType = new ProfileApplier();
-        profileStore = new SwitchProfileHandler();
+        profileApplier = new ProfileApplier();
+        switchProfileHandler = new SwitchProfileHandler();
 
         // Each live stick value of the controller is followed by one of the handler's calls; the
         // Apply button writes the edited curves.
@@ -1216,12 +1216,12 @@ internal class StickCurveControl : CustomProfileBase
     /// <summary>
     /// プロファイルの適用処理
     /// </summary>
-    public ProfileApplier profileType;
+    public ProfileApplier profileApplier;
 
     /// <summary>
     /// プロファイル切り替えの通知処理
     /// </summary>
-    public SwitchProfileHandler profileStore;
+    public SwitchProfileHandler switchProfileHandler;
     #endregion
 
     #region コントローラーのイベント処理
@@ -1311,7 +1311,7 @@ internal class StickCurveControl : CustomProfileBase
                 if (!ProfileRef.IsDefault)
                 {
                     // Slots are 1-based, hence the -1 index. The default slot is not re-applied.
-                    Item.profileType.Apply(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
+                    Item.profileApplier.Apply(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
                 }
             }
             else
@@ -1325,7 +1325,7 @@ internal class StickCurveControl : CustomProfileBase
                 texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29027));
                 texts.DialogTitle = StringResources.LookupString(29129);
                 texts.DialogMessage = "";
-                Item.profileStore.Report(texts);
+                Item.switchProfileHandler.Report(texts);
 
                 CommonErrorDialog dialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary[result], texts.ProfileNameTo);
                 dialog.XamlRoot = App.MainWindow.Content.XamlRoot;

@@ -30,8 +30,8 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     private readonly LineShape[] _linesL;
     private readonly LineShape[] _linesR;
 
-    public ProfileApplier profileStore;
-    public SwitchProfileHandler dialogSink;
+    public ProfileApplier profileApplier;
+    public SwitchProfileHandler switchProfileHandler;
 
     /// <summary>
     /// One tick per step of the 0..37 scale on each trigger's arc. The live trigger positions redraw
@@ -48,8 +48,8 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         _linesR = new LineShape[38];
         CreateLines();
 
-        profileStore = new ProfileApplier();
-        dialogSink = new SwitchProfileHandler();
+        profileApplier = new ProfileApplier();
+        switchProfileHandler = new SwitchProfileHandler();
         SettingsUpdater updater = new SettingsUpdater { owner = this, currentProfile = editor };
         BindingHelpers.WhenChanged(Controller, c => c.LeftTriggerPosition, updater.OnLeftTriggerChanged);
         BindingHelpers.WhenChanged(Controller, c => c.RightTriggerPosition, updater.OnRightTriggerChanged);
@@ -595,10 +595,10 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
             {
                 owner.IsProfileApplied = true;
                 // The default slot is written to the device but is not passed to the profile
-                // store.
+                // applier.
                 if (!currentProfile.IsDefault)
                 {
-                    owner.profileStore.Apply(
+                    owner.profileApplier.Apply(
                         ProfileApplier.ProfileSource.Device,
                         currentProfile.Controller.Profiles[(int)currentProfile.Slot - 1].Data,
                         currentProfile.Slot);
@@ -615,7 +615,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
                 texts.DialogMessage = "";
                 texts.ProfileNameFrom = result.ToString(StringResources.LookupString(30154));
                 texts.ProfileNameTo = LocalizedStrings.Get(StringResources.LookupString(30152));
-                owner.dialogSink.Report(texts);
+                owner.switchProfileHandler.Report(texts);
 
                 var dialog = new CommonErrorDialog(ErrorDictionary[result], LocalizedStrings.Get(StringResources.LookupString(30152)));
                 // A WinUI 3 ContentDialog needs a XamlRoot before it can be shown.
