@@ -15,14 +15,14 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     private bool _applySameSetting;
     private int _lastLeftTrigger;
     private int _lastRightTrigger;
-    private bool setImage;
+    private bool _isLeftTriggerActive;
 
     private int _releaseLmax;
     private int _fullStrokeLmin;
     private int _releaseRmax;
     private int _fullStrokeRmin;
 
-    public int leftReleasePos;
+    private int _releaseL;
     private int _fullStrokeL;
     private int _releaseR;
     private int _fullStrokeR;
@@ -73,7 +73,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         // Widened first, as in IsApplySameSetting, so the clamping setters take the stored levels
         // as they are; the link is set last, when both sides already hold their levels.
         _applySameSetting = false;
-        leftReleasePos = 0;
+        _releaseL = 0;
         _fullStrokeL = 37;
         _releaseR = 0;
         _fullStrokeR = 37;
@@ -204,7 +204,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     {
         get
         {
-            if (setImage)
+            if (_isLeftTriggerActive)
             {
                 return Visibility.Visible;
             }
@@ -215,7 +215,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     {
         get
         {
-            if (setImage)
+            if (_isLeftTriggerActive)
             {
                 return Visibility.Collapsed;
             }
@@ -269,7 +269,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     /// </summary>
     public int LeftRelease
     {
-        get { return leftReleasePos; }
+        get { return _releaseL; }
         set
         {
             if (value < 0)
@@ -277,15 +277,15 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
 
             // The clamp uses the current full stroke, so when both values change, the order of
             // assignment matters.
-            leftReleasePos = Math.Clamp(value, 0, LeftFullStroke - 1);
+            _releaseL = Math.Clamp(value, 0, LeftFullStroke - 1);
             // The minimum is kept one above release so that a bound slider cannot cross it.
-            LeftFullStrokeMin = leftReleasePos + 1;
+            LeftFullStrokeMin = _releaseL + 1;
             OnPropertyChanged(StringResources.LookupString(19836));
             if (IsApplySameSetting)
             {
                 // When linked, the backing field is written directly instead of the RightRelease
                 // setter, which would write back to the left side again.
-                _releaseR = leftReleasePos;
+                _releaseR = _releaseL;
                 OnPropertyChanged(nameof(RightRelease));
                 RightFullStrokeMin = _releaseR + 1;
             }
@@ -345,9 +345,9 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
             {
                 // Mirrors to the left backing field directly so that the two setters do not call
                 // each other.
-                leftReleasePos = _releaseR;
+                _releaseL = _releaseR;
                 OnPropertyChanged(nameof(LeftRelease));
-                LeftFullStrokeMin = leftReleasePos + 1;
+                LeftFullStrokeMin = _releaseL + 1;
             }
             if (IsSelected)
             {
@@ -549,7 +549,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
                 // While linked, the last trigger pressed from rest picks the image. Left sets the
                 // flag true and right sets it false, so the two image visibilities always show
                 // opposite states.
-                owner.setImage = true;
+                owner._isLeftTriggerActive = true;
                 owner.OnPropertyChanged(StringResources.LookupString(28962));
                 owner.OnPropertyChanged(StringResources.LookupString(28990));
             }
@@ -568,7 +568,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
                 && owner._lastRightTrigger == 0
                 && owner._lastRightTrigger < controller.RightTriggerPosition)
             {
-                owner.setImage = false;
+                owner._isLeftTriggerActive = false;
                 owner.OnPropertyChanged(StringResources.LookupString(30287));
                 owner.OnPropertyChanged(StringResources.LookupString(30319));
             }
