@@ -70,7 +70,6 @@ internal class StickCurveControl : CustomProfileBase
         Apply = new RelayCommand(handler.ApplyChanges);
     }
 
-    private void SetProperty<T>(ref T field, T value, string propertyName) => SetField(ref field, value, propertyName);
     #endregion
 
     #region プロパティ
@@ -101,7 +100,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _isSelected, value, StringResources.LookupString(17629));
+            SetField(ref _isSelected, value, StringResources.LookupString(17629));
 
             if (_isSelected)
             {
@@ -236,7 +235,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _curveAdjustmentLeft, value, StringResources.LookupString(24396));
+            SetField(ref _curveAdjustmentLeft, value, StringResources.LookupString(24396));
 
             OnPropertyChanged(StringResources.LookupString(24465));
             ApplyLeftStickCurve();
@@ -256,7 +255,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _curveAdjustmentRight, value, StringResources.LookupString(8719));
+            SetField(ref _curveAdjustmentRight, value, StringResources.LookupString(8719));
 
             OnPropertyChanged(StringResources.LookupString(8730));
             ApplyRightStickCurve();
@@ -276,7 +275,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _deadzoneLeft, value, StringResources.LookupString(8917));
+            SetField(ref _deadzoneLeft, value, StringResources.LookupString(8917));
 
             ApplyLeftStickCurve();
             UpdateAdj0GraphLeft();
@@ -296,7 +295,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _deadzoneRight, value, StringResources.LookupString(9095));
+            SetField(ref _deadzoneRight, value, StringResources.LookupString(9095));
 
             ApplyRightStickCurve();
             UpdateAdj0GraphRight();
