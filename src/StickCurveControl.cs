@@ -137,15 +137,6 @@ internal class StickCurveControl : CustomProfileBase
         }
     }
 
-    /// <summary>
-    /// 書き込み済みの通知（保存確認インフォバー）の表示状態
-    /// </summary>
-    public bool IsApplied
-    {
-        get => IsSavedInfoBarOpen;
-        set => IsSavedInfoBarOpen = value;
-    }
-
     #region コントローラーのキャリブレーション設定用プロパティ
     /// <summary>
     /// 左スティックのカーブ特性
@@ -632,7 +623,7 @@ internal class StickCurveControl : CustomProfileBase
         CurveAdjustmentRight = Profile == null ? 0 : Profile.CurveAdjustmentRight;
         DeadzoneRight = Profile == null ? 0 : Profile.DeadzoneRight;
 
-        IsApplied = false;
+        IsSavedInfoBarOpen = false;
     }
     #endregion
 
@@ -1305,7 +1296,7 @@ internal class StickCurveControl : CustomProfileBase
             // A result of 0 means the write succeeded, and any other value is an error code.
             if (result == 0)
             {
-                Item.IsApplied = true;
+                Item.IsSavedInfoBarOpen = true;
 
                 if (!ProfileRef.IsDefault)
                 {

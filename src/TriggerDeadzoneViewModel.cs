@@ -57,15 +57,6 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     }
 
     /// <summary>
-    /// Whether the notice of a finished write (the saved info bar) is shown.
-    /// </summary>
-    public bool IsProfileApplied
-    {
-        get => IsSavedInfoBarOpen;
-        set => IsSavedInfoBarOpen = value;
-    }
-
-    /// <summary>
     /// Loads the four levels and the link from the profile, or the full range without one.
     /// </summary>
     public override void Reload()
@@ -82,7 +73,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         RightRelease = Profile?.RightTriggerReleaseLevel ?? 0;
         RightFullStroke = Profile?.RightTriggerFullStrokeLevel ?? 37;
         IsApplySameSetting = Profile?.ApplySameSetting_LeftRight ?? false;
-        IsProfileApplied = false;
+        IsSavedInfoBarOpen = false;
     }
 
     /// <summary>
@@ -593,7 +584,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
             // ErrorDictionary.
             if (result == 0)
             {
-                owner.IsProfileApplied = true;
+                owner.IsSavedInfoBarOpen = true;
                 // The default slot is written to the device but is not passed to the profile
                 // applier.
                 if (!currentProfile.IsDefault)
