@@ -65,7 +65,7 @@ internal class StickProfile
 class StickProfiles
 {
     /// <summary>
-    /// DefaultProfile has id 0 and is the fallback for any id not matched in FindProfileById.
+    /// DefaultProfile has id 0 and is the fallback for any id not matched in FromId.
     /// </summary>
     public static StickProfile DefaultProfile = new StickProfile(
         0,
@@ -170,7 +170,7 @@ class StickProfiles
         "StickProfile5Tooltip");
 
     /// <summary>
-    /// Array position equals each profile's id, which ComputeGainIndex relies on when indexing by
+    /// Array position equals each profile's id, which GetCurveAdjustment relies on when indexing by
     /// gain setting.
     /// </summary>
     public static StickProfile[] AllProfiles = [DefaultProfile, FirstProfile, SecondProfile, ThirdProfile, FourthProfile, FifthProfile];
@@ -178,7 +178,7 @@ class StickProfiles
     /// <summary>
     /// Unknown ids, including 0 and anything above 5, return DefaultProfile rather than failing.
     /// </summary>
-    public static StickProfile FindProfileById(ushort PresetGainID)
+    public static StickProfile FromId(ushort PresetGainID)
     {
         if (FirstProfile.profileId == PresetGainID) return FirstProfile;
         if (SecondProfile.profileId == PresetGainID) return SecondProfile;
@@ -188,13 +188,11 @@ class StickProfiles
         return DefaultProfile;
     }
 
-    public static StickProfile FromId(ushort PresetGainID) => FindProfileById(PresetGainID);
-
     /// <summary>
     /// Recovers a step index from a stored gain by reversing a linear mapping: index = (stored -
     /// low) / high, using curve point 2 for axis mode 4 and point 1 otherwise.
     /// </summary>
-    public static int ComputeGainIndex(int PresetGainConfiguration_gain, DualSenseEdgeProfile.StickTuningParam configgain)
+    public static int GetCurveAdjustment(int PresetGainConfiguration_gain, DualSenseEdgeProfile.StickTuningParam configgain)
     {
         // 0 and values above 5 return 0; negative values are not caught here and would throw when
         // indexing AllProfiles.
@@ -219,8 +217,6 @@ class StickProfiles
         // AwayFromZero makes a halfway result such as 2.5 round to 3 rather than to the even 2.
         return (int)Math.Round(gain, MidpointRounding.AwayFromZero);
     }
-
-    public static int GetCurveAdjustment(int PresetGainConfiguration_gain, DualSenseEdgeProfile.StickTuningParam configgain) => ComputeGainIndex(PresetGainConfiguration_gain, configgain);
 
     /// <summary>
     /// Same scaling as TextCodec.ScaleToIndex, applied to the point1 value of a stick setting.
