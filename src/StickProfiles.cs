@@ -47,17 +47,17 @@ internal class StickProfile
     private readonly string tooltip;
 
     /// <summary>
-    /// Image_Path is appended directly to App.Running_Path, so that path must already end with a
+    /// imagePath is appended directly to App.Running_Path, so that path must already end with a
     /// separator for the absolute Uri to resolve.
     /// </summary>
-    public StickProfile(ushort presetGainID, string name, byte communicationPoint, StickCurvePoint[] fromPoint, StickCurvePoint[] toPoint, string Image_Path, string tooltip)
+    public StickProfile(ushort presetGainId, string name, byte axisMode, StickCurvePoint[] gainCurveLow, StickCurvePoint[] gainCurveHigh, string imagePath, string tooltip)
     {
-        profileId = presetGainID;
+        profileId = presetGainId;
         this.name = name;
-        axisMode = communicationPoint;
-        gainCurveLow = fromPoint;
-        gainCurveHigh = toPoint;
-        imagePath = Image_Path;
+        this.axisMode = axisMode;
+        this.gainCurveLow = gainCurveLow;
+        this.gainCurveHigh = gainCurveHigh;
+        this.imagePath = imagePath;
         this.tooltip = tooltip;
     }
 }
@@ -178,13 +178,13 @@ class StickProfiles
     /// <summary>
     /// Unknown ids, including 0 and anything above 5, return DefaultProfile rather than failing.
     /// </summary>
-    public static StickProfile FromId(ushort PresetGainID)
+    public static StickProfile FromId(ushort presetGainId)
     {
-        if (FirstProfile.profileId == PresetGainID) return FirstProfile;
-        if (SecondProfile.profileId == PresetGainID) return SecondProfile;
-        if (ThirdProfile.profileId == PresetGainID) return ThirdProfile;
-        if (FourthProfile.profileId == PresetGainID) return FourthProfile;
-        if (FifthProfile.profileId == PresetGainID) return FifthProfile;
+        if (FirstProfile.profileId == presetGainId) return FirstProfile;
+        if (SecondProfile.profileId == presetGainId) return SecondProfile;
+        if (ThirdProfile.profileId == presetGainId) return ThirdProfile;
+        if (FourthProfile.profileId == presetGainId) return FourthProfile;
+        if (FifthProfile.profileId == presetGainId) return FifthProfile;
         return DefaultProfile;
     }
 
@@ -192,11 +192,11 @@ class StickProfiles
     /// Recovers a step index from a stored gain by reversing a linear mapping: index = (stored -
     /// low) / high, using curve point 2 for axis mode 4 and point 1 otherwise.
     /// </summary>
-    public static int GetCurveAdjustment(int PresetGainConfiguration_gain, DualSenseEdgeProfile.StickTuningParam configgain)
+    public static int GetCurveAdjustment(int presetGainId, DualSenseEdgeProfile.StickTuningParam stickTuning)
     {
         // 0 and values above 5 return 0; negative values are not caught here and would throw when
         // indexing AllProfiles.
-        if (PresetGainConfiguration_gain == 0 || PresetGainConfiguration_gain > 5)
+        if (presetGainId == 0 || presetGainId > 5)
         {
             return 0;
         }
@@ -204,14 +204,14 @@ class StickProfiles
         double gain = 0;
         // Mode 4 profiles keep their adjustable gain in the third curve point, mode 3 profiles in
         // the second.
-        if (AllProfiles[PresetGainConfiguration_gain].axisMode == 4)
+        if (AllProfiles[presetGainId].axisMode == 4)
         {
             // For example, with a stored gain of 7, low 1 and high 2, (7 - 1) / 2 gives step 3.
-            gain = (configgain.gain4 - AllProfiles[PresetGainConfiguration_gain].gainCurveLow[2].Gain) / AllProfiles[PresetGainConfiguration_gain].gainCurveHigh[2].Gain;
+            gain = (stickTuning.gain4 - AllProfiles[presetGainId].gainCurveLow[2].Gain) / AllProfiles[presetGainId].gainCurveHigh[2].Gain;
         }
         else
         {
-            gain = (configgain.gain3 - AllProfiles[PresetGainConfiguration_gain].gainCurveLow[1].Gain) / AllProfiles[PresetGainConfiguration_gain].gainCurveHigh[1].Gain;
+            gain = (stickTuning.gain3 - AllProfiles[presetGainId].gainCurveLow[1].Gain) / AllProfiles[presetGainId].gainCurveHigh[1].Gain;
         }
 
         // AwayFromZero makes a halfway result such as 2.5 round to 3 rather than to the even 2.
@@ -221,15 +221,15 @@ class StickProfiles
     /// <summary>
     /// Same scaling as TextCodec.ScaleToIndex, applied to the point1 value of a stick setting.
     /// </summary>
-    public static int GetPoint1Index(DualSenseEdgeProfile.StickTuningParam configgain)
+    public static int GetPoint1Index(DualSenseEdgeProfile.StickTuningParam stickTuning)
     {
-        return (int)Math.Round(configgain.point1 / ArrayStore.GetDouble(26), MidpointRounding.AwayFromZero);
+        return (int)Math.Round(stickTuning.point1 / ArrayStore.GetDouble(26), MidpointRounding.AwayFromZero);
     }
 
     /// <summary>
     /// The deadzone is stored unscaled in point1, as ControllerProfile writes it.
     /// </summary>
-    public static int GetDeadzone(DualSenseEdgeProfile.StickTuningParam configgain) => configgain.point1;
+    public static int GetDeadzone(DualSenseEdgeProfile.StickTuningParam stickTuning) => stickTuning.point1;
 
     public static byte ToPoint1Byte(int item)
     {
