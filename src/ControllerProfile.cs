@@ -370,10 +370,10 @@ internal class ControllerProfile
     {
         // The upper end of the source and target ranges is the same value, so only the lower part
         // of the curve is compressed to make room for the deadzone.
-        double point = Misc_CommonLib.Remap(preset.gainCurveLow[index].X, ArrayStore.GetDouble(4), ArrayStore.GetDouble(22), deadzone, ArrayStore.GetDouble(22));
+        double point = Misc_CommonLib.Remap(preset.gainCurveLow[index].Point, ArrayStore.GetDouble(4), ArrayStore.GetDouble(22), deadzone, ArrayStore.GetDouble(22));
         // MidpointRounding.AwayFromZero makes 12.5 round to 13, not to the even 12 that Math.Round
         // gives by default.
-        return (byte)Math.Round(point + preset.gainCurveHigh[index].X * adjustment, MidpointRounding.AwayFromZero);
+        return (byte)Math.Round(point + preset.gainCurveHigh[index].Point * adjustment, MidpointRounding.AwayFromZero);
     }
 
     /// <summary>
@@ -383,6 +383,6 @@ internal class ControllerProfile
     /// </summary>
     private static byte GetCurveGain(StickProfile preset, int index, int adjustment)
     {
-        return (byte)Math.Round(preset.gainCurveLow[index].Y + preset.gainCurveHigh[index].Y * adjustment, MidpointRounding.AwayFromZero);
+        return (byte)Math.Round(preset.gainCurveLow[index].Gain + preset.gainCurveHigh[index].Gain * adjustment, MidpointRounding.AwayFromZero);
     }
 }

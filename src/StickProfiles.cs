@@ -10,10 +10,6 @@ internal class StickCurvePoint(double point, double gain)
     public double Point { get; } = point;
 
     public double Gain { get; } = gain;
-
-    public double X => Point;
-
-    public double Y => Gain;
 }
 
 /// <summary>
