@@ -5,22 +5,16 @@ using Microsoft.UI.Xaml.Media;
 /// </summary>
 internal class LineShape : NotifyPropertyChangedBase
 {
-    private Brush color;
+    private Brush stroke;
     private double x1;
     private double y1;
     private double x2;
     private double y2;
 
-    public Brush Color
-    {
-        get => color;
-        set => SetField(ref color, value, StringResources.LookupString(23171));
-    }
-
     public Brush Stroke
     {
-        get => Color;
-        set => Color = value;
+        get => stroke;
+        set => SetField(ref stroke, value, StringResources.LookupString(23171));
     }
 
     public double X1
