@@ -78,92 +78,92 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     /// <summary>
     /// Opacity of the L2 highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityL2 => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.L2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityL2 => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.L2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the L1 highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityL1 => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.L1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityL1 => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.L1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the D-pad up highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityUp => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Up) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityUp => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Up) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the D-pad right highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityRight => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Right) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityRight => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Right) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the D-pad down highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityDown => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Down) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityDown => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Down) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the D-pad left highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityLeft => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Left) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityLeft => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Left) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the touch pad button highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityTouchButton => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.TouchButton) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityTouchButton => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.TouchButton) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the L3 highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityL3 => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.L3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityL3 => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.L3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the R2 highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityR2 => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.R2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityR2 => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.R2) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the R1 highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityR1 => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.R1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityR1 => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.R1) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the triangle highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityTriangle => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Triangle) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityTriangle => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Triangle) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the circle highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityCircle => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Circle) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCircle => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Circle) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the cross highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityCross => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Cross) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCross => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Cross) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the square highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacitySquare => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Square) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacitySquare => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Square) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the R3 highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityR3 => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.R3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityR3 => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.R3) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the create button highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityCreate => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Create) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityCreate => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Create) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the PS button highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityPs => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Ps) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityPs => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Ps) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Opacity of the options button highlight: full while the button is pressed, dimmed otherwise.
     /// </summary>
-    public double OpacityOptions => ((ControllerKey)(int)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Options) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+    public double OpacityOptions => ((ControllerKey)this.Editor.Controller.DigitalButtons).HasFlag(ControllerKey.Options) ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
 
     /// <summary>
     /// Gets or sets the line that points to the left stick position.
