@@ -58,7 +58,7 @@ internal class StickCurveControl : CustomProfileBase
 
         // Each live stick value of the controller is followed by one of the handler's calls; the
         // Apply button writes the edited curves.
-        StickCalibrationHandler handler = new StickCalibrationHandler { Item = this, ProfileRef = editor };
+        StickCalibrationHandler handler = new StickCalibrationHandler { Item = this, Editor = editor };
         BindingHelpers.WhenChanged(Controller, c => c.LeftStickX, handler.OnLeftStickXChanged);
         BindingHelpers.WhenChanged(Controller, c => c.LeftStickY, handler.OnLeftStickYChanged);
         BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickX, handler.OnAdjustedLeftStickXChanged);
@@ -1228,7 +1228,7 @@ internal class StickCurveControl : CustomProfileBase
         /// <summary>
         /// 対象のプロファイルスロット
         /// </summary>
-        public ProfileSlotEditor ProfileRef;
+        public ProfileSlotEditor Editor;
 
         internal void OnLeftStickXChanged(BluetoothController controller)
         {
@@ -1298,10 +1298,10 @@ internal class StickCurveControl : CustomProfileBase
             {
                 Item.IsSavedInfoBarOpen = true;
 
-                if (!ProfileRef.IsDefault)
+                if (!Editor.IsDefault)
                 {
                     // Slots are 1-based, hence the -1 index. The default slot is not re-applied.
-                    Item.profileApplier.Apply(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
+                    Item.profileApplier.Apply(ProfileApplier.ProfileSource.Device, Editor.Controller.Profiles[(int)Editor.Slot - 1].Data, Editor.Slot);
                 }
             }
             else

@@ -50,7 +50,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
 
         profileApplier = new ProfileApplier();
         switchProfileHandler = new SwitchProfileHandler();
-        SettingsUpdater updater = new SettingsUpdater { owner = this, currentProfile = editor };
+        SettingsUpdater updater = new SettingsUpdater { owner = this, editor = editor };
         BindingHelpers.WhenChanged(Controller, c => c.LeftTriggerPosition, updater.OnLeftTriggerChanged);
         BindingHelpers.WhenChanged(Controller, c => c.RightTriggerPosition, updater.OnRightTriggerChanged);
         Apply = new RelayCommand(updater.ApplyChanges);
@@ -524,7 +524,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     internal sealed class SettingsUpdater
     {
         public TriggerDeadzoneViewModel owner;
-        public ProfileSlotEditor currentProfile;
+        public ProfileSlotEditor editor;
 
         /// <summary>
         /// Runs on each left trigger report. The branch fires only on the first report where the
@@ -587,12 +587,12 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
                 owner.IsSavedInfoBarOpen = true;
                 // The default slot is written to the device but is not passed to the profile
                 // applier.
-                if (!currentProfile.IsDefault)
+                if (!editor.IsDefault)
                 {
                     owner.profileApplier.Apply(
                         ProfileApplier.ProfileSource.Device,
-                        currentProfile.Controller.Profiles[(int)currentProfile.Slot - 1].Data,
-                        currentProfile.Slot);
+                        editor.Controller.Profiles[(int)editor.Slot - 1].Data,
+                        editor.Slot);
                 }
             }
             else
