@@ -53,7 +53,7 @@ internal class ControllerProfile
     public int TriggerReleaseDeadbandRight { get; set; } = 0;
     public int TriggerFullStrokeDeadbandRight { get; set; } = ArrayStore.GetInt(37);
     public ValueLabelPair VibrationIntensity { get; set; } = IntensityLabels.PrimaryLabel;
-    public ValueLabelEntry TriggerEffectIntensity { get; set; } = IntensityLabels.FirstShortLabel;
+    public ValueLabelEntry TriggerEffectIntensity { get; set; } = IntensityLabels.FirstTriggerLabel;
     public ulong TimeStamp { get; set; } = 0;
 
     public Slot Slot

@@ -13,8 +13,8 @@ internal class GenericDeviceModel : CustomProfileBase
 
     public GenericDeviceModel(ProfileSlotEditor editor) : base(editor)
     {
-        VibrationIntensitySettings = IntensityLabels.AllLabels;
-        TriggerIntensitySettings = IntensityLabels.AllShortLabels;
+        VibrationIntensitySettings = IntensityLabels.AllVibrationLabels;
+        TriggerIntensitySettings = IntensityLabels.AllTriggerLabels;
         Applier = new ProfileApplier();
         SwitchHandler = new SwitchProfileHandler();
         Apply = new RelayCommand(ApplyIntensity);
@@ -123,15 +123,15 @@ internal class GenericDeviceModel : CustomProfileBase
     {
         get
         {
-            if (TriggerIntensity == IntensityLabels.FirstShortLabel)
+            if (TriggerIntensity == IntensityLabels.FirstTriggerLabel)
             {
                 return (BitmapImage)Application.Current.Resources["TriggerWeak"];
             }
-            else if (TriggerIntensity == IntensityLabels.SecondShortLabel)
+            else if (TriggerIntensity == IntensityLabels.SecondTriggerLabel)
             {
                 return (BitmapImage)Application.Current.Resources["TriggerWeek"];
             }
-            else if (TriggerIntensity == IntensityLabels.ThirdShortLabel)
+            else if (TriggerIntensity == IntensityLabels.ThirdTriggerLabel)
             {
                 return (BitmapImage)Application.Current.Resources["TriggerHard"];
             }
@@ -139,7 +139,7 @@ internal class GenericDeviceModel : CustomProfileBase
             else
             {
                 // Null or any unknown label shows the hard trigger image, the same as
-                // ThirdShortLabel.
+                // ThirdTriggerLabel.
                 return (BitmapImage)Application.Current.Resources["TriggerHard"];
             }
         }

@@ -11,7 +11,7 @@ internal class ValueLabelPair(byte value, string label)
     /// <summary>
     /// A value from the device's intensity table stands for the label that holds it.
     /// </summary>
-    public static implicit operator ValueLabelPair(byte value) => IntensityLabels.FindLabelByValue(value);
+    public static implicit operator ValueLabelPair(byte value) => IntensityLabels.FindVibrationLabelByValue(value);
 }
 
 internal class ValueLabelEntry(byte value, string label)
@@ -21,7 +21,7 @@ internal class ValueLabelEntry(byte value, string label)
     // The label is a resource key, read when the label is shown.
     public string Label => LocalizedStrings.GetString(label);
 
-    public static implicit operator ValueLabelEntry(byte value) => IntensityLabels.FindShortLabelByValue(value);
+    public static implicit operator ValueLabelEntry(byte value) => IntensityLabels.FindTriggerLabelByValue(value);
 }
 
 class IntensityLabels
@@ -37,31 +37,31 @@ class IntensityLabels
     public static ValueLabelPair QuaternaryLabel = new((byte)ArrayStore.GetInt(33), "100%");
 
     /// <summary>
-    /// Ordered from highest to lowest value; FindLabelByValue returns the first match.
+    /// Ordered from highest to lowest value; FindVibrationLabelByValue returns the first match.
     /// </summary>
-    public static List<ValueLabelPair> AllLabels = [QuaternaryLabel, TertiaryLabel, SecondaryLabel, PrimaryLabel];
+    public static List<ValueLabelPair> AllVibrationLabels = [QuaternaryLabel, TertiaryLabel, SecondaryLabel, PrimaryLabel];
 
-    public static ValueLabelEntry FirstShortLabel = new((byte)0, "Off");
-    public static ValueLabelEntry SecondShortLabel = new((byte)6, "Dim");
-    public static ValueLabelEntry ThirdShortLabel = new((byte)ArrayStore.GetInt(45), "Full");
+    public static ValueLabelEntry FirstTriggerLabel = new((byte)0, "Off");
+    public static ValueLabelEntry SecondTriggerLabel = new((byte)6, "Dim");
+    public static ValueLabelEntry ThirdTriggerLabel = new((byte)ArrayStore.GetInt(45), "Full");
 
-    public static ValueLabelEntry FourthShortLabel = new((byte)ArrayStore.GetInt(33), "Dim - Quick");
+    public static ValueLabelEntry FourthTriggerLabel = new((byte)ArrayStore.GetInt(33), "Dim - Quick");
 
-    public static List<ValueLabelEntry> AllShortLabels = [FourthShortLabel, ThirdShortLabel, SecondShortLabel, FirstShortLabel];
+    public static List<ValueLabelEntry> AllTriggerLabels = [FourthTriggerLabel, ThirdTriggerLabel, SecondTriggerLabel, FirstTriggerLabel];
 
     /// <summary>
     /// First throws InvalidOperationException if no label has this value.
     /// </summary>
-    public static ValueLabelPair FindLabelByValue(byte value)
+    public static ValueLabelPair FindVibrationLabelByValue(byte value)
     {
-        return AllLabels.First(item => item.Value == value);
+        return AllVibrationLabels.First(item => item.Value == value);
     }
 
     /// <summary>
-    /// Same rule as FindLabelByValue: an unknown value throws instead of returning null.
+    /// Same rule as FindVibrationLabelByValue: an unknown value throws instead of returning null.
     /// </summary>
-    public static ValueLabelEntry FindShortLabelByValue(byte value)
+    public static ValueLabelEntry FindTriggerLabelByValue(byte value)
     {
-        return AllShortLabels.First(item => item.Value == value);
+        return AllTriggerLabels.First(item => item.Value == value);
     }
 }

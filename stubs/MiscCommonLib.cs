@@ -32,10 +32,10 @@ public class DeviceManager_Global
 {
     public static readonly DeviceManager_Global dm = new();
 
-    /// <summary>Raw vibration intensity to the value of the app's entry (IntensityLabels.AllLabels).</summary>
+    /// <summary>Raw vibration intensity to the value of the app's entry (IntensityLabels.AllVibrationLabels).</summary>
     public readonly Dictionary<byte, byte> s_VibrationTriggerIntensityXtoI = Identity(0, 2, 3, (byte)ArrayStore.GetInt(33));
 
-    /// <summary>Raw trigger-effect intensity to the value of the app's entry (IntensityLabels.AllShortLabels).</summary>
+    /// <summary>Raw trigger-effect intensity to the value of the app's entry (IntensityLabels.AllTriggerLabels).</summary>
     public readonly Dictionary<byte, byte> s_VibrationTriggerIntensityYtoI = Identity(0, 6, (byte)ArrayStore.GetInt(45), (byte)ArrayStore.GetInt(33));
 
     private static Dictionary<byte, byte> Identity(params byte[] values)

@@ -27,7 +27,7 @@ public class ProfileModelTests
             RightTriggerReleaseLevel = 7,
             RightTriggerFullStrokeLevel = 20,
             VibrationIntensity = IntensityLabels.TertiaryLabel,
-            TriggerEffectIntensity = IntensityLabels.SecondShortLabel,
+            TriggerEffectIntensity = IntensityLabels.SecondTriggerLabel,
         };
 
         var read = new ControllerProfile(profile.Data, Slot.Square);
@@ -50,7 +50,7 @@ public class ProfileModelTests
         Assert.Equal(5, read.DeadzoneRight);
         Assert.Equal((3, 30, 7, 20), (read.LeftTriggerReleaseLevel, read.LeftTriggerFullStrokeLevel, read.RightTriggerReleaseLevel, read.RightTriggerFullStrokeLevel));
         Assert.Same(IntensityLabels.TertiaryLabel, read.VibrationIntensity);
-        Assert.Same(IntensityLabels.SecondShortLabel, read.TriggerEffectIntensity);
+        Assert.Same(IntensityLabels.SecondTriggerLabel, read.TriggerEffectIntensity);
 
         // Turned off on the loaded profile, the swap is written off.
         read.IsEnabledStickLeftRightSwapping = false;
