@@ -261,16 +261,16 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
         this.InitializeShapes();
         // The command only forwards to the editor. This view model holds no dialog state of its
         // own.
-        this.back = CommandFactory.Create(new Action(editor.ShowSwitchDialog));
+        this.back = CommandFactory.Create(editor.ShowSwitchDialog);
         // Each input is watched separately. Both axis handlers of one stick call the same update,
         // which rereads X and Y together.
-        BindingHelpers.WhenChanged(editor.Controller, c => c.DigitalButtons, new Action<BluetoothController>(this.OnDigitalButtonsChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickLeftX, new Action<BluetoothController>(this.OnLeftStickXChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickLeftY, new Action<BluetoothController>(this.OnLeftStickYChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickRightX, new Action<BluetoothController>(this.OnRightStickXChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickRightY, new Action<BluetoothController>(this.OnRightStickYChanged));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.L2, new Action<BluetoothController>(this.OnL2Changed));
-        BindingHelpers.WhenChanged(editor.Controller, c => c.R2, new Action<BluetoothController>(this.OnR2Changed));
+        BindingHelpers.WhenChanged(editor.Controller, c => c.DigitalButtons, this.OnDigitalButtonsChanged);
+        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickLeftX, this.OnLeftStickXChanged);
+        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickLeftY, this.OnLeftStickYChanged);
+        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickRightX, this.OnRightStickXChanged);
+        BindingHelpers.WhenChanged(editor.Controller, c => c.AnalogStickRightY, this.OnRightStickYChanged);
+        BindingHelpers.WhenChanged(editor.Controller, c => c.L2, this.OnL2Changed);
+        BindingHelpers.WhenChanged(editor.Controller, c => c.R2, this.OnR2Changed);
     }
 
     /// <summary>

@@ -73,10 +73,10 @@ internal class EdgeResetViewModel : ContentViewModel
     this.TargetController = targetController;
     this.back = CommandFactory.Create(() => NavigationService.GoBack(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22006)) as MainViewModel));
     this.takeTheTour = CommandFactory.Create(() => (DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22009)) as MainViewModel).ShowWelcome());
-    this.resetDualSenseEdge = CommandFactory.Create(new Action(this.ResetDualSenseEdge_Clicked));
-    this.reset = CommandFactory.Create(new Action(this.Reset_Clicked));
-    this.closeDialog = CommandFactory.Create(new Action(this.CloseDialog_Clicked));
-    BindingHelpers.WhenChanged<BluetoothController, bool>(targetController, controller => controller.IsConnected, new Action<BluetoothController>(this.HidController_Changed));
+    this.resetDualSenseEdge = CommandFactory.Create(this.ResetDualSenseEdge_Clicked);
+    this.reset = CommandFactory.Create(this.Reset_Clicked);
+    this.closeDialog = CommandFactory.Create(this.CloseDialog_Clicked);
+    BindingHelpers.WhenChanged<BluetoothController, bool>(targetController, controller => controller.IsConnected, this.HidController_Changed);
   }
 
   private async void Reset_Clicked()
