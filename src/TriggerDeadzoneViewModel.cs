@@ -80,7 +80,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     /// Redraws the ticks from the levels and the live trigger positions, and refreshes the
     /// descriptions that hide at the full range.
     /// </summary>
-    public void VisibilityClear()
+    public void Redraw()
     {
         UpdateLines();
         OnPropertyChanged(nameof(VisibilityDescriptionL));
@@ -286,7 +286,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
                 // selected.
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -315,7 +315,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
             {
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -344,7 +344,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
             {
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -372,7 +372,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
             {
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -546,7 +546,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
             }
             // Stored after the check so that the next call compares against this report.
             owner._lastLeftTrigger = controller.LeftTriggerPosition;
-            owner.VisibilityClear();
+            owner.Redraw();
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
                 owner.OnPropertyChanged(StringResources.LookupString(30319));
             }
             owner._lastRightTrigger = controller.RightTriggerPosition;
-            owner.VisibilityClear();
+            owner.Redraw();
         }
 
         /// <summary>
