@@ -16,7 +16,7 @@ internal class EdgeResetViewModel : ContentViewModel
   private readonly RelayCommand reset;
   private readonly RelayCommand closeDialog;
   private ResetDualSenseEdgeDialog resetDualSenseEdgeDialog;
-  public SwitchProfileHandler dialogs;
+  public SwitchProfileHandler switchProfileHandler;
 
   public bool IsResetInProgress
   {
@@ -69,7 +69,7 @@ internal class EdgeResetViewModel : ContentViewModel
 
   public EdgeResetViewModel(BluetoothController targetController)
   {
-    this.dialogs = ErrorContextFactory.Create();
+    this.switchProfileHandler = ErrorContextFactory.Create();
     this.TargetController = targetController;
     this.back = CommandFactory.Create(() => NavigationService.GoBack(DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22006)) as MainViewModel));
     this.takeTheTour = CommandFactory.Create(() => (DialogSource.GetResource(ContextProvider.GetResources(ApplicationProvider.GetCurrent()), StringResources.LookupString(22009)) as MainViewModel).ShowWelcome());
@@ -110,7 +110,7 @@ internal class EdgeResetViewModel : ContentViewModel
       texts.DialogTitle = StringResources.LookupString(12631);
       texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(29751));
       texts.DialogMessage = "";
-      ReportAppender.Show(this.dialogs, texts);
+      ReportAppender.Show(this.switchProfileHandler, texts);
       // On failure the view model stays on this screen and raises no property changes, since the
       // settings were not reset.
       return;
@@ -132,8 +132,9 @@ internal class EdgeResetViewModel : ContentViewModel
   }
 
   /// <summary>
-  /// Setter for SwitchProfilePlayerIndicatorFB. A negative result is reported through the error
-  /// dialogs, but no property change is raised, so the bound view keeps the value the user chose.
+  /// Setter for SwitchProfilePlayerIndicatorFB. A negative result is reported through
+  /// switchProfileHandler, but no property change is raised, so the bound view keeps the value
+  /// the user chose.
   /// </summary>
   private void SetPlayerIndicatorPosition(bool frontToBack)
   {
@@ -145,7 +146,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(31613);
     texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(31528));
     texts.DialogMessage = "";
-    ReportAppender.Show(this.dialogs, texts);
+    ReportAppender.Show(this.switchProfileHandler, texts);
   }
 
   /// <summary>
@@ -161,7 +162,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogMessage = "";
     texts.ProfileNameTo = LocalizedStrings.GetLocalized(StringResources.LookupString(16460));
     texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(16689));
-    ReportAppender.Show(this.dialogs, texts);
+    ReportAppender.Show(this.switchProfileHandler, texts);
   }
 
   /// <summary>
@@ -177,7 +178,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(21843);
     texts.DialogMessage = "";
     texts.ProfileNameFrom = ReferenceStringer.Format(ref result, StringResources.LookupString(21812));
-    ReportAppender.Show(this.dialogs, texts);
+    ReportAppender.Show(this.switchProfileHandler, texts);
   }
 
   private void ResetDualSenseEdge_Clicked()
