@@ -2,8 +2,9 @@
 // profile between the controller's raw values and its own (ControllerProfile): Misc_CommonLib,
 // its conversion helpers, and DeviceManager_Global, its tables of the vibration and trigger-effect
 // intensities. Written from those callers: a trigger deadband travels as a raw byte (0-255) and
-// the app shows it in steps of 0-37 (the range TriggerDeadzoneViewModel allows), and an intensity travels as
-// the value of the app's own entry (IntensityLabels in src/IntensityLabels.cs), which the tables hold.
+// the app shows it in steps of 0-37 (the range TriggerDeadzoneViewModel allows), and an
+// intensity travels as the value of the app's own entry (IntensityLabels in
+// src/IntensityLabels.cs), which the tables hold.
 using System;
 using System.Collections.Generic;
 
