@@ -166,7 +166,8 @@ internal class EdgeResetViewModel : ContentViewModel
   }
 
   /// <summary>
-  /// Setter for LedBrightness; reports only negative results, in the same way as the position setters.
+  /// Setter for LedBrightness; reports only negative results, in the same way as the position
+  /// setters.
   /// </summary>
   internal void SetLedBrightness(ProfileInfo brightness)
   {

@@ -674,10 +674,10 @@ internal class StickCurveControl : CustomProfileBase
 
         for (int i = 0; i < 3; i++)
         {
-            // X is the low curve's Point stretched from the axis range into the range from the dead
-            // zone to AxisMax, plus the high curve's Point times the adjustment. Y is the low Gain plus
-            // the high Gain times the adjustment. Both are rounded half away from zero and cast to
-            // byte, and the cast does not clamp, so each sum must stay within 0 to 255.
+            // X is the low curve's Point stretched from the axis range into the range from the
+            // dead zone to AxisMax, plus the high curve's Point times the adjustment. Y is the low
+            // Gain plus the high Gain times the adjustment. Both are rounded half away from zero
+            // and cast to byte, and the cast does not clamp, so each sum must stay within 0 to 255.
             points[i * 2] = (byte)Math.Round(MathHelper.Map(curve.gainCurveLow[i].Point, AxisMin, AxisMax, deadzone, AxisMax) + curve.gainCurveHigh[i].Point * adjustment, MidpointRounding.AwayFromZero);
             points[i * 2 + 1] = (byte)Math.Round(curve.gainCurveLow[i].Gain + curve.gainCurveHigh[i].Gain * adjustment, MidpointRounding.AwayFromZero);
         }

@@ -550,8 +550,8 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         }
 
         /// <summary>
-        /// Mirror of OnLeftTriggerChanged for the right trigger. A right press from rest clears the image
-        /// flag.
+        /// Mirror of OnLeftTriggerChanged for the right trigger. A right press from rest clears the
+        /// image flag.
         /// </summary>
         internal void OnRightTriggerChanged(BluetoothController controller)
         {
