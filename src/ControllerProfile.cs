@@ -52,8 +52,8 @@ internal class ControllerProfile
     public int TriggerFullStrokeDeadbandLeft { get; set; } = ArrayStore.GetInt(37);
     public int TriggerReleaseDeadbandRight { get; set; } = 0;
     public int TriggerFullStrokeDeadbandRight { get; set; } = ArrayStore.GetInt(37);
-    public ValueLabelPair VibrationIntensity { get; set; } = ButtonLabels.PrimaryLabel;
-    public ValueLabelEntry TriggerEffectIntensity { get; set; } = ButtonLabels.FirstShortLabel;
+    public ValueLabelPair VibrationIntensity { get; set; } = IntensityLabels.PrimaryLabel;
+    public ValueLabelEntry TriggerEffectIntensity { get; set; } = IntensityLabels.FirstTriggerLabel;
     public ulong TimeStamp { get; set; } = 0;
 
     public Slot Slot
@@ -330,10 +330,10 @@ internal class ControllerProfile
     {
         // The upper end of the source and target ranges is the same value, so only the lower part
         // of the curve is compressed to make room for the deadzone.
-        double point = Misc_CommonLib.Remap(preset.gainCurveLow[index].X, ArrayStore.GetDouble(4), ArrayStore.GetDouble(22), deadzone, ArrayStore.GetDouble(22));
+        double point = Misc_CommonLib.Remap(preset.gainCurveLow[index].Point, ArrayStore.GetDouble(4), ArrayStore.GetDouble(22), deadzone, ArrayStore.GetDouble(22));
         // MidpointRounding.AwayFromZero makes 12.5 round to 13, not to the even 12 that Math.Round
         // gives by default.
-        return (byte)Math.Round(point + preset.gainCurveHigh[index].X * adjustment, MidpointRounding.AwayFromZero);
+        return (byte)Math.Round(point + preset.gainCurveHigh[index].Point * adjustment, MidpointRounding.AwayFromZero);
     }
 
     /// <summary>
@@ -343,6 +343,6 @@ internal class ControllerProfile
     /// </summary>
     private static byte GetCurveGain(StickProfile preset, int index, int adjustment)
     {
-        return (byte)Math.Round(preset.gainCurveLow[index].Y + preset.gainCurveHigh[index].Y * adjustment, MidpointRounding.AwayFromZero);
+        return (byte)Math.Round(preset.gainCurveLow[index].Gain + preset.gainCurveHigh[index].Gain * adjustment, MidpointRounding.AwayFromZero);
     }
 }

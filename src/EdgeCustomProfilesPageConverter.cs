@@ -16,10 +16,10 @@ internal class EdgeCustomProfilesPageConverter : IValueConverter
         { typeof(ProfileSlotViewModel), typeof(NorraLix.View.EdgeCustomProfiles.SlotAssignment) },
         { typeof(EdgeProfileMenuViewModel), typeof(NorraLix.View.EdgeCustomProfiles.EdgeProfileMenu) },
         { typeof(ProfileDialogViewModel), typeof(NorraLix.View.EdgeCustomProfiles.Copy) },
-        { typeof(EditorTopConnectedDevice), typeof(NorraLix.View.EdgeCustomProfiles.Editor.Top) },
+        { typeof(EditorTopViewModel), typeof(NorraLix.View.EdgeCustomProfiles.Editor.Top) },
         { typeof(AccessoriesDialogPresenter), typeof(NorraLix.View.EdgeCustomProfiles.Editor.ButtonAssignments) },
         { typeof(StickCurveControl), typeof(NorraLix.View.EdgeCustomProfiles.Editor.StickSensitivityDeadzone) },
-        { typeof(DeviceItemView), typeof(NorraLix.View.EdgeCustomProfiles.Editor.TriggerDeadzone) },
+        { typeof(TriggerDeadzoneViewModel), typeof(NorraLix.View.EdgeCustomProfiles.Editor.TriggerDeadzone) },
         { typeof(VibrationTriggerIntensityConnectedDevice), typeof(NorraLix.View.EdgeCustomProfiles.Editor.VibrationTriggerIntensity) },
         { typeof(ControllerDiagramViewModel), typeof(NorraLix.View.EdgeCustomProfiles.TestController) },
     };

@@ -1,6 +1,5 @@
-// The hub (ProfileSlotEditor) and the page converter name two view models after the pages that
-// show them; these are their classes.
-global using EditorTopConnectedDevice = DeadzoneDialogViewModel;
+// The hub (ProfileSlotEditor) and the page converter name a view model after the page that shows
+// it; this is its class.
 global using VibrationTriggerIntensityConnectedDevice = GenericDeviceModel;
 
 using System.Text;

@@ -17,7 +17,7 @@ internal class EdgeResetViewModel : ContentViewModel
   private readonly RelayCommand reset;
   private readonly RelayCommand closeDialog;
   private ResetDualSenseEdgeDialog resetDualSenseEdgeDialog;
-  public SwitchProfileHandler dialogs;
+  public SwitchProfileHandler switchProfileHandler;
 
   public bool IsResetInProgress
   {
@@ -35,7 +35,7 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     get
     {
-      return StaticHolder248.IsPlayerIndicatorFrontToBack(this.TargetController);
+      return this.TargetController.IsPlayerIndicatorFrontToBack;
     }
     set => this.SetPlayerIndicatorPosition(value);
   }
@@ -44,7 +44,7 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     get
     {
-      return StaticHolder250.IsHapticFrontToBack(this.TargetController);
+      return this.TargetController.IsHapticFrontToBack;
     }
     set => this.SetHapticPosition(value);
   }
@@ -53,9 +53,9 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     get
     {
-      return StaticHolder253.ToBrightnessOption(StaticHolder252.GetLedBrightness(this.TargetController));
+      return BrightnessOptions.GetOption(this.TargetController.LedBrightness);
     }
-    set => StaticHolder255.ApplyLedBrightness(this, StaticHolder254.FromBrightnessOption(value));
+    set => this.SetLedBrightness(value.LedBaseBrightness);
   }
 
   public RelayCommand Back => this.back;
@@ -70,14 +70,14 @@ internal class EdgeResetViewModel : ContentViewModel
 
   public EdgeResetViewModel(BluetoothController targetController)
   {
-    this.dialogs = new SwitchProfileHandler();
+    this.switchProfileHandler = new SwitchProfileHandler();
     this.TargetController = targetController;
     this.back = new RelayCommand(() => (Application.Current.Resources[StringResources.LookupString(22006)] as MainViewModel).ShowPostAnswer());
-    this.takeTheTour = new RelayCommand(() => StaticHolder264.StartTour(Application.Current.Resources[StringResources.LookupString(22009)] as MainViewModel));
-    this.resetDualSenseEdge = new RelayCommand(new Action(this.ResetDualSenseEdge_Clicked));
-    this.reset = new RelayCommand(new Action(this.Reset_Clicked));
-    this.closeDialog = new RelayCommand(new Action(this.CloseDialog_Clicked));
-    BindingHelpers.WhenChanged<BluetoothController, bool>(targetController, controller => controller.IsConnected, new Action<BluetoothController>(this.HidController_Changed));
+    this.takeTheTour = new RelayCommand(() => (Application.Current.Resources[StringResources.LookupString(22009)] as MainViewModel).ShowWelcome());
+    this.resetDualSenseEdge = new RelayCommand(this.ResetDualSenseEdge_Clicked);
+    this.reset = new RelayCommand(this.Reset_Clicked);
+    this.closeDialog = new RelayCommand(this.CloseDialog_Clicked);
+    BindingHelpers.WhenChanged<BluetoothController, bool>(targetController, controller => controller.IsConnected, this.HidController_Changed);
   }
 
   private async void Reset_Clicked()
@@ -86,7 +86,7 @@ internal class EdgeResetViewModel : ContentViewModel
     // reset and the delay below run.
     this.IsResetInProgress = true;
     // A negative result means the reset failed; zero or above is treated as success.
-    int result = StaticHolder265.ResetToDefaults(this.TargetController);
+    int result = this.TargetController.ResetToDefaults();
     // The delay runs whether or not the reset failed, so the confirmation dialog stays up for the
     // same time in both cases.
     await Task.Delay(ArrayStore.GetInt(204));
@@ -111,7 +111,7 @@ internal class EdgeResetViewModel : ContentViewModel
       texts.DialogTitle = StringResources.LookupString(12631);
       texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29751));
       texts.DialogMessage = "";
-      this.dialogs.ShowSwitchDialog(texts);
+      this.switchProfileHandler.ShowSwitchDialog(texts);
       // On failure the view model stays on this screen and raises no property changes, since the
       // settings were not reset.
       return;
@@ -128,17 +128,18 @@ internal class EdgeResetViewModel : ContentViewModel
     this.OnPropertyChanged(StringResources.LookupString(12772));
     // Navigation back happens before the success dialog is awaited, so the dialog is shown while
     // the previous screen is active.
-    StaticHolder262.GetBackCommand(this).Execute(null);
+    this.Back.Execute(null);
     await successDialog.ShowAsync().AsTask();
   }
 
   /// <summary>
-  /// Setter for SwitchProfilePlayerIndicatorFB. A negative result is reported through the error
-  /// dialogs, but no property change is raised, so the bound view keeps the value the user chose.
+  /// Setter for SwitchProfilePlayerIndicatorFB. A negative result is reported through
+  /// switchProfileHandler, but no property change is raised, so the bound view keeps the value
+  /// the user chose.
   /// </summary>
   private void SetPlayerIndicatorPosition(bool frontToBack)
   {
-    int result = StaticHolder257.SetPlayerIndicatorPosition(this.TargetController, frontToBack);
+    int result = this.TargetController.SetPlayerIndicatorPosition(frontToBack);
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
@@ -146,7 +147,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(31613);
     texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(31528));
     texts.DialogMessage = "";
-    this.dialogs.ShowSwitchDialog(texts);
+    this.switchProfileHandler.ShowSwitchDialog(texts);
   }
 
   /// <summary>
@@ -154,7 +155,7 @@ internal class EdgeResetViewModel : ContentViewModel
   /// </summary>
   private void SetHapticPosition(bool frontToBack)
   {
-    int result = StaticHolder258.SetHapticPosition(this.TargetController, frontToBack);
+    int result = this.TargetController.SetHapticPosition(frontToBack);
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
@@ -162,15 +163,16 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogMessage = "";
     texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(16460));
     texts.ProfileNameFrom = result.ToString(StringResources.LookupString(16689));
-    this.dialogs.ShowSwitchDialog(texts);
+    this.switchProfileHandler.ShowSwitchDialog(texts);
   }
 
   /// <summary>
-  /// Applies a profile and reports only negative results, in the same way as the position setters.
+  /// Setter for LedBrightness; reports only negative results, in the same way as the position
+  /// setters.
   /// </summary>
-  internal void ApplyProfile(LedBrightness profile)
+  internal void SetLedBrightness(LedBrightness brightness)
   {
-    int result = StaticHolder259.ApplyProfile(this.TargetController, profile);
+    int result = this.TargetController.SetLedBrightness(brightness);
     if (result >= 0)
       return;
     SwitchProfileTexts texts = default;
@@ -178,7 +180,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(21843);
     texts.DialogMessage = "";
     texts.ProfileNameFrom = result.ToString(StringResources.LookupString(21812));
-    this.dialogs.ShowSwitchDialog(texts);
+    this.switchProfileHandler.ShowSwitchDialog(texts);
   }
 
   private void ResetDualSenseEdge_Clicked()
@@ -215,69 +217,7 @@ internal class EdgeResetViewModel : ContentViewModel
     {
       // The user is told about the lost connection before navigating back.
       DialogManager.CloseAll();
-      StaticHolder262.GetBackCommand(this).Execute(null);
+      this.Back.Execute(null);
     }
   }
-}
-
-// One-line helpers of this view model, each a read, write or call of one member of what it is
-// given; they build with it.
-internal static class StaticHolder248
-{
-  public static bool IsPlayerIndicatorFrontToBack(BluetoothController controller) => controller.IsPlayerIndicatorFrontToBack;
-}
-
-internal static class StaticHolder250
-{
-  public static bool IsHapticFrontToBack(BluetoothController controller) => controller.IsHapticFrontToBack;
-}
-
-internal static class StaticHolder252
-{
-  public static LedBrightness GetLedBrightness(BluetoothController controller) => controller.LedBrightness;
-}
-
-internal static class StaticHolder253
-{
-  public static BrightnessOption ToBrightnessOption(LedBrightness brightness) => BrightnessOptions.GetOption(brightness);
-}
-
-internal static class StaticHolder254
-{
-  public static LedBrightness FromBrightnessOption(BrightnessOption option) => option.LedBaseBrightness;
-}
-
-internal static class StaticHolder255
-{
-  public static void ApplyLedBrightness(EdgeResetViewModel viewModel, LedBrightness brightness) => viewModel.ApplyProfile(brightness);
-}
-
-internal static class StaticHolder257
-{
-  public static int SetPlayerIndicatorPosition(BluetoothController controller, bool frontToBack) => controller.SetPlayerIndicatorPosition(frontToBack);
-}
-
-internal static class StaticHolder258
-{
-  public static int SetHapticPosition(BluetoothController controller, bool frontToBack) => controller.SetHapticPosition(frontToBack);
-}
-
-internal static class StaticHolder259
-{
-  public static int ApplyProfile(BluetoothController controller, LedBrightness brightness) => controller.SetLedBrightness(brightness);
-}
-
-internal static class StaticHolder262
-{
-  public static RelayCommand GetBackCommand(EdgeResetViewModel viewModel) => viewModel.Back;
-}
-
-internal static class StaticHolder264
-{
-  public static void StartTour(MainViewModel mainViewModel) => mainViewModel.ShowWelcome();
-}
-
-internal static class StaticHolder265
-{
-  public static int ResetToDefaults(BluetoothController controller) => controller.ResetToDefaults();
 }

@@ -19,13 +19,13 @@ internal class ProfileSlotEditor : ContentViewModel
 
     private EdgeProfileMenuViewModel profileMenuViewModel;
 
-    private EditorTopConnectedDevice editorTopViewModel;
+    private EditorTopViewModel editorTopViewModel;
 
     private AccessoriesDialogPresenter buttonAssignmentsPresenter;
 
     private StickCurveControl stickSensitivityDeadzone;
 
-    private DeviceItemView triggerDeadzone;
+    private TriggerDeadzoneViewModel triggerDeadzone;
 
     private VibrationTriggerIntensityConnectedDevice vibrationTriggerIntensity;
 
@@ -204,8 +204,8 @@ internal class ProfileSlotEditor : ContentViewModel
         DeletedCommand = new RelayCommand(() => Owner.ShowPostAnswer());
         profileMenuViewModel = new EdgeProfileMenuViewModel(this);
         stickSensitivityDeadzone = new StickCurveControl(this);
-        editorTopViewModel = new EditorTopConnectedDevice(this);
-        triggerDeadzone = new DeviceItemView(this);
+        editorTopViewModel = new EditorTopViewModel(this);
+        triggerDeadzone = new TriggerDeadzoneViewModel(this);
         buttonAssignmentsPresenter = new AccessoriesDialogPresenter(this);
         vibrationTriggerIntensity = new VibrationTriggerIntensityConnectedDevice(this);
         testControllerViewModel = new ControllerDiagramViewModel(this);

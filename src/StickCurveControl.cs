@@ -53,24 +53,23 @@ internal class StickCurveControl : CustomProfileBase
         BrushWarned = new SolidColorBrush(Microsoft.UI.Colors.DodgerBlue);
         InitializeGraphLines();
 
-        profileType = new ProfileApplier();
-        profileStore = new SwitchProfileHandler();
+        profileApplier = new ProfileApplier();
+        switchProfileHandler = new SwitchProfileHandler();
 
         // Each live stick value of the controller is followed by one of the handler's calls; the
         // Apply button writes the edited curves.
-        StickCalibrationHandler handler = new StickCalibrationHandler { Item = this, ProfileRef = editor };
-        BindingHelpers.WhenChanged(Controller, c => c.LeftStickX, handler.OnPointerPressed);
-        BindingHelpers.WhenChanged(Controller, c => c.LeftStickY, handler.OnPointerMoved);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickX, handler.OnPointerReleased);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickY, handler.OnPointerExited);
-        BindingHelpers.WhenChanged(Controller, c => c.RightStickX, handler.OnManipulationStarted);
-        BindingHelpers.WhenChanged(Controller, c => c.RightStickY, handler.OnManipulationDelta);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickX, handler.OnFocusLost);
-        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickY, handler.OnCaptureLost);
+        StickCalibrationHandler handler = new StickCalibrationHandler { Item = this, Editor = editor };
+        BindingHelpers.WhenChanged(Controller, c => c.LeftStickX, handler.OnLeftStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.LeftStickY, handler.OnLeftStickYChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickX, handler.OnAdjustedLeftStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedLeftStickY, handler.OnAdjustedLeftStickYChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.RightStickX, handler.OnRightStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.RightStickY, handler.OnRightStickYChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickX, handler.OnAdjustedRightStickXChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.AdjustedRightStickY, handler.OnAdjustedRightStickYChanged);
         Apply = new RelayCommand(handler.ApplyChanges);
     }
 
-    private void SetProperty<T>(ref T field, T value, string propertyName) => SetField(ref field, value, propertyName);
     #endregion
 
     #region プロパティ
@@ -101,7 +100,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _isSelected, value, StringResources.LookupString(17629));
+            SetField(ref _isSelected, value, StringResources.LookupString(17629));
 
             if (_isSelected)
             {
@@ -136,15 +135,6 @@ internal class StickCurveControl : CustomProfileBase
         {
             return StickProfiles.AllProfiles;
         }
-    }
-
-    /// <summary>
-    /// 書き込み済みの通知（保存確認インフォバー）の表示状態
-    /// </summary>
-    public bool IsApplied
-    {
-        get => IsSavedInfoBarOpen;
-        set => IsSavedInfoBarOpen = value;
     }
 
     #region コントローラーのキャリブレーション設定用プロパティ
@@ -236,7 +226,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _curveAdjustmentLeft, value, StringResources.LookupString(24396));
+            SetField(ref _curveAdjustmentLeft, value, StringResources.LookupString(24396));
 
             OnPropertyChanged(StringResources.LookupString(24465));
             ApplyLeftStickCurve();
@@ -256,7 +246,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _curveAdjustmentRight, value, StringResources.LookupString(8719));
+            SetField(ref _curveAdjustmentRight, value, StringResources.LookupString(8719));
 
             OnPropertyChanged(StringResources.LookupString(8730));
             ApplyRightStickCurve();
@@ -276,7 +266,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _deadzoneLeft, value, StringResources.LookupString(8917));
+            SetField(ref _deadzoneLeft, value, StringResources.LookupString(8917));
 
             ApplyLeftStickCurve();
             UpdateAdj0GraphLeft();
@@ -296,7 +286,7 @@ internal class StickCurveControl : CustomProfileBase
 
         set
         {
-            SetProperty(ref _deadzoneRight, value, StringResources.LookupString(9095));
+            SetField(ref _deadzoneRight, value, StringResources.LookupString(9095));
 
             ApplyRightStickCurve();
             UpdateAdj0GraphRight();
@@ -633,7 +623,7 @@ internal class StickCurveControl : CustomProfileBase
         CurveAdjustmentRight = Profile == null ? 0 : Profile.StickSensitivityCurveAdjustmentRight;
         DeadzoneRight = Profile == null ? 0 : Profile.StickDeadzoneRight;
 
-        IsApplied = false;
+        IsSavedInfoBarOpen = false;
     }
     #endregion
 
@@ -684,12 +674,12 @@ internal class StickCurveControl : CustomProfileBase
 
         for (int i = 0; i < 3; i++)
         {
-            // X is the low curve's X stretched from the axis range into the range from the dead
-            // zone to AxisMax, plus the high curve's X times the adjustment. Y is the low Y plus
-            // the high Y times the adjustment. Both are rounded half away from zero and cast to
-            // byte, and the cast does not clamp, so each sum must stay within 0 to 255.
-            points[i * 2] = (byte)Math.Round(curve.gainCurveLow[i].X.Remap(AxisMin, AxisMax, deadzone, AxisMax) + curve.gainCurveHigh[i].X * adjustment, MidpointRounding.AwayFromZero);
-            points[i * 2 + 1] = (byte)Math.Round(curve.gainCurveLow[i].Y + curve.gainCurveHigh[i].Y * adjustment, MidpointRounding.AwayFromZero);
+            // X is the low curve's Point stretched from the axis range into the range from the
+            // dead zone to AxisMax, plus the high curve's Point times the adjustment. Y is the low
+            // Gain plus the high Gain times the adjustment. Both are rounded half away from zero
+            // and cast to byte, and the cast does not clamp, so each sum must stay within 0 to 255.
+            points[i * 2] = (byte)Math.Round(curve.gainCurveLow[i].Point.Remap(AxisMin, AxisMax, deadzone, AxisMax) + curve.gainCurveHigh[i].Point * adjustment, MidpointRounding.AwayFromZero);
+            points[i * 2 + 1] = (byte)Math.Round(curve.gainCurveLow[i].Gain + curve.gainCurveHigh[i].Gain * adjustment, MidpointRounding.AwayFromZero);
         }
 
         return points;
@@ -1216,12 +1206,12 @@ internal class StickCurveControl : CustomProfileBase
     /// <summary>
     /// プロファイルの適用処理
     /// </summary>
-    public ProfileApplier profileType;
+    public ProfileApplier profileApplier;
 
     /// <summary>
     /// プロファイル切り替えの通知処理
     /// </summary>
-    public SwitchProfileHandler profileStore;
+    public SwitchProfileHandler switchProfileHandler;
     #endregion
 
     #region コントローラーのイベント処理
@@ -1238,9 +1228,9 @@ internal class StickCurveControl : CustomProfileBase
         /// <summary>
         /// 対象のプロファイルスロット
         /// </summary>
-        public ProfileSlotEditor ProfileRef;
+        public ProfileSlotEditor Editor;
 
-        internal void OnPointerPressed(BluetoothController controller)
+        internal void OnLeftStickXChanged(BluetoothController controller)
         {
             // The raw position is drawn first, then the move check may switch editing to the left
             // stick.
@@ -1248,41 +1238,41 @@ internal class StickCurveControl : CustomProfileBase
             Item.CheckLeftStickMoved(controller.LeftStickX, controller.LeftStickY);
         }
 
-        internal void OnPointerMoved(BluetoothController controller)
+        internal void OnLeftStickYChanged(BluetoothController controller)
         {
             Item.UpdateRawStickLeft();
             Item.CheckLeftStickMoved(controller.LeftStickX, controller.LeftStickY);
         }
 
-        internal void OnPointerReleased(BluetoothController controller)
+        internal void OnAdjustedLeftStickXChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickLeft();
         }
 
-        internal void OnPointerExited(BluetoothController controller)
+        internal void OnAdjustedLeftStickYChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickLeft();
         }
 
-        internal void OnManipulationStarted(BluetoothController controller)
+        internal void OnRightStickXChanged(BluetoothController controller)
         {
             // The right stick follows the same order as the left: draw first, then the move check.
             Item.UpdateRawStickRight();
             Item.CheckRightStickMoved(controller.RightStickX, controller.RightStickY);
         }
 
-        internal void OnManipulationDelta(BluetoothController controller)
+        internal void OnRightStickYChanged(BluetoothController controller)
         {
             Item.UpdateRawStickRight();
             Item.CheckRightStickMoved(controller.RightStickX, controller.RightStickY);
         }
 
-        internal void OnFocusLost(BluetoothController controller)
+        internal void OnAdjustedRightStickXChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickRight();
         }
 
-        internal void OnCaptureLost(BluetoothController controller)
+        internal void OnAdjustedRightStickYChanged(BluetoothController controller)
         {
             Item.UpdateAdjustedStickRight();
         }
@@ -1306,12 +1296,12 @@ internal class StickCurveControl : CustomProfileBase
             // A result of 0 means the write succeeded, and any other value is an error code.
             if (result == 0)
             {
-                Item.IsApplied = true;
+                Item.IsSavedInfoBarOpen = true;
 
-                if (!ProfileRef.IsDefault)
+                if (!Editor.IsDefault)
                 {
                     // Slots are 1-based, hence the -1 index. The default slot is not re-applied.
-                    Item.profileType.ApplyProfile(ProfileApplier.ProfileSource.Device, ProfileRef.Controller.Profiles[(int)ProfileRef.Slot - 1].Data, ProfileRef.Slot);
+                    Item.profileApplier.ApplyProfile(ProfileApplier.ProfileSource.Device, Editor.Controller.Profiles[(int)Editor.Slot - 1].Data, Editor.Slot);
                 }
             }
             else
@@ -1325,7 +1315,7 @@ internal class StickCurveControl : CustomProfileBase
                 texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29027));
                 texts.DialogTitle = StringResources.LookupString(29129);
                 texts.DialogMessage = "";
-                Item.profileStore.Report(texts);
+                Item.switchProfileHandler.Report(texts);
 
                 CommonErrorDialog dialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary[result], texts.ProfileNameTo);
                 dialog.XamlRoot = App.MainWindow.Content.XamlRoot;

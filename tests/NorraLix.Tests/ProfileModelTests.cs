@@ -26,8 +26,8 @@ public class ProfileModelTests
             TriggerFullStrokeDeadbandLeft = 30,
             TriggerReleaseDeadbandRight = 7,
             TriggerFullStrokeDeadbandRight = 20,
-            VibrationIntensity = ButtonLabels.TertiaryLabel,
-            TriggerEffectIntensity = ButtonLabels.SecondShortLabel,
+            VibrationIntensity = IntensityLabels.TertiaryLabel,
+            TriggerEffectIntensity = IntensityLabels.SecondTriggerLabel,
         };
 
         var read = new ControllerProfile(profile.Data, Slot.Square);
@@ -49,8 +49,8 @@ public class ProfileModelTests
         Assert.Equal(1, read.StickSensitivityCurveAdjustmentRight);
         Assert.Equal(5, read.StickDeadzoneRight);
         Assert.Equal((3, 30, 7, 20), (read.TriggerReleaseDeadbandLeft, read.TriggerFullStrokeDeadbandLeft, read.TriggerReleaseDeadbandRight, read.TriggerFullStrokeDeadbandRight));
-        Assert.Same(ButtonLabels.TertiaryLabel, read.VibrationIntensity);
-        Assert.Same(ButtonLabels.SecondShortLabel, read.TriggerEffectIntensity);
+        Assert.Same(IntensityLabels.TertiaryLabel, read.VibrationIntensity);
+        Assert.Same(IntensityLabels.SecondTriggerLabel, read.TriggerEffectIntensity);
 
         // Turned off on the loaded profile, the swap is written off.
         read.IsEnabledStickLeftRightSwapping = false;

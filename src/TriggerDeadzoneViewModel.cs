@@ -5,7 +5,7 @@ using static NorraLix.Model.Error;
 using NorraLix.View;
 using System;
 
-internal partial class DeviceItemView : CustomProfileBase
+internal partial class TriggerDeadzoneViewModel : CustomProfileBase
 {
     private readonly double _outerRadius;
     private readonly double _innerRadius;
@@ -15,14 +15,14 @@ internal partial class DeviceItemView : CustomProfileBase
     private bool _applySameSetting;
     private int _lastLeftTrigger;
     private int _lastRightTrigger;
-    private bool setImage;
+    private bool _isLeftTriggerActive;
 
     private int _releaseLmax;
     private int _fullStrokeLmin;
     private int _releaseRmax;
     private int _fullStrokeRmin;
 
-    public int leftReleasePos;
+    private int _releaseL;
     private int _fullStrokeL;
     private int _releaseR;
     private int _fullStrokeR;
@@ -30,14 +30,14 @@ internal partial class DeviceItemView : CustomProfileBase
     private readonly LineShape[] _linesL;
     private readonly LineShape[] _linesR;
 
-    public ProfileApplier profileStore;
-    public SwitchProfileHandler dialogSink;
+    public ProfileApplier profileApplier;
+    public SwitchProfileHandler switchProfileHandler;
 
     /// <summary>
     /// One tick per step of the 0..37 scale on each trigger's arc. The live trigger positions redraw
     /// the ticks, and the Apply button writes the levels.
     /// </summary>
-    public DeviceItemView(ProfileSlotEditor editor) : base(editor)
+    public TriggerDeadzoneViewModel(ProfileSlotEditor editor) : base(editor)
     {
         // Sizes of the tick arcs in pixels.
         _outerRadius = 100;
@@ -48,21 +48,12 @@ internal partial class DeviceItemView : CustomProfileBase
         _linesR = new LineShape[38];
         CreateLines();
 
-        profileStore = new ProfileApplier();
-        dialogSink = new SwitchProfileHandler();
-        SettingsUpdater updater = new SettingsUpdater { owner = this, currentProfile = editor };
-        BindingHelpers.WhenChanged(Controller, c => c.LeftTriggerPosition, updater.ApplyLeftCount);
-        BindingHelpers.WhenChanged(Controller, c => c.RightTriggerPosition, updater.ApplyRightCount);
-        Apply = new RelayCommand(updater.ApplyProfileSelection);
-    }
-
-    /// <summary>
-    /// Whether the notice of a finished write (the saved info bar) is shown.
-    /// </summary>
-    public bool IsProfileApplied
-    {
-        get => IsSavedInfoBarOpen;
-        set => IsSavedInfoBarOpen = value;
+        profileApplier = new ProfileApplier();
+        switchProfileHandler = new SwitchProfileHandler();
+        SettingsUpdater updater = new SettingsUpdater { owner = this, editor = editor };
+        BindingHelpers.WhenChanged(Controller, c => c.LeftTriggerPosition, updater.OnLeftTriggerChanged);
+        BindingHelpers.WhenChanged(Controller, c => c.RightTriggerPosition, updater.OnRightTriggerChanged);
+        Apply = new RelayCommand(updater.ApplyChanges);
     }
 
     /// <summary>
@@ -73,7 +64,7 @@ internal partial class DeviceItemView : CustomProfileBase
         // Widened first, as in IsApplySameSetting, so the clamping setters take the stored levels
         // as they are; the link is set last, when both sides already hold their levels.
         _applySameSetting = false;
-        leftReleasePos = 0;
+        _releaseL = 0;
         _fullStrokeL = 37;
         _releaseR = 0;
         _fullStrokeR = 37;
@@ -82,14 +73,14 @@ internal partial class DeviceItemView : CustomProfileBase
         RightRelease = Profile?.TriggerReleaseDeadbandRight ?? 0;
         RightFullStroke = Profile?.TriggerFullStrokeDeadbandRight ?? 37;
         IsApplySameSetting = Profile?.IsTriggerDeadbandSetSameSetting ?? false;
-        IsProfileApplied = false;
+        IsSavedInfoBarOpen = false;
     }
 
     /// <summary>
     /// Redraws the ticks from the levels and the live trigger positions, and refreshes the
     /// descriptions that hide at the full range.
     /// </summary>
-    public void VisibilityClear()
+    public void Redraw()
     {
         UpdateLines();
         OnPropertyChanged(nameof(VisibilityDescriptionL));
@@ -204,7 +195,7 @@ internal partial class DeviceItemView : CustomProfileBase
     {
         get
         {
-            if (setImage)
+            if (_isLeftTriggerActive)
             {
                 return Visibility.Visible;
             }
@@ -215,7 +206,7 @@ internal partial class DeviceItemView : CustomProfileBase
     {
         get
         {
-            if (setImage)
+            if (_isLeftTriggerActive)
             {
                 return Visibility.Collapsed;
             }
@@ -269,7 +260,7 @@ internal partial class DeviceItemView : CustomProfileBase
     /// </summary>
     public int LeftRelease
     {
-        get { return leftReleasePos; }
+        get { return _releaseL; }
         set
         {
             if (value < 0)
@@ -277,15 +268,15 @@ internal partial class DeviceItemView : CustomProfileBase
 
             // The clamp uses the current full stroke, so when both values change, the order of
             // assignment matters.
-            leftReleasePos = Math.Clamp(value, 0, LeftFullStroke - 1);
+            _releaseL = Math.Clamp(value, 0, LeftFullStroke - 1);
             // The minimum is kept one above release so that a bound slider cannot cross it.
-            LeftFullStrokeMin = leftReleasePos + 1;
+            LeftFullStrokeMin = _releaseL + 1;
             OnPropertyChanged(StringResources.LookupString(19836));
             if (IsApplySameSetting)
             {
                 // When linked, the backing field is written directly instead of the RightRelease
                 // setter, which would write back to the left side again.
-                _releaseR = leftReleasePos;
+                _releaseR = _releaseL;
                 OnPropertyChanged(nameof(RightRelease));
                 RightFullStrokeMin = _releaseR + 1;
             }
@@ -295,7 +286,7 @@ internal partial class DeviceItemView : CustomProfileBase
                 // selected.
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -324,7 +315,7 @@ internal partial class DeviceItemView : CustomProfileBase
             {
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -345,15 +336,15 @@ internal partial class DeviceItemView : CustomProfileBase
             {
                 // Mirrors to the left backing field directly so that the two setters do not call
                 // each other.
-                leftReleasePos = _releaseR;
+                _releaseL = _releaseR;
                 OnPropertyChanged(nameof(LeftRelease));
-                LeftFullStrokeMin = leftReleasePos + 1;
+                LeftFullStrokeMin = _releaseL + 1;
             }
             if (IsSelected)
             {
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -381,7 +372,7 @@ internal partial class DeviceItemView : CustomProfileBase
             {
                 Controller.ChangeSensitivity(LeftRelease, LeftFullStroke, RightRelease, RightFullStroke);
             }
-            VisibilityClear();
+            Redraw();
             OnPropertyChanged(nameof(LinesL));
             OnPropertyChanged(nameof(LinesR));
         }
@@ -532,15 +523,15 @@ internal partial class DeviceItemView : CustomProfileBase
 
     internal sealed class SettingsUpdater
     {
-        public DeviceItemView owner;
-        public ProfileSlotEditor currentProfile;
+        public TriggerDeadzoneViewModel owner;
+        public ProfileSlotEditor editor;
 
         /// <summary>
         /// Runs on each left trigger report. The branch fires only on the first report where the
         /// trigger leaves rest (the last value was 0 and the new one is above 0), not on every
         /// report while it stays held.
         /// </summary>
-        internal void ApplyLeftCount(BluetoothController controller)
+        internal void OnLeftTriggerChanged(BluetoothController controller)
         {
             if (owner.IsApplySameSetting
                 && owner._lastLeftTrigger == 0
@@ -549,38 +540,38 @@ internal partial class DeviceItemView : CustomProfileBase
                 // While linked, the last trigger pressed from rest picks the image. Left sets the
                 // flag true and right sets it false, so the two image visibilities always show
                 // opposite states.
-                owner.setImage = true;
+                owner._isLeftTriggerActive = true;
                 owner.OnPropertyChanged(StringResources.LookupString(28962));
                 owner.OnPropertyChanged(StringResources.LookupString(28990));
             }
             // Stored after the check so that the next call compares against this report.
             owner._lastLeftTrigger = controller.LeftTriggerPosition;
-            owner.VisibilityClear();
+            owner.Redraw();
         }
 
         /// <summary>
-        /// Mirror of ApplyLeftCount for the right trigger. A right press from rest clears the image
-        /// flag.
+        /// Mirror of OnLeftTriggerChanged for the right trigger. A right press from rest clears the
+        /// image flag.
         /// </summary>
-        internal void ApplyRightCount(BluetoothController controller)
+        internal void OnRightTriggerChanged(BluetoothController controller)
         {
             if (owner.IsApplySameSetting
                 && owner._lastRightTrigger == 0
                 && owner._lastRightTrigger < controller.RightTriggerPosition)
             {
-                owner.setImage = false;
+                owner._isLeftTriggerActive = false;
                 owner.OnPropertyChanged(StringResources.LookupString(30287));
                 owner.OnPropertyChanged(StringResources.LookupString(30319));
             }
             owner._lastRightTrigger = controller.RightTriggerPosition;
-            owner.VisibilityClear();
+            owner.Redraw();
         }
 
         /// <summary>
         /// Copies the four levels and the link flag into the profile before the write, because
         /// WriteProfile sends owner.Profile.Data.
         /// </summary>
-        internal void ApplyProfileSelection()
+        internal void ApplyChanges()
         {
             owner.Profile.TriggerFullStrokeDeadbandLeft = owner.LeftFullStroke;
             owner.Profile.TriggerReleaseDeadbandLeft = owner.LeftRelease;
@@ -593,15 +584,15 @@ internal partial class DeviceItemView : CustomProfileBase
             // ErrorDictionary.
             if (result == 0)
             {
-                owner.IsProfileApplied = true;
+                owner.IsSavedInfoBarOpen = true;
                 // The default slot is written to the device but is not passed to the profile
-                // store.
-                if (!currentProfile.IsDefault)
+                // applier.
+                if (!editor.IsDefault)
                 {
-                    owner.profileStore.ApplyProfile(
+                    owner.profileApplier.ApplyProfile(
                         ProfileApplier.ProfileSource.Device,
-                        currentProfile.Controller.Profiles[(int)currentProfile.Slot - 1].Data,
-                        currentProfile.Slot);
+                        editor.Controller.Profiles[(int)editor.Slot - 1].Data,
+                        editor.Slot);
                 }
             }
             else
@@ -615,7 +606,7 @@ internal partial class DeviceItemView : CustomProfileBase
                 texts.DialogMessage = "";
                 texts.ProfileNameFrom = result.ToString(StringResources.LookupString(30154));
                 texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(30152));
-                owner.dialogSink.Report(texts);
+                owner.switchProfileHandler.Report(texts);
 
                 var dialog = new CommonErrorDialog(ErrorDictionary[result], LocalizedStrings.GetString(StringResources.LookupString(30152)));
                 // A WinUI 3 ContentDialog needs a XamlRoot before it can be shown.

@@ -4,7 +4,7 @@ using NorraLix.View.EdgeCustomProfiles.Dialog;
 /// <summary>
 /// プロファイルの編集項目を選択するダイアログのViewModelです。
 /// </summary>
-internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
+internal class EditorTopViewModel : ProfileTopViewModelBase
 {
     /// <summary>
     /// トリガーのデッドゾーンの説明を取得します。
@@ -48,7 +48,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
     /// <summary>
     /// プロファイルの適用先です。
     /// </summary>
-    public ProfileApplier View;
+    public ProfileApplier Applier;
 
     /// <summary>
     /// トリガーのデッドゾーンの説明です。
@@ -90,7 +90,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
     /// </summary>
     private readonly RelayCommand hbDone;
 
-    public DeadzoneDialogViewModel(ProfileSlotEditor editor)
+    public EditorTopViewModel(ProfileSlotEditor editor)
         : base(editor)
     {
         strTriggerDeadzoneDesc = LocalizedStrings.GetString(nameof(TextBlock_TriggerDeadzoneDesc));
@@ -106,7 +106,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
             new ApplyProfileActions { Owner = this, Profile = editor }.ApplyCopySource();
             editor.Load();
         });
-        View = new ProfileApplier();
+        Applier = new ProfileApplier();
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
         /// <summary>
         /// 所有するViewModelです。
         /// </summary>
-        public DeadzoneDialogViewModel Owner;
+        public EditorTopViewModel Owner;
 
         /// <summary>
         /// 適用するプロファイルです。
@@ -134,7 +134,7 @@ internal class DeadzoneDialogViewModel : ProfileTopViewModelBase
             Owner.Editor.Preview.Profile = null;
             // Profiles is indexed by slot minus one; this assumes the source slot holds a profile,
             // since a null entry would throw here.
-            Owner.View.ApplyProfile(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Data, Profile.Slot);
+            Owner.Applier.ApplyProfile(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Data, Profile.Slot);
 
             // The switching dialog is shown only when the editor reports a switch is required, and
             // it is not awaited.
