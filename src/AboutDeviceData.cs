@@ -48,7 +48,7 @@ internal class AboutDeviceDataDisplayModel : BaseTransitionModel
             appSettings.Save();
 
             // ページバックする
-            (Application.Current.Resources["MainViewModel"] as MainViewModel).ShowPostAnswer();
+            (Application.Current.Resources["MainViewModel"] as MainViewModel)!.ShowPostAnswer();
         });
 
         // データ収集の詳細画面へ遷移
