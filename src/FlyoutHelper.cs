@@ -29,14 +29,14 @@ internal static class FlyoutHelper
     {
         // Handlers attach each time the button value changes, so reassigning it stacks duplicate
         // Opened/Closed handlers.
-        var f = sender as Flyout;
+        var flyout = sender as Flyout;
 
-        if (f != null)
+        if (flyout != null)
         {
             // Writing the property back on open and close keeps the bound bool in sync when the
             // user dismisses the flyout directly.
-            f.Opened += (s, a) => f.SetValue(IsFlyoutOpen, true);
-            f.Closed += (s, a) => f.SetValue(IsFlyoutOpen, false);
+            flyout.Opened += (s, a) => flyout.SetValue(IsFlyoutOpen, true);
+            flyout.Closed += (s, a) => flyout.SetValue(IsFlyoutOpen, false);
         }
     }
 
