@@ -77,14 +77,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
 
         /// <summary>
-        /// Values that are not a DeviceIcon are ignored, and nothing changes. Icon18 is matched by
+        /// Values that are not a DeviceIcon are ignored, and nothing changes. DeviceIcons.Disabled is matched by
         /// reference, so a different instance with the same content takes the clearing branch.
         /// </summary>
         internal void SetL2(object value)
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     // OR sets this option's bits in the flag word. The AND mask in the else branch
                     // clears them for this option only, so the two masks belong together.
@@ -111,7 +111,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(164));
                 }
@@ -159,7 +159,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(1));
                 }
@@ -179,7 +179,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(2));
                 }
@@ -199,7 +199,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(4));
                 }
@@ -219,7 +219,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(44));
                 }

@@ -6,7 +6,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         /// <summary>
         /// Every handler of a picked icon follows the same shape. It sets or clears one bit depending on
-        /// whether the chosen icon is Icon18, stores the icon, and then raises the related
+        /// whether the chosen icon is DeviceIcons.Disabled, stores the icon, and then raises the related
         /// notifications.
         /// </summary>
         internal void SetL3(object? value)
@@ -15,9 +15,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // returns without touching the mask or raising any notification.
             if (value is DeviceIcon icon)
             {
-                // This compares identity, not equality. Only the exact DeviceIcons.Icon18 instance
+                // This compares identity, not equality. Only the exact DeviceIcons.Disabled instance
                 // sets the bit. An equal but distinct DeviceIcon clears it instead.
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     // The bit is written to the mask before the icon is stored. Anything that
                     // reacts to the later notifications therefore sees the mask and the stored
@@ -109,7 +109,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(167));
                 }
@@ -133,7 +133,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(166));
                 }
@@ -171,13 +171,13 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         /// <summary>
         /// This follows the same pattern again. The bit taken from index 161 is set only for
-        /// Icon18, and the value from index 196 clears it otherwise.
+        /// DeviceIcons.Disabled, and the value from index 196 clears it otherwise.
         /// </summary>
         internal void SetTriangle(object? value)
         {
             if (value is DeviceIcon icon)
             {
-                if (ReferenceEquals(icon, DeviceIcons.Icon18))
+                if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
                     this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(161));
                 }

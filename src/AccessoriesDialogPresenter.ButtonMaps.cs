@@ -74,7 +74,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     private DeviceIcon buttonMapL2;
     /// <summary>
     /// Each ButtonMap setter follows the same order: identity check, store, notify, mark modified,
-    /// then set the disabled bit only for Icon18. Keep new button properties in this order so that
+    /// then set the disabled bit only for DeviceIcons.Disabled. Keep new button properties in this order so that
     /// notification and modification tracking stay consistent.
     /// </summary>
     public DeviceIcon ButtonMapL2
@@ -92,9 +92,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             OnPropertyChanged(StringResources.LookupString(29685));
             // Any new icon marks the profile modified, disabled or not.
             IsSelected = true;
-            // Only the Icon18 instance disables a button; the test is by reference, so an equal
+            // Only the DeviceIcons.Disabled instance disables a button; the test is by reference, so an equal
             // but separate icon object does not count.
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             // Read-modify-write: the current mask is read, this button's bit from ArrayStore is
             // ORed in, and the result is written back. If the mask holds 0b0100 and the bit is
             // 0b0001, the result is 0b0101. Bits already set stay set, so mapping the same button
@@ -114,7 +114,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapL1 = value;
             OnPropertyChanged(StringResources.LookupString(28798));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             // Same pattern as L2; only the ArrayStore index that supplies the button's bit
             // differs.
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(164));
@@ -132,7 +132,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapUp = value;
             OnPropertyChanged(StringResources.LookupString(28898));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             // Each button reads its bit from a different ArrayStore index. Reusing another
             // button's index would disable the wrong button.
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(1));
@@ -150,7 +150,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapLeft = value;
             OnPropertyChanged(StringResources.LookupString(32320));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(2));
         }
     }
@@ -166,7 +166,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapDown = value;
             OnPropertyChanged(StringResources.LookupString(31900));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(4));
         }
     }
@@ -182,7 +182,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapRight = value;
             OnPropertyChanged(StringResources.LookupString(32023));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(44));
         }
     }
@@ -198,8 +198,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapL3 = value;
             OnPropertyChanged(StringResources.LookupString(16919));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
-            // Moving the icon away from Icon18 later does not clear this bit; it stays set until
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
+            // Moving the icon away from DeviceIcons.Disabled later does not clear this bit; it stays set until
             // the mask is written elsewhere.
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(168));
         }
@@ -216,7 +216,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapR2 = value;
             OnPropertyChanged(StringResources.LookupString(17027));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(167));
         }
     }
@@ -232,7 +232,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapR1 = value;
             OnPropertyChanged(StringResources.LookupString(17067));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(166));
         }
     }
@@ -248,7 +248,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapTriangle = value;
             OnPropertyChanged(StringResources.LookupString(17266));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(161));
         }
     }
@@ -264,7 +264,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             buttonMapCircle = value;
             OnPropertyChanged(StringResources.LookupString(17196));
             IsSelected = true;
-            if (!ReferenceEquals(value, DeviceIcons.Icon18)) return;
+            if (!ReferenceEquals(value, DeviceIcons.Disabled)) return;
             DisabledButtons = (ButtonMask)((int)DisabledButtons | ArrayStore.GetInt(162));
         }
     }

@@ -34,31 +34,30 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// R2按鈕顯示方式
     /// </summary>
     public double OpacityCheckR2L2 {
-        // Every ButtonMap getter pairs each target with the same icon: Up Icon0, Left Icon1, Down
-        // Icon2, Right Icon3, Circle Icon4, Cross Icon5, Square Icon6, Triangle Icon7, R1 Icon8,
-        // R2 Icon9, R3 Icon10, L1 Icon11, L2 Icon12, L3 Icon13, Options Icon16, TouchButton
-        // Icon17, Disabled Icon18. Adding or renumbering a target means changing this pairing in
-        // every button group.
+        // Every ButtonMap getter pairs each target with the DeviceIcons entry of the same name:
+        // Up, Left, Down, Right, Circle, Cross, Square, Triangle, R1, R2, R3, L1, L2, L3, Options,
+        // TouchButton and Disabled. Adding a target means changing this pairing in every button
+        // group.
         get {
             // Shared rule: the target equal to the button's current mapping returns
             // ArrayStore.GetDouble(2), and every other target returns GetDouble(4). A mapping
             // holds one value, so at most one check per button is highlighted.
-            if (ButtonMapR2 != DeviceIcons.Icon12)
+            if (ButtonMapR2 != DeviceIcons.L2)
             {
-                // Icon14 and Icon15 have no getter. If a ButtonMap holds either of them, or any
+                // RearLeft and RearRight have no getter. If a ButtonMap holds either of them, or any
                 // value outside the pairing, every check of that button returns slot 4 and none is
                 // highlighted.
                 return ArrayStore.GetDouble(4);
 
             }
-            // Example: R2 mapped to Icon12 gives OpacityCheckR2L2 slot 2, and the other sixteen R2
+            // Example: R2 mapped to L2 gives OpacityCheckR2L2 slot 2, and the other sixteen R2
             // checks give slot 4.
             return ArrayStore.GetDouble(2);
         }
     }
     public double OpacityCheckR2L1 {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon11)
+            if (ButtonMapR2 != DeviceIcons.L1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -68,7 +67,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Up {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon0)
+            if (ButtonMapR2 != DeviceIcons.Up)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -78,7 +77,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Left {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon1)
+            if (ButtonMapR2 != DeviceIcons.Left)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -88,7 +87,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Down {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon2)
+            if (ButtonMapR2 != DeviceIcons.Down)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -98,7 +97,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Right {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon3)
+            if (ButtonMapR2 != DeviceIcons.Right)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -108,7 +107,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2L3 {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon13)
+            if (ButtonMapR2 != DeviceIcons.L3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -118,7 +117,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2TouchButton {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon17)
+            if (ButtonMapR2 != DeviceIcons.TouchButton)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -127,12 +126,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Self target: Icon9 is R2's own entry in the pairing, so this check is highlighted when R2
+    /// Self target: DeviceIcons.R2 is R2's own entry in the pairing, so this check is highlighted when R2
     /// keeps its own function.
     /// </summary>
     public double OpacityCheckR2R2 {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon9)
+            if (ButtonMapR2 != DeviceIcons.R2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -142,7 +141,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2R1 {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon8)
+            if (ButtonMapR2 != DeviceIcons.R1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -152,7 +151,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Options {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon16)
+            if (ButtonMapR2 != DeviceIcons.Options)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -162,7 +161,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Triangle {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon7)
+            if (ButtonMapR2 != DeviceIcons.Triangle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -172,7 +171,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Circle {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon4)
+            if (ButtonMapR2 != DeviceIcons.Circle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -182,7 +181,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Cross {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon5)
+            if (ButtonMapR2 != DeviceIcons.Cross)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -192,7 +191,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2Square {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon6)
+            if (ButtonMapR2 != DeviceIcons.Square)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -202,7 +201,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR2R3 {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon10)
+            if (ButtonMapR2 != DeviceIcons.R3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -211,12 +210,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Disabled is a target with its own icon, Icon18. A disabled R2 therefore highlights this
+    /// Disabled is a target with its own icon, DeviceIcons.Disabled. A disabled R2 therefore highlights this
     /// check and dims all sixteen remapping targets.
     /// </summary>
     public double OpacityCheckR2Disabled {
         get {
-            if (ButtonMapR2 != DeviceIcons.Icon18)
+            if (ButtonMapR2 != DeviceIcons.Disabled)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -231,7 +230,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         // R1 reads ButtonMapR1 instead of ButtonMapR2. Apart from that, each target uses the
         // same icon as in the R2 group, so the two groups must change together.
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon12)
+            if (ButtonMapR1 != DeviceIcons.L2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -241,7 +240,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1L1 {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon11)
+            if (ButtonMapR1 != DeviceIcons.L1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -251,7 +250,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Up {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon0)
+            if (ButtonMapR1 != DeviceIcons.Up)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -261,7 +260,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Left {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon1)
+            if (ButtonMapR1 != DeviceIcons.Left)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -271,7 +270,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Down {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon2)
+            if (ButtonMapR1 != DeviceIcons.Down)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -281,7 +280,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Right {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon3)
+            if (ButtonMapR1 != DeviceIcons.Right)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -291,7 +290,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1L3 {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon13)
+            if (ButtonMapR1 != DeviceIcons.L3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -301,7 +300,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1TouchButton {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon17)
+            if (ButtonMapR1 != DeviceIcons.TouchButton)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -311,7 +310,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1R2 {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon9)
+            if (ButtonMapR1 != DeviceIcons.R2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -320,11 +319,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Self target for R1 is Icon8.
+    /// Self target for R1 is DeviceIcons.R1.
     /// </summary>
     public double OpacityCheckR1R1 {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon8)
+            if (ButtonMapR1 != DeviceIcons.R1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -334,7 +333,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Options {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon16)
+            if (ButtonMapR1 != DeviceIcons.Options)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -344,7 +343,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Triangle {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon7)
+            if (ButtonMapR1 != DeviceIcons.Triangle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -354,7 +353,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Circle {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon4)
+            if (ButtonMapR1 != DeviceIcons.Circle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -364,7 +363,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Cross {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon5)
+            if (ButtonMapR1 != DeviceIcons.Cross)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -374,7 +373,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1Square {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon6)
+            if (ButtonMapR1 != DeviceIcons.Square)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -384,7 +383,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckR1R3 {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon10)
+            if (ButtonMapR1 != DeviceIcons.R3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -393,11 +392,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Icon18 here means R1 itself is disabled, and then only this R1 check is highlighted.
+    /// DeviceIcons.Disabled here means R1 itself is disabled, and then only this R1 check is highlighted.
     /// </summary>
     public double OpacityCheckR1Disabled {
         get {
-            if (ButtonMapR1 != DeviceIcons.Icon18)
+            if (ButtonMapR1 != DeviceIcons.Disabled)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -448,7 +447,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         // Triangle reads ButtonMapTriangle. The icon for each target matches the R2 and R1
         // groups.
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon12)
+            if (ButtonMapTriangle != DeviceIcons.L2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -458,7 +457,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleL1 {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon11)
+            if (ButtonMapTriangle != DeviceIcons.L1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -468,7 +467,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleUp {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon0)
+            if (ButtonMapTriangle != DeviceIcons.Up)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -478,7 +477,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleLeft {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon1)
+            if (ButtonMapTriangle != DeviceIcons.Left)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -488,7 +487,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleDown {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon2)
+            if (ButtonMapTriangle != DeviceIcons.Down)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -498,7 +497,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleRight {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon3)
+            if (ButtonMapTriangle != DeviceIcons.Right)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -508,7 +507,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleL3 {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon13)
+            if (ButtonMapTriangle != DeviceIcons.L3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -518,7 +517,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleTouchButton {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon17)
+            if (ButtonMapTriangle != DeviceIcons.TouchButton)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -528,7 +527,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleR2 {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon9)
+            if (ButtonMapTriangle != DeviceIcons.R2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -538,7 +537,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleR1 {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon8)
+            if (ButtonMapTriangle != DeviceIcons.R1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -548,7 +547,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleOptions {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon16)
+            if (ButtonMapTriangle != DeviceIcons.Options)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -557,11 +556,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Self target for Triangle is Icon7.
+    /// Self target for Triangle is DeviceIcons.Triangle.
     /// </summary>
     public double OpacityCheckTriangleTriangle {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon7)
+            if (ButtonMapTriangle != DeviceIcons.Triangle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -571,7 +570,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleCircle {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon4)
+            if (ButtonMapTriangle != DeviceIcons.Circle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -581,7 +580,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleCross {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon5)
+            if (ButtonMapTriangle != DeviceIcons.Cross)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -591,7 +590,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleSquare {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon6)
+            if (ButtonMapTriangle != DeviceIcons.Square)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -601,7 +600,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckTriangleR3 {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon10)
+            if (ButtonMapTriangle != DeviceIcons.R3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -610,12 +609,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Icon18 marks Triangle as disabled. It dims the sixteen remapping checks the same way as for
+    /// DeviceIcons.Disabled marks Triangle as disabled. It dims the sixteen remapping checks the same way as for
     /// R2 and R1.
     /// </summary>
     public double OpacityCheckTriangleDisabled {
         get {
-            if (ButtonMapTriangle != DeviceIcons.Icon18)
+            if (ButtonMapTriangle != DeviceIcons.Disabled)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -629,7 +628,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     public double OpacityCheckCircleL2 {
         // Circle reads ButtonMapCircle, with the same icon for each target as the groups above.
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon12)
+            if (ButtonMapCircle != DeviceIcons.L2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -639,7 +638,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleL1 {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon11)
+            if (ButtonMapCircle != DeviceIcons.L1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -649,7 +648,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleUp {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon0)
+            if (ButtonMapCircle != DeviceIcons.Up)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -659,7 +658,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleLeft {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon1)
+            if (ButtonMapCircle != DeviceIcons.Left)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -669,7 +668,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleDown {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon2)
+            if (ButtonMapCircle != DeviceIcons.Down)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -679,7 +678,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleRight {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon3)
+            if (ButtonMapCircle != DeviceIcons.Right)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -689,7 +688,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleL3 {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon13)
+            if (ButtonMapCircle != DeviceIcons.L3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -699,7 +698,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleTouchButton {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon17)
+            if (ButtonMapCircle != DeviceIcons.TouchButton)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -709,7 +708,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleR2 {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon9)
+            if (ButtonMapCircle != DeviceIcons.R2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -719,7 +718,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleR1 {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon8)
+            if (ButtonMapCircle != DeviceIcons.R1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -729,7 +728,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleOptions {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon16)
+            if (ButtonMapCircle != DeviceIcons.Options)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -739,7 +738,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleTriangle {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon7)
+            if (ButtonMapCircle != DeviceIcons.Triangle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -748,11 +747,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Self target for Circle is Icon4.
+    /// Self target for Circle is DeviceIcons.Circle.
     /// </summary>
     public double OpacityCheckCircleCircle {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon4)
+            if (ButtonMapCircle != DeviceIcons.Circle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -762,7 +761,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleCross {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon5)
+            if (ButtonMapCircle != DeviceIcons.Cross)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -772,7 +771,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleSquare {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon6)
+            if (ButtonMapCircle != DeviceIcons.Square)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -782,7 +781,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleR3 {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon10)
+            if (ButtonMapCircle != DeviceIcons.R3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -792,7 +791,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCircleDisabled {
         get {
-            if (ButtonMapCircle != DeviceIcons.Icon18)
+            if (ButtonMapCircle != DeviceIcons.Disabled)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -806,7 +805,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     public double OpacityCheckCrossL2 {
         // Cross reads ButtonMapCross, with the same icon for each target as the groups above.
         get {
-            if (ButtonMapCross != DeviceIcons.Icon12)
+            if (ButtonMapCross != DeviceIcons.L2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -816,7 +815,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossL1 {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon11)
+            if (ButtonMapCross != DeviceIcons.L1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -826,7 +825,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossUp {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon0)
+            if (ButtonMapCross != DeviceIcons.Up)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -836,7 +835,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossLeft {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon1)
+            if (ButtonMapCross != DeviceIcons.Left)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -846,7 +845,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossDown {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon2)
+            if (ButtonMapCross != DeviceIcons.Down)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -856,7 +855,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossRight {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon3)
+            if (ButtonMapCross != DeviceIcons.Right)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -866,7 +865,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossL3 {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon13)
+            if (ButtonMapCross != DeviceIcons.L3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -876,7 +875,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossTouchButton {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon17)
+            if (ButtonMapCross != DeviceIcons.TouchButton)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -886,7 +885,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossR2 {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon9)
+            if (ButtonMapCross != DeviceIcons.R2)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -896,7 +895,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossR1 {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon8)
+            if (ButtonMapCross != DeviceIcons.R1)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -906,7 +905,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossOptions {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon16)
+            if (ButtonMapCross != DeviceIcons.Options)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -916,7 +915,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossTriangle {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon7)
+            if (ButtonMapCross != DeviceIcons.Triangle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -926,7 +925,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossCircle {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon4)
+            if (ButtonMapCross != DeviceIcons.Circle)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -935,11 +934,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Self target for Cross is Icon5.
+    /// Self target for Cross is DeviceIcons.Cross.
     /// </summary>
     public double OpacityCheckCrossCross {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon5)
+            if (ButtonMapCross != DeviceIcons.Cross)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -949,7 +948,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossSquare {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon6)
+            if (ButtonMapCross != DeviceIcons.Square)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -959,7 +958,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
     public double OpacityCheckCrossR3 {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon10)
+            if (ButtonMapCross != DeviceIcons.R3)
             {
                 return ArrayStore.GetDouble(4);
 
@@ -968,12 +967,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         }
     }
     /// <summary>
-    /// Cross mapped to Icon18 highlights only this check. Any mapping outside the pairing leaves
+    /// Cross mapped to DeviceIcons.Disabled highlights only this check. Any mapping outside the pairing leaves
     /// all seventeen Cross checks at slot 4.
     /// </summary>
     public double OpacityCheckCrossDisabled {
         get {
-            if (ButtonMapCross != DeviceIcons.Icon18)
+            if (ButtonMapCross != DeviceIcons.Disabled)
             {
                 return ArrayStore.GetDouble(4);
 

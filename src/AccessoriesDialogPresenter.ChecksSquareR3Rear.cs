@@ -11,98 +11,97 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckSquareL2
     {
-        // The Icon12 comparison decides L2. At most one property in the group can match a given
+        // The DeviceIcons.L2 comparison decides L2. At most one property in the group can match a given
         // state, so only that option shows at the index 2 value. If ButtonMapSquare holds an icon
         // that no property in the group tests, every option gets the index 4 value.
-        get => ButtonMapSquare == DeviceIcons.Icon12 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.L2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareL1
     {
-        get => ButtonMapSquare == DeviceIcons.Icon11 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.L1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareUp
     {
-        // The pairing of direction buttons to icons is Up to Icon0, Left to Icon1, Down to Icon2
-        // and Right to Icon3. These icon numbers do not follow the order of the properties.
-        get => ButtonMapSquare == DeviceIcons.Icon0 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        // Each direction button is paired with the DeviceIcons entry of the same name.
+        get => ButtonMapSquare == DeviceIcons.Up ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareLeft
     {
-        get => ButtonMapSquare == DeviceIcons.Icon1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Left ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareDown
     {
-        get => ButtonMapSquare == DeviceIcons.Icon2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Down ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareRight
     {
-        get => ButtonMapSquare == DeviceIcons.Icon3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Right ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareL3
     {
-        get => ButtonMapSquare == DeviceIcons.Icon13 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.L3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareTouchButton
     {
-        get => ButtonMapSquare == DeviceIcons.Icon17 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.TouchButton ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareR2
     {
-        get => ButtonMapSquare == DeviceIcons.Icon9 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.R2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareR1
     {
-        get => ButtonMapSquare == DeviceIcons.Icon8 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.R1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareOptions
     {
-        get => ButtonMapSquare == DeviceIcons.Icon16 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Options ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareTriangle
     {
-        get => ButtonMapSquare == DeviceIcons.Icon7 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Triangle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareCircle
     {
-        get => ButtonMapSquare == DeviceIcons.Icon4 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Circle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareCross
     {
-        get => ButtonMapSquare == DeviceIcons.Icon5 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Cross ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareSquare
     {
-        get => ButtonMapSquare == DeviceIcons.Icon6 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Square ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckSquareR3
     {
-        get => ButtonMapSquare == DeviceIcons.Icon10 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.R3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     /// <summary>
-    /// Disabled is treated as an ordinary choice, tied to Icon18. When a slot is unassigned this
+    /// Disabled is treated as an ordinary choice, tied to DeviceIcons.Disabled. When a slot is unassigned this
     /// way, the Disabled option is the one shown at the index 2 value.
     /// </summary>
     public double OpacityCheckSquareDisabled
     {
         // If this comparison is changed, make the same change in the other three groups, because
         // they all repeat this mapping.
-        get => ButtonMapSquare == DeviceIcons.Icon18 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapSquare == DeviceIcons.Disabled ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
     #endregion
 
@@ -114,91 +113,91 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckR3L2
     {
-        get => ButtonMapR3 == DeviceIcons.Icon12 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.L2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3L1
     {
-        get => ButtonMapR3 == DeviceIcons.Icon11 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.L1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Up
     {
-        get => ButtonMapR3 == DeviceIcons.Icon0 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Up ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Left
     {
-        get => ButtonMapR3 == DeviceIcons.Icon1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Left ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Down
     {
-        get => ButtonMapR3 == DeviceIcons.Icon2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Down ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Right
     {
-        get => ButtonMapR3 == DeviceIcons.Icon3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Right ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3L3
     {
-        get => ButtonMapR3 == DeviceIcons.Icon13 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.L3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3TouchButton
     {
-        get => ButtonMapR3 == DeviceIcons.Icon17 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.TouchButton ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3R2
     {
-        get => ButtonMapR3 == DeviceIcons.Icon9 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.R2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3R1
     {
-        get => ButtonMapR3 == DeviceIcons.Icon8 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.R1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Options
     {
-        get => ButtonMapR3 == DeviceIcons.Icon16 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Options ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Triangle
     {
-        get => ButtonMapR3 == DeviceIcons.Icon7 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Triangle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Circle
     {
-        get => ButtonMapR3 == DeviceIcons.Icon4 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Circle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Cross
     {
-        get => ButtonMapR3 == DeviceIcons.Icon5 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Cross ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Square
     {
-        get => ButtonMapR3 == DeviceIcons.Icon6 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Square ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     /// <summary>
-    /// This tests whether R3 is assigned to itself, using Icon10, the same icon the other groups
+    /// This tests whether R3 is assigned to itself, using DeviceIcons.R3, the same icon the other groups
     /// use for R3.
     /// </summary>
     public double OpacityCheckR3R3
     {
-        get => ButtonMapR3 == DeviceIcons.Icon10 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.R3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckR3Disabled
     {
-        get => ButtonMapR3 == DeviceIcons.Icon18 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapR3 == DeviceIcons.Disabled ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
     #endregion
 
@@ -209,90 +208,90 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckRearLeftL2
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon12 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.L2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftL1
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon11 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.L1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftUp
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon0 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Up ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftLeft
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Left ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftDown
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Down ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftRight
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Right ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftL3
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon13 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.L3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftTouchButton
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon17 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.TouchButton ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftR2
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon9 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.R2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftR1
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon8 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.R1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftOptions
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon16 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Options ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftTriangle
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon7 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Triangle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftCircle
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon4 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Circle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftCross
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon5 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Cross ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftSquare
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon6 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Square ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearLeftR3
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon10 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.R3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     /// <summary>
-    /// Icon18 marks Disabled here as well. The dimming rule has no separate case for an empty slot.
+    /// DeviceIcons.Disabled marks Disabled here as well. The dimming rule has no separate case for an empty slot.
     /// </summary>
     public double OpacityCheckRearLeftDisabled
     {
-        get => ButtonMapRearLeft == DeviceIcons.Icon18 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearLeft == DeviceIcons.Disabled ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
     #endregion
     #region property binding on CheckSquareRearRight
@@ -303,91 +302,90 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckRearRightL2
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon12 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.L2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightL1
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon11 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.L1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightUp
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon0 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Up ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightLeft
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Left ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightDown
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Down ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightRight
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Right ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightL3
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon13 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.L3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightTouchButton
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon17 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.TouchButton ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightR2
     {
-        // R2 is Icon9 and R1 is Icon8 in every group. L2 and L1 use the higher numbers Icon12 and
-        // Icon11.
-        get => ButtonMapRearRight == DeviceIcons.Icon9 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        // R2 and R1 are paired with DeviceIcons.R2 and DeviceIcons.R1 in every group.
+        get => ButtonMapRearRight == DeviceIcons.R2 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightR1
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon8 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.R1 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightOptions
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon16 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Options ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightTriangle
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon7 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Triangle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightCircle
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon4 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Circle ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightCross
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon5 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Cross ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightSquare
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon6 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Square ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightR3
     {
-        get => ButtonMapRearRight == DeviceIcons.Icon10 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.R3 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
 
     public double OpacityCheckRearRightDisabled
     {
         // This is the last property of the last group. A new button needs one property in each of
         // the four groups, each with the same icon.
-        get => ButtonMapRearRight == DeviceIcons.Icon18 ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
+        get => ButtonMapRearRight == DeviceIcons.Disabled ? ArrayStore.GetDouble(2) : ArrayStore.GetDouble(4);
     }
     #endregion
 

@@ -12,7 +12,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            if (!DisabledButtons.HasFlag(ButtonMask.LeftStick) && ButtonMapL3 == DeviceIcons.Icon13)
+            if (!DisabledButtons.HasFlag(ButtonMask.LeftStick) && ButtonMapL3 == DeviceIcons.L3)
             {
                 if (!DisabledButtons.HasFlag(ButtonMask.L3))
                 {
@@ -27,13 +27,13 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
 
     /// <summary>
-    /// Mirrors OpacityFocusLStick for the right stick, using R3 and its default icon Icon10.
+    /// Mirrors OpacityFocusLStick for the right stick, using R3 and its default icon DeviceIcons.R3.
     /// </summary>
     public double OpacityFocusRStick
     {
         get
         {
-            if (!DisabledButtons.HasFlag(ButtonMask.RightStick) && ButtonMapR3 == DeviceIcons.Icon10)
+            if (!DisabledButtons.HasFlag(ButtonMask.RightStick) && ButtonMapR3 == DeviceIcons.R3)
             {
                 if (!DisabledButtons.HasFlag(ButtonMask.R3))
                 {
@@ -106,9 +106,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         get
         {
             // Unlike the stick and touch pad getters, this one uses OR. A disabled rear-left
-            // button or the Icon14 icon each gives the focus value on its own.
+            // button or the DeviceIcons.RearLeft icon each gives the focus value on its own.
             if (DisabledButtons.HasFlag(ButtonMask.RearLeft)
-                || ButtonMapRearLeft == DeviceIcons.Icon14)
+                || ButtonMapRearLeft == DeviceIcons.RearLeft)
             {
                 return ArrayStore.GetDouble(4);
             }
@@ -120,9 +120,9 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            // Same OR rule as rear left, with Icon15 as the matching icon.
+            // Same OR rule as rear left, with DeviceIcons.RearRight as the matching icon.
             if (DisabledButtons.HasFlag(ButtonMask.RearRight)
-                || ButtonMapRearRight == DeviceIcons.Icon15)
+                || ButtonMapRearRight == DeviceIcons.RearRight)
             {
                 return ArrayStore.GetDouble(4);
             }
@@ -131,32 +131,32 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     }
 
     /// <summary>
-    /// These comparisons define the factory layout. For example, Cross must hold Icon5 and L2 must
-    /// hold Icon12. Any single difference makes the profile count as customised, which also enables
+    /// These comparisons define the factory layout. For example, Cross must hold DeviceIcons.Cross and L2 must
+    /// hold DeviceIcons.L2. Any single difference makes the profile count as customised, which also enables
     /// Reset.
     /// </summary>
     public bool IsCustomedButtonAssignmentFromDefault
     {
         get
         {
-            if (ButtonMapUp != DeviceIcons.Icon0) return true;
-            if (ButtonMapLeft != DeviceIcons.Icon1) return true;
-            if (ButtonMapDown != DeviceIcons.Icon2) return true;
-            if (ButtonMapRight != DeviceIcons.Icon3) return true;
-            if (ButtonMapCircle != DeviceIcons.Icon4) return true;
-            if (ButtonMapCross != DeviceIcons.Icon5) return true;
-            if (ButtonMapSquare != DeviceIcons.Icon6) return true;
-            if (ButtonMapTriangle != DeviceIcons.Icon7) return true;
-            if (ButtonMapL1 != DeviceIcons.Icon11) return true;
-            if (ButtonMapL2 != DeviceIcons.Icon12) return true;
-            if (ButtonMapL3 != DeviceIcons.Icon13) return true;
-            if (ButtonMapR1 != DeviceIcons.Icon8) return true;
-            if (ButtonMapR2 != DeviceIcons.Icon9) return true;
-            if (ButtonMapR3 != DeviceIcons.Icon10) return true;
-            // Both rear buttons share the same default icon, Icon18, so their matching each other
+            if (ButtonMapUp != DeviceIcons.Up) return true;
+            if (ButtonMapLeft != DeviceIcons.Left) return true;
+            if (ButtonMapDown != DeviceIcons.Down) return true;
+            if (ButtonMapRight != DeviceIcons.Right) return true;
+            if (ButtonMapCircle != DeviceIcons.Circle) return true;
+            if (ButtonMapCross != DeviceIcons.Cross) return true;
+            if (ButtonMapSquare != DeviceIcons.Square) return true;
+            if (ButtonMapTriangle != DeviceIcons.Triangle) return true;
+            if (ButtonMapL1 != DeviceIcons.L1) return true;
+            if (ButtonMapL2 != DeviceIcons.L2) return true;
+            if (ButtonMapL3 != DeviceIcons.L3) return true;
+            if (ButtonMapR1 != DeviceIcons.R1) return true;
+            if (ButtonMapR2 != DeviceIcons.R2) return true;
+            if (ButtonMapR3 != DeviceIcons.R3) return true;
+            // Both rear buttons share the same default icon, DeviceIcons.Disabled, so their matching each other
             // is not by itself a change.
-            if (ButtonMapRearLeft != DeviceIcons.Icon18) return true;
-            if (ButtonMapRearRight != DeviceIcons.Icon18) return true;
+            if (ButtonMapRearLeft != DeviceIcons.Disabled) return true;
+            if (ButtonMapRearRight != DeviceIcons.Disabled) return true;
             // Swapped sticks count as a change from default, even when every icon matches.
             if (IsEnabledStickLeftRightSwapping) return true;
             // Any disabled button, whatever its icons, also counts as a change.
@@ -200,7 +200,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
     #region Trigger: Visibility
     /// <summary>
-    /// Assignment is only applicable when Icon5 and Icon4 each appear on at least one button. These
+    /// Assignment is only applicable when DeviceIcons.Cross and DeviceIcons.Circle each appear on at least one button. These
     /// are the Cross and Circle defaults. A layout that drops either one cannot be applied.
     /// </summary>
     public bool IsApplicableButtonAssignment
@@ -210,40 +210,40 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // Every slot is scanned, so Cross may sit on any physical button, including a rear
             // button.
             var isContainsCross = false;
-            if (ButtonMapUp == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapLeft == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapDown == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapRight == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapCircle == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapCross == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapSquare == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapTriangle == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapL1 == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapL2 == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapL3 == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapR1 == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapR2 == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapR3 == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapRearLeft == DeviceIcons.Icon5) isContainsCross = true;
-            if (ButtonMapRearRight == DeviceIcons.Icon5) isContainsCross = true;
+            if (ButtonMapUp == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapLeft == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapDown == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapRight == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapCircle == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapCross == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapSquare == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapTriangle == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapL1 == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapL2 == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapL3 == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapR1 == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapR2 == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapR3 == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapRearLeft == DeviceIcons.Cross) isContainsCross = true;
+            if (ButtonMapRearRight == DeviceIcons.Cross) isContainsCross = true;
 
             var isContainsCircle = false;
-            if (ButtonMapUp == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapLeft == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapDown == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapRight == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapCircle == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapCross == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapSquare == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapTriangle == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapL1 == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapL2 == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapL3 == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapR1 == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapR2 == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapR3 == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapRearLeft == DeviceIcons.Icon4) isContainsCircle = true;
-            if (ButtonMapRearRight == DeviceIcons.Icon4) isContainsCircle = true;
+            if (ButtonMapUp == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapLeft == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapDown == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapRight == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapCircle == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapCross == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapSquare == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapTriangle == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapL1 == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapL2 == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapL3 == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapR1 == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapR2 == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapR3 == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapRearLeft == DeviceIcons.Circle) isContainsCircle = true;
+            if (ButtonMapRearRight == DeviceIcons.Circle) isContainsCircle = true;
 
             // Uses the non-short-circuit AND on two flags that are already computed. Both scans
             // always run, whatever the result.
@@ -287,24 +287,24 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         get
         {
             // The count includes the L2 slot itself. With L2 at its default, one more button
-            // holding Icon12 is enough to reach 2.
+            // holding DeviceIcons.L2 is enough to reach 2.
             var count = 0;
-            if (ButtonMapUp == DeviceIcons.Icon12) count++;
-            if (ButtonMapLeft == DeviceIcons.Icon12) count++;
-            if (ButtonMapDown == DeviceIcons.Icon12) count++;
-            if (ButtonMapRight == DeviceIcons.Icon12) count++;
-            if (ButtonMapCircle == DeviceIcons.Icon12) count++;
-            if (ButtonMapCross == DeviceIcons.Icon12) count++;
-            if (ButtonMapSquare == DeviceIcons.Icon12) count++;
-            if (ButtonMapTriangle == DeviceIcons.Icon12) count++;
-            if (ButtonMapL1 == DeviceIcons.Icon12) count++;
-            if (ButtonMapL2 == DeviceIcons.Icon12) count++;
-            if (ButtonMapL3 == DeviceIcons.Icon12) count++;
-            if (ButtonMapR1 == DeviceIcons.Icon12) count++;
-            if (ButtonMapR2 == DeviceIcons.Icon12) count++;
-            if (ButtonMapR3 == DeviceIcons.Icon12) count++;
-            if (ButtonMapRearLeft == DeviceIcons.Icon12) count++;
-            if (ButtonMapRearRight == DeviceIcons.Icon12) count++;
+            if (ButtonMapUp == DeviceIcons.L2) count++;
+            if (ButtonMapLeft == DeviceIcons.L2) count++;
+            if (ButtonMapDown == DeviceIcons.L2) count++;
+            if (ButtonMapRight == DeviceIcons.L2) count++;
+            if (ButtonMapCircle == DeviceIcons.L2) count++;
+            if (ButtonMapCross == DeviceIcons.L2) count++;
+            if (ButtonMapSquare == DeviceIcons.L2) count++;
+            if (ButtonMapTriangle == DeviceIcons.L2) count++;
+            if (ButtonMapL1 == DeviceIcons.L2) count++;
+            if (ButtonMapL2 == DeviceIcons.L2) count++;
+            if (ButtonMapL3 == DeviceIcons.L2) count++;
+            if (ButtonMapR1 == DeviceIcons.L2) count++;
+            if (ButtonMapR2 == DeviceIcons.L2) count++;
+            if (ButtonMapR3 == DeviceIcons.L2) count++;
+            if (ButtonMapRearLeft == DeviceIcons.L2) count++;
+            if (ButtonMapRearRight == DeviceIcons.L2) count++;
 
             // A threshold of 2 means a single assignment anywhere is fine. Zero, meaning L2 was
             // moved away entirely, is not reported here and is handled by the disabled-assigned
@@ -320,24 +320,24 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            // Same counting rule as L2, using Icon9, the R2 default.
+            // Same counting rule as L2, using DeviceIcons.R2, the R2 default.
             var count = 0;
-            if (ButtonMapUp == DeviceIcons.Icon9) count++;
-            if (ButtonMapLeft == DeviceIcons.Icon9) count++;
-            if (ButtonMapDown == DeviceIcons.Icon9) count++;
-            if (ButtonMapRight == DeviceIcons.Icon9) count++;
-            if (ButtonMapCircle == DeviceIcons.Icon9) count++;
-            if (ButtonMapCross == DeviceIcons.Icon9) count++;
-            if (ButtonMapSquare == DeviceIcons.Icon9) count++;
-            if (ButtonMapTriangle == DeviceIcons.Icon9) count++;
-            if (ButtonMapL1 == DeviceIcons.Icon9) count++;
-            if (ButtonMapL2 == DeviceIcons.Icon9) count++;
-            if (ButtonMapL3 == DeviceIcons.Icon9) count++;
-            if (ButtonMapR1 == DeviceIcons.Icon9) count++;
-            if (ButtonMapR2 == DeviceIcons.Icon9) count++;
-            if (ButtonMapR3 == DeviceIcons.Icon9) count++;
-            if (ButtonMapRearLeft == DeviceIcons.Icon9) count++;
-            if (ButtonMapRearRight == DeviceIcons.Icon9) count++;
+            if (ButtonMapUp == DeviceIcons.R2) count++;
+            if (ButtonMapLeft == DeviceIcons.R2) count++;
+            if (ButtonMapDown == DeviceIcons.R2) count++;
+            if (ButtonMapRight == DeviceIcons.R2) count++;
+            if (ButtonMapCircle == DeviceIcons.R2) count++;
+            if (ButtonMapCross == DeviceIcons.R2) count++;
+            if (ButtonMapSquare == DeviceIcons.R2) count++;
+            if (ButtonMapTriangle == DeviceIcons.R2) count++;
+            if (ButtonMapL1 == DeviceIcons.R2) count++;
+            if (ButtonMapL2 == DeviceIcons.R2) count++;
+            if (ButtonMapL3 == DeviceIcons.R2) count++;
+            if (ButtonMapR1 == DeviceIcons.R2) count++;
+            if (ButtonMapR2 == DeviceIcons.R2) count++;
+            if (ButtonMapR3 == DeviceIcons.R2) count++;
+            if (ButtonMapRearLeft == DeviceIcons.R2) count++;
+            if (ButtonMapRearRight == DeviceIcons.R2) count++;
 
             return count >= 2;
         }
@@ -390,8 +390,8 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // The banner is hidden only when both triggers keep their default icons. Moving either
             // one shows it.
-            if (ButtonMapL2 == DeviceIcons.Icon12
-                && ButtonMapR2 == DeviceIcons.Icon9)
+            if (ButtonMapL2 == DeviceIcons.L2
+                && ButtonMapR2 == DeviceIcons.R2)
                 return Visibility.Collapsed;
             return Visibility.Visible;
         }
@@ -406,12 +406,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // As with the multiple-assigned text, the both-moved case comes first so the
             // single-trigger messages do not hide it.
-            if (ButtonMapL2 != DeviceIcons.Icon12
-                && ButtonMapR2 != DeviceIcons.Icon9)
+            if (ButtonMapL2 != DeviceIcons.L2
+                && ButtonMapR2 != DeviceIcons.R2)
                 return LocalizedStrings.GetString("PS5_BTN_Assign_NG_-_shortcut_REST");
-            if (ButtonMapL2 != DeviceIcons.Icon12)
+            if (ButtonMapL2 != DeviceIcons.L2)
                 return LocalizedStrings.GetString("PS5_BTN_Assign_NG_-_shortcut_REST_L2");
-            if (ButtonMapR2 != DeviceIcons.Icon9)
+            if (ButtonMapR2 != DeviceIcons.R2)
                 return LocalizedStrings.GetString("PS5_BTN_Assign_NG_-_shortcut_REST_R2");
             // Reached only when both triggers are at default, the same condition that collapses
             // this banner.
@@ -428,10 +428,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         {
             // Only the four face buttons are checked here. Changes to the D-pad, shoulders or rear
             // buttons do not show this notice.
-            if (ButtonMapCircle != DeviceIcons.Icon4) return Visibility.Visible;
-            if (ButtonMapCross != DeviceIcons.Icon5) return Visibility.Visible;
-            if (ButtonMapSquare != DeviceIcons.Icon6) return Visibility.Visible;
-            if (ButtonMapTriangle != DeviceIcons.Icon7) return Visibility.Visible;
+            if (ButtonMapCircle != DeviceIcons.Circle) return Visibility.Visible;
+            if (ButtonMapCross != DeviceIcons.Cross) return Visibility.Visible;
+            if (ButtonMapSquare != DeviceIcons.Square) return Visibility.Visible;
+            if (ButtonMapTriangle != DeviceIcons.Triangle) return Visibility.Visible;
             return Visibility.Collapsed;
         }
     }

@@ -23,24 +23,24 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 return;
             }
 
-            Owner.buttonMapUp = DeviceIcons.Icon0;
-            Owner.buttonMapLeft = DeviceIcons.Icon1;
-            Owner.buttonMapDown = DeviceIcons.Icon2;
-            Owner.buttonMapRight = DeviceIcons.Icon3;
-            Owner.buttonMapCircle = DeviceIcons.Icon4;
-            Owner.buttonMapCross = DeviceIcons.Icon5;
-            Owner.buttonMapSquare = DeviceIcons.Icon6;
-            Owner.buttonMapTriangle = DeviceIcons.Icon7;
-            Owner.buttonMapR1 = DeviceIcons.Icon8;
-            Owner.buttonMapR2 = DeviceIcons.Icon9;
-            Owner.buttonMapOptions = DeviceIcons.Icon10;
-            Owner.buttonMapL1 = DeviceIcons.Icon11;
-            Owner.buttonMapL2 = DeviceIcons.Icon12;
-            Owner.buttonMapL3 = DeviceIcons.Icon13;
-            Owner.buttonMapRearLeft = DeviceIcons.Icon18;
-            // Both rear buttons get the same Icon18 value, unlike the front buttons, which each
+            Owner.buttonMapUp = DeviceIcons.Up;
+            Owner.buttonMapLeft = DeviceIcons.Left;
+            Owner.buttonMapDown = DeviceIcons.Down;
+            Owner.buttonMapRight = DeviceIcons.Right;
+            Owner.buttonMapCircle = DeviceIcons.Circle;
+            Owner.buttonMapCross = DeviceIcons.Cross;
+            Owner.buttonMapSquare = DeviceIcons.Square;
+            Owner.buttonMapTriangle = DeviceIcons.Triangle;
+            Owner.buttonMapR1 = DeviceIcons.R1;
+            Owner.buttonMapR2 = DeviceIcons.R2;
+            Owner.buttonMapOptions = DeviceIcons.R3;
+            Owner.buttonMapL1 = DeviceIcons.L1;
+            Owner.buttonMapL2 = DeviceIcons.L2;
+            Owner.buttonMapL3 = DeviceIcons.L3;
+            Owner.buttonMapRearLeft = DeviceIcons.Disabled;
+            // Both rear buttons get the same DeviceIcons.Disabled value, unlike the front buttons, which each
             // get their own icon.
-            Owner.buttonMapRearRight = DeviceIcons.Icon18;
+            Owner.buttonMapRearRight = DeviceIcons.Disabled;
             // The disabled-button mask is reloaded from the stored value at index 183 instead of
             // being kept, so earlier disabled-button choices are dropped.
             Owner.disabledButtons = (ButtonMask)ArrayStore.GetInt(183);

@@ -82,7 +82,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             if (value is DeviceIcon icon)
             {
                 ButtonMask flag = (ButtonMask)ArrayStore.GetInt(flagIndex);
-                Owner.DisabledButtons = ReferenceEquals(icon, DeviceIcons.Icon18) ? Owner.DisabledButtons | flag : Owner.DisabledButtons & ~flag;
+                Owner.DisabledButtons = ReferenceEquals(icon, DeviceIcons.Disabled) ? Owner.DisabledButtons | flag : Owner.DisabledButtons & ~flag;
                 assign(icon);
                 Owner.OnPropertyChanged(string.Empty);
                 setFlyoutOpen(false);

@@ -4,7 +4,7 @@ using Microsoft.UI.Xaml.Media.Imaging;
 internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     /// <summary>
     /// Each ButtonMap setter raises its change notification only when the value actually changes.
-    /// If the new mapping equals DeviceIcons.Icon18, the disabled-button notice is shown and this
+    /// If the new mapping equals DeviceIcons.Disabled, the disabled-button notice is shown and this
     /// button's bit is OR-ed into the disabled mask, so mapping to that icon also disables the
     /// button.
     /// </summary>
@@ -14,7 +14,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
             if (value != buttonMapCross) {
                 buttonMapCross = value;
                 OnPropertyChanged(StringResources.LookupString(16710));
-                if (value == DeviceIcons.Icon18) {
+                if (value == DeviceIcons.Disabled) {
                     ShowDisabledButtonMessage();
                     // The mask is read, OR-ed and written back, so bits already set for other
                     // buttons are kept. Setting the mapping again to a different icon does not
@@ -31,7 +31,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
             if (value != buttonMapSquare) {
                 buttonMapSquare = value;
                 OnPropertyChanged(StringResources.LookupString(16673));
-                if (value == DeviceIcons.Icon18) {
+                if (value == DeviceIcons.Disabled) {
                     ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(96);
                 }
@@ -47,7 +47,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
             if (value != buttonMapOptions) {
                 buttonMapOptions = value;
                 OnPropertyChanged(StringResources.LookupString(21762));
-                if (value == DeviceIcons.Icon18) {
+                if (value == DeviceIcons.Disabled) {
                     ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(170);
                 }
@@ -61,7 +61,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
             if (value != buttonMapRearLeft) {
                 buttonMapRearLeft = value;
                 OnPropertyChanged(StringResources.LookupString(21810));
-                if (value == DeviceIcons.Icon18) {
+                if (value == DeviceIcons.Disabled) {
                     ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(175);
                 }
@@ -75,7 +75,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
             if (value != buttonMapRearRight) {
                 buttonMapRearRight = value;
                 OnPropertyChanged(StringResources.LookupString(21900));
-                if (value == DeviceIcons.Icon18) {
+                if (value == DeviceIcons.Disabled) {
                     ShowDisabledButtonMessage();
                     DisabledButtons = DisabledButtons | (ButtonMask)ArrayStore.GetInt(176);
                 }
@@ -208,29 +208,29 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     /// its ButtonMap holds the button's own default icon. Any remap or disable falls back to the
     /// opacity at index 2.
     /// </summary>
-    public double OpacityFocusTriangle => !HasDisabledFlag(161) && ButtonMapTriangle == DeviceIcons.Icon7 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusTriangle => !HasDisabledFlag(161) && ButtonMapTriangle == DeviceIcons.Triangle ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusCircle => !HasDisabledFlag(162) && ButtonMapCircle == DeviceIcons.Icon4 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCircle => !HasDisabledFlag(162) && ButtonMapCircle == DeviceIcons.Circle ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusCross => !HasDisabledFlag(163) && ButtonMapCross == DeviceIcons.Icon5 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCross => !HasDisabledFlag(163) && ButtonMapCross == DeviceIcons.Cross ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusSquare => !HasDisabledFlag(96) && ButtonMapSquare == DeviceIcons.Icon6 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusSquare => !HasDisabledFlag(96) && ButtonMapSquare == DeviceIcons.Square ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusUp => !HasDisabledFlag(1) && ButtonMapUp == DeviceIcons.Icon0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusUp => !HasDisabledFlag(1) && ButtonMapUp == DeviceIcons.Up ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusDown => !HasDisabledFlag(4) && ButtonMapDown == DeviceIcons.Icon2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusDown => !HasDisabledFlag(4) && ButtonMapDown == DeviceIcons.Down ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusLeft => !HasDisabledFlag(2) && ButtonMapLeft == DeviceIcons.Icon1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusLeft => !HasDisabledFlag(2) && ButtonMapLeft == DeviceIcons.Left ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusRight => !HasDisabledFlag(44) && ButtonMapRight == DeviceIcons.Icon3 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRight => !HasDisabledFlag(44) && ButtonMapRight == DeviceIcons.Right ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusL1 => !HasDisabledFlag(164) && ButtonMapL1 == DeviceIcons.Icon11 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL1 => !HasDisabledFlag(164) && ButtonMapL1 == DeviceIcons.L1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusL2 => !HasDisabledFlag(165) && ButtonMapL2 == DeviceIcons.Icon12 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL2 => !HasDisabledFlag(165) && ButtonMapL2 == DeviceIcons.L2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusR1 => !HasDisabledFlag(166) && ButtonMapR1 == DeviceIcons.Icon8 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR1 => !HasDisabledFlag(166) && ButtonMapR1 == DeviceIcons.R1 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
-    public double OpacityFocusR2 => !HasDisabledFlag(167) && ButtonMapR2 == DeviceIcons.Icon9 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR2 => !HasDisabledFlag(167) && ButtonMapR2 == DeviceIcons.R2 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
     /// <summary>
     /// Every flag check reads the current mask through DisabledButtons, so the result always matches the

@@ -29,49 +29,49 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     /// before Profile is dereferenced. ReferenceEquals compares the icon with the shared
     /// DeviceIcons instance, so an equal but separate object counts as changed.
     /// </summary>
-    public double OpacityFocusTriangle => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Triangle) && ReferenceEquals(this.Profile.ButtonMapTriangle, DeviceIcons.Icon7) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusCircle => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Circle) && ReferenceEquals(this.Profile.ButtonMapCircle, DeviceIcons.Icon4) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusCross => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Cross) && ReferenceEquals(this.Profile.ButtonMapCross, DeviceIcons.Icon5) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusSquare => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Square) && ReferenceEquals(this.Profile.ButtonMapSquare, DeviceIcons.Icon6) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusUp => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Up) && ReferenceEquals(this.Profile.ButtonMapUp, DeviceIcons.Icon0) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusDown => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Down) && ReferenceEquals(this.Profile.ButtonMapDown, DeviceIcons.Icon2) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusLeft => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Left) && ReferenceEquals(this.Profile.ButtonMapLeft, DeviceIcons.Icon1) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusRight => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Right) && ReferenceEquals(this.Profile.ButtonMapRight, DeviceIcons.Icon3) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusL1 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L1) && ReferenceEquals(this.Profile.ButtonMapL1, DeviceIcons.Icon11) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusTriangle => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Triangle) && ReferenceEquals(this.Profile.ButtonMapTriangle, DeviceIcons.Triangle) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCircle => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Circle) && ReferenceEquals(this.Profile.ButtonMapCircle, DeviceIcons.Circle) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusCross => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Cross) && ReferenceEquals(this.Profile.ButtonMapCross, DeviceIcons.Cross) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusSquare => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Square) && ReferenceEquals(this.Profile.ButtonMapSquare, DeviceIcons.Square) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusUp => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Up) && ReferenceEquals(this.Profile.ButtonMapUp, DeviceIcons.Up) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusDown => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Down) && ReferenceEquals(this.Profile.ButtonMapDown, DeviceIcons.Down) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusLeft => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Left) && ReferenceEquals(this.Profile.ButtonMapLeft, DeviceIcons.Left) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRight => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Right) && ReferenceEquals(this.Profile.ButtonMapRight, DeviceIcons.Right) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL1 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L1) && ReferenceEquals(this.Profile.ButtonMapL1, DeviceIcons.L1) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// The trigger counts as untouched only when it is unmapped, still shows its default icon and
     /// keeps the full input range from 0 up to ArrayStore.GetInt(37). Narrowing either end of the
     /// range lights the trigger even if its mapping is unchanged.
     /// </summary>
-    public double OpacityFocusL2 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L2) && ReferenceEquals(this.Profile.ButtonMapL2, DeviceIcons.Icon12) && this.Profile.TriggerReleaseDeadbandLeft == 0 && this.Profile.TriggerFullStrokeDeadbandLeft == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusR1 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R1) && ReferenceEquals(this.Profile.ButtonMapR1, DeviceIcons.Icon8) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusR2 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R2) && ReferenceEquals(this.Profile.ButtonMapR2, DeviceIcons.Icon9) && this.Profile.TriggerReleaseDeadbandRight == 0 && this.Profile.TriggerFullStrokeDeadbandRight == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusL2 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L2) && ReferenceEquals(this.Profile.ButtonMapL2, DeviceIcons.L2) && this.Profile.TriggerReleaseDeadbandLeft == 0 && this.Profile.TriggerFullStrokeDeadbandLeft == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR1 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R1) && ReferenceEquals(this.Profile.ButtonMapR1, DeviceIcons.R1) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusR2 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R2) && ReferenceEquals(this.Profile.ButtonMapR2, DeviceIcons.R2) && this.Profile.TriggerReleaseDeadbandRight == 0 && this.Profile.TriggerFullStrokeDeadbandRight == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// Here the stick area counts as untouched only if the click (L3) and the stick motion (LStick)
     /// are both unmapped, the icon is the default, sensitivity adjustment is off, the curve is
     /// StickProfiles.DefaultProfile and the deadzone is 0. Any one difference selects
     /// ArrayStore.GetDouble(2).
     /// </summary>
-    public double OpacityFocusLStick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.Icon13) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping && ReferenceEquals(this.Profile.StickSensitivityPresetCurveLeft, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneLeft == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusLStick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.L3) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping && ReferenceEquals(this.Profile.StickSensitivityPresetCurveLeft, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneLeft == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// This is like OpacityFocusLStick but ignores the curve type and deadzone. It reflects only
     /// mapping and the adjustment switch, so a curve or deadzone change alone leaves this value
     /// unchanged.
     /// </summary>
-    public double OpacityL3Stick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.Icon13) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityL3Stick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.L3) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// This mirrors OpacityFocusLStick for the right stick, using R3, RStick, the right curve and
     /// the right deadzone. IsEnabledStickLeftRightSwapping is the same flag that the left-stick
     /// checks read.
     /// </summary>
-    public double OpacityFocusRStick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.ButtonMapR3, DeviceIcons.Icon10) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) && !this.Profile.IsEnabledStickLeftRightSwapping && ReferenceEquals(this.Profile.StickSensitivityPresetCurveRight, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneRight == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityR3Stick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.ButtonMapR3, DeviceIcons.Icon10) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) && !this.Profile.IsEnabledStickLeftRightSwapping ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRStick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.ButtonMapR3, DeviceIcons.R3) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) && !this.Profile.IsEnabledStickLeftRightSwapping && ReferenceEquals(this.Profile.StickSensitivityPresetCurveRight, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneRight == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityR3Stick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) && ReferenceEquals(this.Profile.ButtonMapR3, DeviceIcons.R3) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) && !this.Profile.IsEnabledStickLeftRightSwapping ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     public double OpacityFocusTouchPad => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Touch) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.TouchButton) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     public double OpacityFocusOptions => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Options) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     public double OpacityFocusCreate => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.Create) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     public double OpacityFocusPs => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.ProfileSwitch) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusRearLeft => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearLeft) || ReferenceEquals(this.Profile.ButtonMapRearLeft, DeviceIcons.Icon14) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
-    public double OpacityFocusRearRight => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearRight) || ReferenceEquals(this.Profile.ButtonMapRearRight, DeviceIcons.Icon15) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRearLeft => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearLeft) || ReferenceEquals(this.Profile.ButtonMapRearLeft, DeviceIcons.RearLeft) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
+    public double OpacityFocusRearRight => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearRight) || ReferenceEquals(this.Profile.ButtonMapRearRight, DeviceIcons.RearRight) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
 
     /// <summary>
     /// When the button is mapped, or there is no profile, the fixed resource image shows. Otherwise

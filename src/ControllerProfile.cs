@@ -19,22 +19,22 @@ internal class ControllerProfile
     /// </summary>
     private uint _ProfileVersion = AppPaths.DEFAULT_PROFILE_VERSION;
     private Guid _UniqueId;
-    public DeviceIcon ButtonMapUp { get; set; } = DeviceIcons.Icon0;
-    public DeviceIcon ButtonMapLeft { get; set; } = DeviceIcons.Icon1;
-    public DeviceIcon ButtonMapDown { get; set; } = DeviceIcons.Icon2;
-    public DeviceIcon ButtonMapRight { get; set; } = DeviceIcons.Icon3;
-    public DeviceIcon ButtonMapCircle { get; set; } = DeviceIcons.Icon4;
-    public DeviceIcon ButtonMapCross { get; set; } = DeviceIcons.Icon5;
-    public DeviceIcon ButtonMapSquare { get; set; } = DeviceIcons.Icon6;
-    public DeviceIcon ButtonMapTriangle { get; set; } = DeviceIcons.Icon7;
-    public DeviceIcon ButtonMapL1 { get; set; } = DeviceIcons.Icon11;
-    public DeviceIcon ButtonMapL2 { get; set; } = DeviceIcons.Icon12;
-    public DeviceIcon ButtonMapL3 { get; set; } = DeviceIcons.Icon13;
-    public DeviceIcon ButtonMapR1 { get; set; } = DeviceIcons.Icon8;
-    public DeviceIcon ButtonMapR2 { get; set; } = DeviceIcons.Icon9;
-    public DeviceIcon ButtonMapR3 { get; set; } = DeviceIcons.Icon10;
-    public DeviceIcon ButtonMapRearLeft { get; set; } = DeviceIcons.Icon18;
-    public DeviceIcon ButtonMapRearRight { get; set; } = DeviceIcons.Icon18;
+    public DeviceIcon ButtonMapUp { get; set; } = DeviceIcons.Up;
+    public DeviceIcon ButtonMapLeft { get; set; } = DeviceIcons.Left;
+    public DeviceIcon ButtonMapDown { get; set; } = DeviceIcons.Down;
+    public DeviceIcon ButtonMapRight { get; set; } = DeviceIcons.Right;
+    public DeviceIcon ButtonMapCircle { get; set; } = DeviceIcons.Circle;
+    public DeviceIcon ButtonMapCross { get; set; } = DeviceIcons.Cross;
+    public DeviceIcon ButtonMapSquare { get; set; } = DeviceIcons.Square;
+    public DeviceIcon ButtonMapTriangle { get; set; } = DeviceIcons.Triangle;
+    public DeviceIcon ButtonMapL1 { get; set; } = DeviceIcons.L1;
+    public DeviceIcon ButtonMapL2 { get; set; } = DeviceIcons.L2;
+    public DeviceIcon ButtonMapL3 { get; set; } = DeviceIcons.L3;
+    public DeviceIcon ButtonMapR1 { get; set; } = DeviceIcons.R1;
+    public DeviceIcon ButtonMapR2 { get; set; } = DeviceIcons.R2;
+    public DeviceIcon ButtonMapR3 { get; set; } = DeviceIcons.R3;
+    public DeviceIcon ButtonMapRearLeft { get; set; } = DeviceIcons.Disabled;
+    public DeviceIcon ButtonMapRearRight { get; set; } = DeviceIcons.Disabled;
     /// <summary>
     /// The default comes from ArrayStore, so a new profile may start with some buttons already
     /// disabled. Those buttons are written with placeholder codes in ToProfileData.
@@ -100,22 +100,22 @@ internal class ControllerProfile
         this.DisabledButtons = (ButtonMask)profileData.disableButtons;
 
         // ButtonMaps
-        this.ButtonMapUp = !(this.DisabledButtons.HasFlag(ButtonMask.Up)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.up) : DeviceIcons.Icon18;
-        this.ButtonMapLeft = !(this.DisabledButtons.HasFlag(ButtonMask.Left)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.left) : DeviceIcons.Icon18;
-        this.ButtonMapDown = !(this.DisabledButtons.HasFlag(ButtonMask.Down)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.down) : DeviceIcons.Icon18;
-        this.ButtonMapRight = !(this.DisabledButtons.HasFlag(ButtonMask.Right)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.right) : DeviceIcons.Icon18;
-        this.ButtonMapCircle = !(this.DisabledButtons.HasFlag(ButtonMask.Circle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.circle) : DeviceIcons.Icon18;
-        this.ButtonMapCross = !(this.DisabledButtons.HasFlag(ButtonMask.Cross)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.cross) : DeviceIcons.Icon18;
-        this.ButtonMapSquare = !(this.DisabledButtons.HasFlag(ButtonMask.Square)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.square) : DeviceIcons.Icon18;
-        this.ButtonMapTriangle = !(this.DisabledButtons.HasFlag(ButtonMask.Triangle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.triangle) : DeviceIcons.Icon18;
-        this.ButtonMapL1 = !(this.DisabledButtons.HasFlag(ButtonMask.L1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l1) : DeviceIcons.Icon18;
-        this.ButtonMapL2 = !(this.DisabledButtons.HasFlag(ButtonMask.L2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l2) : DeviceIcons.Icon18;
-        this.ButtonMapL3 = !(this.DisabledButtons.HasFlag(ButtonMask.L3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l3) : DeviceIcons.Icon18;
-        this.ButtonMapR1 = !(this.DisabledButtons.HasFlag(ButtonMask.R1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r1) : DeviceIcons.Icon18;
-        this.ButtonMapR2 = !(this.DisabledButtons.HasFlag(ButtonMask.R2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r2) : DeviceIcons.Icon18;
-        this.ButtonMapR3 = !(this.DisabledButtons.HasFlag(ButtonMask.R3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r3) : DeviceIcons.Icon18;
-        this.ButtonMapRearLeft = !(this.DisabledButtons.HasFlag(ButtonMask.RearLeft)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearLeft) : DeviceIcons.Icon18;
-        this.ButtonMapRearRight = !(this.DisabledButtons.HasFlag(ButtonMask.RearRight)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearRight) : DeviceIcons.Icon18;
+        this.ButtonMapUp = !(this.DisabledButtons.HasFlag(ButtonMask.Up)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.up) : DeviceIcons.Disabled;
+        this.ButtonMapLeft = !(this.DisabledButtons.HasFlag(ButtonMask.Left)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.left) : DeviceIcons.Disabled;
+        this.ButtonMapDown = !(this.DisabledButtons.HasFlag(ButtonMask.Down)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.down) : DeviceIcons.Disabled;
+        this.ButtonMapRight = !(this.DisabledButtons.HasFlag(ButtonMask.Right)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.right) : DeviceIcons.Disabled;
+        this.ButtonMapCircle = !(this.DisabledButtons.HasFlag(ButtonMask.Circle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.circle) : DeviceIcons.Disabled;
+        this.ButtonMapCross = !(this.DisabledButtons.HasFlag(ButtonMask.Cross)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.cross) : DeviceIcons.Disabled;
+        this.ButtonMapSquare = !(this.DisabledButtons.HasFlag(ButtonMask.Square)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.square) : DeviceIcons.Disabled;
+        this.ButtonMapTriangle = !(this.DisabledButtons.HasFlag(ButtonMask.Triangle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.triangle) : DeviceIcons.Disabled;
+        this.ButtonMapL1 = !(this.DisabledButtons.HasFlag(ButtonMask.L1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l1) : DeviceIcons.Disabled;
+        this.ButtonMapL2 = !(this.DisabledButtons.HasFlag(ButtonMask.L2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l2) : DeviceIcons.Disabled;
+        this.ButtonMapL3 = !(this.DisabledButtons.HasFlag(ButtonMask.L3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l3) : DeviceIcons.Disabled;
+        this.ButtonMapR1 = !(this.DisabledButtons.HasFlag(ButtonMask.R1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r1) : DeviceIcons.Disabled;
+        this.ButtonMapR2 = !(this.DisabledButtons.HasFlag(ButtonMask.R2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r2) : DeviceIcons.Disabled;
+        this.ButtonMapR3 = !(this.DisabledButtons.HasFlag(ButtonMask.R3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r3) : DeviceIcons.Disabled;
+        this.ButtonMapRearLeft = !(this.DisabledButtons.HasFlag(ButtonMask.RearLeft)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearLeft) : DeviceIcons.Disabled;
+        this.ButtonMapRearRight = !(this.DisabledButtons.HasFlag(ButtonMask.RearRight)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearRight) : DeviceIcons.Disabled;
         // Stick
         this.StickSensitivityPresetCurveLeft = StickProfiles.FromId((ushort)(profileData.stickLeftCurvePresetId & ArrayStore.GetInt(51)));
         this.StickSensitivityCurveAdjustmentLeft = StickProfiles.GetCurveAdjustment(profileData.stickLeftCurvePresetId & ArrayStore.GetInt(51), profileData.stickSensitivitySetting.left);
@@ -172,24 +172,24 @@ internal class ControllerProfile
         this.UniqueId = new Guid(profileData.uniqueId);
         this.DisabledButtons = (ButtonMask)profileData.disableButtons;
 
-        // Disabled buttons come back as Icon18 whatever code is stored for them, matching what
+        // Disabled buttons come back as DeviceIcons.Disabled whatever code is stored for them, matching what
         // ToProfileData writes.
-        this.ButtonMapUp = !(this.DisabledButtons.HasFlag(ButtonMask.Up)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.up) : DeviceIcons.Icon18;
-        this.ButtonMapLeft = !(this.DisabledButtons.HasFlag(ButtonMask.Left)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.left) : DeviceIcons.Icon18;
-        this.ButtonMapDown = !(this.DisabledButtons.HasFlag(ButtonMask.Down)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.down) : DeviceIcons.Icon18;
-        this.ButtonMapRight = !(this.DisabledButtons.HasFlag(ButtonMask.Right)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.right) : DeviceIcons.Icon18;
-        this.ButtonMapCircle = !(this.DisabledButtons.HasFlag(ButtonMask.Circle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.circle) : DeviceIcons.Icon18;
-        this.ButtonMapCross = !(this.DisabledButtons.HasFlag(ButtonMask.Cross)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.cross) : DeviceIcons.Icon18;
-        this.ButtonMapSquare = !(this.DisabledButtons.HasFlag(ButtonMask.Square)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.square) : DeviceIcons.Icon18;
-        this.ButtonMapTriangle = !(this.DisabledButtons.HasFlag(ButtonMask.Triangle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.triangle) : DeviceIcons.Icon18;
-        this.ButtonMapL1 = !(this.DisabledButtons.HasFlag(ButtonMask.L1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l1) : DeviceIcons.Icon18;
-        this.ButtonMapL2 = !(this.DisabledButtons.HasFlag(ButtonMask.L2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l2) : DeviceIcons.Icon18;
-        this.ButtonMapL3 = !(this.DisabledButtons.HasFlag(ButtonMask.L3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l3) : DeviceIcons.Icon18;
-        this.ButtonMapR1 = !(this.DisabledButtons.HasFlag(ButtonMask.R1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r1) : DeviceIcons.Icon18;
-        this.ButtonMapR2 = !(this.DisabledButtons.HasFlag(ButtonMask.R2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r2) : DeviceIcons.Icon18;
-        this.ButtonMapR3 = !(this.DisabledButtons.HasFlag(ButtonMask.R3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r3) : DeviceIcons.Icon18;
-        this.ButtonMapRearLeft = !(this.DisabledButtons.HasFlag(ButtonMask.RearLeft)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearLeft) : DeviceIcons.Icon18;
-        this.ButtonMapRearRight = !(this.DisabledButtons.HasFlag(ButtonMask.RearRight)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearRight) : DeviceIcons.Icon18;
+        this.ButtonMapUp = !(this.DisabledButtons.HasFlag(ButtonMask.Up)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.up) : DeviceIcons.Disabled;
+        this.ButtonMapLeft = !(this.DisabledButtons.HasFlag(ButtonMask.Left)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.left) : DeviceIcons.Disabled;
+        this.ButtonMapDown = !(this.DisabledButtons.HasFlag(ButtonMask.Down)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.down) : DeviceIcons.Disabled;
+        this.ButtonMapRight = !(this.DisabledButtons.HasFlag(ButtonMask.Right)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.right) : DeviceIcons.Disabled;
+        this.ButtonMapCircle = !(this.DisabledButtons.HasFlag(ButtonMask.Circle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.circle) : DeviceIcons.Disabled;
+        this.ButtonMapCross = !(this.DisabledButtons.HasFlag(ButtonMask.Cross)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.cross) : DeviceIcons.Disabled;
+        this.ButtonMapSquare = !(this.DisabledButtons.HasFlag(ButtonMask.Square)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.square) : DeviceIcons.Disabled;
+        this.ButtonMapTriangle = !(this.DisabledButtons.HasFlag(ButtonMask.Triangle)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.triangle) : DeviceIcons.Disabled;
+        this.ButtonMapL1 = !(this.DisabledButtons.HasFlag(ButtonMask.L1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l1) : DeviceIcons.Disabled;
+        this.ButtonMapL2 = !(this.DisabledButtons.HasFlag(ButtonMask.L2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l2) : DeviceIcons.Disabled;
+        this.ButtonMapL3 = !(this.DisabledButtons.HasFlag(ButtonMask.L3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.l3) : DeviceIcons.Disabled;
+        this.ButtonMapR1 = !(this.DisabledButtons.HasFlag(ButtonMask.R1)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r1) : DeviceIcons.Disabled;
+        this.ButtonMapR2 = !(this.DisabledButtons.HasFlag(ButtonMask.R2)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r2) : DeviceIcons.Disabled;
+        this.ButtonMapR3 = !(this.DisabledButtons.HasFlag(ButtonMask.R3)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.r3) : DeviceIcons.Disabled;
+        this.ButtonMapRearLeft = !(this.DisabledButtons.HasFlag(ButtonMask.RearLeft)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearLeft) : DeviceIcons.Disabled;
+        this.ButtonMapRearRight = !(this.DisabledButtons.HasFlag(ButtonMask.RearRight)) ? DeviceIcons.FromButtonCode(profileData.buttonMap.rearRight) : DeviceIcons.Disabled;
         // Stick
         this.StickSensitivityPresetCurveLeft = StickProfiles.FromId((ushort)(profileData.stickLeftCurvePresetId & ArrayStore.GetInt(51)));
         this.StickSensitivityCurveAdjustmentLeft = StickProfiles.GetCurveAdjustment(profileData.stickLeftCurvePresetId & ArrayStore.GetInt(51), profileData.stickSensitivitySetting.left);
@@ -244,28 +244,28 @@ internal class ControllerProfile
         // alone decides it.
         profileData.disableButtons = (uint)(this.DisabledButtons & ~ButtonMask.StickLeftRightSwap) | (uint)mask_StickSwap;
 
-        // A disabled button holds Icon18 in the model, and Icon18 has no button code of its own.
+        // A disabled button holds DeviceIcons.Disabled in the model, which has no button code of its own.
         // Each such button is written with a fixed default code from the list below instead. On
-        // load, the disable bit makes the constructors show Icon18 again and ignore the stored
+        // load, the disable bit makes the constructors show Disabled again and ignore the stored
         // code.
         profileData.buttonMap = new DualSenseEdgeProfile.ButtonMapInfo()
         {
-            up = ReferenceEquals(this.ButtonMapUp, DeviceIcons.Icon18) ? DeviceIcons.Icon0.Code : this.ButtonMapUp.Code,
-            left = ReferenceEquals(this.ButtonMapLeft, DeviceIcons.Icon18) ? DeviceIcons.Icon1.Code : this.ButtonMapLeft.Code,
-            down = ReferenceEquals(this.ButtonMapDown, DeviceIcons.Icon18) ? DeviceIcons.Icon2.Code : this.ButtonMapDown.Code,
-            right = ReferenceEquals(this.ButtonMapRight, DeviceIcons.Icon18) ? DeviceIcons.Icon3.Code : this.ButtonMapRight.Code,
-            circle = ReferenceEquals(this.ButtonMapCircle, DeviceIcons.Icon18) ? DeviceIcons.Icon4.Code : this.ButtonMapCircle.Code,
-            cross = ReferenceEquals(this.ButtonMapCross, DeviceIcons.Icon18) ? DeviceIcons.Icon5.Code : this.ButtonMapCross.Code,
-            square = ReferenceEquals(this.ButtonMapSquare, DeviceIcons.Icon18) ? DeviceIcons.Icon6.Code : this.ButtonMapSquare.Code,
-            triangle = ReferenceEquals(this.ButtonMapTriangle, DeviceIcons.Icon18) ? DeviceIcons.Icon7.Code : this.ButtonMapTriangle.Code,
-            r1 = ReferenceEquals(this.ButtonMapR1, DeviceIcons.Icon18) ? DeviceIcons.Icon8.Code : this.ButtonMapR1.Code,
-            r2 = ReferenceEquals(this.ButtonMapR2, DeviceIcons.Icon18) ? DeviceIcons.Icon9.Code : this.ButtonMapR2.Code,
-            r3 = ReferenceEquals(this.ButtonMapR3, DeviceIcons.Icon18) ? DeviceIcons.Icon10.Code : this.ButtonMapR3.Code,
-            l1 = ReferenceEquals(this.ButtonMapL1, DeviceIcons.Icon18) ? DeviceIcons.Icon11.Code : this.ButtonMapL1.Code,
-            l2 = ReferenceEquals(this.ButtonMapL2, DeviceIcons.Icon18) ? DeviceIcons.Icon12.Code : this.ButtonMapL2.Code,
-            l3 = ReferenceEquals(this.ButtonMapL3, DeviceIcons.Icon18) ? DeviceIcons.Icon13.Code : this.ButtonMapL3.Code,
-            rearLeft = ReferenceEquals(this.ButtonMapRearLeft, DeviceIcons.Icon18) ? DeviceIcons.Icon14.Code : this.ButtonMapRearLeft.Code,
-            rearRight = ReferenceEquals(this.ButtonMapRearRight, DeviceIcons.Icon18) ? DeviceIcons.Icon15.Code : this.ButtonMapRearRight.Code
+            up = ReferenceEquals(this.ButtonMapUp, DeviceIcons.Disabled) ? DeviceIcons.Up.Code : this.ButtonMapUp.Code,
+            left = ReferenceEquals(this.ButtonMapLeft, DeviceIcons.Disabled) ? DeviceIcons.Left.Code : this.ButtonMapLeft.Code,
+            down = ReferenceEquals(this.ButtonMapDown, DeviceIcons.Disabled) ? DeviceIcons.Down.Code : this.ButtonMapDown.Code,
+            right = ReferenceEquals(this.ButtonMapRight, DeviceIcons.Disabled) ? DeviceIcons.Right.Code : this.ButtonMapRight.Code,
+            circle = ReferenceEquals(this.ButtonMapCircle, DeviceIcons.Disabled) ? DeviceIcons.Circle.Code : this.ButtonMapCircle.Code,
+            cross = ReferenceEquals(this.ButtonMapCross, DeviceIcons.Disabled) ? DeviceIcons.Cross.Code : this.ButtonMapCross.Code,
+            square = ReferenceEquals(this.ButtonMapSquare, DeviceIcons.Disabled) ? DeviceIcons.Square.Code : this.ButtonMapSquare.Code,
+            triangle = ReferenceEquals(this.ButtonMapTriangle, DeviceIcons.Disabled) ? DeviceIcons.Triangle.Code : this.ButtonMapTriangle.Code,
+            r1 = ReferenceEquals(this.ButtonMapR1, DeviceIcons.Disabled) ? DeviceIcons.R1.Code : this.ButtonMapR1.Code,
+            r2 = ReferenceEquals(this.ButtonMapR2, DeviceIcons.Disabled) ? DeviceIcons.R2.Code : this.ButtonMapR2.Code,
+            r3 = ReferenceEquals(this.ButtonMapR3, DeviceIcons.Disabled) ? DeviceIcons.R3.Code : this.ButtonMapR3.Code,
+            l1 = ReferenceEquals(this.ButtonMapL1, DeviceIcons.Disabled) ? DeviceIcons.L1.Code : this.ButtonMapL1.Code,
+            l2 = ReferenceEquals(this.ButtonMapL2, DeviceIcons.Disabled) ? DeviceIcons.L2.Code : this.ButtonMapL2.Code,
+            l3 = ReferenceEquals(this.ButtonMapL3, DeviceIcons.Disabled) ? DeviceIcons.L3.Code : this.ButtonMapL3.Code,
+            rearLeft = ReferenceEquals(this.ButtonMapRearLeft, DeviceIcons.Disabled) ? DeviceIcons.RearLeft.Code : this.ButtonMapRearLeft.Code,
+            rearRight = ReferenceEquals(this.ButtonMapRearRight, DeviceIcons.Disabled) ? DeviceIcons.RearRight.Code : this.ButtonMapRearRight.Code
         };
 
         // Stick

@@ -10,10 +10,10 @@ public class ProfileModelTests
     {
         var profile = new ControllerProfile("Race", Slot.Square)
         {
-            ButtonMapUp = DeviceIcons.Icon5,
-            ButtonMapCross = DeviceIcons.Icon0,
-            ButtonMapRearLeft = DeviceIcons.Icon4,
-            ButtonMapSquare = DeviceIcons.Icon18,
+            ButtonMapUp = DeviceIcons.Cross,
+            ButtonMapCross = DeviceIcons.Up,
+            ButtonMapRearLeft = DeviceIcons.Circle,
+            ButtonMapSquare = DeviceIcons.Disabled,
             DisabledButtons = ButtonMask.Square | ButtonMask.Options,
             IsEnabledStickLeftRightSwapping = true,
             StickSensitivityPresetCurveLeft = StickProfiles.FirstProfile,
@@ -35,11 +35,11 @@ public class ProfileModelTests
         Assert.Equal("Race", read.ProfileName);
         Assert.Equal(profile.UniqueId, read.UniqueId);
         Assert.Equal(profile.TimeStamp, read.TimeStamp);
-        Assert.Same(DeviceIcons.Icon5, read.ButtonMapUp);
-        Assert.Same(DeviceIcons.Icon0, read.ButtonMapCross);
-        Assert.Same(DeviceIcons.Icon4, read.ButtonMapRearLeft);
-        Assert.Same(DeviceIcons.Icon18, read.ButtonMapSquare);
-        Assert.Same(DeviceIcons.Icon15, read.ButtonMapRearRight);
+        Assert.Same(DeviceIcons.Cross, read.ButtonMapUp);
+        Assert.Same(DeviceIcons.Up, read.ButtonMapCross);
+        Assert.Same(DeviceIcons.Circle, read.ButtonMapRearLeft);
+        Assert.Same(DeviceIcons.Disabled, read.ButtonMapSquare);
+        Assert.Same(DeviceIcons.RearRight, read.ButtonMapRearRight);
         Assert.Equal(ButtonMask.Square | ButtonMask.Options | ButtonMask.StickLeftRightSwap, read.DisabledButtons);
         Assert.True(read.IsEnabledStickLeftRightSwapping);
         Assert.Same(StickProfiles.FirstProfile, read.StickSensitivityPresetCurveLeft);
