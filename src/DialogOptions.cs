@@ -3,8 +3,7 @@ using NorraLix;
 using NorraLix.View.EdgeCustomProfiles.Dialog;
 
 /// <summary>
-/// The window that the app's dialogs open over, and the notice shown when the controller switches
-/// to another profile.
+/// The notice shown when the controller switches to another profile.
 /// </summary>
 internal class DialogOptions
 {
