@@ -20,9 +20,6 @@ internal class GenericDeviceModel : CustomProfileBase
         Apply = new RelayCommand(ApplyIntensity);
     }
 
-    // 比較と読み込みの元になる、コントローラーから読んだプロファイル
-    private ControllerProfile? FromDevice => Profile;
-
     // 選んだ強度をプロファイルに反映してコントローラーに書き込む
     private void ApplyIntensity()
     {
@@ -153,13 +150,13 @@ internal class GenericDeviceModel : CustomProfileBase
         get 
         {
             // バイブレーション設定が違う場合はカスタマイズされていると判定
-            if ((object?)vibrationIntensity != (object?)FromDevice?.VibrationIntensity)
+            if ((object?)vibrationIntensity != (object?)Profile?.VibrationIntensity)
             {
                 return true;
             }
 
             // トリガー設定が違う場合はカスタマイズされていると判定
-            if ((object?)triggerIntensity != (object?)FromDevice?.TriggerEffectIntensity)
+            if ((object?)triggerIntensity != (object?)Profile?.TriggerEffectIntensity)
             {
                 return true;
             }
@@ -185,8 +182,8 @@ internal class GenericDeviceModel : CustomProfileBase
     {
         // Setting both properties through their setters raises the image and customised
         // notifications.
-        VibrationIntensity = FromDevice?.VibrationIntensity;
-        TriggerIntensity = FromDevice?.TriggerEffectIntensity;
+        VibrationIntensity = Profile?.VibrationIntensity;
+        TriggerIntensity = Profile?.TriggerEffectIntensity;
         // As on the stick and trigger pages, the saved notice of an earlier write is closed once
         // the values are read again.
         IsSavedInfoBarOpen = false;
