@@ -145,18 +145,18 @@ internal class GenericDeviceModel : CustomProfileBase
     // デバイスの設定と内容が違うのか否か判定
     public override bool IsCustomedFromDevice 
     { 
-        // Values are compared by reference through the object casts, so an equal-looking but
-        // different instance counts as customised.
+        // Values are compared by reference, so an equal-looking but different instance counts as
+        // customised.
         get 
         {
             // バイブレーション設定が違う場合はカスタマイズされていると判定
-            if ((object?)vibrationIntensity != (object?)Profile?.VibrationIntensity)
+            if (vibrationIntensity != Profile?.VibrationIntensity)
             {
                 return true;
             }
 
             // トリガー設定が違う場合はカスタマイズされていると判定
-            if ((object?)triggerIntensity != (object?)Profile?.TriggerEffectIntensity)
+            if (triggerIntensity != Profile?.TriggerEffectIntensity)
             {
                 return true;
             }
