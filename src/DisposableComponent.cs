@@ -7,10 +7,9 @@ internal abstract class DisposableComponent : NotifyPropertyChangedBase, IDispos
     private RelayCommand fwUpdate;
 
     public abstract bool Erasable { get; }
-    public DeviceBase Accessory { get => accessory; protected set => accessory = value; }
     public RelayCommand FwUpdate { get => fwUpdate; protected set => fwUpdate = value; }
 
-    // The device list's name for the accessory above.
+    // The controller that the panel stands for.
     public ControllerDevice Device { get => accessory as ControllerDevice; set => accessory = value; }
 
     protected virtual void Dispose(bool v)
@@ -21,7 +20,7 @@ internal abstract class DisposableComponent : NotifyPropertyChangedBase, IDispos
             // Managed cleanup runs only on the Dispose() path, which passes true.
             if (v)
             {
-                Accessory?.Dispose();
+                Device?.Dispose();
                 Device = null;
             }
             disposedValue = true;
