@@ -7,7 +7,7 @@ using NorraLix;
 internal abstract class ControllerDevice : DeviceBase {
     private readonly int userId;
     private bool isConnected;
-    private int connectedCount;
+    private int connectionIndex;
     private ControllerKind controllerType;
     private readonly bool isBtUpdateSupported;
     private int swSeries;
@@ -39,12 +39,12 @@ internal abstract class ControllerDevice : DeviceBase {
     }
     public int ConnectionIndex {
         get {
-            return connectedCount;
+            return connectionIndex;
         }
         // ConnectionIndex and the other plain setters raise no change event, so bound views will
         // not refresh when they change.
         private set {
-            connectedCount = value;
+            connectionIndex = value;
         }
     }
     public ControllerKind ControllerType {
