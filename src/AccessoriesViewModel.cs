@@ -135,7 +135,7 @@ internal class AccessoriesViewModel : ContentViewModel
                 fc.Device is ControllerDevice other && other.UniqId.SequenceEqual(device.UniqId));
             if (accessory is not null)
             {
-                (accessory as ControllerFwItem)!.Device.Disconnect();
+                accessory.Device.Disconnect();
                 (accessory as ControllerFwItem)!.OnControllerChanged(device);
                 if (accessory is DualSenseEdgeItem edgeItem)
                 {
