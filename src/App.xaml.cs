@@ -1,6 +1,5 @@
 using System;
 using Microsoft.UI.Xaml;
-using Microsoft.Windows.ApplicationModel.Resources;
 using NorraLix.View;
 
 /// <summary>
@@ -35,8 +34,6 @@ public partial class App : Application
     /// </summary>
     public static AppUpdateWindow UpdateWindow { get; private set; }
 
-    public static ResourceLoader DialogResourceLoader { get; private set; }
-
     /// <summary>
     /// The folder the program runs from, ending with a separator.
     /// </summary>
@@ -51,7 +48,6 @@ public partial class App : Application
 
     protected override void OnLaunched(LaunchActivatedEventArgs args)
     {
-        DialogResourceLoader = new ResourceLoader();
         foreach (var (key, resource) in HiddenKeyResources)
         {
             // A hidden key that names a resource of App.xaml already keeps that resource.

@@ -64,8 +64,8 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
     {
         RenameDialog renameDialog = new(editor.Summary.Name);
         renameDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
-        renameDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
-        renameDialog.SecondaryButtonText = App.DialogResourceLoader.GetString("ButtonChange");
+        renameDialog.PrimaryButtonText = LocalizedStrings.GetString("ButtonCancel");
+        renameDialog.SecondaryButtonText = LocalizedStrings.GetString("ButtonChange");
         // Only the Secondary button ("Change") proceeds; Cancel is wired as Primary, so closing
         // the dialog or pressing Cancel leaves the profile untouched.
         if (await renameDialog.ShowAsync() is not ContentDialogResult.Secondary)
@@ -90,7 +90,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         {
             DialogTitle = "RenameProfileFailed",
             ProfileNameFrom = writeProfileResult.ToString("D"),
-            ProfileNameTo = App.DialogResourceLoader.GetString("Error_CTAEdgeProfileWriteFailed"),
+            ProfileNameTo = LocalizedStrings.GetString("Error_CTAEdgeProfileWriteFailed"),
             DialogMessage = ""
         };
         // ErrorDialogTelemetry must be assigned before a save can fail; this call dereferences it
@@ -99,7 +99,7 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         var commonErrorDialog = new CommonErrorDialog(
             ErrorDictionary[(int)writeProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
-        commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
+        commonErrorDialog.PrimaryButtonText = LocalizedStrings.GetString("ButtonCancel");
         // The error dialog is shown without awaiting, so the method returns as soon as the dialog
         // opens.
         _ = commonErrorDialog.ShowAsync();
@@ -110,8 +110,8 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         DeleteDialog deleteDialog = new();
         deleteDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
         deleteDialog.DataContext = editor.Summary;
-        deleteDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
-        deleteDialog.SecondaryButtonText = App.DialogResourceLoader.GetString("ButtonDelete");
+        deleteDialog.PrimaryButtonText = LocalizedStrings.GetString("ButtonCancel");
+        deleteDialog.SecondaryButtonText = LocalizedStrings.GetString("ButtonDelete");
         // Delete runs only on Secondary ("Delete"); Primary is Cancel, and any other result
         // returns without side effects.
         if (await deleteDialog.ShowAsync() is not ContentDialogResult.Secondary)
@@ -131,14 +131,14 @@ internal class EdgeProfileMenuViewModel : ProfileTopViewModelBase
         {
             DialogTitle = "DeleteProfileFailed",
             ProfileNameFrom = deleteProfileResult.ToString("D"),
-            ProfileNameTo = App.DialogResourceLoader.GetString("Error_CTAEdgeProfileDeleteFailed"),
+            ProfileNameTo = LocalizedStrings.GetString("Error_CTAEdgeProfileDeleteFailed"),
             DialogMessage = ""
         };
         ErrorDialogTelemetry.Report(texts);
         var commonErrorDialog = new CommonErrorDialog(
             ErrorDictionary[(int)deleteProfileResult], texts.ProfileNameTo);
         commonErrorDialog.XamlRoot = AppManager.Dialog_XamlRoot_EdgeCustomProfiles_RightLinearPanel;
-        commonErrorDialog.PrimaryButtonText = App.DialogResourceLoader.GetString("ButtonCancel");
+        commonErrorDialog.PrimaryButtonText = LocalizedStrings.GetString("ButtonCancel");
         _ = commonErrorDialog.ShowAsync();
     }
 }
