@@ -2,7 +2,7 @@ using System;
 using Microsoft.UI.Xaml.Media.Imaging;
 
 /// <summary>
-/// A product picture and font glyph for one controller model, keyed by a one-byte code.
+/// A picture and font glyph for one button of the controller, keyed by its one-byte button code.
 /// </summary>
 internal class DeviceIcon(byte code, string picture, string icon) {
     public byte Code => code;
