@@ -10,7 +10,7 @@ using System.Collections.Generic;
 /// </summary>
 internal class DataPageConverter : IValueConverter
 {
-    private static readonly Dictionary<Type, Type> _dictionary = new Dictionary<Type, Type>()
+    private static readonly Dictionary<Type, Type> _pageTypes = new Dictionary<Type, Type>()
     {
         { typeof(AboutDeviceDataDisplayModel), typeof(NorraLix.View.DataYouProvide.DataYouProvide) },
         { typeof(AboutDeviceDataDisplayOKModel), typeof(NorraLix.View.DataYouProvide.AboutDeviceData) },
@@ -20,7 +20,7 @@ internal class DataPageConverter : IValueConverter
     {
         // An unmapped or null value throws here or in CreateInstance rather than yielding an empty
         // page.
-        _dictionary.TryGetValue(value.GetType(), out var type);
+        _pageTypes.TryGetValue(value.GetType(), out var type);
         var page = (Page)Activator.CreateInstance(type);
         page.DataContext = value;
         return page;

@@ -89,14 +89,14 @@ namespace NorraLix.View.DataYouProvide
         /// </summary>
         private MatchCollection ExtractUrl(string text)
         {
-            string url = @"https?://" +
+            string pattern = @"https?://" +
                  @"(?:[-\w.]|(?:%[\da-fA-F]{2}))+" +
                  @"(?::\d+)?" +
                  @"(?:/(?:[-\w_.!~*'()]|(?:%[\da-fA-F]{2}))*)*" +
                  @"(?:\?(?:[-\w_.!~*'();/?:@&=+$,]|(?:%[\da-fA-F]{2}))*)?" +
                  @"(?:#(?:[-\w_.!~*'();/?:@&=+$,]|(?:%[\da-fA-F]{2}))*)?";
 
-            Regex regex = new Regex(url, RegexOptions.IgnorePatternWhitespace);
+            Regex regex = new Regex(pattern, RegexOptions.IgnorePatternWhitespace);
             return regex.Matches(text);
         }
 
