@@ -5,8 +5,8 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
     public override string Name => LocalizedStrings.GetString(StringResources.LookupString(20458));
 
     /// <summary>
-    /// Bluetooth update is reported as supported unless the app's format version is greater than
-    /// the value computed for this device.
+    /// Bluetooth update is reported as supported unless AppPaths.MinimumBtUpdateFwVersion is
+    /// greater than this device's firmware version.
     /// </summary>
     public override bool IsBTUpdateSupported => !(AppPaths.MinimumBtUpdateFwVersion > this.FwVersion);
 
