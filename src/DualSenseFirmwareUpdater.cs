@@ -5,10 +5,10 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
     public override string Name => LocalizedStrings.GetString(StringResources.LookupString(20458));
 
     /// <summary>
-    /// Bluetooth update is reported as supported unless AppPaths.MinimumBtUpdateFwVersion is
-    /// greater than this device's firmware version.
+    /// Bluetooth update is reported as supported when this device's firmware version is at least
+    /// AppPaths.MinimumBtUpdateFwVersion.
     /// </summary>
-    public override bool IsBTUpdateSupported => !(AppPaths.MinimumBtUpdateFwVersion > this.FwVersion);
+    public override bool IsBTUpdateSupported => AppPaths.MinimumBtUpdateFwVersion <= this.FwVersion;
 
     public override int ProductType => 2;
 
