@@ -165,9 +165,4 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
         File.Delete(AppPaths.InstallerPath);
         AppUpdateState = UpdateStatus.Idle;
     }
-
-    public void Dismiss()
-    {
-        this.RunDownloadAsync();
-    }
 }

@@ -37,7 +37,7 @@ internal class AppUpdateViewModel
 
         DownloadCancelYes = new RelayCommand(() => Model.PrepareUpdate());
 
-        DownloadCancelNo = new RelayCommand(() => Model.Dismiss());
+        DownloadCancelNo = new RelayCommand(() => Model.RunDownloadAsync());
 
         ErrorOK = new RelayCommand(CloseDialog);
     }
