@@ -160,7 +160,7 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
         CancellationSource.Cancel();
     }
 
-    public void PrepareUpdate()
+    public void DiscardDownload()
     {
         File.Delete(AppPaths.InstallerPath);
         AppUpdateState = UpdateStatus.Idle;

@@ -35,7 +35,7 @@ internal class AppUpdateViewModel
 
         DownloadCancel = new RelayCommand(() => Model.CancelDownload());
 
-        DownloadCancelYes = new RelayCommand(() => Model.PrepareUpdate());
+        DownloadCancelYes = new RelayCommand(() => Model.DiscardDownload());
 
         DownloadCancelNo = new RelayCommand(() => Model.RunDownloadAsync());
 
