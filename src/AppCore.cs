@@ -61,26 +61,26 @@ internal class AppCore : NotifyPropertyChangedBase
 
         if (Online && FirmwareLoader.Slots[0].Version < Convert.ToInt32(VersionsInfo.FwUpdate0004LatestVersion, 16))
         {
-            if (DownloadFile(ControllerKind.Profiles))
-                FirmwareLoader.LoadImage(ControllerKind.Profiles);
+            if (DownloadFile(ControllerKind.Slot1))
+                FirmwareLoader.LoadImage(ControllerKind.Slot1);
         }
 
         if (Online && FirmwareLoader.Slots[1].Version < Convert.ToInt32(VersionsInfo.FwUpdate000BLatestVersion, 16))
         {
-            if (DownloadFile(ControllerKind.Settings))
-                FirmwareLoader.LoadImage(ControllerKind.Settings);
+            if (DownloadFile(ControllerKind.Slot2))
+                FirmwareLoader.LoadImage(ControllerKind.Slot2);
         }
 
         if (Online && FirmwareLoader.Slots[2].Version < Convert.ToInt32(VersionsInfo.FwUpdate000ELatestVersion, 16))
         {
-            if (DownloadFile(ControllerKind.Defaults))
-                FirmwareLoader.LoadImage(ControllerKind.Defaults);
+            if (DownloadFile(ControllerKind.Slot3))
+                FirmwareLoader.LoadImage(ControllerKind.Slot3);
         }
 
         if (Online && FirmwareLoader.Slots[3].Version < Convert.ToInt32(VersionsInfo.FwUpdate0044LatestVersion, 16))
         {
-            if (DownloadFile(ControllerKind.Led))
-                FirmwareLoader.LoadImage(ControllerKind.Led);
+            if (DownloadFile(ControllerKind.Slot4))
+                FirmwareLoader.LoadImage(ControllerKind.Slot4);
         }
     }
 
@@ -127,19 +127,19 @@ internal class AppCore : NotifyPropertyChangedBase
 
         switch (kind)
         {
-            case ControllerKind.Profiles:
+            case ControllerKind.Slot1:
                 url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.ProfilesFirmwareUrlPath, VersionsInfo.FwUpdate0004LatestVersion, StringResources.LookupString(32123), AppPaths.ProfilesFileName));
                 fileName = AppPaths.ProfilesPath;
                 break;
-            case ControllerKind.Settings:
+            case ControllerKind.Slot2:
                 url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.SettingsFirmwareUrlPath, VersionsInfo.FwUpdate000BLatestVersion, StringResources.LookupString(32123), AppPaths.SettingsFileName));
                 fileName = AppPaths.SettingsPath;
                 break;
-            case ControllerKind.Defaults:
+            case ControllerKind.Slot3:
                 url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.DefaultsFirmwareUrlPath, VersionsInfo.FwUpdate000ELatestVersion, StringResources.LookupString(32123), AppPaths.DefaultsFileName));
                 fileName = AppPaths.DefaultsPath;
                 break;
-            case ControllerKind.Led:
+            case ControllerKind.Slot4:
                 url = new Uri(string.Concat(AppPaths.UpdateServerUrl, AppPaths.LedFirmwareUrlPath, VersionsInfo.FwUpdate0044LatestVersion, StringResources.LookupString(32123), AppPaths.LedFileName));
                 fileName = AppPaths.LedPath;
                 break;

@@ -1,6 +1,5 @@
 /// <summary>
-/// The four firmware images, numbered as the slots of FirmwareLoader.Slots. The update check names
-/// each image by the file it downloads to; those names stand for the same four slots.
+/// The four firmware images, numbered as the slots of FirmwareLoader.Slots.
 /// </summary>
 internal enum ControllerKind
 {
@@ -8,8 +7,4 @@ internal enum ControllerKind
     Slot2,
     Slot3,
     Slot4,
-    Profiles = Slot1,
-    Settings = Slot2,
-    Defaults = Slot3,
-    Led = Slot4,
 }

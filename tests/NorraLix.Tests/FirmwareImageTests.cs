@@ -36,7 +36,7 @@ public class FirmwareImageTests
         var image = ImageWithVersion(out var version);
         WriteEncrypted(AppPaths.ProfilesPath, image);
 
-        FirmwareLoader.LoadImage(ControllerKind.Profiles);
+        FirmwareLoader.LoadImage(ControllerKind.Slot1);
 
         Assert.Equal(version, FirmwareLoader.Slots[0].Version);
         Assert.Equal(image, FirmwareLoader.Slots[0].Binary);
