@@ -39,9 +39,9 @@ public partial class CustomProgressBar : ProgressBar
     {
         // Resets the transform on every Grid and Rectangle in the template whenever Foreground
         // changes.
-        foreach (var rectangle in this.FindDescendants().OfType<FrameworkElement>().Where(x => x is Grid or Microsoft.UI.Xaml.Shapes.Rectangle))
+        foreach (var element in this.FindDescendants().OfType<FrameworkElement>().Where(x => x is Grid or Microsoft.UI.Xaml.Shapes.Rectangle))
         {
-            rectangle.RenderTransform = new TranslateTransform();
+            element.RenderTransform = new TranslateTransform();
         }
     }
 
