@@ -202,7 +202,10 @@ internal class FirmwareUpdater : NotifyPropertyChangedBase
                     if (cts.Token.IsCancellationRequested)
                     {
                         // Timeout with no reconnect gives ErrorCode16, which is not negative: the
-                        // written update still counts as done.
+                        // checks below then return 0, so the written update still counts as done.
+                        // deviceReconnected is never cleared, though: after a reconnect in an
+                        // earlier run of this updater, a timeout reads the version of
+                        // TargetController, which is null here.
                         return ErrorCodes.ErrorCode16;
                     }
                 }
