@@ -94,9 +94,8 @@ internal class ControllerFwItem : DisposableComponent
         => _FwVersionText;
 
     /// <summary>
-    /// Compares against the firmware slot chosen by connection type, so the same controller can be
-    /// up to date on one link and behind on another. The enum value must be a valid index into
-    /// FirmwareLoader.Slots.
+    /// Compares against the firmware slot chosen by the controller's type. The enum value must be a
+    /// valid index into FirmwareLoader.Slots.
     /// </summary>
     public bool UpToDate
         => Controller.FwVersion >= FirmwareLoader.Slots[(Int32)Controller.ControllerType].Version;
