@@ -12,9 +12,9 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
 
     public override int ProductType => 2;
 
-    public DualSenseFirmwareUpdater(int vid, int pid) : base(vid, pid)
+    public DualSenseFirmwareUpdater(int path, int userId) : base(path, userId)
     {
-        TransportType = GetTransportType(vid);
+        TransportType = GetTransportType(path);
 
         // Pid picks the product string and model; an unmatched Pid gets a fallback string and
         // leaves ControllerType unset.
