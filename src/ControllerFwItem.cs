@@ -17,7 +17,7 @@ internal class ControllerFwItem : DisposableComponent
 
     private FirmwareUpdateViewModel _viewModel;
 
-    private readonly String _FwVersionText;
+    private readonly String _fwVersionText;
 
     #endregion Fields
 
@@ -91,7 +91,7 @@ internal class ControllerFwItem : DisposableComponent
     }
 
     public virtual String FwVersionText
-        => _FwVersionText;
+        => _fwVersionText;
 
     /// <summary>
     /// Compares against the firmware slot chosen by the controller's type. The enum value must be a
