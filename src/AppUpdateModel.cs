@@ -160,14 +160,9 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
         CancellationSource.Cancel();
     }
 
-    public void PrepareUpdate()
+    public void DiscardDownload()
     {
         File.Delete(AppPaths.InstallerPath);
         AppUpdateState = UpdateStatus.Idle;
-    }
-
-    public void Dismiss()
-    {
-        this.RunDownloadAsync();
     }
 }

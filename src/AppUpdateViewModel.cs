@@ -35,9 +35,9 @@ internal class AppUpdateViewModel
 
         DownloadCancel = new RelayCommand(() => Model.CancelDownload());
 
-        DownloadCancelYes = new RelayCommand(() => Model.PrepareUpdate());
+        DownloadCancelYes = new RelayCommand(() => Model.DiscardDownload());
 
-        DownloadCancelNo = new RelayCommand(() => Model.Dismiss());
+        DownloadCancelNo = new RelayCommand(() => Model.RunDownloadAsync());
 
         ErrorOK = new RelayCommand(CloseDialog);
     }

@@ -17,7 +17,7 @@ internal class ControllerFwItem : DisposableComponent
 
     private FirmwareUpdateViewModel _viewModel;
 
-    private readonly String _FwVersionText;
+    private readonly String _fwVersionText;
 
     #endregion Fields
 
@@ -91,12 +91,11 @@ internal class ControllerFwItem : DisposableComponent
     }
 
     public virtual String FwVersionText
-        => _FwVersionText;
+        => _fwVersionText;
 
     /// <summary>
-    /// Compares against the firmware slot chosen by connection type, so the same controller can be
-    /// up to date on one link and behind on another. The enum value must be a valid index into
-    /// FirmwareLoader.Slots.
+    /// Compares against the firmware slot chosen by the controller's type. The enum value must be a
+    /// valid index into FirmwareLoader.Slots.
     /// </summary>
     public bool UpToDate
         => Controller.FwVersion >= FirmwareLoader.Slots[(Int32)Controller.ControllerType].Version;

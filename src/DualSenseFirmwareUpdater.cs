@@ -5,16 +5,16 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
     public override string Name => LocalizedStrings.GetString(StringResources.LookupString(20458));
 
     /// <summary>
-    /// Bluetooth update is reported as supported unless the app's format version is greater than
-    /// the value computed for this device.
+    /// Bluetooth update is reported as supported when this device's firmware version is at least
+    /// AppPaths.MinimumBtUpdateFwVersion.
     /// </summary>
-    public override bool IsBTUpdateSupported => !(AppPaths.MinimumBtUpdateFwVersion > this.FwVersion);
+    public override bool IsBTUpdateSupported => AppPaths.MinimumBtUpdateFwVersion <= this.FwVersion;
 
     public override int ProductType => 2;
 
-    public DualSenseFirmwareUpdater(int vid, int pid) : base(vid, pid)
+    public DualSenseFirmwareUpdater(int path, int userId) : base(path, userId)
     {
-        TransportType = GetTransportType(vid);
+        TransportType = GetTransportType(path);
 
         // Pid picks the product string and model; an unmatched Pid gets a fallback string and
         // leaves ControllerType unset.
