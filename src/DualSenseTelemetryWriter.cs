@@ -47,11 +47,11 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             // The service's queue length is read before the install, app and platform fields below
             // are added.
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23116), CurrentState.InstallId);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23046), CurrentState.AppVersion);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15216), CurrentState.Platform.Name);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15106), CurrentState.Platform.Version);
-            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(15121), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23116), CurrentState.EndpointUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23046), CurrentState.ReportUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15216), CurrentState.Options.ProfileKey);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15106), CurrentState.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(15121), CurrentState.Options.IsEnabled);
             // The firmware field goes directly after the shared environment block, in the same
             // position as in the Edge event.
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9269), firmwareVersion);
@@ -150,11 +150,11 @@ internal class DualSenseTelemetryWriter : TelemetryManager
 
             TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(5744));
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7436), CurrentState.InstallId);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7455), CurrentState.AppVersion);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7471), CurrentState.Platform.Name);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(33986), CurrentState.Platform.Version);
-            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(34256), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7436), CurrentState.EndpointUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7455), CurrentState.ReportUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7471), CurrentState.Options.ProfileKey);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(33986), CurrentState.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(34256), CurrentState.Options.IsEnabled);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(35566), firmwareVersion);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(36607), SerialNumber.ToText(telemetry.peripheralSerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(48972), telemetry.totalRecordCount);

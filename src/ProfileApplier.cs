@@ -66,14 +66,14 @@ internal class ProfileApplier : TelemetryManager
             // writes into the handle this call fills.
             TelemetryModelApi.utCreateEvent(out EventHandle, Key(15929));
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            SetText(18420, CurrentBundle.ContextId);
-            SetText(24044, CurrentBundle.SessionId);
+            SetText(18420, CurrentBundle.ServiceEndpoint);
+            SetText(24044, CurrentBundle.ReportUrl);
             SetText(15425, CurrentBundle.Source);
-            SetText(15895, CurrentBundle.Device.Id);
-            SetText(22457, CurrentBundle.Device.Version);
-            SetText(15907, CurrentBundle.Host.Name);
-            SetText(16020, CurrentBundle.Host.Version);
-            TelemetryModelApi.utSetBoolean(EventHandle, Key(16086), CurrentBundle.Host.Enabled);
+            SetText(15895, CurrentBundle.Identity.Key);
+            SetText(22457, CurrentBundle.Identity.Value);
+            SetText(15907, CurrentBundle.Options.ProfileKey);
+            SetText(16020, CurrentBundle.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, Key(16086), CurrentBundle.Options.IsEnabled);
 
             // Profile
             SetText(20895, BitConverter.ToString(setting.uniqueId));

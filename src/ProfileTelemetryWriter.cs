@@ -64,11 +64,11 @@ internal class ProfileTelemetryWriter : TelemetryManager
             // below reads this record's values.
             TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(23736));
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23896), CurrentState.InstallId);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10809), CurrentState.AppVersion);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10953), CurrentState.Platform.Name);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11255), CurrentState.Platform.Version);
-            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(12813), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23896), CurrentState.EndpointUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10809), CurrentState.ReportUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(10953), CurrentState.Options.ProfileKey);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11255), CurrentState.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(12813), CurrentState.Options.IsEnabled);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11085), record.titleText);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(11090), ProcessorName);
             TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(11106), IsJsProcessorEnabled);

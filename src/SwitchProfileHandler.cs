@@ -47,15 +47,15 @@ internal class SwitchProfileHandler : TelemetryManager
         {
             TelemetryModelApi.utCreateEvent(out EventHandle, Key(17798));
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            DebugLog.OutLog(string.Format(Key(17852), CurrentBundle.ContextId));
+            DebugLog.OutLog(string.Format(Key(17852), CurrentBundle.ServiceEndpoint));
 
-            SetText(17865, CurrentBundle.ContextId);
-            SetText(21444, CurrentBundle.SessionId);
-            SetText(23970, CurrentBundle.Device.Id);
-            SetText(8826, CurrentBundle.Device.Version);
-            SetText(21460, CurrentBundle.Host.Name);
-            SetText(8793, CurrentBundle.Host.Version);
-            TelemetryModelApi.utSetBoolean(EventHandle, Key(21665), CurrentBundle.Host.Enabled);
+            SetText(17865, CurrentBundle.ServiceEndpoint);
+            SetText(21444, CurrentBundle.ReportUrl);
+            SetText(23970, CurrentBundle.Identity.Key);
+            SetText(8826, CurrentBundle.Identity.Value);
+            SetText(21460, CurrentBundle.Options.ProfileKey);
+            SetText(8793, CurrentBundle.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, Key(21665), CurrentBundle.Options.IsEnabled);
 
             // The source profile name is sent wrapped in a format string, while the target name is
             // sent as it is.

@@ -218,9 +218,6 @@ internal class TelemetryManager
     {
         internal string Key;
         internal string Value;
-        // The same values under the names the event writers read them by.
-        internal string Id => Key;
-        internal string Version => Value;
     }
 
     public struct ConnectionOptions
@@ -228,11 +225,6 @@ internal class TelemetryManager
         internal string ProfileKey;
         internal string ProfileValue;
         internal bool IsEnabled;
-        // The same values under the names the event writers read them by.
-        internal string Name => ProfileKey;
-        internal string Version => ProfileValue;
-        internal bool IsSupported => IsEnabled;
-        internal bool Enabled => IsEnabled;
     }
 
     public struct ServiceState
@@ -240,10 +232,6 @@ internal class TelemetryManager
         internal ConnectionOptions Options;
         internal string EndpointUrl;
         internal string ReportUrl;
-        // The same values under the names the event writers read them by.
-        internal string InstallId => EndpointUrl;
-        internal string AppVersion => ReportUrl;
-        internal ConnectionOptions Platform => Options;
     }
 
     public struct SettingsBundle
@@ -253,11 +241,6 @@ internal class TelemetryManager
         internal string ServiceEndpoint;
         internal string ReportUrl;
         internal string BackupUrl;
-        // The same values under the names the event writers read them by.
-        internal string ContextId => ServiceEndpoint;
-        internal string SessionId => ReportUrl;
-        internal ProfileOptions Device => Identity;
-        internal ConnectionOptions Host => Options;
         internal string Source { get => BackupUrl; set => BackupUrl = value; }
     }
 }
