@@ -240,7 +240,6 @@ internal class TelemetryManager
         internal ConnectionOptions Options;
         internal string ServiceEndpoint;
         internal string ReportUrl;
-        internal string BackupUrl;
-        internal string Source { get => BackupUrl; set => BackupUrl = value; }
+        internal string Source;
     }
 }
