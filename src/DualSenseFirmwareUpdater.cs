@@ -41,9 +41,9 @@ internal class DualSenseFirmwareUpdater : ControllerDevice
         NorraLix.LibFWupdater.TelemetryDataDualSense telemetryDataDualSense = default;
 
         NorraLix.Utils.DebugLog.OutLog(StringResources.LookupString(14270));
-        // Telemetry is read into the default struct before telemetryWriter.Update, so the stored data
-        // reflects this read.
+        // Telemetry is read into the default struct before telemetryWriter.WriteDualSenseTelemetry,
+        // so the stored data reflects this read.
         HandleMessageFromController(Handle, ref telemetryDataDualSense);
-        telemetryWriter.Update(Handle, telemetryDataDualSense);
+        telemetryWriter.WriteDualSenseTelemetry(Handle, telemetryDataDualSense);
     }
 }

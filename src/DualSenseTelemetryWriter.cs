@@ -18,8 +18,6 @@ internal class DualSenseTelemetryWriter : TelemetryManager
         DebugLog.OutLog(StringResources.LookupString(16603));
     }
 
-    public void Update(int deviceId, NorraLix.LibFWupdater.TelemetryDataDualSense telemetry) => WriteDualSenseTelemetry(deviceId, telemetry);
-
     /// <summary>
     /// The caller supplies counters that have already been read, unlike the Edge writer, which
     /// reads its own. Every numeric field is copied as-is, with no range or zero checks.

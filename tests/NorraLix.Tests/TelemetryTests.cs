@@ -66,7 +66,7 @@ public class TelemetryTests
             int queued = Session.Queued;
 
             var counters = new LibFWupdater.TelemetryDataDualSense { peripheralSerialNumber = new byte[] { 0xAB, 0x01 }, usbConnectCount = 7 };
-            new DualSenseTelemetryWriter().Update(-1, counters);
+            new DualSenseTelemetryWriter().WriteDualSenseTelemetry(-1, counters);
             Assert.Equal(++queued, Session.Queued);
             Assert.Contains($"\"{StringResources.LookupString(3159)}\":7", Session.LastEvent);
             Assert.Contains(Text(9408, "AB01"), Session.LastEvent);
