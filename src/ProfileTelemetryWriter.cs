@@ -37,9 +37,7 @@ internal class ProfileTelemetryWriter : TelemetryManager
         DebugLog.OutLog(StringResources.LookupString(23669));
     }
 
-    public void Write(ProfileRecord record) => WriteProfileTelemetry(record);
-
-    public void WriteProfileTelemetry(ProfileRecord record)
+    public void Write(ProfileRecord record)
     {
         lock (SessionHandle)
         {
