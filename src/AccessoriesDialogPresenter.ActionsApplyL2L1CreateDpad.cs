@@ -62,7 +62,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 // The message is left empty on purpose; the error dialog takes its text from the
                 // error dictionary entry instead.
                 texts.DialogMessage = "";
-                Owner.ErrorDialogTelemetry.ShowSwitchDialog(texts);
+                Owner.ErrorDialogTelemetry.Report(texts);
 
                 // This assumes ErrorDictionary has an entry for every nonzero code WriteProfile
                 // can return.

@@ -113,7 +113,7 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
                                   + e.StatusCode
                                   + StringResources.LookupString(17358);
             Debug.WriteLine(StringResources.LookupString(17308));
-            Reporter.ShowSwitchDialog(texts);
+            Reporter.Report(texts);
             return;
         }
         catch (Exception ex)
@@ -129,7 +129,7 @@ internal class AppUpdateModel : NotifyPropertyChangedBase
             texts.DialogTitle = StringResources.LookupString(17356);
             texts.DialogMessage = ex.Message;
             Debug.WriteLine(StringResources.LookupString(17418));
-            Reporter.ShowSwitchDialog(texts);
+            Reporter.Report(texts);
             return;
         }
 

@@ -111,7 +111,7 @@ internal class EdgeResetViewModel : ContentViewModel
       texts.DialogTitle = StringResources.LookupString(12631);
       texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(29751));
       texts.DialogMessage = "";
-      this.switchProfileHandler.ShowSwitchDialog(texts);
+      this.switchProfileHandler.Report(texts);
       // On failure the view model stays on this screen and raises no property changes, since the
       // settings were not reset.
       return;
@@ -147,7 +147,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(31613);
     texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(31528));
     texts.DialogMessage = "";
-    this.switchProfileHandler.ShowSwitchDialog(texts);
+    this.switchProfileHandler.Report(texts);
   }
 
   /// <summary>
@@ -163,7 +163,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogMessage = "";
     texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(16460));
     texts.ProfileNameFrom = result.ToString(StringResources.LookupString(16689));
-    this.switchProfileHandler.ShowSwitchDialog(texts);
+    this.switchProfileHandler.Report(texts);
   }
 
   /// <summary>
@@ -180,7 +180,7 @@ internal class EdgeResetViewModel : ContentViewModel
     texts.DialogTitle = StringResources.LookupString(21843);
     texts.DialogMessage = "";
     texts.ProfileNameFrom = result.ToString(StringResources.LookupString(21812));
-    this.switchProfileHandler.ShowSwitchDialog(texts);
+    this.switchProfileHandler.Report(texts);
   }
 
   private void ResetDualSenseEdge_Clicked()

@@ -219,7 +219,7 @@ internal class ProfileSlotViewModel : ProfileTopViewModelBase
 			texts.ProfileNameTo = LocalizedStrings.GetString(StringResources.LookupString(18341));
 			texts.DialogTitle = StringResources.LookupString(18207);
 			texts.DialogMessage = "";
-			owner.ErrorDialogTelemetry.Append(texts);
+			owner.ErrorDialogTelemetry.Report(texts);
 			// The error code is looked up in the error dictionary; an unknown code yields the
 			// dictionary's default value.
 			CommonErrorDialog commonErrorDialog = new CommonErrorDialog(NorraLix.Model.Error.ErrorDictionary.GetValueOrDefault(result), texts.ProfileNameTo)

@@ -34,7 +34,7 @@ internal class SwitchProfileHandler : TelemetryManager
     /// The four texts are logged before the lock, so they appear even if another event is being
     /// built at the time.
     /// </summary>
-    public void ShowSwitchDialog(SwitchProfileTexts texts)
+    public void Report(SwitchProfileTexts texts)
     {
         DebugLog.OutLog(string.Format(Key(17790), texts.ProfileNameFrom));
         DebugLog.OutLog(string.Format(Key(17863), texts.ProfileNameTo));
@@ -68,8 +68,4 @@ internal class SwitchProfileHandler : TelemetryManager
             DispatchEvent();
         }
     }
-
-    public void Report(SwitchProfileTexts texts) => ShowSwitchDialog(texts);
-
-    public void Append(SwitchProfileTexts texts) => ShowSwitchDialog(texts);
 }
