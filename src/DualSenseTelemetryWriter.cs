@@ -24,8 +24,8 @@ internal class DualSenseTelemetryWriter : TelemetryManager
     /// </summary>
     public void WriteDualSenseTelemetry(int deviceId, NorraLix.LibFWupdater.TelemetryDataDualSense telemetry)
     {
-        // The lock covers everything from utCreateEvent to DispatchEvent. Without it, a second writer
-        // could start a new event on the shared EventHandle while this one is still adding
+        // The lock covers everything from utCreateEvent to DispatchEvent. Without it, a second
+        // writer could start a new event on the shared EventHandle while this one is still adding
         // fields.
         lock (SessionHandle)
         {
@@ -39,11 +39,11 @@ internal class DualSenseTelemetryWriter : TelemetryManager
                 firmwareVersion = StringResources.LookupString(16571);
             }
 
-            // The event has to exist before any utSetString or utSetNumber call, because each of them
-            // writes into the event that EventHandle currently refers to.
+            // The event has to exist before any utSetString or utSetNumber call, because each of
+            // them writes into the event that EventHandle currently refers to.
             TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(18012));
-            // The service's queue length is read before the install, app and platform fields below
-            // are added.
+            // The service's queue length is read before the shared environment fields below are
+            // added.
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23116), CurrentState.EndpointUrl);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23046), CurrentState.ReportUrl);
@@ -114,8 +114,8 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3440), telemetry.createPushCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3380), telemetry.psPushCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3384), telemetry.micPushCount);
-            // DispatchEvent must stay last. The event is handed off complete, so any field added after
-            // this point would miss the queued record.
+            // DispatchEvent must stay last. The event is handed off complete, so any field added
+            // after this point would miss the queued record.
             DebugLog.OutLog(StringResources.LookupString(4727));
             DispatchEvent();
         }
