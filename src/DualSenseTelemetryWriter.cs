@@ -18,16 +18,14 @@ internal class DualSenseTelemetryWriter : TelemetryManager
         DebugLog.OutLog(StringResources.LookupString(16603));
     }
 
-    public void Update(int deviceId, NorraLix.LibFWupdater.TelemetryDataDualSense telemetry) => WriteDualSenseTelemetry(deviceId, telemetry);
-
     /// <summary>
     /// The caller supplies counters that have already been read, unlike the Edge writer, which
     /// reads its own. Every numeric field is copied as-is, with no range or zero checks.
     /// </summary>
     public void WriteDualSenseTelemetry(int deviceId, NorraLix.LibFWupdater.TelemetryDataDualSense telemetry)
     {
-        // The lock covers everything from utCreateEvent to DispatchEvent. Without it, a second writer
-        // could start a new event on the shared EventHandle while this one is still adding
+        // The lock covers everything from utCreateEvent to DispatchEvent. Without it, a second
+        // writer could start a new event on the shared EventHandle while this one is still adding
         // fields.
         lock (SessionHandle)
         {
@@ -41,17 +39,17 @@ internal class DualSenseTelemetryWriter : TelemetryManager
                 firmwareVersion = StringResources.LookupString(16571);
             }
 
-            // The event has to exist before any utSetString or utSetNumber call, because each of them
-            // writes into the event that EventHandle currently refers to.
+            // The event has to exist before any utSetString or utSetNumber call, because each of
+            // them writes into the event that EventHandle currently refers to.
             TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(18012));
-            // The service's queue length is read before the install, app and platform fields below
-            // are added.
+            // The service's queue length is read before the shared environment fields below are
+            // added.
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23116), CurrentState.InstallId);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23046), CurrentState.AppVersion);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15216), CurrentState.Platform.Name);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15106), CurrentState.Platform.Version);
-            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(15121), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23116), CurrentState.EndpointUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(23046), CurrentState.ReportUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15216), CurrentState.Options.ProfileKey);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(15106), CurrentState.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(15121), CurrentState.Options.IsEnabled);
             // The firmware field goes directly after the shared environment block, in the same
             // position as in the Edge event.
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(9269), firmwareVersion);
@@ -116,8 +114,8 @@ internal class DualSenseTelemetryWriter : TelemetryManager
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3440), telemetry.createPushCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3380), telemetry.psPushCount);
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(3384), telemetry.micPushCount);
-            // DispatchEvent must stay last. The event is handed off complete, so any field added after
-            // this point would miss the queued record.
+            // DispatchEvent must stay last. The event is handed off complete, so any field added
+            // after this point would miss the queued record.
             DebugLog.OutLog(StringResources.LookupString(4727));
             DispatchEvent();
         }
@@ -150,11 +148,11 @@ internal class DualSenseTelemetryWriter : TelemetryManager
 
             TelemetryModelApi.utCreateEvent(out EventHandle, StringResources.LookupString(5744));
             TelemetryServiceApi.utServiceGetEventsInQueueLength(ServiceHandle);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7436), CurrentState.InstallId);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7455), CurrentState.AppVersion);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7471), CurrentState.Platform.Name);
-            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(33986), CurrentState.Platform.Version);
-            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(34256), CurrentState.Platform.IsSupported);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7436), CurrentState.EndpointUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7455), CurrentState.ReportUrl);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(7471), CurrentState.Options.ProfileKey);
+            TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(33986), CurrentState.Options.ProfileValue);
+            TelemetryModelApi.utSetBoolean(EventHandle, StringResources.LookupString(34256), CurrentState.Options.IsEnabled);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(35566), firmwareVersion);
             TelemetryModelApi.utSetString(EventHandle, StringResources.LookupString(36607), SerialNumber.ToText(telemetry.peripheralSerialNumber));
             TelemetryModelApi.utSetNumber(EventHandle, StringResources.LookupString(48972), telemetry.totalRecordCount);
