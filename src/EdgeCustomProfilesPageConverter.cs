@@ -20,7 +20,7 @@ internal class EdgeCustomProfilesPageConverter : IValueConverter
         { typeof(AccessoriesDialogPresenter), typeof(NorraLix.View.EdgeCustomProfiles.Editor.ButtonAssignments) },
         { typeof(StickCurveControl), typeof(NorraLix.View.EdgeCustomProfiles.Editor.StickSensitivityDeadzone) },
         { typeof(TriggerDeadzoneViewModel), typeof(NorraLix.View.EdgeCustomProfiles.Editor.TriggerDeadzone) },
-        { typeof(VibrationTriggerIntensityConnectedDevice), typeof(NorraLix.View.EdgeCustomProfiles.Editor.VibrationTriggerIntensity) },
+        { typeof(GenericDeviceModel), typeof(NorraLix.View.EdgeCustomProfiles.Editor.VibrationTriggerIntensity) },
         { typeof(ControllerDiagramViewModel), typeof(NorraLix.View.EdgeCustomProfiles.TestController) },
     };
 

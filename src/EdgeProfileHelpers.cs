@@ -1,7 +1,4 @@
-// The hub (ProfileSlotEditor) and the page converter name a view model after the page that shows
-// it; this is its class.
-global using VibrationTriggerIntensityConnectedDevice = GenericDeviceModel;
-
+// Cuts a profile name that the user types to the byte length its page allows.
 using System.Text;
 
 internal static class ProfileNameBuilder

@@ -27,7 +27,7 @@ internal class ProfileSlotEditor : ContentViewModel
 
     private TriggerDeadzoneViewModel triggerDeadzone;
 
-    private VibrationTriggerIntensityConnectedDevice vibrationTriggerIntensity;
+    private GenericDeviceModel vibrationTriggerIntensity;
 
     private ControllerDiagramViewModel testControllerViewModel;
 
@@ -207,7 +207,7 @@ internal class ProfileSlotEditor : ContentViewModel
         editorTopViewModel = new EditorTopViewModel(this);
         triggerDeadzone = new TriggerDeadzoneViewModel(this);
         buttonAssignmentsPresenter = new AccessoriesDialogPresenter(this);
-        vibrationTriggerIntensity = new VibrationTriggerIntensityConnectedDevice(this);
+        vibrationTriggerIntensity = new GenericDeviceModel(this);
         testControllerViewModel = new ControllerDiagramViewModel(this);
     }
 
