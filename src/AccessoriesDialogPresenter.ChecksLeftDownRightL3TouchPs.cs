@@ -14,82 +14,82 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckLeftL2
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.L2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.L2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftL1
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.L1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.L1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftUp
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Up ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Up ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftLeft
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Left ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Left ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftDown
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Down ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Down ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftRight
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Right ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Right ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftL3
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.L3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.L3 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftTouchButton
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.TouchButton ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.TouchButton ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftR2
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.R2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.R2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftR1
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.R1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.R1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftOptions
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Options ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Options ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftTriangle
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Triangle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Triangle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftCircle
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Circle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Circle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftCross
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Cross ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Cross ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftSquare
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Square ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Square ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckLeftR3
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.R3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.R3 ? 1.0 : 0.25; }
     }
 
     /// <summary>
@@ -98,7 +98,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckLeftDisabled
     {
-        get { return CustomButton.GetButton(Side.Left) == ButtonCut.Disabled ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Left) == AssignedButton.Disabled ? 1.0 : 0.25; }
     }
 
     /// <summary>
@@ -106,22 +106,22 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckDownL2
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.L2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.L2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownL1
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.L1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.L1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownUp
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Up ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Up ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownLeft
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Left ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Left ? 1.0 : 0.25; }
     }
 
     /// <summary>
@@ -129,67 +129,67 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckDownDown
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Down ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Down ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownRight
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Right ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Right ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownL3
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.L3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.L3 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownTouchButton
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.TouchButton ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.TouchButton ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownR2
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.R2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.R2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownR1
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.R1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.R1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownOptions
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Options ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Options ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownTriangle
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Triangle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Triangle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownCircle
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Circle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Circle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownCross
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Cross ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Cross ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownSquare
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Square ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Square ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownR3
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.R3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.R3 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckDownDisabled
     {
-        get { return CustomButton.GetButton(Side.Down) == ButtonCut.Disabled ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Down) == AssignedButton.Disabled ? 1.0 : 0.25; }
     }
 
     /// <summary>
@@ -197,87 +197,87 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckRightL2
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.L2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.L2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightL1
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.L1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.L1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightUp
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Up ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Up ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightLeft
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Left ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Left ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightDown
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Down ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Down ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightRight
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Right ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Right ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightL3
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.L3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.L3 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightTouchButton
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.TouchButton ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.TouchButton ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightR2
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.R2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.R2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightR1
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.R1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.R1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightOptions
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Options ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Options ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightTriangle
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Triangle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Triangle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightCircle
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Circle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Circle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightCross
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Cross ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Cross ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightSquare
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Square ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Square ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightR3
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.R3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.R3 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckRightDisabled
     {
-        get { return CustomButton.GetButton(Side.Right) == ButtonCut.Disabled ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.Right) == AssignedButton.Disabled ? 1.0 : 0.25; }
     }
 
     /// <summary>
@@ -285,32 +285,32 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckL3L2
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.L2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.L2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3L1
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.L1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.L1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Up
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Up ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Up ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Left
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Left ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Left ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Down
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Down ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Down ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Right
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Right ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Right ? 1.0 : 0.25; }
     }
 
     /// <summary>
@@ -318,57 +318,57 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// </summary>
     public double OpacityCheckL3L3
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.L3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.L3 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3TouchButton
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.TouchButton ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.TouchButton ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3R2
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.R2 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.R2 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3R1
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.R1 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.R1 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Options
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Options ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Options ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Triangle
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Triangle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Triangle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Circle
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Circle ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Circle ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Cross
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Cross ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Cross ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Square
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Square ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Square ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3R3
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.R3 ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.R3 ? 1.0 : 0.25; }
     }
 
     public double OpacityCheckL3Disabled
     {
-        get { return CustomButton.GetButton(Side.L3) == ButtonCut.Disabled ? 1.0 : 0.25; }
+        get { return CustomButton.GetButton(Side.L3) == AssignedButton.Disabled ? 1.0 : 0.25; }
     }
 
     /// <summary>
@@ -380,7 +380,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            return (CustomButton.GetButton(Side.TouchButton) == ButtonCut.TouchButton) ? 1.0 : 0.25;
+            return (CustomButton.GetButton(Side.TouchButton) == AssignedButton.TouchButton) ? 1.0 : 0.25;
         }
     }
 
@@ -392,7 +392,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            return (CustomButton.GetButton(Side.TouchButton) == ButtonCut.Disabled) ? 1.0 : 0.25;
+            return (CustomButton.GetButton(Side.TouchButton) == AssignedButton.Disabled) ? 1.0 : 0.25;
         }
     }
 
@@ -416,7 +416,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     {
         get
         {
-            return (CustomButton.GetButton(Side.Ps) == ButtonCut.Ps) ? 1.0 : 0.25;
+            return (CustomButton.GetButton(Side.Ps) == AssignedButton.Ps) ? 1.0 : 0.25;
         }
     }
 }

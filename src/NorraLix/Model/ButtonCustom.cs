@@ -6,23 +6,23 @@ namespace NorraLix.Model
     /// </summary>
     internal sealed class ButtonCustom(AccessoriesDialogPresenter owner)
     {
-        internal enum ButtonCut { Up, Left, Down, Right, Circle, Cross, Square, Triangle, R1, R2, R3, L1, L2, L3, RearLeft, RearRight, Options, TouchButton, Disabled, Ps }
+        internal enum AssignedButton { Up, Left, Down, Right, Circle, Cross, Square, Triangle, R1, R2, R3, L1, L2, L3, RearLeft, RearRight, Options, TouchButton, Disabled, Ps }
 
         /// <summary>
         /// The touch button and PS have no mapping, only the bit of the disabled mask that their
         /// images on the page read.
         /// </summary>
-        public ButtonCut GetButton(Common.Side side) => side switch
+        public AssignedButton GetButton(Common.Side side) => side switch
         {
             Common.Side.Left => Of(owner.ButtonMapLeft),
             Common.Side.Down => Of(owner.ButtonMapDown),
             Common.Side.Right => Of(owner.ButtonMapRight),
             Common.Side.L3 => Of(owner.ButtonMapL3),
-            Common.Side.TouchButton => owner.DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(173)) ? ButtonCut.Disabled : ButtonCut.TouchButton,
-            _ => owner.DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(174)) ? ButtonCut.Disabled : ButtonCut.Ps,
+            Common.Side.TouchButton => owner.DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(173)) ? AssignedButton.Disabled : AssignedButton.TouchButton,
+            _ => owner.DisabledButtons.HasFlag((ButtonMask)ArrayStore.GetInt(174)) ? AssignedButton.Disabled : AssignedButton.Ps,
         };
 
-        private static ButtonCut Of(DeviceIcon icon) => (ButtonCut)DeviceIcons.AllIcons.IndexOf(icon);
+        private static AssignedButton Of(DeviceIcon icon) => (AssignedButton)DeviceIcons.AllIcons.IndexOf(icon);
     }
 
     internal static class Common
