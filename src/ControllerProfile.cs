@@ -320,10 +320,10 @@ internal class ControllerProfile
     }
 
     /// <summary>
-    /// Computes the stick position of one curve point in raw byte units. The preset's low-curve X
+    /// Computes the stick position of one curve point in raw byte units. The preset's low-curve Point
     /// is remapped so that the preset's curve starts at the deadzone instead of at its own lower
-    /// bound. Then the high-curve X, scaled by the adjustment, shifts it. Example: a remapped point
-    /// of 10.4 with a high X of 0.5 and an adjustment of 3 gives 10.4 + 1.5 = 11.9, which is
+    /// bound. Then the high-curve Point, scaled by the adjustment, shifts it. Example: a remapped point
+    /// of 10.4 with a high Point of 0.5 and an adjustment of 3 gives 10.4 + 1.5 = 11.9, which is
     /// written as 12.
     /// </summary>
     private static byte GetCurvePoint(StickProfile preset, int index, byte deadzone, int adjustment)
@@ -337,8 +337,8 @@ internal class ControllerProfile
     }
 
     /// <summary>
-    /// The gain at one curve point is the low-curve Y plus the high-curve Y times the adjustment,
-    /// rounded away from zero. Example: a low Y of 20, a high Y of 2 and an adjustment of 3 give
+    /// The gain at one curve point is the low-curve Gain plus the high-curve Gain times the adjustment,
+    /// rounded away from zero. Example: a low Gain of 20, a high Gain of 2 and an adjustment of 3 give
     /// 26. An adjustment of 0 leaves the preset gain unchanged.
     /// </summary>
     private static byte GetCurveGain(StickProfile preset, int index, int adjustment)
