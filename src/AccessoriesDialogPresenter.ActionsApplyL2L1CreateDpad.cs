@@ -99,7 +99,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 Owner.ButtonMapL2 = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(28921));
                 Owner.OnPropertyChanged(string.Empty);
-                Owner.OnPropertyChanged(string.Empty);
                 Owner.IsFlyoutOpenL2 = ArrayStore.GetInt(0) != 0;
             }
         }
@@ -121,7 +120,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 }
                 Owner.ButtonMapL1 = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(28846));
-                Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.IsFlyoutOpenL1 = ArrayStore.GetInt(0) != 0;
             }
@@ -170,7 +168,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 Owner.ButtonMapUp = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(30560));
                 Owner.OnPropertyChanged(string.Empty);
-                Owner.OnPropertyChanged(string.Empty);
                 Owner.IsFlyoutOpenUp = ArrayStore.GetInt(0) != 0;
             }
         }
@@ -189,7 +186,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 }
                 Owner.ButtonMapLeft = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(30624));
-                Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.IsFlyoutOpenLeft = ArrayStore.GetInt(0) != 0;
             }
@@ -210,7 +206,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 Owner.ButtonMapDown = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(29814));
                 Owner.OnPropertyChanged(string.Empty);
-                Owner.OnPropertyChanged(string.Empty);
                 Owner.IsFlyoutOpenDown = ArrayStore.GetInt(0) != 0;
             }
         }
@@ -229,7 +224,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 }
                 Owner.ButtonMapRight = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(29887));
-                Owner.OnPropertyChanged(string.Empty);
                 Owner.OnPropertyChanged(string.Empty);
                 Owner.IsFlyoutOpenRight = ArrayStore.GetInt(0) != 0;
             }

@@ -33,7 +33,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 }
                 this.Owner.ButtonMapL3 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
-                this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(StringResources.LookupString(29973));
                 // ArrayStore.GetInt(0) != 0 turns a stored integer into a bool, so this passes
                 // false only when that entry is zero.
@@ -119,7 +118,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 }
                 this.Owner.ButtonMapR2 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
-                this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(StringResources.LookupString(16836));
                 this.Owner.IsFlyoutOpenR2 = ArrayStore.GetInt(0) != 0;
             }
@@ -187,7 +185,6 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 }
                 this.Owner.ButtonMapTriangle = icon;
                 this.Owner.OnPropertyChanged(StringResources.LookupString(17656));
-                this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.OnPropertyChanged(string.Empty);
                 this.Owner.IsFlyoutOpenTriangle = ArrayStore.GetInt(0) != 0;
             }
