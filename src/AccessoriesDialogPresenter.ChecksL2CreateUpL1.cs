@@ -1,8 +1,8 @@
 internal partial class AccessoriesDialogPresenter : CustomProfileBase
 {
     /// <summary>
-    /// Each command property returns its slot field as it stands when read, so a binding that reads
-    /// before a slot is assigned gets whatever that field held at that moment.
+    /// Each command property returns its command field as it stands when read, so a binding that
+    /// reads before the field is assigned gets whatever that field held at that moment.
     /// </summary>
     public RelayCommand SetRight => setRightCommand;
     public RelayCommand SetL3 => setL3Command;
@@ -15,7 +15,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     public RelayCommand SetR3 => setR3Command;
     /// <summary>
     /// Create, touch, touch button, PS and options each have an Enabled/Disabled pair backed by
-    /// separate slots, so each state can carry its own command.
+    /// separate fields, so each state can carry its own command.
     /// </summary>
     public RelayCommand SetCreateEnabled => setCreateEnabledCommand;
     public RelayCommand SetCreateDisabled => setCreateDisabledCommand;

@@ -48,14 +48,14 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     public double OpacityFocusR2 => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.R2) && ReferenceEquals(this.Profile.ButtonMapR2, DeviceIcons.R2) && this.Profile.TriggerReleaseDeadbandRight == 0 && this.Profile.TriggerFullStrokeDeadbandRight == ArrayStore.GetInt(37) ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// Here the stick area counts as untouched only if the click (L3) and the stick motion (LStick)
-    /// are both unmapped, the icon is the default, sensitivity adjustment is off, the curve is
+    /// are both unmapped, the icon is the default, the sticks are not swapped, the curve is
     /// StickProfiles.DefaultProfile and the deadzone is 0. Any one difference selects
     /// ArrayStore.GetDouble(2).
     /// </summary>
     public double OpacityFocusLStick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.L3) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping && ReferenceEquals(this.Profile.StickSensitivityPresetCurveLeft, StickProfiles.DefaultProfile) && this.Profile.StickDeadzoneLeft == 0 ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
     /// <summary>
     /// This is like OpacityFocusLStick but ignores the curve type and deadzone. It reflects only
-    /// mapping and the adjustment switch, so a curve or deadzone change alone leaves this value
+    /// mapping and the stick swap, so a curve or deadzone change alone leaves this value
     /// unchanged.
     /// </summary>
     public double OpacityL3Stick => this.Profile is null || !this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) && ReferenceEquals(this.Profile.ButtonMapL3, DeviceIcons.L3) && !this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) && !this.Profile.IsEnabledStickLeftRightSwapping ? ArrayStore.GetDouble(4) : ArrayStore.GetDouble(2);
@@ -75,13 +75,13 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
 
     /// <summary>
     /// When the button is mapped, or there is no profile, the fixed resource image shows. Otherwise
-    /// the image is built from the profile's Before icon. The resource key must exist in
+    /// the image is built from the profile's ButtonMap icon. The resource key must exist in
     /// Application.Current.Resources, or the indexer throws.
     /// </summary>
     public BitmapImage ImageL2 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.L2) ? (BitmapImage)Application.Current.Resources["Controller_L2.png"] : this.Profile.ButtonMapL2.BitmapImage;
     public BitmapImage ImageL1 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.L1) ? (BitmapImage)Application.Current.Resources["Controller_L1.png"] : this.Profile.ButtonMapL1.BitmapImage;
     /// <summary>
-    /// Unlike the mapped buttons, these take both images from resources and never read a Before
+    /// Unlike the mapped buttons, these take both images from resources and never read a ButtonMap
     /// icon, so they depend only on the flag.
     /// </summary>
     public BitmapImage ImageOptions => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Options) ? (BitmapImage)Application.Current.Resources["Controller_Miscellaneous.png"] : (BitmapImage)Application.Current.Resources["Controller_Menu.png"];
@@ -92,7 +92,7 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     public BitmapImage ImageL3 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.L3) ? (BitmapImage)Application.Current.Resources["Controller_L3.png"] : this.Profile.ButtonMapL3.BitmapImage;
     /// <summary>
     /// Precedence is fixed. A null profile shows the plain stick, a mapped LStick wins over
-    /// sensitivity adjustment, and adjustment wins over the plain image. Reordering the checks
+    /// the stick swap, and the swap wins over the plain image. Reordering the checks
     /// changes which image shows when both are set.
     /// </summary>
     public BitmapImage ImageLStick => this.Profile is null ? (BitmapImage)Application.Current.Resources["Controller_LStick.png"] : this.Profile.DisabledButtons.HasFlag(ButtonMask.LStick) ? (BitmapImage)Application.Current.Resources["Controller_LStick_L3.png"] : this.Profile.IsEnabledStickLeftRightSwapping ? (BitmapImage)Application.Current.Resources["LStick_SensitivityCurveSetting_L3.png"] : (BitmapImage)Application.Current.Resources["Controller_LStick.png"];
@@ -112,8 +112,8 @@ internal class ControllerButtonViewModel : NotifyPropertyChangedBase
     public BitmapImage ImageSquare => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.Square) ? (BitmapImage)Application.Current.Resources["ABXY_Square.png"] : this.Profile.ButtonMapSquare.BitmapImage;
     public BitmapImage ImageR3 => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.R3) ? (BitmapImage)Application.Current.Resources["Controller_R3.png"] : this.Profile.ButtonMapR3.BitmapImage;
     /// <summary>
-    /// This uses the same precedence as ImageLStick: null, then a mapped RStick, then sensitivity
-    /// adjustment, then the plain image.
+    /// This uses the same precedence as ImageLStick: null, then a mapped RStick, then the stick
+    /// swap, then the plain image.
     /// </summary>
     public BitmapImage ImageRStick => this.Profile is null ? (BitmapImage)Application.Current.Resources["Controller_RStick.png"] : this.Profile.DisabledButtons.HasFlag(ButtonMask.RStick) ? (BitmapImage)Application.Current.Resources["Controller_RStick_R3.png"] : this.Profile.IsEnabledStickLeftRightSwapping ? (BitmapImage)Application.Current.Resources["RStick_SensitivityCurveSetting_R3.png"] : (BitmapImage)Application.Current.Resources["Controller_RStick.png"];
     public BitmapImage ImageRearLeft => this.Profile is null || this.Profile.DisabledButtons.HasFlag(ButtonMask.RearLeft) ? (BitmapImage)Application.Current.Resources["Controller_RearLeft.png"] : this.Profile.ButtonMapRearLeft.BitmapImage;
