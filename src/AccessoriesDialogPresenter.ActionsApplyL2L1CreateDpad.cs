@@ -88,11 +88,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                 {
                     // OR sets this option's bits in the flag word. The AND mask in the else branch
                     // clears them for this option only, so the two masks belong together.
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(165));
+                    Owner.DisabledButtons = Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(165);
                 }
                 else
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(184));
+                    Owner.DisabledButtons = Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(184);
                 }
                 // Flags are written before the icon, text and refresh steps, so those steps see
                 // the updated assignment.
@@ -112,11 +112,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(164));
+                    Owner.DisabledButtons = Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(164);
                 }
                 else
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(185));
+                    Owner.DisabledButtons = Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(185);
                 }
                 Owner.ButtonMapL1 = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(28846));
@@ -131,7 +131,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// </summary>
         internal void SetCreateEnabled()
         {
-            Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(186));
+            Owner.DisabledButtons = Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(186);
             Owner.OnPropertyChanged(StringResources.LookupString(29065));
             Owner.OnPropertyChanged(StringResources.LookupString(30299));
             Owner.RaiseCreateOpacityChanged();
@@ -141,7 +141,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetCreateDisabled()
         {
-            Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(52));
+            Owner.DisabledButtons = Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(52);
             Owner.OnPropertyChanged(StringResources.LookupString(30330));
             Owner.OnPropertyChanged(StringResources.LookupString(30430));
             Owner.RaiseCreateOpacityChanged();
@@ -159,11 +159,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(1));
+                    Owner.DisabledButtons = Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(1);
                 }
                 else
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(5));
+                    Owner.DisabledButtons = Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(5);
                 }
                 Owner.ButtonMapUp = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(30560));
@@ -178,11 +178,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(2));
+                    Owner.DisabledButtons = Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(2);
                 }
                 else
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(187));
+                    Owner.DisabledButtons = Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(187);
                 }
                 Owner.ButtonMapLeft = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(30624));
@@ -197,11 +197,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(4));
+                    Owner.DisabledButtons = Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(4);
                 }
                 else
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(188));
+                    Owner.DisabledButtons = Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(188);
                 }
                 Owner.ButtonMapDown = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(29814));
@@ -216,11 +216,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons | (uint)ArrayStore.GetInt(44));
+                    Owner.DisabledButtons = Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(44);
                 }
                 else
                 {
-                    Owner.DisabledButtons = (ButtonMask)((uint)Owner.DisabledButtons & (uint)ArrayStore.GetInt(189));
+                    Owner.DisabledButtons = Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(189);
                 }
                 Owner.ButtonMapRight = icon;
                 Owner.OnPropertyChanged(StringResources.LookupString(29887));

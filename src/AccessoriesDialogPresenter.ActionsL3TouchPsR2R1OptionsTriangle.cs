@@ -22,14 +22,14 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
                     // The bit is written to the mask before the icon is stored. Anything that
                     // reacts to the later notifications therefore sees the mask and the stored
                     // item already consistent.
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(168));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(168);
                 }
                 else
                 {
                     // Clearing relies on the value from ArrayStore.GetInt(190) being the
                     // complement of a single bit. If it is not, this AND wipes other buttons in
                     // the mask as well.
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(190));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(190);
                 }
                 this.Owner.ButtonMapL3 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
@@ -46,7 +46,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         /// </summary>
         internal void SetTouchEnabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(180));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(180);
             this.Owner.OnPropertyChanged(StringResources.LookupString(30104));
             this.Owner.OnPropertyChanged(StringResources.LookupString(30125));
             this.Owner.OnPropertyChanged(string.Empty);
@@ -54,7 +54,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetTouchDisabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(172));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(172);
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(31316));
             this.Owner.OnPropertyChanged(StringResources.LookupString(31356));
@@ -62,7 +62,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetTouchButtonEnabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(191));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(191);
             this.Owner.RaiseTouchButtonOpacityChanged();
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(31250));
@@ -72,7 +72,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetTouchButtonDisabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(173));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(173);
             this.Owner.OnPropertyChanged(StringResources.LookupString(31420));
             this.Owner.RaiseTouchButtonOpacityChanged();
             this.Owner.OnPropertyChanged(StringResources.LookupString(31563));
@@ -82,7 +82,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetPsEnabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(192));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(192);
             this.Owner.IsFlyoutOpenPs = ArrayStore.GetInt(0) != 0;
             this.Owner.RaisePsOpacityChanged();
             this.Owner.OnPropertyChanged(string.Empty);
@@ -92,7 +92,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetPsDisabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(174));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(174);
             this.Owner.OnPropertyChanged(StringResources.LookupString(31717));
             this.Owner.IsFlyoutOpenPs = ArrayStore.GetInt(0) != 0;
             this.Owner.OnPropertyChanged(string.Empty);
@@ -110,11 +110,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(167));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(167);
                 }
                 else
                 {
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(193));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(193);
                 }
                 this.Owner.ButtonMapR2 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
@@ -133,11 +133,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(166));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(166);
                 }
                 else
                 {
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(194));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(194);
                 }
                 this.Owner.ButtonMapR1 = icon;
                 this.Owner.OnPropertyChanged(string.Empty);
@@ -149,7 +149,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetOptionsEnabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(195));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(195);
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.OnPropertyChanged(StringResources.LookupString(18264));
             this.Owner.OnPropertyChanged(StringResources.LookupString(17442));
@@ -159,7 +159,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
         internal void SetOptionsDisabled()
         {
-            this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(67));
+            this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(67);
             this.Owner.RaiseOptionsOpacityChanged();
             this.Owner.OnPropertyChanged(string.Empty);
             this.Owner.IsFlyoutOpenOptions = ArrayStore.GetInt(0) != 0;
@@ -177,11 +177,11 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             {
                 if (ReferenceEquals(icon, DeviceIcons.Disabled))
                 {
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons | ArrayStore.GetInt(161));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons | (ButtonMask)ArrayStore.GetInt(161);
                 }
                 else
                 {
-                    this.Owner.DisabledButtons = (ButtonMask)((int)this.Owner.DisabledButtons & ArrayStore.GetInt(196));
+                    this.Owner.DisabledButtons = this.Owner.DisabledButtons & (ButtonMask)ArrayStore.GetInt(196);
                 }
                 this.Owner.ButtonMapTriangle = icon;
                 this.Owner.OnPropertyChanged(StringResources.LookupString(17656));
