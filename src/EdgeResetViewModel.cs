@@ -215,7 +215,7 @@ internal class EdgeResetViewModel : ContentViewModel
   {
     if (!targetController.IsConnected)
     {
-      // The user is told about the lost connection before navigating back.
+      // Every open dialog is closed before navigating back.
       DialogManager.CloseAll();
       this.Back.Execute(null);
     }
