@@ -71,7 +71,7 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     private readonly LineShape[] triggerLinesRight;
 
     /// <summary>
-    /// Command that opens the profile switching dialog.
+    /// Command that goes back to the profile's menu.
     /// </summary>
     private readonly RelayCommand back;
 
@@ -234,7 +234,7 @@ internal class ControllerDiagramViewModel : ProfileTopViewModelBase
     public bool IsR2On => this.Editor.Controller.RightTriggerPosition > 0;
 
     /// <summary>
-    /// Command that opens the profile switching dialog.
+    /// Command that goes back to the profile's menu.
     /// </summary>
     public RelayCommand Back => back;
 
