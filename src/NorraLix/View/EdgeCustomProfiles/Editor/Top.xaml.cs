@@ -6,7 +6,7 @@ namespace NorraLix.View.EdgeCustomProfiles.Editor
     {
         public Top()
         {
-            // Loads the XAML: the edit menu's buttons and a support button with a description.
+            // Loads the XAML: the edit menu's buttons and a support button with its address.
             this.InitializeComponent();
         }
     }

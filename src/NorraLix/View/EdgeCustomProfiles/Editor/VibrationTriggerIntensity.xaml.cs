@@ -46,8 +46,8 @@ namespace NorraLix.View.EdgeCustomProfiles.Editor
     {
         /// <summary>
         /// Page body for the trigger vibration intensity section of the profile editor. Its only
-        /// dynamic content is the localized description; the support button's text is bound in
-        /// XAML.
+        /// dynamic content is the localized description; the support button's address is bound
+        /// in XAML.
         /// </summary>
         public VibrationTriggerIntensity()
         {
