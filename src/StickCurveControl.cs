@@ -158,9 +158,9 @@ internal class StickCurveControl : CustomProfileBase
                 ApplyLeftStickCurve();
                 UpdateAdj0GraphLeft();
                 // Setting the adjustment here applies the curve again, so the curve sent to the
-                // controller ends with adjustment 0. The call on line 120 still used the old
-                // adjustment. The adjustment setter always reapplies and redraws, even when the
-                // value was already 0.
+                // controller ends with adjustment 0. The ApplyLeftStickCurve call above still used
+                // the old adjustment. The adjustment setter always reapplies and redraws, even when
+                // the value was already 0.
                 CurveAdjustmentLeft = 0;
             }
         }
