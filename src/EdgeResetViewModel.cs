@@ -92,9 +92,7 @@ internal class EdgeResetViewModel : ContentViewModel
     await Task.Delay(ArrayStore.GetInt(204));
     // The confirmation dialog is closed before the result dialog is shown. It is null if Reset
     // runs without ResetDualSenseEdge having opened it first.
-    ResetDualSenseEdgeDialog dualSenseEdgeDialog = this.resetDualSenseEdgeDialog;
-    if (dualSenseEdgeDialog != null)
-      dualSenseEdgeDialog.Hide();
+    this.resetDualSenseEdgeDialog?.Hide();
     if (result < 0)
     {
       ContentDialog contentDialog = new ContentDialog();
@@ -200,11 +198,8 @@ internal class EdgeResetViewModel : ContentViewModel
 
   private void CloseDialog_Clicked()
   {
-    ResetDualSenseEdgeDialog dualSenseEdgeDialog = this.resetDualSenseEdgeDialog;
     // Does nothing if no confirmation dialog has been opened yet.
-    if (dualSenseEdgeDialog == null)
-      return;
-    dualSenseEdgeDialog.Hide();
+    this.resetDualSenseEdgeDialog?.Hide();
   }
 
   /// <summary>
