@@ -32,10 +32,6 @@ internal static class BrightnessOptions
         SecondaryOption = new BrightnessOption((LedBrightness)ArrayStore.GetInt(1), LocalizedStrings.GetString(StringResources.LookupString(23255)));
         TertiaryOption = new BrightnessOption((LedBrightness)ArrayStore.GetInt(0), LocalizedStrings.GetString(StringResources.LookupString(23095)));
         // List order sets display order: primary, secondary, tertiary.
-        List<BrightnessOption> options = new List<BrightnessOption>();
-        options.Add(PrimaryOption);
-        options.Add(SecondaryOption);
-        options.Add(TertiaryOption);
-        AllOptions = options;
+        AllOptions = new List<BrightnessOption> { PrimaryOption, SecondaryOption, TertiaryOption };
     }
 }
