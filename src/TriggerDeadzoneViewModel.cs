@@ -469,7 +469,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
     private void UpdateLines()
     {
         // The raw position is converted to a tick index so that it can be compared with i.
-        int leftPosition = Misc_CommonLib.GetPS5Utility((byte)Controller.LeftTriggerPosition);
+        int leftPosition = Misc_CommonLib.GetPS5Utility(Controller.LeftTriggerPosition);
         for (int i = 0; i < LinesL.Length; i++)
         {
             double innerRadius = i < leftPosition ? _pressedInnerRadius : _innerRadius;
@@ -495,7 +495,7 @@ internal partial class TriggerDeadzoneViewModel : CustomProfileBase
         }
 
         // The right side is handled the same way, using the right trigger position.
-        int rightPosition = Misc_CommonLib.GetPS5Utility((byte)Controller.RightTriggerPosition);
+        int rightPosition = Misc_CommonLib.GetPS5Utility(Controller.RightTriggerPosition);
         for (int i = 0; i < LinesR.Length; i++)
         {
             double innerRadius = i < rightPosition ? _pressedInnerRadius : _innerRadius;
