@@ -103,7 +103,7 @@ internal class EditorTopViewModel : ProfileTopViewModelBase
         // Done applies the profile as the controller holds it, then the profile's menu shows again.
         hbDone = new RelayCommand(() =>
         {
-            new ApplyProfileActions { Owner = this, Profile = editor }.ApplyCopySource();
+            new ApplyProfileActions { Owner = this, Editor = editor }.ApplyCopySource();
             editor.Load();
         });
         Applier = new ProfileApplier();
@@ -122,7 +122,7 @@ internal class EditorTopViewModel : ProfileTopViewModelBase
         /// <summary>
         /// 適用するプロファイルです。
         /// </summary>
-        public ProfileSlotEditor Profile;
+        public ProfileSlotEditor Editor;
 
         /// <summary>
         /// コピー元のプロファイルを適用します。
@@ -134,16 +134,16 @@ internal class EditorTopViewModel : ProfileTopViewModelBase
             Owner.Editor.Preview.Profile = null;
             // Profiles is indexed by slot minus one; this assumes the source slot holds a profile,
             // since a null entry would throw here.
-            Owner.Applier.ApplyProfile(ProfileApplier.ProfileSource.Saved, Profile.Controller.Profiles[(int)Profile.Slot - 1].Data, Profile.Slot);
+            Owner.Applier.ApplyProfile(ProfileApplier.ProfileSource.Saved, Editor.Controller.Profiles[(int)Editor.Slot - 1].Data, Editor.Slot);
 
             // The switching dialog is shown only when the editor reports a switch is required, and
             // it is not awaited.
-            if (Profile.IsSwitchRequired)
+            if (Editor.IsSwitchRequired)
             {
-                SwitchingProfilesDialog SwitchingDialog = new(Profile.Slot)
+                SwitchingProfilesDialog SwitchingDialog = new(Editor.Slot)
                 {
                     XamlRoot = App.MainWindow.Content.XamlRoot,
-                    DataContext = Profile,
+                    DataContext = Editor,
                     CloseButtonText = StringTable.Close,
                     Style = (Style)Application.Current.Resources[nameof(SwitchingProfilesDialog)],
                 };
