@@ -9,8 +9,7 @@ namespace NorraLix.Converter
         public object Convert(object value, Type targetType, object parameter, string language)
         {
             // Value must be a boxed int; a double from a slider would throw here, not convert.
-            var data = (int)value;
-            return $"{data}{TestController.Deadzone}";
+            return $"{(int)value}{TestController.Deadzone}";
         }
 
         public object ConvertBack(object value, Type type, object parameter, string language)
