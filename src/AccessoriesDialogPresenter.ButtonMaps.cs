@@ -5,7 +5,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
     /// DisabledButtons, so no shown setter ever clears a bit.
     /// </summary>
     private ButtonMask disabledButtons;
-    private bool isAssignmentActive;
+    private bool isEnabledStickLeftRightSwapping;
     private bool flyoutOpenL2;
     private bool flyoutOpenL1;
     private bool flyoutOpenCreate;
@@ -29,7 +29,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
 
     private DeviceIcon buttonMapCross;
     private DeviceIcon buttonMapSquare;
-    private DeviceIcon buttonMapOptions;
+    private DeviceIcon buttonMapR3;
     private DeviceIcon buttonMapRearLeft;
     private DeviceIcon buttonMapRearRight;
 

@@ -192,7 +192,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // inside the property getters is skipped here. The page's mask holds no swap bit (it
             // has its own switch), so the profile's is compared without it.
             if (disabledButtons != (Profile?.DisabledButtons & ~ButtonMask.StickLeftRightSwap)) return true;
-            if (isAssignmentActive != Profile?.IsEnabledStickLeftRightSwapping) return true;
+            if (isEnabledStickLeftRightSwapping != Profile?.IsEnabledStickLeftRightSwapping) return true;
             return false;
         }
     }

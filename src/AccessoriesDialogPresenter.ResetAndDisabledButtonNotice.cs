@@ -33,7 +33,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             Owner.buttonMapTriangle = DeviceIcons.Triangle;
             Owner.buttonMapR1 = DeviceIcons.R1;
             Owner.buttonMapR2 = DeviceIcons.R2;
-            Owner.buttonMapOptions = DeviceIcons.R3;
+            Owner.buttonMapR3 = DeviceIcons.R3;
             Owner.buttonMapL1 = DeviceIcons.L1;
             Owner.buttonMapL2 = DeviceIcons.L2;
             Owner.buttonMapL3 = DeviceIcons.L3;
@@ -44,7 +44,7 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
             // The disabled-button mask is reloaded from the stored value at index 183 instead of
             // being kept, so earlier disabled-button choices are dropped.
             Owner.disabledButtons = (ButtonMask)ArrayStore.GetInt(183);
-            Owner.isAssignmentActive = false;
+            Owner.isEnabledStickLeftRightSwapping = false;
 
             // This runs only after every field above is reset, so it sees the full default
             // mapping.

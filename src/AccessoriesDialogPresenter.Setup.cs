@@ -62,12 +62,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase
         buttonMapL3 = profile.ButtonMapL3;
         buttonMapR1 = profile.ButtonMapR1;
         buttonMapR2 = profile.ButtonMapR2;
-        buttonMapOptions = profile.ButtonMapR3;
+        buttonMapR3 = profile.ButtonMapR3;
         buttonMapRearLeft = profile.ButtonMapRearLeft;
         buttonMapRearRight = profile.ButtonMapRearRight;
         // The swap has its own switch, so its bit stays out of the mask that Apply writes back.
         disabledButtons = profile.DisabledButtons & ~ButtonMask.StickLeftRightSwap;
-        isAssignmentActive = profile.IsEnabledStickLeftRightSwapping;
+        isEnabledStickLeftRightSwapping = profile.IsEnabledStickLeftRightSwapping;
         OnPropertyChanged(string.Empty);
     }
 

@@ -40,12 +40,10 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     }
 
     public DeviceIcon ButtonMapR3 {
-        // This property reads and writes buttonMapOptions, not a field named after R3, so it
-        // shares its backing state with whatever else uses buttonMapOptions.
-        get => buttonMapOptions;
+        get => buttonMapR3;
         set {
-            if (value != buttonMapOptions) {
-                buttonMapOptions = value;
+            if (value != buttonMapR3) {
+                buttonMapR3 = value;
                 OnPropertyChanged(StringResources.LookupString(21762));
                 if (value == DeviceIcons.Disabled) {
                     ShowDisabledButtonMessage();
@@ -123,12 +121,12 @@ internal partial class AccessoriesDialogPresenter : CustomProfileBase {
     }
 
     public bool IsEnabledStickLeftRightSwapping {
-        get => isAssignmentActive;
+        get => isEnabledStickLeftRightSwapping;
         set {
             // SetField handles the change check for this field only. The extra notifications and
             // the refresh below run on every set, because both stick images depend on the swap
             // state.
-            this.SetField(ref isAssignmentActive, value, StringResources.LookupString(23202));
+            this.SetField(ref isEnabledStickLeftRightSwapping, value, StringResources.LookupString(23202));
             OnPropertyChanged(StringResources.LookupString(10202));
             OnPropertyChanged(StringResources.LookupString(10189));
             OnPropertyChanged(StringResources.LookupString(10041));
